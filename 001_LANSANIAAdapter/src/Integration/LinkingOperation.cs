@@ -1,0 +1,13 @@
+namespace LANSANIA.Adapter.Integration
+{
+	/// <summary>
+	/// How a linking request is resolved: to an existing record, or by adding a new one with or
+	/// without a hint.
+	/// </summary>
+	public enum LinkingOperation
+	{
+		LinkToExisting,
+		AddNew,
+		AddNewWithHint
+	}
+}

@@ -1,0 +1,12 @@
+namespace LANSANIA.Adapter.Integration
+{
+	/// <summary>
+	/// Returned to a running process to tell it to go on, suspend or abort.
+	/// </summary>
+	public enum ProcessExcecutionHint
+	{
+		Run,
+		Suspend,
+		Abort
+	}
+}

@@ -1,0 +1,10 @@
+namespace LANSANIA.Adapter.Integration.Resources
+{
+	/// <summary>
+	/// Supplies an object resource.
+	/// </summary>
+	internal interface IObjectResource
+	{
+		object GetResource();
+	}
+}

@@ -1,0 +1,1036 @@
+using System;
+using IStringResource = LANSANIA.Adapter.Integration.Resources.IStringResource;
+
+// ReSharper disable CheckNamespace
+
+namespace LANSANIA.Adapter.Integration.Resources
+{
+	internal class _c1d96b9fbfe14a548767a565300827beResourceFormatter
+	{
+		public static string GetString(string resourceId)
+		{
+			return ResourceManagerSingleton.Instance.GetString(resourceId);
+		}
+
+		public static string GetString(string resourceId, params object[] objects)
+		{
+			string resource = ResourceManagerSingleton.Instance.GetString(resourceId);
+			return string.Format(resource, objects);
+		}
+
+		public static object GetObject(string resourceId)
+		{
+			return ResourceManagerSingleton.Instance.GetObject(resourceId);
+		}
+
+		public static System.Drawing.Image GetImage(string resourceId)
+		{
+			return ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Image;
+		}
+
+		public static System.Drawing.Icon GetIcon(string resourceId)
+		{
+			return ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Icon;
+		}
+
+		private class ResourceManagerSingleton
+		{
+			private static System.Resources.ResourceManager _instance;
+
+			private ResourceManagerSingleton()
+			{
+			}
+
+			protected static System.Resources.ResourceManager CreateInstance()
+			{
+ 				string s = "LANSANIA.Adapter.Integration.Resources.Messages";
+				return new System.Resources.ResourceManager(s, System.Reflection.Assembly.GetExecutingAssembly());
+			}
+
+			public static System.Resources.ResourceManager Instance
+			{
+				get
+				{
+					// acquire a lock on System.Type for this class, to ensure that
+					// only one thread will access the following statements at a time.
+					System.Type test;
+					System.Threading.Monitor.Enter(test = typeof (ResourceManagerSingleton));
+					try
+					{
+						if (_instance == null)
+						{
+							_instance = CreateInstance();
+						}
+					}
+					finally
+					{
+						System.Threading.Monitor.Exit(test);
+					}
+					return _instance;
+				}
+			}
+		}
+	}
+
+
+	internal class Resource_RegstrationException_NotRegistered : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.NotRegistered", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.NotRegistered");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.NotRegistered");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.NotRegistered", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_RegstrationException_InvalidBaseclass : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_RegstrationException_AlreadyRegistered : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_OperationNotSupportedException_NotSupported : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ContextNotSet : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ContextNotSet", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ContextNotSet");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ContextNotSet");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ContextNotSet", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_OperationNotSupportedException_IntegrationMethod : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_IdentityProviderNameNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderNameNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderNameNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderNameNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderNameNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_IdentityProviderTypeNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IdentityProviderTypeNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_IncompatibleIdentityValueType : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IncompatibleIdentityValueType", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IncompatibleIdentityValueType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IncompatibleIdentityValueType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "IncompatibleIdentityValueType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_UnsupportedIdentityValueType : IStringResource
+	{
+		public static string GetString(object arg0, object arg1)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "UnsupportedIdentityValueType", arg0, arg1);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "UnsupportedIdentityValueType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "UnsupportedIdentityValueType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "UnsupportedIdentityValueType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_Exception_IncompatibleControlType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "Exception.IncompatibleControlType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "Exception.IncompatibleControlType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "Exception.IncompatibleControlType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "Exception.IncompatibleControlType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Attributes_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Attributes_Condition2IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Attributes_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Attributes_Condition2WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Category_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Category_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_LogEntryType_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_LogEntryType_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ProcessId_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ProcessId_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_CreationDate_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_CreationDate_Condition2IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_CreationDate_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_CreationDate_Condition2WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ErrorMsg_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ErrorMsg_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ErrorStackTrace_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_ErrorStackTrace_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_MachineName_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_MachineName_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+}

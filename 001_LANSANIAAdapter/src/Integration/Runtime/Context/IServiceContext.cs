@@ -1,0 +1,17 @@
+using LANSANIA.Adapter.Integration.Admin;
+
+namespace LANSANIA.Adapter.Integration.Runtime.Context
+{
+    /// <summary>
+    /// Provides access to Service definition and persistent service component.
+    /// </summary>
+    public interface IServiceContext : IMethodComponentContext
+    {
+        #region Properties
+        /// <summary>
+        /// Returns the persistent service context.
+        /// </summary>
+        IPersistentComponentContext PersistentComponentContext { get; }
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+namespace LANSANIA.Clients.Resources
+{
+	/// <summary>
+	/// String provider for key "AisConnectException.ConnectionFailed"; its static GetString takes
+	/// no format arguments.
+	/// </summary>
+	internal class Resource_AisConnectException_ConnectionFailed : IStringResource
+	{
+		public static string GetString()
+		{
+			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ConnectionFailed");
+		}
+		public string GetResource()
+		{
+			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ConnectionFailed");
+		}
+		public string GetResource(params object[] args)
+		{
+			// A null args array returns the unformatted text instead of formatting.
+			if(args==null)
+			{
+				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ConnectionFailed");
+			}
+			else
+			{
+				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ConnectionFailed",args);
+			}
+		}
+	}
+}

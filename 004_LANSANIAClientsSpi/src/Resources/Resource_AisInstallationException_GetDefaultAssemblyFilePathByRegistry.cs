@@ -1,0 +1,33 @@
+namespace LANSANIA.Clients.Spi.Resources
+{
+  internal class Resource_AisInstallationException_GetDefaultAssemblyFilePathByRegistry : IStringResource
+  {
+    /// <summary>
+    /// Formats the message with the registry path as its single argument.
+    /// </summary>
+    public static string GetString(object arg0)
+    {
+      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", new object[] {arg0});
+      return rFormatterResult;
+    }
+
+    public string GetResource()
+    {
+      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
+    }
+
+    public string GetResource(params object[] args)
+    {
+      // With null args the template is returned unformatted.
+      if(args == null)
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
+      }
+      else
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", args);
+      }
+    }
+  
+  }
+}

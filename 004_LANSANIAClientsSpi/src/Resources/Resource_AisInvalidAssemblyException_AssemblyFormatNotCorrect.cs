@@ -1,0 +1,33 @@
+namespace LANSANIA.Clients.Spi.Resources
+{
+  internal class Resource_AisInvalidAssemblyException_AssemblyFormatNotCorrect : IStringResource
+  {
+    /// <summary>
+    /// The single argument is the assembly path that failed to load or instantiate.
+    /// </summary>
+    public static string GetString(object arg0)
+    {
+      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", new object[] {arg0});
+      return rFormatterResult;
+    }
+
+    public string GetResource()
+    {
+      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
+    }
+
+    public string GetResource(params object[] args)
+    {
+      // With null args the template is returned unformatted.
+      if(args == null)
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
+      }
+      else
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", args);
+      }
+    }
+  
+  }
+}

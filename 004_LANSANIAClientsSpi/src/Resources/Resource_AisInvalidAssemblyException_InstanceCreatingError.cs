@@ -1,0 +1,33 @@
+namespace LANSANIA.Clients.Spi.Resources
+{
+  internal class Resource_AisInvalidAssemblyException_InstanceCreatingError : IStringResource
+  {
+    /// <summary>
+    /// The first argument is the assembly path and the second is the class name.
+    /// </summary>
+    public static string GetString(object arg0, object arg1)
+    {
+      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", new object[] {arg0, arg1});
+      return rFormatterResult;
+    }
+
+    public string GetResource()
+    {
+      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
+    }
+
+    public string GetResource(params object[] args)
+    {
+      // With null args the template is returned unformatted.
+      if(args == null)
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
+      }
+      else
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", args);
+      }
+    }
+  
+  }
+}

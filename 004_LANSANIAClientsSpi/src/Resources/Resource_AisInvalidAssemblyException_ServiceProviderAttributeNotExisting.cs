@@ -1,0 +1,33 @@
+namespace LANSANIA.Clients.Spi.Resources
+{
+  internal class Resource_AisInvalidAssemblyException_ServiceProviderAttributeNotExisting : IStringResource
+  {
+    /// <summary>
+    /// Formats the message with the assembly path as the only placeholder argument.
+    /// </summary>
+    public static string GetString(object arg0)
+    {
+      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", new object[] {arg0});
+      return rFormatterResult;
+    }
+
+    public string GetResource()
+    {
+      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
+    }
+
+    public string GetResource(params object[] args)
+    {
+      // A null args array returns the raw template without formatting.
+      if(args == null)
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
+      }
+      else
+      {
+        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", args);
+      }
+    }
+  
+  }
+}

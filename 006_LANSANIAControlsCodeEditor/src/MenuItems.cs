@@ -1,0 +1,24 @@
+using System;
+
+namespace LANSANIA.Controls.CodeEditor
+{
+    [Flags]
+    public enum MenuItems
+    {
+        /// <summary>
+        /// All is zero, so a bitwise test (value &amp; All) != 0 is never true; compare All by
+        /// equality.
+        /// </summary>
+        All = 0,
+        New = 0x1,
+        Open = 0x2,
+        Reset = 0x4,
+        Remove = 0x8,
+        Save = 0x10,
+        SaveAs = 0x20,
+        Validate = 0x40,
+        Print = 0x80,
+        CustomReferences = 0x100,
+        Exit = 0x200
+    }
+}

@@ -1,0 +1,35 @@
+using System.Resources;
+using System.Text;
+using LANSANIA.MMC.Library.Infrastructure;
+
+namespace LANSANIA.MMC.SnapIn.Configuration.Resources
+{
+	/// <summary>
+	/// Every member here reads the key "SchedulesNode.ColumnHeader.Result". The static GetString
+	/// and the IStringResource members must keep naming the same key.
+	/// </summary>
+	internal class Resource_SchedulesNode_ColumnHeader_Result : IStringResource
+	{
+		public static string GetString()
+		{
+			return FormattedResourceManager.GetString("SchedulesNode.ColumnHeader.Result");
+		}
+
+        public string GetResource()
+        {
+            return FormattedResourceManager.GetString("SchedulesNode.ColumnHeader.Result");
+        }
+
+        public string GetResource(params object[] args)
+        {
+            // A params array is null only when a caller passes null explicitly. That call takes
+            // the lookup without arguments.
+            if (args == null)
+            {
+                return FormattedResourceManager.GetString("SchedulesNode.ColumnHeader.Result");
+            }
+
+            return FormattedResourceManager.GetString("SchedulesNode.ColumnHeader.Result", args);
+        }
+	}
+}

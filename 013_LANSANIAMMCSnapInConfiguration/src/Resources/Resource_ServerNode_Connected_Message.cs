@@ -1,0 +1,35 @@
+using System.Resources;
+using System.Text;
+using LANSANIA.MMC.Library.Infrastructure;
+
+namespace LANSANIA.MMC.SnapIn.Configuration.Resources
+{
+	/// <summary>
+	/// Every member here reads the key "ServerNode.Connected.Message". The static GetString and the
+	/// IStringResource members must keep naming the same key.
+	/// </summary>
+	internal class Resource_ServerNode_Connected_Message : IStringResource
+	{
+		public static string GetString()
+		{
+			return FormattedResourceManager.GetString("ServerNode.Connected.Message");
+		}
+
+        public string GetResource()
+        {
+            return FormattedResourceManager.GetString("ServerNode.Connected.Message");
+        }
+
+        public string GetResource(params object[] args)
+        {
+            // A params array is null only when a caller passes null explicitly. That call takes
+            // the lookup without arguments.
+            if (args == null)
+            {
+                return FormattedResourceManager.GetString("ServerNode.Connected.Message");
+            }
+
+            return FormattedResourceManager.GetString("ServerNode.Connected.Message", args);
+        }
+	}
+}

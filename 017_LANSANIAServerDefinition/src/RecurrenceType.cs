@@ -1,0 +1,12 @@
+namespace LANSANIA.Server.Definition
+{
+  /// <summary>
+  /// Decides how often a scheduled item is run.
+  /// </summary>
+  public enum RecurrenceType
+  {
+    RunAlways,
+    RunOnce,
+    RunImmediate
+  }
+}

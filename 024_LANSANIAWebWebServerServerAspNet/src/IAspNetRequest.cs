@@ -1,0 +1,57 @@
+using System;
+using System.Net;
+using System.IO;
+using System.Collections.Specialized;
+
+namespace LANSANIA.Web.WebServer.Server.AspNetSupport
+{
+	/// <summary>
+	/// Request data the worker request reads; RemoteEndPoint and LocalEndPoint are dereferenced
+	/// without null checks.
+	/// </summary>
+	public interface IAspNetRequest
+	{
+		string HttpMethod {
+			get;
+		}
+
+		Uri Url {
+			get;
+		}
+
+		Version ProtocolVersion {
+			get;
+		}
+		
+		IPEndPoint LocalEndPoint {
+			get;
+		}
+
+		IPEndPoint RemoteEndPoint {
+			get;
+		}
+
+		Stream InputStream {
+			get;
+		}
+
+		/// <summary>
+		/// Includes the query string, which GetQueryString splits off at the first '?'.
+		/// </summary>
+		string RawUrl {
+			get;
+		}
+
+		NameValueCollection Headers {
+			get;
+		}
+
+		string UserAgent {
+			get;
+		}
+		
+		bool IsSecureConnection {
+			get;
+		}
+	}
+}

@@ -1,0 +1,92 @@
+namespace FrontOffice.Adapter
+{
+	using System;
+	using System.ComponentModel;
+
+	[Serializable]
+	public class AdapterConfig
+	{
+		#region Private variable
+		private string mdbPath ;
+		private string userName ;
+		private string userPassword ;
+		private string aisUser ;
+		#endregion;
+
+		#region Constructor
+		/// <summary>
+		/// The defaults are user Admin, an empty password and an empty database path. The path must
+		/// be set before ConnectionString is usable.
+		/// </summary>
+		public AdapterConfig()
+		{
+			this.mdbPath = "";
+			this.userName = "Admin";
+			this.userPassword = "";
+			this.aisUser = "AIS";
+		}
+		#endregion
+
+		#region Properties
+		public string MdbPath
+		{
+			get
+			{
+				return this.mdbPath;
+			}
+			set
+			{
+				this.mdbPath = value;
+			}
+		}
+
+		public string UserName
+		{
+			get
+			{
+				return this.userName;
+			}
+			set
+			{
+				this.userName = value;
+			}
+		}
+
+		public string UserPassword
+		{
+			get
+			{
+				return this.userPassword;
+			}
+			set
+			{
+				this.userPassword = value;
+			}
+		}
+		
+		public string AisUser
+		{
+			get
+			{
+				return this.aisUser;
+			}
+			set
+			{
+				this.aisUser = value;
+			}
+		}
+
+		[ReadOnly(true)]
+		public string ConnectionString
+		{
+			get
+			{
+				// This is built on every read and not stored. For example, MdbPath "links.mdb"
+				// gives "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=links.mdb;User
+				// Id=Admin;Password=;".
+				return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + this.mdbPath + ";User Id=" + this.userName + ";Password=" + this.userPassword + ";";
+			}
+		}
+		#endregion
+	}
+}
