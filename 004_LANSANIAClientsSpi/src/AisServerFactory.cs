@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 using LANSANIA.Clients.Spi.Helpers;
 using LANSANIA.Clients.Spi.Exceptions;
@@ -30,8 +32,9 @@ namespace LANSANIA.Clients.Spi
     /// </summary>
     /// <param name="installPath">
     /// This should be the <b>directory of installation</b> of the client you want to use (the directory with sub folder 'bin').
-    /// If no path is specified, the path registered in the windows registry is used.
+    /// If no path is specified, LANSANIA.Clients.dll beside the calling assembly is used, else the path registered in the windows registry.
     /// </param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public static IAisServer CreateInstanceFromInstallPath(string installPath)
     {
       // A null or empty install path leaves serverPath null so the registry path is used instead.
@@ -42,7 +45,7 @@ namespace LANSANIA.Clients.Spi
         serverPath = Path.Combine(installPath, Constants.DefaultClientsPath);
       }
 
-      return DoCreateInstance(serverPath);
+      return DoCreateInstance(serverPath, Assembly.GetCallingAssembly());
     }
 
 
@@ -51,8 +54,9 @@ namespace LANSANIA.Clients.Spi
     /// </summary>
     /// <param name="binaryPath">
     /// The <b>directory of LANSANIA.Clients.dll</b> you want to use.
-    /// If no path is specified, the path registered in the windows registry is used.
+    /// If no path is specified, LANSANIA.Clients.dll beside the calling assembly is used, else the path registered in the windows registry.
     /// </param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public static IAisServer CreateInstanceFromBinPath(string binaryPath)
     {
       // A null or empty folder leaves serverPath null, which falls back to the registry path.
@@ -64,21 +68,22 @@ namespace LANSANIA.Clients.Spi
         serverPath = Path.Combine(binaryPath, Constants.DefaultClientsFile);
       }
 
-      return DoCreateInstance(serverPath);
+      return DoCreateInstance(serverPath, Assembly.GetCallingAssembly());
     }
 
 
     /// <summary>
     /// Gets a new instance of <see cref="IAisServer"/> according to a given assembly file.
-    /// If no path is specified, the path registered in the windows registry is used.
+    /// If no path is specified, LANSANIA.Clients.dll beside the calling assembly is used, else the path registered in the windows registry.
     /// </summary>
     /// <param name="assemblyFilePath">Typically this is now the directory of installation of the Client you want to use (the directory with sub folder bin).</param>
     [Obsolete("Use 'CreateInstanceFromInstallPath' instead.")]
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public static IAisServer CreateInstance(string assemblyFilePath)
     {
       // The argument is passed on unchanged and must name the assembly file itself; an install
       // folder is not expanded here.
-      return DoCreateInstance(assemblyFilePath);
+      return DoCreateInstance(assemblyFilePath, Assembly.GetCallingAssembly());
     }
 
 
@@ -87,13 +92,18 @@ namespace LANSANIA.Clients.Spi
     /// it names. Installation errors pass through unchanged; every other failure becomes an
     /// AisInvalidAssemblyException.
     /// </summary>
-    private static IAisServer DoCreateInstance(string assemblyFilePath)
+    private static IAisServer DoCreateInstance(string assemblyFilePath, Assembly callingAssembly)
     {
       if (assemblyFilePath == null || assemblyFilePath.Length == 0)
       {
-        // The registry lookup throws AisInstallationException when no usable path is registered,
-        // so execution never continues with an empty path.
-        assemblyFilePath = RegistryHelper.GetDefaultAssemblyFilePathByRegistry();
+        // Without a path the client assembly is first looked for beside the calling assembly.
+        assemblyFilePath = Path.Combine(Path.GetDirectoryName(callingAssembly.Location), Constants.DefaultClientsFile);
+        if (! File.Exists(assemblyFilePath))
+        {
+          // The registry lookup throws AisInstallationException when no usable path is registered,
+          // so execution never continues with an empty path.
+          assemblyFilePath = RegistryHelper.GetDefaultAssemblyFilePathByRegistry();
+        }
       }
 
       IAisServer iAisServer;

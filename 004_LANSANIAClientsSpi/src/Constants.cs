@@ -18,7 +18,7 @@ namespace LANSANIA.Clients.Spi
     /// Relative to the install folder; combined with the registry path or the caller's install
     /// path.
     /// </summary>
-    internal const string DefaultClientsPath = @"bin\LANSANIA.Clients.dll";
+    internal static readonly string DefaultClientsPath = System.IO.Path.Combine("bin", DefaultClientsFile);
 
     private Constants() {}
   }

@@ -1,0 +1,28 @@
+namespace LANSANIA.Branding {
+
+	using System;
+
+	/// <summary>
+	/// Sets up the branding accessors (the BrandingResource_* classes) before the snap-in or the
+	/// tray tool shows anything: the branding resources of this assembly are opened at once, so a
+	/// missing resource set shows at start and not in the middle of a window.
+	/// </summary>
+	public sealed class BrandingAccessorFactory {
+
+		private BrandingAccessorFactory() {}
+
+		public static void Initialize() {
+			_7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.ResourceManagerSingleton.Instance.GetResourceSet(System.Globalization.CultureInfo.CurrentUICulture, true, true);
+		}
+
+		/// <summary>
+		/// Called again with each server connection (an IServerService proxy). The server's own
+		/// branding (Branding.xml) stays on the server, so the client's texts and images come from
+		/// this assembly's resources; the proxy is taken as an object so that this assembly needs
+		/// no reference to the server definitions, and no call is made on it.
+		/// </summary>
+		public static void Initialize(object serverService) {
+			Initialize();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System.Drawing;
+using LANSANIA.Branding;
+using Xunit;
+
+public class BrandingTests
+{
+	[Fact]
+	public void AccessorsReturnTheBrandingResources()
+	{
+		BrandingAccessorFactory.Initialize();
+		Assert.Contains("mmc.exe", BrandingResource_Systray_SystrayStarter_ErrorStartingMMC.GetString("mmc.exe", "denied"));
+		Assert.False(string.IsNullOrEmpty(BrandingResource_MMC_AIS_Application_Name.GetString()));
+		Assert.Equal(32, BrandingResource_Icon_App_Medium.GetIcon().Width);
+		Assert.NotNull(BrandingResource_FormView_Arrows.GetImage());
+		Assert.Equal(Color.White.ToArgb(), BrandingResource_ForeColor.GetColor().ToArgb());
+	}
+}
