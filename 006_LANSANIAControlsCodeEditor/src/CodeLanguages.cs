@@ -6,6 +6,7 @@ namespace LANSANIA.Controls.CodeEditor
         /// Numbering starts at 1, so zero, the default value, matches no named language.
         /// </summary>
         CSharp = 1,
-        VisualBasic
+        VisualBasic,
+        CS = CSharp
     }
 }

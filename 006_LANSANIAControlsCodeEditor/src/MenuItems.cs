@@ -19,6 +19,11 @@ namespace LANSANIA.Controls.CodeEditor
         Validate = 0x40,
         Print = 0x80,
         CustomReferences = 0x100,
-        Exit = 0x200
+        Exit = 0x200,
+        Help = 0x400,
+        SetTo = 0x800,
+        WhiteSpace = 0x1000,
+        WrapAndIndent = 0x2000,
+        XmlEscape = 0x4000
     }
 }

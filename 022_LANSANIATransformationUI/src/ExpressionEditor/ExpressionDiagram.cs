@@ -1,5 +1,4 @@
 using System;
-using Syncfusion.Windows.Forms.Diagram;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
