@@ -5,7 +5,6 @@ namespace LANSANIA.Adapter.Data
 
 	using LANSANIA.Adapter.Data.Definition;
     using LANSANIA.Adapter.Data.Helpers; 	
-    using LANSANIA.Adapter.Data.Serialization;
 
 	/// <summary>
     /// AisDataSet is serving as an internal context for an Ais Data Set instance tree.

@@ -6,7 +6,6 @@ namespace LANSANIA.Adapter.Data
     
     using LANSANIA.Adapter.Data.Definition;
     using LANSANIA.Adapter.Data.Helpers;
-    using LANSANIA.Adapter.Data.Serialization;
 
     /// <summary>
     /// Represents an Ais DataDocument. An Ais DataDocument is a special Ais Document
@@ -250,6 +249,15 @@ namespace LANSANIA.Adapter.Data
 		public AisPropertyCollection Properties {
 			get {
 				return this.aisPropertyCollection;
+			}
+		}
+
+		/// <summary>
+		/// Gets the name of the document type
+		/// </summary>
+		public string Name {
+			get {
+				return this.aisDocumentType.Name;
 			}
 		}
 

@@ -8,6 +8,11 @@ namespace LANSANIA.Adapter.Integration
 		OneToOne,
 		OneToMany,
 		ManyToOne,
-		ManyToMany
+		ManyToMany,
+		/// <summary>
+		/// How the association is kept rather than its cardinality: stored links, or a relation.
+		/// </summary>
+		Persistent,
+		Relation
 	}
 }

@@ -5,7 +5,11 @@ namespace LANSANIA.Adapter.Integration
 	/// </summary>
 	public enum CorrelationType
 	{
-		ExpressionBased,
-		TableBased
+		// 013 reads its display text under "CorrelationType." + ToString(); with the aliases in
+		// this order Mono's ToString (a binary search) still gives ExpressionBased and TableBased.
+		ExpressionDriven = ExpressionBased,
+		ExpressionBased = 0,
+		TableBased,
+		TableDriven = TableBased,
 	}
 }

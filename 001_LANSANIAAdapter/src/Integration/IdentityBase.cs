@@ -2,7 +2,6 @@ using System;
 
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Definition;
-using LANSANIA.Adapter.Integration.Runtime.Configuration;
 using LANSANIA.Adapter.Integration.Runtime.Context;
 
 namespace LANSANIA.Adapter.Integration

@@ -7,7 +7,9 @@ namespace LANSANIA.Adapter.Integration
 	public enum LinkingOperation
 	{
 		LinkToExisting,
+		Assert = LinkToExisting,
 		AddNew,
-		AddNewWithHint
+		AddNewWithHint,
+		Recommend = AddNewWithHint,
 	}
 }

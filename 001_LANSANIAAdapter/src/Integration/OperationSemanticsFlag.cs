@@ -9,13 +9,24 @@ namespace LANSANIA.Adapter.Integration
 	public enum OperationSemanticsFlag
 	{
 		Undefined = 0x00,
+		None = Undefined,
+		ADD = Add,
+		Insert = Add,
+		InsertJournal = Add,
 		Add = 0x01,
+		UPDATE = Update,
+		UpdateJournal = Update,
 		Update = 0x02,
+		DELETE = Delete,
 		Delete = 0x04,
+		OTHER = Other,
+		Read = Other,
+		PlainRead = Other,
 		Other = 0x08,
 		/// <summary>
 		/// All is 0x0F, the union of Add, Update, Delete and Other.
 		/// </summary>
-		All = Add | Update | Delete | Other
+		All = Add | Update | Delete | Other,
+		InsertUpdateDeleteJournal = Add | Update | Delete
 	}
 }

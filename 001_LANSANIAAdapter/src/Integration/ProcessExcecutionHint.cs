@@ -6,7 +6,13 @@ namespace LANSANIA.Adapter.Integration
 	public enum ProcessExcecutionHint
 	{
 		Run,
+		Execute = Run,
+		Resume = Run,
+		NotSet = Run,
 		Suspend,
-		Abort
+		Pause = Suspend,
+		Abort,
+		Terminate = Abort,
+		Stop = Abort,
 	}
 }

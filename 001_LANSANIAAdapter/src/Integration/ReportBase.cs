@@ -4,8 +4,6 @@ namespace LANSANIA.Adapter.Integration
 	using System.Reflection;
 
 	using LANSANIA.Adapter.Data;
-	using LANSANIA.Adapter.Integration.Configuration;
-	using LANSANIA.Adapter.Integration.Invocation;
     using LANSANIA.Adapter.Integration.Runtime;
     using LANSANIA.Adapter.Integration.Runtime.Context;
 

@@ -12,6 +12,7 @@ namespace LANSANIA.Adapter.Data.Definition
 		string Caption { get; set; }
 		string Description { get; set; }
 		AisNodeType Type { get; }
+		AisType ValueType { get; }
 		bool HasChildNodes { get; }
 		AisNodeTypeCollection ChildNodes { get; }
 		AisExtensionCollection GetExtensions();

@@ -806,7 +806,7 @@ namespace LANSANIA.Adapter.Data.Helpers
           AisCommonHelper.MapAisTypeToXmlString(aisPropertyType.ValueType, aisPropertyType.DefaultValue));
       }
       if (((aisWriteAttributeFlags & AisWriteAttributeFlags.Default) > 0) &&
-        (aisPropertyType.DefaultValueType != AisPropertyDefaultValueType.None))
+        (aisPropertyType.DefaultValueType != AisDefaultValueType.None))
       {
         xmlWriter.WriteAttributeString("aisdata:defaultType",
           aisPropertyType.DefaultValueType.ToString());

@@ -197,8 +197,9 @@ namespace LANSANIA.Adapter.Data.Helpers
 			memoryStream.Seek(0, SeekOrigin.Begin);
 
 			// GetBuffer returns the whole internal buffer, which can be larger than the data, so
-			// only Length bytes are decoded.
-			string returnString = System.Text.Encoding.Default.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
+			// only Length bytes are decoded. Where Encoding.Default is UTF-8 (Mono) the writer puts
+			// a byte order mark first, which is dropped so the string reads back as XML.
+			string returnString = System.Text.Encoding.Default.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length)).TrimStart('\uFEFF');
 
 			memoryStream.Close();
 

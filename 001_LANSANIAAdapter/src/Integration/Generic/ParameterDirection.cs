@@ -8,6 +8,7 @@ namespace LANSANIA.Adapter.Integration.Generic
 	[Flags()]
 	public enum ParameterDirection
 	{
+		In = IsIn,
 		IsIn = 0x01,
 		IsOut = 0x02
 	}

@@ -15,6 +15,8 @@ namespace LANSANIA.Adapter.Integration.Logging
 		MachineName,
 		Message,
 		ProcessId,
+		EQProcessId = ProcessId,
+		ProcessRunId = ProcessId,
 		UserName
 	}
 }

@@ -1033,4 +1033,128 @@ namespace LANSANIA.Adapter.Integration.Resources
 			return text;
 		}
 	}
+
+	internal class Resource_ArgumentException_Condition_Message_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_Message_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_UserName_Condition1IsNull : IStringResource
+	{
+		public static string GetString()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull", args);
+			}
+			return text;
+		}
+	}
+
+	internal class Resource_ArgumentException_Condition_UserName_Condition1WrongType : IStringResource
+	{
+		public static string GetString(object arg0)
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType", arg0);
+			return text;
+		}
+
+		public string GetResource()
+		{
+			string text;
+			text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType");
+			return text;
+		}
+
+		public string GetResource(params object[] args)
+		{
+			string text;
+			if (args == null)
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType");
+			}
+			else
+			{
+				text = _c1d96b9fbfe14a548767a565300827beResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType", args);
+			}
+			return text;
+		}
+	}
 }

@@ -6,11 +6,8 @@ namespace LANSANIA.Adapter.Integration.Runtime
 	using LANSANIA.Adapter.Data;
 	using LANSANIA.Adapter.Data.Definition;
 	using LANSANIA.Adapter.Data.Helpers;
-	using LANSANIA.Adapter.Integration.Configuration;
-	using LANSANIA.Adapter.Integration.Invocation;
 	using LANSANIA.Adapter.Integration.Runtime.Context;
 	using LANSANIA.Adapter.Integration.Resources;
-	using LANSANIA.Adapter.Integration.Formatters;
 
 	/// <summary>
     /// This is the Schedule base. A Schedule is a trigger used to control the timing

@@ -1,4 +1,3 @@
-using LANSANIA.Adapter.Integration.Admin;
 using System;
 using System.Collections.Generic;
 

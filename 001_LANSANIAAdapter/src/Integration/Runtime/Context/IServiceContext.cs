@@ -1,4 +1,3 @@
-using LANSANIA.Adapter.Integration.Admin;
 
 namespace LANSANIA.Adapter.Integration.Runtime.Context
 {
