@@ -17,6 +17,8 @@ namespace LANSANIA.Diagnostics.CorePublishing
 		private long maxFileSize;
 		private int maxFiles;
 		private int flushEntries;
+		private LANSANIA.Diagnostics.Logging.LogLevel levelFilter = LANSANIA.Diagnostics.Logging.LogLevel.All;
+		private string sourceFilter = String.Empty;
 
 		/// <summary>
 		/// Initializes a new instance of this class.
@@ -71,6 +73,24 @@ namespace LANSANIA.Diagnostics.CorePublishing
 		{
 			get { return flushEntries; }
 			set { flushEntries = value; }
+		}
+
+		/// <summary>
+		/// Only logging entries with one of these levels are written (other entries always are).
+		/// </summary>
+		public LANSANIA.Diagnostics.Logging.LogLevel LevelFilter
+		{
+			get { return levelFilter; }
+			set { levelFilter = value; }
+		}
+
+		/// <summary>
+		/// When not empty, only logging entries of these sources (separated by ';') are written.
+		/// </summary>
+		public string SourceFilter
+		{
+			get { return sourceFilter; }
+			set { sourceFilter = value; }
 		}
 	}
 
@@ -252,6 +272,12 @@ namespace LANSANIA.Diagnostics.CorePublishing
 		{
 			// Error check
 			if (streamWriter == null) return;
+
+			// Level and source filter of logging entries
+			LANSANIA.Diagnostics.Logging.LoggingEntry logEntry = diagnosticEntry as LANSANIA.Diagnostics.Logging.LoggingEntry;
+			if (logEntry != null && ((logEntry.LogLevel & configuration.LevelFilter) == 0 ||
+				(configuration.SourceFilter.Length > 0 && Array.IndexOf(configuration.SourceFilter.Split(';'), logEntry.Source) < 0)))
+				return;
 
 			// Write data to log file
 			StringBuilder values = new StringBuilder();

@@ -62,8 +62,8 @@ namespace LANSANIA.Diagnostics.Instrumentation
 		
 		private static string dispatcherConfig  = 
 			"<?xml version=\"1.0\" encoding=\"utf-16\"?>" + 
-			"<DispatcherConfig xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\">" + 
-			"<DispatcherUrl>tcp://localhost:9313/Instrumentation.Dispatcher</DispatcherUrl></DispatcherConfig>";
+			"<DispatcherConfiguration xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\">" + 
+			"<HostName>localhost</HostName><Port>9313</Port><Protocol>tcp</Protocol><Uri>Instrumentation.Dispatcher</Uri></DispatcherConfiguration>";
 
 		private static Hashtable publishers     = new Hashtable();
 

@@ -15,6 +15,11 @@ namespace LANSANIA.Diagnostics.Logging
 		MachineName,
 		Message,
 		ProcessId,
-		UserName
+		UserName,
+		/// <summary>
+		/// Names 013 uses for the level-mask and the from/to date conditions.
+		/// </summary>
+		LevelIn = LogEntryType,
+		DateBetween = CreationDate
 	}
 }

@@ -48,7 +48,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
             this.token = -1;
         }
 
-        public bool MoveNext()
+        public virtual bool MoveNext()
         {
             this.token ++;
             if (this.token >= this.Count)

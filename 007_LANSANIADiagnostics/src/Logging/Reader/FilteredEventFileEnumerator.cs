@@ -30,7 +30,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
 
         #region IEnumerator Members
 
-        public bool MoveNext()
+        public override bool MoveNext()
         {
             if (notFiltered)
             {
