@@ -5,12 +5,12 @@ namespace LANSANIA.Server.Definition
   /// </summary>
   public enum ExecutionResult
   {
-    Unstarted,
+    None,
     Pending,
-    Running,
-    Success,
-    Failed,
-    AbortedOnUserRequest,
+    Executing,
+    FinishedSuccessfully,
+    FinishedWithError,
+    Aborted,
     TimeOut,
     Expired,
     Shutdown

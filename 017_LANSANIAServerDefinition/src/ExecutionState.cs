@@ -11,6 +11,34 @@ namespace LANSANIA.Server.Definition
     Suspended,
     Resumed,
     AbortRequested,
-    Stopped
+    Stopped,
+    Undefined,
+    New,
+    Initializing,
+    Initialized,
+    Loaded,
+    Starting,
+    Stopping,
+    Pausing,
+    Paused,
+    Continuing,
+    Offline,
+    Unloading,
+    Terminated,
+    TransitionCompleted,
+    ShutDown,
+    Connected,
+    // Names the callers use for the states above: 0 is the state of a unit or core nothing has
+    // started yet; the running names are what the spooler, the process server and the services
+    // report while they work.
+    None = Unstarted,
+    NoState = Unstarted,
+    Executing = Running,
+    Ready = Running,
+    Started = Running,
+    Online = Running,
+    Suspending = SuspendRequested,
+    Resuming = Resumed,
+    Unknown = Undefined
   }
 }

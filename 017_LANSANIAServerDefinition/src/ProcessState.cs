@@ -11,6 +11,9 @@ namespace LANSANIA.Server.Definition
     Paused,
     Aborted,
     FinishedSuccessfully,
-    FinishedWithError
+    FinishedWithError,
+    NotQueued,
+    Executing = Running,
+    Suspended = Paused
   }
 }

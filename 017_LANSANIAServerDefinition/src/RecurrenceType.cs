@@ -7,6 +7,10 @@ namespace LANSANIA.Server.Definition
   {
     RunAlways,
     RunOnce,
-    RunImmediate
+    RunImmediate,
+    Daily,
+    Intervall,
+    Every = Intervall,
+    None
   }
 }

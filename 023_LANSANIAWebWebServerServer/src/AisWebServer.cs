@@ -20,7 +20,7 @@ namespace LANSANIA.Web.WebServer.Server
         //=========================================================== Constructors ===
         public AisWebServer()
         {
-            this.configurator = new AisWebServerConfigurator();
+            this.configurator = new AisWebServerConfigurator(ServerUrl);
             // The remoting proxy is built from ServerUrl during construction, so the config must
             // be readable at that point.
             this.webServerServices = new WebServerServicesProxy(ServerUrl);

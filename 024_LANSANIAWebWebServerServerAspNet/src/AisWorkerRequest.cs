@@ -46,7 +46,7 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 			// A trailing backslash is appended so later concatenation with a relative file path
 			// yields one separator, e.g. "C:\site" becomes "C:\site\".
 			if (!PathEndsWithExtraSlash(this.physicalDirectory)) {
-				this.physicalDirectory += '\\';
+				this.physicalDirectory += Path.DirectorySeparatorChar;
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 				// Same normalisation as the constructor, so every value assigned here also ends in
 				// a backslash unless it is a drive root.
 				if (!PathEndsWithExtraSlash(physicalDirectory)) {
-					physicalDirectory += '\\';
+					physicalDirectory += Path.DirectorySeparatorChar;
 				}
 			}
 		}
@@ -280,7 +280,9 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		public override int ReadEntityBody(byte[] buffer, int size)
 		{
 			Trace.WriteLine("Enter: ReadEntityBody()");
-			int readCount = request.InputStream.Read(buffer, 0, size);
+			byte[] data = request.ReadInput(size);
+			Buffer.BlockCopy(data, 0, buffer, 0, data.Length);
+			int readCount = data.Length;
 			Trace.WriteLine("Leave: ReadEntityBody()");
 			return readCount;
 		}
@@ -408,11 +410,11 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 			// Assumes the file path begins with the virtual directory; the prefix is removed by
 			// length, not by comparison.
 			filePath = filePath.Substring(virtualDirectory.Length);
-			filePath = filePath.Replace('/', '\\');
+			filePath = filePath.Replace('/', Path.DirectorySeparatorChar);
 			
 			// Drops the leading separator so the join does not double it, e.g. "C:\site\" +
 			// "page.aspx".
-			if (filePath.StartsWith("\\") && physicalDirectory.EndsWith("\\")) {
+			if (filePath.StartsWith(Sep) && physicalDirectory.EndsWith(Sep)) {
 				filePath = filePath.Substring(1);
 			}
 			
@@ -475,9 +477,9 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 				}
 				else {
 					physicalPath = virtualPath.Substring(virtualDirectory.Length);
-					physicalPath = physicalPath.Replace('/', '\\');
-					if (physicalPath.StartsWith("\\") 
-						&& physicalDirectory.EndsWith("\\")) {
+					physicalPath = physicalPath.Replace('/', Path.DirectorySeparatorChar);
+					if (physicalPath.StartsWith(Sep) 
+						&& physicalDirectory.EndsWith(Sep)) {
 						physicalPath = physicalPath.Substring(1);
 					}
 					physicalPath = physicalDirectory + physicalPath;
@@ -556,7 +558,7 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 
 			// True only for a trailing backslash that is not a drive root; "C:\" (three characters
 			// with ':' second) returns false.
-			if ((length == 0) || (path[length - 1] != '\\')) {
+			if ((length == 0) || (path[length - 1] != Path.DirectorySeparatorChar)) {
 				return false;
 			}
 
@@ -566,6 +568,8 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 			
 			return true;
 		}
+
+		private static readonly string Sep = Path.DirectorySeparatorChar.ToString();
 
 		private static bool VPathEndsWithSlash(string path)
 		{
@@ -585,7 +589,7 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		{
 			get {
 				return Path.GetDirectoryName(
-					typeof(object).Assembly.Location.Replace('/', '\\'));
+					typeof(object).Assembly.Location.Replace('/', Path.DirectorySeparatorChar));
 			}
 		}
 

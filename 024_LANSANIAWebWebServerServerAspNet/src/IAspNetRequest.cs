@@ -36,6 +36,12 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		}
 
 		/// <summary>
+		/// Reads up to count bytes of the body and returns them by value, as a buffer passed into
+		/// InputStream.Read does not come back across the application domain.
+		/// </summary>
+		byte[] ReadInput(int count);
+
+		/// <summary>
 		/// Includes the query string, which GetQueryString splits off at the first '?'.
 		/// </summary>
 		string RawUrl {

@@ -17,7 +17,7 @@ namespace LANSANIA.Web.WebServer.Service
     {
         #region Fields
 
-        private PridalinWebServer webServer = null;
+        private AisWebServer webServer = null;
         private System.ComponentModel.Container components = null;
         #endregion
 
@@ -171,7 +171,7 @@ namespace LANSANIA.Web.WebServer.Service
             try {
                 // Assigned before Start so Stop and Pause can reach the instance even if Start
                 // then throws.
-                this.webServer = new PridalinWebServer();
+                this.webServer = new AisWebServer();
                 this.webServer.Start();
                 result = Res.GetString("Service.Start.Success");
                 EventLog.WriteEntry(this.ServiceName, result);

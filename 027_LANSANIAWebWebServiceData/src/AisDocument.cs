@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Xml.Serialization;
 
 using LANSANIA.Web.WebService.Data;
@@ -10,6 +11,7 @@ namespace LANSANIA.Web.WebService.Data {
   /// reassigned.
   /// </summary>
   [Serializable, XmlType(Namespace = "http://vendor.example/products/AIS/v2.0")]
+  [TypeConverter(typeof(AisDocumentTypeConverter))]
   public class AisDocument {
 
     public String Name;

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Xml.Serialization;
 
 using LANSANIA.Web.WebService.Data;
@@ -6,6 +7,7 @@ using LANSANIA.Web.WebService.Data;
 namespace LANSANIA.Web.WebService.Data {
 
   [Serializable, XmlType(Namespace = "http://vendor.example/products/AIS/v2.0")]
+  [TypeConverter(typeof(AisDocumentCollectionTypeConverter))]
   public class AisDocumentCollection {
 
     public String Name;

@@ -2,12 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 
-using Adapter = LANSANIA.Adapter.Data;
-using AdapterDefinition = LANSANIA.Adapter.Data.Definition;
-using AdapterTypes = LANSANIA.Adapter.Data.Types;
-
 namespace LANSANIA.Web.WebService.Data
 {
+    // Inside the namespace, so that the alias Adapter is found before the namespace LANSANIA.Adapter.
+    using Adapter = LANSANIA.Adapter.Data;
+    using AdapterDefinition = LANSANIA.Adapter.Data.Definition;
+    using AdapterTypes = LANSANIA.Adapter.Data.Types;
+
     /// <summary>
     /// Converts between the web service document contract and the core adapter document, in both
     /// directions, recursing through nested documents and collections.
@@ -224,19 +225,23 @@ namespace LANSANIA.Web.WebService.Data
         internal static Adapter.AisDocumentCollection ToCoreType(AisDocumentCollection soapAisDocumentCollection, DocumentTypeMapper typeMapper)
         {
             // The element document type is taken from the first document only; later documents are
-            // assumed to share its name. An empty collection uses the placeholder name
-            // "_EmptyDocument", so it still gets a collection type.
-            string documentName = soapAisDocumentCollection.Documents.Length > 0 ? soapAisDocumentCollection.Documents[0].Name : "_EmptyDocument";
+            // assumed to share its definition. The documents are converted first, because each one
+            // gets its properties on its own copy of the type. An empty collection uses the
+            // placeholder name "_EmptyDocument", so it still gets a collection type.
+            Adapter.AisDocument[] documents = new Adapter.AisDocument[soapAisDocumentCollection.Documents.Length];
+            for (int i = 0; i < documents.Length; i++)
+            {
+                documents[i] = AisDocumentTypeConverter.ToCoreType(soapAisDocumentCollection.Documents[i], typeMapper);
+            }
 
-            AdapterDefinition.AisDocumentType documentType = typeMapper.GetDocumentType(documentName);
+            AdapterDefinition.AisDocumentType documentType = documents.Length > 0 ? documents[0].GetDocumentType() : typeMapper.GetDocumentType("_EmptyDocument");
             AdapterDefinition.AisDocumentCollectionType documentCollectionType =
                 typeMapper.GetDocumentCollectionType(soapAisDocumentCollection.Name, documentType);
 
             Adapter.AisDocumentCollection docColl = new Adapter.AisDocumentCollection(documentCollectionType);
 
-            foreach (AisDocument doc in soapAisDocumentCollection.Documents)
+            foreach (Adapter.AisDocument document2 in documents)
             {
-                Adapter.AisDocument document2 = AisDocumentTypeConverter.ToCoreType(doc, typeMapper);
                 docColl.Add(document2);
             }
 

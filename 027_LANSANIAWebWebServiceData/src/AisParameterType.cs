@@ -25,5 +25,11 @@ namespace LANSANIA.Web.WebService.Data
         Binary,
         String,
         AisIdentity,
+        // Names the server and the web service use for the kinds above.
+        Document = AisDocument,
+        TableList = AisDocumentCollection,
+        Identity = AisIdentity,
+        Array,
+        Stream,
     }
 }

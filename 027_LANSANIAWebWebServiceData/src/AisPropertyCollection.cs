@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 using LANSANIA.Web.WebService.Data;
 using LANSANIA.Adapter.Data;
-using LANSANIA.Adapter.Data.Common;
 
 namespace LANSANIA.Web.WebService.Data {
 

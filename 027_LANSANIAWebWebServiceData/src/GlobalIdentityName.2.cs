@@ -27,6 +27,20 @@ namespace LANSANIA.Web.WebService.Data
             this.identityName = globalIdentityName.identityName;
         }
 
+        // The entity-only constructors of the older GlobalIdentityName.cs; they leave the identity
+        // name unset.
+        public GlobalIdentityName(GlobalEntityName entityName)
+            : base(entityName)
+        { }
+
+        public GlobalIdentityName(GlobalApplicationName applicationName, string entityName)
+            : base(applicationName, entityName)
+        { }
+
+        public GlobalIdentityName(string applicationName, string entityName)
+            : base(applicationName, entityName)
+        { }
+
         /// <summary>
         /// With no separate display name, the identity name doubles as the display name.
         /// </summary>

@@ -4,7 +4,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Windows;
-using LANSANIA.Attributes;
 
 #endregion Using directives
 

@@ -51,6 +51,13 @@ namespace LANSANIA.Server.Definition.Models
     private string collaborationName;
     private BindingInfos bindingInfos;
     private MappingInfos mappingInfos;
+    // Runtime state of a loaded collaboration, kept out of the configuration; an AppDomain
+    // cannot be serialized.
+    [NonSerialized]
+    private AppDomain appDomain;
+    private string url;
+    private DateTime expirationDate;
+    private CollaborationInfo collaborationInfo;
 
     public CollaborationReferenceInfo()
     {
@@ -107,6 +114,40 @@ namespace LANSANIA.Server.Definition.Models
       {
         mappingInfos = (MappingInfos)Intern(value);
       }
+    }
+
+    /// <summary>
+    /// The domain the collaboration server runs in.
+    /// </summary>
+    [ConfigExclude]
+    public AppDomain AppDomain
+    {
+      get { return appDomain; }
+      set { appDomain = value; }
+    }
+    /// <summary>
+    /// The url of the collaboration server's channel.
+    /// </summary>
+    [ConfigExclude]
+    public string Url
+    {
+      get { return url; }
+      set { url = Intern(value); }
+    }
+    [ConfigExclude]
+    public DateTime ExpirationDate
+    {
+      get { return expirationDate; }
+      set { expirationDate = value; }
+    }
+    /// <summary>
+    /// The collaboration's settings model, as a client last read it.
+    /// </summary>
+    [ConfigExclude]
+    public CollaborationInfo CollaborationInfo
+    {
+      get { return collaborationInfo; }
+      set { collaborationInfo = value; }
     }
 
     public CollaborationReferenceInfo Clone()

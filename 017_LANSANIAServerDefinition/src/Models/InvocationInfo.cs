@@ -1,6 +1,5 @@
 using System;
 using LANSANIA.Server.Definition.Models.Base;
-using LANSANIA.Server.Definition.Models.Destination;
 
 namespace LANSANIA.Server.Definition.Models 
 {

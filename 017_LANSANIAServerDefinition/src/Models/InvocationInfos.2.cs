@@ -1,6 +1,5 @@
 using System;
 using LANSANIA.Server.Definition.Models.Collections;
-using LANSANIA.Server.Definition.Models.Destination;
 
 namespace LANSANIA.Server.Definition.Models 
 {

@@ -6,6 +6,18 @@ namespace LANSANIA.Server.Definition.Models
   public enum InvocationType
   {
     Normal,
-    Const
+    Const,
+    Passthru = Normal,
+    Parameterized = Normal,
+    LiteralBased = Const,
+    Constant = Const,
+    // Kinds the snap-in sets; InvocationInfo stores every kind but Normal as Const.
+    Custom,
+    ParameterAccess,
+    EventData,
+    CustomData,
+    ByFilterFreeValue,
+    ByKeyValue,
+    DependsOnPreviousEntries
   }
 }

@@ -1,8 +1,6 @@
 using System;
 using LANSANIA.Server.Definition.Models.Base;
-using System.Beeware.Components;
 using LANSANIA.Server.Definition.Services;
-using LANSANIA.Reporting.MetaData;
 using System.Data.Odbc;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using System.Text;
@@ -44,12 +42,25 @@ namespace LANSANIA.Server.Definition.Models
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Recurrence values as the int that Recurrence holds.
+		/// </summary>
+		public sealed class RecurrenceType
+		{
+			public const int Once = (int)LANSANIA.Server.Definition.RecurrenceType.RunOnce;
+
+			private RecurrenceType()
+			{
+			}
+		}
+
 		#region Private vars
 
 		private int recurrence;
 		private bool enabled;
 		/// <summary>
-		/// Bit mask of WeekDay flags. The RunOnX properties each set or clear a single bit.
+		/// Bit mask of DaysOfWeek flags. The RunOnX properties each set or clear a single bit.
 		/// </summary>
 		private int runOnDays;
 		private int startTime;
@@ -200,87 +211,87 @@ namespace LANSANIA.Server.Definition.Models
 		[ConfigExclude]
 		public bool RunOnSunday 
 		{
-			// Each RunOnX property tests or changes only its own WeekDay bit and leaves the other
+			// Each RunOnX property tests or changes only its own DaysOfWeek bit and leaves the other
 			// days in RunOnDays untouched.
-			get { return (this.RunOnDays & (int)WeekDay.Sunday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Sunday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Sunday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Sunday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Sunday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Sunday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnMonday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Monday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Monday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Monday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Monday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Monday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Monday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnTuesday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Tuesday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Tuesday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Tuesday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Tuesday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Tuesday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Tuesday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnWednesday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Wednesday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Wednesday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Wednesday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Wednesday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Wednesday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Wednesday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnThursday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Thursday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Thursday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Thursday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Thursday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Thursday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Thursday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnFriday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Friday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Friday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Friday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Friday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Friday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Friday;
 			}
 		}
 		[ConfigExclude]
 		public bool RunOnSaturday 
 		{
-			get { return (this.RunOnDays & (int)WeekDay.Saturday) != 0; }
+			get { return (this.RunOnDays & (int)DaysOfWeek.Saturday) != 0; }
 			set 
 			{
 				if(value)
-					this.RunOnDays = this.RunOnDays | (int)WeekDay.Saturday;
+					this.RunOnDays = this.RunOnDays | (int)DaysOfWeek.Saturday;
 				else
-					this.RunOnDays = this.RunOnDays & ~(int)WeekDay.Saturday;
+					this.RunOnDays = this.RunOnDays & ~(int)DaysOfWeek.Saturday;
 			}
 		}
 

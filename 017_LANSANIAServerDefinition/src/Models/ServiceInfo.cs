@@ -1,10 +1,7 @@
 using System;
 using LANSANIA.Server.Definition.Models.Base;
-using System.Beeware.Components;
 using LANSANIA.Server.Definition.Services;
-using LANSANIA.Reporting.MetaData;
 using System.Data.Odbc;
-using LANSANIA.Adapter.Server.Configuration.Licensekey.Parts;
 using LANSANIA.Server.Definition.Services.Exceptions;
 
 namespace LANSANIA.Server.Definition.Models

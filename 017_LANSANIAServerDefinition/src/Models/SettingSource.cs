@@ -10,6 +10,8 @@ namespace LANSANIA.Server.Definition.Models
   {
     Unknown,
     Component,
-    Extern
+    Extern,
+    Reflection = Component,
+    GUI = Extern
   }
 }

@@ -1,9 +1,7 @@
 using System;
 
 using LANSANIA.Server.Definition.Models.Base;
-using LANSANIA.Server.Definition.Models.Properties;
 using LANSANIA.Server.Definition.Models.Contexts;
-using LANSANIA.Server.Definition.Models.Components;
 using LANSANIA.Server.Definition.Models.Collections;
 
 namespace LANSANIA.Server.Definition.Models

@@ -27,6 +27,28 @@ namespace LANSANIA.Server.Definition.Services
     SyncLog,
     SyncLogStore,
     Functoid,
-    EventAgent
+    EventAgent,
+    // Kinds named after the component base classes (name without "Base") and the assembly source.
+    Collaboration,
+    Iterator,
+    BusinessObject,
+    DocumentObject,
+    Governance,
+    ServiceInterface,
+    Proxy,
+    Custom,
+    UcWebControl,
+    WebForm,
+    WebFormHelper,
+    Form,
+    Presentation,
+    AssemblySource,
+    // Other names of the kinds above.
+    None = Undefined,
+    Application = Adapter,
+    CorrelationInfo = Correlation,
+    ReportInfo = Report,
+    ReportletInfo = Reportlet,
+    Scheduler = Schedule
   }
 }

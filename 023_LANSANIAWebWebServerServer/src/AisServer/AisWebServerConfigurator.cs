@@ -51,6 +51,14 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 			applications = new Hashtable();
 			collaborations = new Hashtable();
 		}
+
+		/// <summary>
+		/// The ServerUrl given here is passed on to every web application.
+		/// </summary>
+		public AisWebServerConfigurator(string aisServerRemotingUrl) : this()
+		{
+			this.aisServerRemotingUrl = aisServerRemotingUrl;
+		}
 		
 		/// <summary>
 		/// This method starts WebServer.
@@ -606,7 +614,6 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 			application.VirtualDirectory = virtualDirectory;
 			application.PhysicalDirectory = physicalDirectory;
 			application.SetConfig(CONFIG_KEY_COLLABORATION_CAPTION, collaborationName);
-			// aisServerRemotingUrl is never assigned in this class, so this setting receives null.
 			application.SetConfig(CONFIG_KEY_SERVER_URL, aisServerRemotingUrl);
 			
 			// Hashtable.Add throws for a name that is already present, so the application must
@@ -662,12 +669,14 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 			StandardService service = null;
 			StandardHost host;
 			bool mustAddHost = false;
+			bool mustAddService = false;
 			 
 			// Collaborations on the same port reuse one service, engine and connector.
 			service = FindService(collaborationConfiguration.Port);
 			if (service == null)
 			{
 				service = CreateService(collaborationConfiguration.Port);
+				mustAddService = true;
 			}
 			
 			application = CreateApplication(collaborationConfiguration.Name,
@@ -699,8 +708,10 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 			{
 				service.AddConnector(connector);
 			}
-			// This runs on every add, including when an existing service was reused.
-			server.AddService(service);
+			if (mustAddService)
+			{
+				server.AddService(service);
+			}
 		}
 		
 		/// <summary>
@@ -771,10 +782,12 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 					RemoveConnector(connector, service);
 				}
 
-				// The whole service is dropped even when other collaborations still share this
-				// port.
-				RemoveService(collaborationConfiguration.Port, service.Name);
-				server.RemoveService(service.Name);
+				// The service stays while other collaborations still share this port.
+				if (! service.Engine.HasHosts())
+				{
+					RemoveService(collaborationConfiguration.Port, service.Name);
+					server.RemoveService(service.Name);
+				}
 			}
 		}
 

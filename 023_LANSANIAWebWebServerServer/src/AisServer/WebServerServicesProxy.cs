@@ -22,7 +22,7 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 		public WebServerCollaborationInfo[] GetCollaborations()
 		{
 			
-			// Up to two attempts; a SocketException drops both cached proxies so the second
+			// Up to two attempts; a socket or remoting failure drops both cached proxies so the second
 			// attempt reconnects from scratch.
 			for (int nrTimes = 0; nrTimes < 2; nrTimes++)
 			{
@@ -31,14 +31,15 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 					return WebServerServices.GetCollaborations();
 				}
 				
-				catch (SocketException) 
+				// Mono reports a refused connection as a RemotingException.
+				catch (Exception e) when (e is SocketException || e is System.Runtime.Remoting.RemotingException)
 				{
 					// forget webserverservices 
 					this.webServerServices = null;
 					this.aisServer = null;
 				}
 			}
-			// Reached only when both attempts failed with a SocketException; any other exception
+			// Reached only when both attempts failed that way; any other exception
 			// propagates unchanged.
 			throw new ApplicationException("Couldn't get collaborations from the AIS server (WebServerServices).");
 		}

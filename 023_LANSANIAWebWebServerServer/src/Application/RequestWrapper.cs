@@ -98,6 +98,14 @@ namespace LANSANIA.Web.WebServer.Server.Application
             }
         }
 
+        public byte[] ReadInput(int count)
+        {
+            byte[] buffer = new byte[count];
+            int read = this.request.InputStream.Read(buffer, 0, count);
+            Array.Resize(ref buffer, read);
+            return buffer;
+        }
+
         public String RawUrl
         {
             get

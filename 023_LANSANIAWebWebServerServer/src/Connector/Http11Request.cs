@@ -173,9 +173,10 @@ namespace LANSANIA.Web.WebServer.Server.Connector
             // Decode the query string
             ByteBuffer rawQuery = this.internalRequest.GetQuery();
             String query = this.UrlSegmentEnsureUtf8(rawQuery, this.queryEncoding);
-            // And try to parse this as an abolute URI
+            // And try to parse this as an abolute URI (a path starting with '/' is not one, though
+            // Mono would take it as a file URI)
             Uri reqUri;
-            if (Uri.TryCreate(query != null ? path + query : path, UriKind.Absolute, out reqUri))
+            if (!path.StartsWith("/") && Uri.TryCreate(String.IsNullOrEmpty(query) ? path : path + "?" + query, UriKind.Absolute, out reqUri))
             {
                 return reqUri;
             }

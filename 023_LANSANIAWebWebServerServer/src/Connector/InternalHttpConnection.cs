@@ -17,7 +17,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
 
         static  InternalHttpConnection() {
             L10nKey.InitializeLocalizationKeys(typeof(InternalHttpConnection));
-            res = PridalinRes.GetInstance();
+            res = AisRes.GetInstance();
         }
 
         internal int MaxHttpHeaderSize {
@@ -251,7 +251,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
             }
             return close;
         }
-        private PridalinRes Res {
+        private AisRes Res {
             get {
                 return res;
             }
@@ -269,7 +269,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
         private Socket requestSocket;
         private Http11Context context;
         
-        private static PridalinRes res;
+        private static AisRes res;
 
 
         private int maxHttpHeaderSize = Constants.MAX_HEADER_SIZE;

@@ -17,7 +17,7 @@ namespace LANSANIA.Web.WebServer.Server.Core {
         /// <summary>
         /// Assigned in its field initializer, which runs before the static constructor body below.
         /// </summary>
-        private static PridalinRes res = PridalinRes.GetInstance();
+        private static AisRes res = AisRes.GetInstance();
 
         static  ComponentManager() {
             L10nKey.InitializeLocalizationKeys(typeof(ComponentManager));

@@ -7,7 +7,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool {
     /// </summary>
     /// <seealso cref="IThreadPool.Queue">
     /// </seealso>
-    public class QueueFullException : PridalinThreadPoolException {
+    public class QueueFullException : AisThreadPoolException {
 
         /// <summary> Initializes a new instance of the class.</summary>
         public QueueFullException()

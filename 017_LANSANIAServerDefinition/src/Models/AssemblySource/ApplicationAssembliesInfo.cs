@@ -1,8 +1,6 @@
 using System;
 using LANSANIA.Server.Definition.Models.Base;
-using System.Beeware.Components;
 using LANSANIA.Server.Definition.Services;
-using LANSANIA.Reporting.MetaData;
 using System.Data.Odbc;
 using System.Collections;
 using LANSANIA.Server.Definition.Services.Exceptions;

@@ -9,7 +9,6 @@ using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Models.Collections;
 using LANSANIA.Server.Definition.Models.Base;
-using LANSANIA.Server.Definition.Models.Xml;
 using LANSANIA.Server.Definition.Models.AssemblySource;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 

@@ -1,15 +1,12 @@
 using System;
 using LANSANIA.Server.Definition.Models.Base;
-using System.Beeware.Components;
 using LANSANIA.Server.Definition.Services;
-using LANSANIA.Reporting.MetaData;
 using System.Data.Odbc;
 using System.Collections;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using System.Reflection;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
-using LANSANIA.Server.Definition.Manager;
 
 
 namespace LANSANIA.Server.Definition.Models.AssemblySource

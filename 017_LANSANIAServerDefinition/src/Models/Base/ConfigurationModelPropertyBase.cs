@@ -526,7 +526,7 @@ namespace LANSANIA.Server.Definition.Models.Base
 				// depends on the xsi prefix declared here.
 				xmlWriter.WriteAttributeString("xmlns", "xsi", null, W3CSchemaInstance);
 				xmlWriter.WriteAttributeString("xmlns","xs",null,W3CSchema);
-				xmlWriter.WriteAttributeString("xmlns","aisdata",null,AISDataSchema);
+				xmlWriter.WriteAttributeString("xmlns","aisdata",null,PRIDALINDataSchema);
 			}
 
 			// propertyNames holds only reflected properties, in reverse reflection order. Names

@@ -15,7 +15,10 @@ public class ImportConfigurationModelException : ConfigurationModelException
     public enum ExceptionType
     {
         UnsupportedDocumentName,
-        Unknown
+        Unknown,
+        // The root element is not this model's: the file may hold another form (a collection).
+        ImportFileNotUsable = UnsupportedDocumentName,
+        ElementParsingError = UnsupportedDocumentName
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using LANSANIA.Adapter.Integration.Service;
 using System.Collections;
 
 namespace LANSANIA.Server.Definition.Models.Collections

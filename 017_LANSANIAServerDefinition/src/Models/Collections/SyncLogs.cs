@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Integration.Runtime.Collections;
-using LANSANIA.Adapter.Integration.Runtime.Configuration;
 
 namespace LANSANIA.Server.Definition.Models.Collections
 {

@@ -1,6 +1,5 @@
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime.Context;
-using LANSANIA.Adapter.Integration.Runtime.Messages;
 
 namespace LANSANIA.Server.Definition.Models.Contexts
 {

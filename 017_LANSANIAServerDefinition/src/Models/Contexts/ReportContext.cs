@@ -9,11 +9,8 @@ using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Models.Collections;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
-using LANSANIA.Adapter.Integration.Runtime.Base;
 using LANSANIA.Adapter.Integration.Runtime.Context;
 using LANSANIA.Adapter.Integration.Runtime.Collections;
-using LANSANIA.Adapter.Persistence.Information;
-using LANSANIA.Adapter.Persistence.Information.Collections;
 
 namespace LANSANIA.Server.Definition.Models.Contexts
 {
@@ -67,7 +64,7 @@ namespace LANSANIA.Server.Definition.Models.Contexts
 			compositeReportletInfo.AssemblyName = assemblyName;
 			// Composite reportlets created through a report are always marked as collaboration
 			// assemblies, whatever assembly name is passed in.
-			compositeReportletInfo.AssemblyType = AssemblyType.Collaboration.ToString();
+			compositeReportletInfo.AssemblyType = LANSANIA.Server.Definition.Services.AssemblyType.Collaboration.ToString();
 
 			// Determine parent collaboration info
 			CollaborationInfo collaborationInfo = (CollaborationInfo)reportInfo.GetParent(typeof(CollaborationInfo));

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using LANSANIA.Adapter.Integration.Runtime.Context;
-using LANSANIA.Adapter.Integration.Runtime.Messages;
 
 namespace LANSANIA.Server.Definition.Models.Contexts
 {

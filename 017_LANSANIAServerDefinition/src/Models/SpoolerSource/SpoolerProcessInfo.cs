@@ -123,6 +123,20 @@ namespace LANSANIA.Server.Definition.Models.SpoolerSource
       get { return synchCall; }
       set { synchCall = value; }
     }
+    /// <summary>
+    /// ExecutionResult codes beyond those of the ExecutionResult enum.
+    /// </summary>
+    public sealed class ExecutionResults
+    {
+      /// <summary>
+      /// The process succeeded but skipped documents; the scheduler does not count it as a success.
+      /// </summary>
+      public const int SucceededWithSkippedDocument = 9;
+
+      private ExecutionResults()
+      {
+      }
+    }
     public new SpoolerProcessInfo Clone()
     {
       return (SpoolerProcessInfo) base.Clone();

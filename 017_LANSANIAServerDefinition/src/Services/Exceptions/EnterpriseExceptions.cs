@@ -8,6 +8,8 @@ namespace LANSANIA.Server.Definition.Services.Exceptions
     Undefined,
     Name,
     DisplayName,
+    Collaboration,
+    CollaborationName = Collaboration,
   }
 
   /// <summary>
@@ -20,6 +22,13 @@ namespace LANSANIA.Server.Definition.Services.Exceptions
     NameInvalid,
     NameAlreadyExists,
     NameNotFound,
+    InvalidName = NameInvalid,
+    NotValid = NameInvalid,
+    AlreadyExists = NameAlreadyExists,
+    IdenticalName = NameAlreadyExists,
+    ObjectNotFound = NameNotFound,
+    DuplicateObject,
+    Reserved,
   }
 
   /// <summary>
@@ -30,5 +39,8 @@ namespace LANSANIA.Server.Definition.Services.Exceptions
   {
     None,
     OutOfDate,
+    ModifiedDateTimes = OutOfDate,
+    SourceModified = OutOfDate,
+    MethodDateModified = OutOfDate,
   }
 }

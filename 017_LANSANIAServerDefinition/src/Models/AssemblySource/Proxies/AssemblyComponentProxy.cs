@@ -116,7 +116,7 @@ namespace LANSANIA.Server.Definition.Models.AssemblySource.Proxies
 			get { return assemblyComponentInfo.AssemblyPath; }
 		}
 
-		public LANSANIA.Server.Definition.Services.EventAgentType EventAgentType 
+		public LANSANIA.Server.Definition.Models.EventAgentType EventAgentType 
 		{
 			get { return assemblyComponentInfo.EventAgentType; }
 		}

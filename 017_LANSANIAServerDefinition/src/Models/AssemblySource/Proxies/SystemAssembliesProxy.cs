@@ -1,5 +1,4 @@
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Integration.Definition;
 
 namespace LANSANIA.Server.Definition.Models.AssemblySource.Proxies
 {

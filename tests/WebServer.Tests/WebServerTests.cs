@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using LANSANIA.Web.WebServer.Server.AisServer;
+using LANSANIA.Web.WebServer.Server.AspNetSupport;
+using Xunit;
+
+public class WebServerTests
+{
+	static readonly string BinDir = Path.GetDirectoryName(typeof(WebServerTests).Assembly.Location);
+
+	// A temp folder holding a tiny ASP.NET application: web.config, an .ashx echoing the request,
+	// and bin/ with the assemblies the ASP.NET domain loads.
+	static string MakeApp()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "wsapp" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(dir, "bin"));
+		File.WriteAllText(Path.Combine(dir, "web.config"), "<configuration><system.web/></configuration>");
+		File.WriteAllText(Path.Combine(dir, "Echo.ashx"), "<%@ WebHandler Language=\"C#\" Class=\"Echo\" %>\n"
+			+ "public class Echo : System.Web.IHttpHandler { public bool IsReusable { get { return true; } }\n"
+			+ "public void ProcessRequest(System.Web.HttpContext c) { c.Response.Write(c.Request.HttpMethod + \" \" + c.Request[\"x\"] + \" \""
+			+ " + System.AppDomain.CurrentDomain.GetData(\"CollaborationCaption\") + \" \" + System.AppDomain.CurrentDomain.GetData(\"ServerUrl\")); } }");
+		foreach (Type t in new[] { typeof(AspNetHost), typeof(AisWebServerConfigurator) })
+			File.Copy(t.Assembly.Location, Path.Combine(dir, "bin", Path.GetFileName(t.Assembly.Location)));
+		return dir;
+	}
+
+	static int FreePort()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint) l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	[Fact]
+	public void HostsAspNetApplicationForGetAndPost()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator("tcp://127.0.0.1:1/Server.Configuration");
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("Coll", new Uri("http://127.0.0.1:" + port + "/coll/svc"), MakeApp());
+			WebClient client = new WebClient();
+			string url = "http://127.0.0.1:" + port + "/coll/Echo.ashx";
+			Assert.Equal("GET a Coll tcp://127.0.0.1:1/Server.Configuration", client.DownloadString(url + "?x=a"));
+			client.Headers["Content-Type"] = "application/x-www-form-urlencoded";
+			Assert.Equal("POST b Coll tcp://127.0.0.1:1/Server.Configuration", client.UploadString(url, "x=b"));
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// Two collaborations on one port share its service; removing one leaves the other served.
+	[Fact]
+	public void SecondCollaborationOnSamePort()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("A", new Uri("http://127.0.0.1:" + port + "/a/svc"), MakeApp());
+			configurator.AddCollaboration("B", new Uri("http://127.0.0.1:" + port + "/b/svc"), MakeApp());
+			WebClient client = new WebClient();
+			Assert.StartsWith("GET 1 B", client.DownloadString("http://127.0.0.1:" + port + "/b/Echo.ashx?x=1"));
+			configurator.RemoveCollaboration("B");
+			Assert.StartsWith("GET 2 A", client.DownloadString("http://127.0.0.1:" + port + "/a/Echo.ashx?x=2"));
+			Assert.Equal(new[] { "A" }, configurator.GetAllCollaborations());
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// An integration server that isn't there (Mono reports it as a RemotingException) ends in the
+	// proxy's own error after its retry, which the poll thread catches.
+	[Fact]
+	public void PollProxyFailsWithItsOwnErrorWhenServerIsDown()
+	{
+		WebServerServicesProxy proxy = new WebServerServicesProxy("tcp://127.0.0.1:" + FreePort() + "/Server.Configuration");
+		Assert.Throws<ApplicationException>(() => proxy.GetCollaborations());
+	}
+
+	// The service runs under mono-service, outlives polls of an integration server that isn't there,
+	// and stops on SIGTERM (which removes its lock file).
+	[Fact]
+	public void ServiceStartsAndStopsOnSigterm()
+	{
+		string lockFile = Path.Combine(Path.GetTempPath(), "wssvc" + Guid.NewGuid().ToString("N") + ".lock");
+		Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " LANSANIA.Web.WebServer.Service.exe")
+			{ WorkingDirectory = BinDir, UseShellExecute = false }).WaitForExit();
+		for (int i = 0; i < 50 && !File.Exists(lockFile); i++) Thread.Sleep(100);
+		string proc = "/proc/" + File.ReadAllText(lockFile).Trim();
+		Thread.Sleep(3000);
+		Assert.True(Directory.Exists(proc));
+		Process.Start("kill", "-TERM " + proc.Substring(6)).WaitForExit();
+		for (int i = 0; i < 100 && Directory.Exists(proc); i++) Thread.Sleep(100);
+		Assert.False(Directory.Exists(proc));
+		Assert.False(File.Exists(lockFile));
+	}
+}
