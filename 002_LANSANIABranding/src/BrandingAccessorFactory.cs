@@ -11,6 +11,14 @@ namespace LANSANIA.Branding {
 
 		private BrandingAccessorFactory() {}
 
+		/// <summary>The accessor the icon lists ask for branding icons.</summary>
+		public static readonly BrandingAccessorFactory Current = new BrandingAccessorFactory();
+
+		/// <summary>The branding icon of that name, or null where the branding has none.</summary>
+		public System.Drawing.Icon GetIcon(string name) {
+			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon(name);
+		}
+
 		public static void Initialize() {
 			_7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.ResourceManagerSingleton.Instance.GetResourceSet(System.Globalization.CultureInfo.CurrentUICulture, true, true);
 		}

@@ -9,6 +9,8 @@ using LANSANIA.Adapter.Integration.UI;
 
 namespace LANSANIA.MMC.Library.Forms
 {
+	using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+
 	/// <summary>
 	/// Property sheet dialog that can be called when there is a need to modify properties
 	/// of MMC object attached to this property sheet.

@@ -25,6 +25,13 @@ namespace LANSANIA.MMC.Library.Forms.Wizard
 			get { return (WizardFormBase) Parent; }
 		}
 
+		/// <summary>
+		/// The values the wizard's pages share (WizardFormBase.Settings).
+		/// </summary>
+		protected System.Collections.Hashtable Settings {
+			get { return Wizard.Settings; }
+		}
+
 		public WizardPageBase ()
 		{
 			// Dieser Aufruf ist für den Windows Form-Designer erforderlich.
@@ -62,6 +69,15 @@ namespace LANSANIA.MMC.Library.Forms.Wizard
 		{
 			// Leaving the page is refused when Control.Validate returns false.
 			return Validate ();
+		}
+
+
+		/// <summary>
+		/// Whether the page's input allows going on; pages use it to choose the buttons.
+		/// </summary>
+		protected virtual bool CheckEnabled ()
+		{
+			return true;
 		}
 
 
