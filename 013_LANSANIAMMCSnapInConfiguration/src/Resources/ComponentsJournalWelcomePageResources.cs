@@ -1,5 +1,4 @@
 using System;
-using LANSANIA.MMC.SnapIn.Configuration.Interface.Resources;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>

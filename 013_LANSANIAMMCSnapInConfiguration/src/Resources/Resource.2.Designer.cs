@@ -1,5 +1,4 @@
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
-    using _46003ad743f244878f38457ebe4c3481;
     
     
     internal class Resource_PropertyPage_PredefinedMethods_CharacteristicsPage_Caption : IStringResource {

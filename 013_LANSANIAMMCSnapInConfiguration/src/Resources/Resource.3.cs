@@ -3,11 +3,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     
     /// <summary>
     /// Each class binds one fixed key to the shared formatter and exposes it both statically and
-    /// through LANSANIA.Reflection.IStringResource. The key literal must match an entry in the resource
+    /// through IStringResource. The key literal must match an entry in the resource
     /// data, and all three members of a class must use the same literal or the static and interface
     /// paths return different text.
     /// </summary>
-    internal class Resource_HistoriesNode_ColumnHeader_Originator : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_ColumnHeader_Originator : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
@@ -36,7 +36,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>
     /// The key is repeated in every member. When renaming it, change all four literals together.
     /// </summary>
-    internal class Resource_HistoriesNode_ColumnHeader_ProcessId : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_ColumnHeader_ProcessId : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
@@ -60,7 +60,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// All members read the same key, so the static and interface paths can be used interchangeably
     /// for this header.
     /// </summary>
-    internal class Resource_HistoriesNode_ColumnHeader_StartTime : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_ColumnHeader_StartTime : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
@@ -80,7 +80,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HistoriesNode_ColumnHeader_Status : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_ColumnHeader_Status : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
@@ -104,7 +104,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The key has no placeholders passed by the static accessor, so GetString returns the stored
     /// text as is.
     /// </summary>
-    internal class Resource_HistoriesNode_DisplayName : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_DisplayName : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.DisplayName");
@@ -124,7 +124,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HistoriesNode_NoHistoryNode_Text : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_NoHistoryNode_Text : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
@@ -144,7 +144,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HistoriesNode_NoHistoryNode_Title : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_NoHistoryNode_Title : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
@@ -168,7 +168,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// "HistoriesNode.Spooler.Cleanup" and "HistoriesNode.Spooler.Cleanup.Caption" are separate
     /// keys. A dotted suffix names a distinct entry and does not derive from the shorter key.
     /// </summary>
-    internal class Resource_HistoriesNode_Spooler_Cleanup : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Cleanup : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
@@ -188,7 +188,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HistoriesNode_Spooler_Cleanup_Caption : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Cleanup_Caption : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
@@ -212,7 +212,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// "HistoriesNode.Spooler.Clear" is a different key from "HistoriesNode.Spooler.Cleared" and
     /// from the ".Hint" entry. Each is looked up by its exact literal.
     /// </summary>
-    internal class Resource_HistoriesNode_Spooler_Clear : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Clear : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
@@ -232,7 +232,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HistoriesNode_Spooler_Clear_Hint : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Clear_Hint : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
@@ -256,7 +256,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The class name follows the key with dots turned into underscores. The static accessor here
     /// differs from most classes because it requires an argument.
     /// </summary>
-    internal class Resource_HistoriesNode_Spooler_Cleared : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Cleared : IStringResource {
         
         /// <summary>
         /// The static accessor takes exactly one argument and always passes it as a one-element
@@ -294,7 +294,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// This key adds ".Category" to the cleared key but has no argument in its static accessor,
     /// unlike the cleared message itself.
     /// </summary>
-    internal class Resource_HistoriesNode_Spooler_Cleared_Category : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoriesNode_Spooler_Cleared_Category : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
@@ -318,7 +318,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The key begins with "HistoryNode", singular, while the column headers above use
     /// "HistoriesNode". The literal must be kept exactly as stored.
     /// </summary>
-    internal class Resource_HistoryNode_Originator_StartedManually : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HistoryNode_Originator_StartedManually : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
@@ -341,7 +341,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>
     /// "HostProcess" and "HostProcesses" are separate top-level keys with no node prefix.
     /// </summary>
-    internal class Resource_HostProcess : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HostProcess : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcess");
@@ -361,7 +361,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_HostProcesses : LANSANIA.Reflection.IStringResource {
+    internal class Resource_HostProcesses : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcesses");
@@ -385,7 +385,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// "Identities" and "Identity" are distinct top-level keys, and both differ from the
     /// "IdentitiesNode" and "IdentityNode" prefixed entries.
     /// </summary>
-    internal class Resource_Identities : LANSANIA.Reflection.IStringResource {
+    internal class Resource_Identities : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identities");
@@ -409,7 +409,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The six identity column header classes share the "IdentitiesNode.ColumnHeader." prefix. Each
     /// differs only in the final segment of its key.
     /// </summary>
-    internal class Resource_IdentitiesNode_ColumnHeader_SourceApplication : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_SourceApplication : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
@@ -429,7 +429,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_ColumnHeader_SourceEntity : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_SourceEntity : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
@@ -449,7 +449,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_ColumnHeader_SourceField : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_SourceField : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
@@ -469,7 +469,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_ColumnHeader_TargetApplication : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_TargetApplication : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
@@ -489,7 +489,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_ColumnHeader_TargetEntity : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_TargetEntity : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
@@ -509,7 +509,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_ColumnHeader_TargetField : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_ColumnHeader_TargetField : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
@@ -529,7 +529,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_DisplayName : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_DisplayName : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.DisplayName");
@@ -553,7 +553,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// "IdentitiesNode.New" and "IdentitiesNode.New.Hint" are looked up independently. Removing one
     /// leaves the other unaffected.
     /// </summary>
-    internal class Resource_IdentitiesNode_New : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_New : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New");
@@ -573,7 +573,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentitiesNode_New_Hint : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentitiesNode_New_Hint : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New.Hint");
@@ -593,7 +593,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_Identity : LANSANIA.Reflection.IStringResource {
+    internal class Resource_Identity : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identity");
@@ -617,7 +617,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The caption key has no argument, while the matching query key in the next class requires
     /// one.
     /// </summary>
-    internal class Resource_IdentityNode_Delete_Caption : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityNode_Delete_Caption : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Caption");
@@ -637,7 +637,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentityNode_Delete_Query : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityNode_Delete_Query : IStringResource {
         
         /// <summary>
         /// The static accessor wraps the single argument in a one-element array, so
@@ -671,7 +671,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentityNode_PropertySheet_Caption : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityNode_PropertySheet_Caption : IStringResource {
         
         /// <summary>
         /// Like the other one-argument accessors, this always sends a one-element array, so the
@@ -707,7 +707,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// These headers use the singular "IdentityProviderNode" prefix, while the display name below
     /// uses "IdentityProvidersNode". The difference is part of each key.
     /// </summary>
-    internal class Resource_IdentityProviderNode_ColumnHeader_Description : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityProviderNode_ColumnHeader_Description : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
@@ -730,7 +730,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>
     /// "IdentityProviderName" and "Name" are separate header keys under the same prefix.
     /// </summary>
-    internal class Resource_IdentityProviderNode_ColumnHeader_IdentityProviderName : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityProviderNode_ColumnHeader_IdentityProviderName : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
@@ -750,7 +750,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentityProviderNode_ColumnHeader_Name : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityProviderNode_ColumnHeader_Name : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
@@ -770,7 +770,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_IdentityProvidersNode_DisplayName : LANSANIA.Reflection.IStringResource {
+    internal class Resource_IdentityProvidersNode_DisplayName : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
@@ -793,7 +793,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>
     /// This is a top-level key with no node prefix and no arguments.
     /// </summary>
-    internal class Resource_Information : LANSANIA.Reflection.IStringResource {
+    internal class Resource_Information : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Information");
@@ -817,7 +817,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// The caption key is static-only text, paired with the question key below that takes one
     /// argument.
     /// </summary>
-    internal class Resource_JournalNode_Delete_Caption : LANSANIA.Reflection.IStringResource {
+    internal class Resource_JournalNode_Delete_Caption : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Caption");
@@ -837,7 +837,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_JournalNode_Delete_Question : LANSANIA.Reflection.IStringResource {
+    internal class Resource_JournalNode_Delete_Question : IStringResource {
         
         /// <summary>
         /// The static accessor always supplies one value, so "JournalNode.Delete.Question" is used
@@ -869,7 +869,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         }
     }
     
-    internal class Resource_Journals : LANSANIA.Reflection.IStringResource {
+    internal class Resource_Journals : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals");
@@ -894,7 +894,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// compound keys. The class name therefore matches what a dotted key would produce, but the
     /// lookup literal is different and must stay as written.
     /// </summary>
-    internal class Resource_Journals_Open : LANSANIA.Reflection.IStringResource {
+    internal class Resource_Journals_Open : IStringResource {
         
         public static string GetString() {
             return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals_Open");

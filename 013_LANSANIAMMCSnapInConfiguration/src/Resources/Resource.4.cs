@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using System.ComponentModel;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
-using LANSANIA.MMC.SnapIn.Configuration.Common;
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// <summary>
     /// This class exposes one localized entry both statically and through IStringResource. The key

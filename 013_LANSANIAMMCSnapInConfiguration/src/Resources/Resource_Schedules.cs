@@ -1,6 +1,5 @@
 using System.Resources;
 using System.Text;
-using LANSANIA.MMC.Library.Infrastructure;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 {

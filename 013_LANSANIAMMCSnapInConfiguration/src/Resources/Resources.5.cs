@@ -1,4 +1,3 @@
-using LANSANIA.Remoting.Serialization;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// <summary>

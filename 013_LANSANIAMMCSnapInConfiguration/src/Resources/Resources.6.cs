@@ -27,6 +27,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 
 	#endregion
 
+	// IImageResource and IIconResource are declared public in Resources.cs; this internal copy of
+	// the two stays out of the build (a second declaration would not compile).
+#if false
 	#region IImageResource interface
 
 	/// <summary>
@@ -57,6 +60,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	}
 
 	#endregion
+#endif
 
 	#region IObjectResource interface
 

@@ -1,18 +1,6 @@
 using System.Drawing;
 using System.Resources;
 using Syncfusion.Windows.Forms;
-using LANSANIA.MMC.Base;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Common;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Deployment;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Center.DatabaseTransform;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Center;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Query;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Report;
-using LANSANIA.MMC.SnapIn.Configuration.Common;
-using LANSANIA.MMC.SnapIn.Management;
-using LANSANIA.MMC.SnapIn.Configuration.General;
-using LANSANIA.MMC.SnapIn.Configuration.Tree;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 {
