@@ -1,6 +1,5 @@
 using System;
 using LANSANIA.Adapter.Data;
-using LANSANIA.Adapter.Data.Common;
 using LANSANIA.Transformation.Data;
 
 namespace LANSANIA.Transformation

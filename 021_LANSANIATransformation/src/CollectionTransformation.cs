@@ -47,11 +47,11 @@ namespace LANSANIA.Transformation
 
             // Updated flags propagate upward: from the collection to its property, then from the
             // property to the owning document.
-            if (targetCollection.Updated)
+            if (targetCollection.GetIDocumentCollection().Updated)
                 objAisTarget.Updated = true;
 
             if (objAisTarget.Updated)
-                targetDocument.Updated = true;
+                targetDocument.GetIDocument().Updated = true;
 
         }
         //---------------------------------------------------
@@ -87,8 +87,8 @@ namespace LANSANIA.Transformation
                 {
                     TransformProperties(targetDocument, null);
 
-                    if (targetDocument.Updated)
-                        targetCollection.Updated = true;
+                    if (targetDocument.GetIDocument().Updated)
+                        targetCollection.GetIDocumentCollection().Updated = true;
                 }
             }
             bool matched = false;

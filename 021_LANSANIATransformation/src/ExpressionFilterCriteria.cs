@@ -2,12 +2,10 @@ namespace LANSANIA.Transformation
 {
 	using System;
 	using LANSANIA.Adapter.Data;
-	using LANSANIA.Adapter.Data.Common;
 	using LANSANIA.Adapter.Data.Types;
 	using LANSANIA.Adapter.Integration;
 	using LANSANIA.Adapter.Integration.Runtime.Context;
 	using LANSANIA.Transformation.Data;
-	using LANSANIA.Adapter.Integration.Runtime.Method;
 
 	/// <summary>
 	/// Base for user filters evaluated against source property values; InitializeCriteria must run

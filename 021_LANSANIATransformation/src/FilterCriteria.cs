@@ -1,11 +1,9 @@
 namespace LANSANIA.Transformation
 {
 	using LANSANIA.Adapter.Data;
-	using LANSANIA.Adapter.Data.Common;
 	using LANSANIA.Adapter.Data.Types;
   using LANSANIA.Adapter.Integration;
 	using LANSANIA.Adapter.Integration.Runtime.Context;
-	using LANSANIA.Adapter.Integration.Runtime.Method;
 
 	/// <summary>
 	/// Base for user filters that choose source collection members; InitializeCriteria must be

@@ -1,5 +1,4 @@
 using System;
-using LANSANIA.Transformation.Collaboration;
 using LANSANIA.Transformation.CodeGen;
 using System.Resources;
 using LANSANIA.Transformation.Resources;

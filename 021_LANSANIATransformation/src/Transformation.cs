@@ -8,7 +8,6 @@ namespace LANSANIA.Transformation
 	using System.Xml;
 	using System.Reflection;
 	using LANSANIA.Adapter.Data;
-	using LANSANIA.Adapter.Data.Common;
 
 	/// <summary>
 	/// Base for generated transformations: subclasses supply the serialized mapping model, the
@@ -38,6 +37,13 @@ namespace LANSANIA.Transformation
 		public Transformation(CollaborationBase parent) : base(parent)
 		{
 
+		}
+
+		/// <summary>
+		/// Generated transformations hold no resources of their own.
+		/// </summary>
+		public override void Dispose()
+		{
 		}
 
     protected abstract string[] GetAffectedSourceProperties();

@@ -66,7 +66,7 @@ namespace LANSANIA.Transformation
                 if (attrib != null && attrib.Length > 0)
                     typeTable[((CodeBlockAttribute)attrib[0]).ComponentId] = type;
 
-				attrib = type.GetCustomAttributes(typeof(LANSANIA.Transformation.Data.ExpressionFilter), false);
+				attrib = type.GetCustomAttributes(typeof(LANSANIA.Transformation.ExpressionFilter), false);
 
 				if (attrib != null && attrib.Length > 0)
 					expressionFilterTypeTable[((ExpressionFilter) attrib[0]).ComponentId] = type;
@@ -78,7 +78,7 @@ namespace LANSANIA.Transformation
 		{
 			foreach (Type type in this.ExecutingAssembly.GetTypes())
 			{
-				object[] attribs = type.GetCustomAttributes(typeof (LANSANIA.Transformation.Data.DocumentFilterAttribute), false);
+				object[] attribs = type.GetCustomAttributes(typeof (LANSANIA.Transformation.DocumentFilterAttribute), false);
 				if (attribs != null && attribs.Length > 0)
                     criteriaTable[((DocumentFilterAttribute) attribs[0]).ComponentId+"#"+((DocumentFilterAttribute) attribs[0]).CollectionProperty] = type;
             }

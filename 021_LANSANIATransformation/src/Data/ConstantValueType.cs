@@ -64,6 +64,10 @@ namespace LANSANIA.Transformation.Data {
       set { _valueType = value; }
     }
 
+    AisType IAisNodeType.ValueType {
+      get { return AisType.Unknown; }
+    }
+
     #endregion
   }
 }

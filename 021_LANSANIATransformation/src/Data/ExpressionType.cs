@@ -10,6 +10,17 @@ namespace LANSANIA.Transformation.Data
         /// </summary>
         Transformation = 0,
 
-        FilterCriteria = 1
+        /// <summary>
+        /// The designer's names for a transformation expression.
+        /// </summary>
+        Default = Transformation,
+
+        Normal = Transformation,
+
+        Csharp = Transformation,
+
+        FilterCriteria = 1,
+
+        Filter = FilterCriteria
     }
 }

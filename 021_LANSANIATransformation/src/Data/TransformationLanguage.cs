@@ -10,6 +10,8 @@ namespace LANSANIA.Transformation.Data
         /// </summary>
         CSHARP = 0,
 
+        CSharp = CSHARP,
+
         VB = 1
     }
 }

@@ -941,6 +941,13 @@ namespace LANSANIA.Transformation.Data
             }
             return null;
         }
+
+        public static object Convert(AisType source, AisValueType target, object p)
+        {
+            // AisValueType shares its numbers with the scalar AisType members.
+            return Convert(source, (AisType)target, p);
+        }
+
         /// <summary>
         /// With p typed as object, each first cast such as (AisBinary)p is only a type check or an
         /// unboxing, never a user-defined conversion. So p must already be an instance of the Ais

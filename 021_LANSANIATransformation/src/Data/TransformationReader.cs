@@ -5,10 +5,8 @@ using System.Xml;
 using System.Collections;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Definition;
-using LANSANIA.Adapter.Data.Management;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Data.Types;
-using LANSANIA.Server.Language;
 
 namespace LANSANIA.Transformation.Data
 {

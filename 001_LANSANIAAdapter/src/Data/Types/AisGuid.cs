@@ -63,5 +63,6 @@ namespace LANSANIA.Adapter.Data.Types
 		public static explicit operator Guid(AisGuid x) { return x.Value; }
 		public static explicit operator AisGuid(AisProperty p) { return p.Value == null ? Null : new AisGuid((Guid)p.Value); }
 		public static implicit operator AisGuid(AisBinary x) { return x.IsNull ? Null : new AisGuid(new Guid(x.Value)); }
+		public static explicit operator AisGuid(AisString x) { return x.IsNull ? Null : new AisGuid(new Guid(x.Value)); }
 	}
 }

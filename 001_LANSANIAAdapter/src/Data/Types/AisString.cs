@@ -70,6 +70,8 @@ namespace LANSANIA.Adapter.Data.Types
 		public static implicit operator AisString(AisSingle x) { return x.IsNull ? Null : new AisString(Convert.ToString(x.Value)); }
 		public static implicit operator AisString(AisDouble x) { return x.IsNull ? Null : new AisString(Convert.ToString(x.Value)); }
 		public static implicit operator AisString(AisDecimal x) { return x.IsNull ? Null : new AisString(Convert.ToString(x.Value)); }
+		public static explicit operator AisString(AisDateTime x) { return x.IsNull ? Null : new AisString(Convert.ToString(x.Value)); }
+		public static explicit operator AisString(AisGuid x) { return x.IsNull ? Null : new AisString(x.Value.ToString()); }
 		public AisInt ToAisInt() { return this; }
 		public AisDecimal ToAisDecimal() { return this; }
 		public AisDouble ToAisDouble() { return this; }
