@@ -81,10 +81,10 @@ namespace FrontOffice.Adapter
 		{
 			get
 			{
-				// This is built on every read and not stored. For example, MdbPath "links.mdb"
-				// gives "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=links.mdb;User
-				// Id=Admin;Password=;".
-				return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + this.mdbPath + ";User Id=" + this.userName + ";Password=" + this.userPassword + ";";
+				// This is built on every read and not stored. MdbPath names the SQLite database
+				// file, opened through the SQLite3 ODBC driver. For example, MdbPath "links.db"
+				// gives "Driver=SQLite3;Database=links.db;UID=Admin;PWD=;".
+				return "Driver=SQLite3;Database=" + this.mdbPath + ";UID=" + this.userName + ";PWD=" + this.userPassword + ";";
 			}
 		}
 		#endregion

@@ -190,7 +190,7 @@ namespace FrontOffice.Adapter
 			this.label1.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.label1.Location = new System.Drawing.Point(8, 112);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(64, 16);
+			this.label1.Size = new System.Drawing.Size(80, 16);
 			this.label1.TabIndex = 6;
 			this.label1.Text = "Password:";
 			// 
@@ -199,7 +199,7 @@ namespace FrontOffice.Adapter
 			this.label2.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.label2.Location = new System.Drawing.Point(8, 88);
 			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(64, 16);
+			this.label2.Size = new System.Drawing.Size(80, 16);
 			this.label2.TabIndex = 7;
 			this.label2.Text = "User Name:";
 			// 
@@ -227,7 +227,7 @@ namespace FrontOffice.Adapter
 			this.label4.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.label4.Location = new System.Drawing.Point(8, 136);
 			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(64, 16);
+			this.label4.Size = new System.Drawing.Size(80, 16);
 			this.label4.TabIndex = 11;
 			this.label4.Text = "User:";
 			// 
@@ -289,7 +289,7 @@ namespace FrontOffice.Adapter
 
 		private void buttonBrowse_Click(object sender, System.EventArgs e)
 		{
-			openFileDialog.Filter="MS Access DB Files (*.MDB)|*.MDB";
+			openFileDialog.Filter="SQLite DB Files (*.db)|*.db|All Files (*.*)|*.*";
 			DialogResult	resDialog = openFileDialog.ShowDialog(this);
 			if (resDialog == DialogResult.OK)
 			{

@@ -1,11 +1,10 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using LANSANIA.Adapter.Data;
-using LANSANIA.Adapter.Data.Common;
 using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
@@ -44,14 +43,14 @@ namespace BackOffice.Adapter.Tools
 		
 		public static bool ValidateConnection(AdapterConfig config, out string message)
 		{
-			OleDbCommand command;
+			OdbcCommand command;
 			bool bRet = false;
 			message = "";
 
 			try
 			{
 
-				using(OleDbConnection conn = new OleDbConnection(config.ConnectionString))
+				using(OdbcConnection conn = new OdbcConnection(config.ConnectionString))
 				{
 					// get a command object from connection
 					conn.Open();

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace FrontOffice.Adapter.Entities
@@ -10,9 +10,9 @@ namespace FrontOffice.Adapter.Entities
 		public class AccountDataSet : AccountSchema
 		{
 			#region Private Member
-			private OleDbConnection	oleDbConnection;
+			private OdbcConnection	oleDbConnection;
 			private string			modifyUser;
-			internal	OleDbCommand	oleDbSelectAccount,
+			internal	OdbcCommand	oleDbSelectAccount,
 										oleDbSelectAccountStartingFrom,
 										oleDbSelectSingleAccount,
 										oleDbSelectAlteredAccountIDs,
@@ -29,22 +29,22 @@ namespace FrontOffice.Adapter.Entities
 			#region Constructor
 			/// <summary>
 			/// This builds all commands with their SQL and parameters but no connection. Commands
-			/// made through this constructor cannot run until OleDbConnection is assigned.
+			/// made through this constructor cannot run until OdbcConnection is assigned.
 			/// </summary>
 			public AccountDataSet(string modifyUser) : base()
 			{
-				oleDbSelectAccount					= new OleDbCommand();
-				oleDbSelectAccountStartingFrom		= new OleDbCommand();
-				oleDbSelectSingleAccount			= new OleDbCommand();
-				oleDbSelectAlteredAccountIDs		= new OleDbCommand();
-				oleDbSelectInsertedAccountIDs		= new OleDbCommand();
-				oleDbSelectUpdatedAccountIDs		= new OleDbCommand();
-				oleDbSelectDeletedAccountIDs		= new OleDbCommand();
-				oleDbSelectAllAccountIDs			= new OleDbCommand();
-				oleDbInsertAccount					= new OleDbCommand();
-				oleDbUpdateAccount					= new OleDbCommand();
-				oleDbDeleteAccount					= new OleDbCommand();
-				oleDbDeleteSingleAccount			= new OleDbCommand();
+				oleDbSelectAccount					= new OdbcCommand();
+				oleDbSelectAccountStartingFrom		= new OdbcCommand();
+				oleDbSelectSingleAccount			= new OdbcCommand();
+				oleDbSelectAlteredAccountIDs		= new OdbcCommand();
+				oleDbSelectInsertedAccountIDs		= new OdbcCommand();
+				oleDbSelectUpdatedAccountIDs		= new OdbcCommand();
+				oleDbSelectDeletedAccountIDs		= new OdbcCommand();
+				oleDbSelectAllAccountIDs			= new OdbcCommand();
+				oleDbInsertAccount					= new OdbcCommand();
+				oleDbUpdateAccount					= new OdbcCommand();
+				oleDbDeleteAccount					= new OdbcCommand();
+				oleDbDeleteSingleAccount			= new OdbcCommand();
 
 				// The user is stored before InitializeParameter runs because that method copies it
 				// into the ModifyUser parameter values. If the order is swapped, those values are
@@ -54,9 +54,9 @@ namespace FrontOffice.Adapter.Entities
 				InitializeParameter();
 			}
 
-			public AccountDataSet(OleDbConnection oleDbConnection, string modifyUser) : this(modifyUser)
+			public AccountDataSet(OdbcConnection oleDbConnection, string modifyUser) : this(modifyUser)
 			{
-				OleDbConnection = oleDbConnection;
+				OdbcConnection = oleDbConnection;
 			}
 			#endregion
 
@@ -66,10 +66,10 @@ namespace FrontOffice.Adapter.Entities
 			/// adapter's commands need to be set by the caller, for example to the internal
 			/// commands of this class.
 			/// </summary>
-			public void DataAdapterUpdate(OleDbDataAdapter dataAdapter, string tableName)
+			public void DataAdapterUpdate(OdbcDataAdapter dataAdapter, string tableName)
 			{
 				// calling Update for recieving AccountID wihtin OnRowUpdated Event
-				dataAdapter.RowUpdated += new OleDbRowUpdatedEventHandler(onRowUpdated);
+				dataAdapter.RowUpdated += new OdbcRowUpdatedEventHandler(onRowUpdated);
 
 				try
 				{
@@ -90,21 +90,18 @@ namespace FrontOffice.Adapter.Entities
 			/// identity and writes it into the row, so the in-memory AccountID matches the
 			/// database.
 			/// </summary>
-			private void onRowUpdated(object sender, OleDbRowUpdatedEventArgs args)
+			private void onRowUpdated(object sender, OdbcRowUpdatedEventArgs args)
 			{
 				// update new AccountID to another idetiy column
 				AccountSchema.AccountRow row = args.Row as AccountSchema.AccountRow;
 				if (row != null)
 				{
 					// bei Insert
-					OleDbCommand idCmd = new OleDbCommand("SELECT @@IDENTITY", args.Command.Connection);
+					OdbcCommand idCmd = new OdbcCommand("SELECT last_insert_rowid()", args.Command.Connection);
 					// Updates and deletes keep their existing key and need no identity lookup.
 					if (args.StatementType == StatementType.Insert)
 					{
-						// The cast requires ExecuteScalar to return a boxed int. If the provider
-						// returns another numeric type or DBNull, this throws InvalidCastException
-						// inside the update.
-						int val = (int)idCmd.ExecuteScalar();
+						int val = Convert.ToInt32(idCmd.ExecuteScalar());
 						row.AccountID = val;
 					}
 				}
@@ -117,7 +114,7 @@ namespace FrontOffice.Adapter.Entities
 			/// This property can only be set. It fans the connection out to every command so that
 			/// all of them run against one connection. Setting it again rebinds every command.
 			/// </summary>
-			public OleDbConnection OleDbConnection
+			public OdbcConnection OdbcConnection
 			{
 				set
 				{
@@ -164,17 +161,17 @@ namespace FrontOffice.Adapter.Entities
 
 				// The row count is a {0} placeholder, so the text has to go through string.Format
 				// before this command is run. Without that, the literal braces reach the provider.
-				oleDbSelectAccountStartingFrom.CommandText = "SELECT TOP {0} AccountID, M_City, M_Country, M_Number, M_PostalCode, M_Street, " +
-					"ModifyDate, ModifyUser, Name, S_City, S_Country, S_Number, S_PostalCode, S_Street FROM Account WHERE AccountID >= ?";
+				oleDbSelectAccountStartingFrom.CommandText = "SELECT AccountID, M_City, M_Country, M_Number, M_PostalCode, M_Street, " +
+					"ModifyDate, ModifyUser, Name, S_City, S_Country, S_Number, S_PostalCode, S_Street FROM Account WHERE AccountID >= ? LIMIT {0}";
 
 				// This is the lower bound for the page, and it is inclusive (>=). If the next page
 				// starts at the last AccountID that was read, that row comes back a second time.
-				oleDbSelectAccountStartingFrom.Parameters.Add(new OleDbParameter("AccountID", OleDbType.Integer, 0, "AccountID"));
+				oleDbSelectAccountStartingFrom.Parameters.Add(new OdbcParameter("AccountID", OdbcType.Int, 0, "AccountID"));
 
 				oleDbSelectSingleAccount.CommandText = "SELECT AccountID, M_City, M_Country, M_Number, M_PostalCode, M_Street, " +
 					"ModifyDate, ModifyUser, Name, S_City, S_Country, S_Number, S_PostalCode, S_Street FROM Account WHERE AccountID = ?";
 
-				oleDbSelectSingleAccount.Parameters.Add(new OleDbParameter("AccountID", OleDbType.Integer, 0, "AccountID"));
+				oleDbSelectSingleAccount.Parameters.Add(new OdbcParameter("AccountID", OdbcType.Int, 0, "AccountID"));
 
 				oleDbSelectAllAccountIDs.CommandText = @"SELECT Account.AccountID, Name  FROM Account ";
 
@@ -186,13 +183,13 @@ namespace FrontOffice.Adapter.Entities
 					"LEFT OUTER JOIN " +
 					"AccountReference ON Account.AccountID = AccountReference.AccountID  " +
 					"WHERE (Account.ModifyDate >= ? OR Account.ModifyDate IS NULL) AND (Account.ModifyUser <> ? OR Account.ModifyUser IS NULL)  " +
-					@"UNION  (SELECT Account.AccountID, ModifyDate, ModifyUser, AccountReference.AccountID  FROM Account  " +
+					@"UNION  SELECT Account.AccountID, ModifyDate, ModifyUser, AccountReference.AccountID  FROM Account  " +
 					"RIGHT OUTER JOIN " +
 					"AccountReference ON Account.AccountID = AccountReference.AccountID  " +
-					@"WHERE Account.AccountID IS NULL  ) ORDER BY ModifyDate";
+					@"WHERE Account.AccountID IS NULL  ORDER BY ModifyDate";
 
-				oleDbSelectAlteredAccountIDs.Parameters.Add(new OleDbParameter("ModifyDate", OleDbType.Date, 0, "ModifyDate"));
-				oleDbSelectAlteredAccountIDs.Parameters.Add(new OleDbParameter("ModifyUser", OleDbType.VarWChar, 256, "ModifyUser"));
+				oleDbSelectAlteredAccountIDs.Parameters.Add(new OdbcParameter("ModifyDate", OdbcType.DateTime, 0, "ModifyDate"));
+				oleDbSelectAlteredAccountIDs.Parameters.Add(new OdbcParameter("ModifyUser", OdbcType.NVarChar, 256, "ModifyUser"));
 				// The user is fixed once here, when the object is built. Only the date parameter
 				// is left for the caller to set before the query runs.
 				oleDbSelectAlteredAccountIDs.Parameters["ModifyUser"].Value = modifyUser;
@@ -205,8 +202,8 @@ namespace FrontOffice.Adapter.Entities
 					"WHERE (Account.ModifyDate >= ? OR Account.ModifyDate IS NULL) AND (Account.ModifyUser <> ? OR Account.ModifyUser IS NULL)  " +
 					@" AND AccountReference.AccountID IS NULL  ORDER BY ModifyDate";
 
-				oleDbSelectInsertedAccountIDs.Parameters.Add(new OleDbParameter("ModifyDate", OleDbType.Date, 0, "ModifyDate"));
-				oleDbSelectInsertedAccountIDs.Parameters.Add(new OleDbParameter("ModifyUser", OleDbType.VarWChar, 256, "ModifyUser"));
+				oleDbSelectInsertedAccountIDs.Parameters.Add(new OdbcParameter("ModifyDate", OdbcType.DateTime, 0, "ModifyDate"));
+				oleDbSelectInsertedAccountIDs.Parameters.Add(new OdbcParameter("ModifyUser", OdbcType.NVarChar, 256, "ModifyUser"));
 				oleDbSelectInsertedAccountIDs.Parameters["ModifyUser"].Value = modifyUser;
 
 				// The INNER JOIN keeps only accounts that already have a reference, which means
@@ -217,8 +214,8 @@ namespace FrontOffice.Adapter.Entities
 					"WHERE (Account.ModifyDate >= ? OR Account.ModifyDate IS NULL) AND (Account.ModifyUser <> ? OR Account.ModifyUser IS NULL)  " +
 					@"ORDER BY ModifyDate";
 
-				oleDbSelectUpdatedAccountIDs.Parameters.Add(new OleDbParameter("ModifyDate", OleDbType.Date, 0, "ModifyDate"));
-				oleDbSelectUpdatedAccountIDs.Parameters.Add(new OleDbParameter("ModifyUser", OleDbType.VarWChar, 256, "ModifyUser"));
+				oleDbSelectUpdatedAccountIDs.Parameters.Add(new OdbcParameter("ModifyDate", OdbcType.DateTime, 0, "ModifyDate"));
+				oleDbSelectUpdatedAccountIDs.Parameters.Add(new OdbcParameter("ModifyUser", OdbcType.NVarChar, 256, "ModifyUser"));
 				oleDbSelectUpdatedAccountIDs.Parameters["ModifyUser"].Value = modifyUser;
 
 				// Deleted accounts are reference rows with no matching Account. There is no date
@@ -231,19 +228,19 @@ namespace FrontOffice.Adapter.Entities
 				oleDbInsertAccount.CommandText = "INSERT INTO Account(M_City, M_Country, M_Number, M_PostalCode, M_Street, ModifyDate, ModifyUser, Name, S_City, S_Country, S_Number, S_PostalCode, S_Street)" +
 					" VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
 
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("M_City", OleDbType.VarWChar, 256, "M_City"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("M_Country", OleDbType.VarWChar, 256, "M_Country"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("M_Number", OleDbType.VarWChar, 256, "M_Number"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("M_PostalCode", OleDbType.VarWChar, 256, "M_PostalCode"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("M_Street", OleDbType.VarWChar, 256, "M_Street"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("ModifyDate", OleDbType.Date, 0, "ModifyDate"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("ModifyUser", OleDbType.VarWChar, 256, "ModifyUser"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("Name", OleDbType.VarWChar, 256, "Name"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("S_City", OleDbType.VarWChar, 256, "S_City"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("S_Country", OleDbType.VarWChar, 256, "S_Country"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("S_Number", OleDbType.VarWChar, 256, "S_Number"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("S_PostalCode", OleDbType.VarWChar, 256, "S_PostalCode"));
-				oleDbInsertAccount.Parameters.Add(new OleDbParameter("S_Street", OleDbType.VarWChar, 256, "S_Street"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("M_City", OdbcType.NVarChar, 256, "M_City"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("M_Country", OdbcType.NVarChar, 256, "M_Country"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("M_Number", OdbcType.NVarChar, 256, "M_Number"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("M_PostalCode", OdbcType.NVarChar, 256, "M_PostalCode"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("M_Street", OdbcType.NVarChar, 256, "M_Street"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("ModifyDate", OdbcType.DateTime, 0, "ModifyDate"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("ModifyUser", OdbcType.NVarChar, 256));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("Name", OdbcType.NVarChar, 256, "Name"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("S_City", OdbcType.NVarChar, 256, "S_City"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("S_Country", OdbcType.NVarChar, 256, "S_Country"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("S_Number", OdbcType.NVarChar, 256, "S_Number"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("S_PostalCode", OdbcType.NVarChar, 256, "S_PostalCode"));
+				oleDbInsertAccount.Parameters.Add(new OdbcParameter("S_Street", OdbcType.NVarChar, 256, "S_Street"));
 				// As with the update, the name given to the constructor is written into ModifyUser
 				// on every insert.
 				oleDbInsertAccount.Parameters["ModifyUser"].Value = modifyUser;
@@ -268,53 +265,53 @@ namespace FrontOffice.Adapter.Entities
 					"AND (S_PostalCode = ? OR ? IS NULL AND S_PostalCode IS NULL) " +
 					"AND (S_Street = ? OR ? IS NULL AND S_Street IS NULL)";
 
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("M_City", OleDbType.VarWChar, 256, "M_City"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("M_Country", OleDbType.VarWChar, 256, "M_Country"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("M_Number", OleDbType.VarWChar, 256, "M_Number"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("M_PostalCode", OleDbType.VarWChar, 256, "M_PostalCode"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("M_Street", OleDbType.VarWChar, 256, "M_Street"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("ModifyDate", OleDbType.Date, 0, "ModifyDate"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("ModifyUser", OleDbType.VarWChar, 256, "ModifyUser"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Name", OleDbType.VarWChar, 256, "Name"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("S_City", OleDbType.VarWChar, 256, "S_City"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("S_Country", OleDbType.VarWChar, 256, "S_Country"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("S_Number", OleDbType.VarWChar, 256, "S_Number"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("S_PostalCode", OleDbType.VarWChar, 256, "S_PostalCode"));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("S_Street", OleDbType.VarWChar, 256, "S_Street"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("M_City", OdbcType.NVarChar, 256, "M_City"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("M_Country", OdbcType.NVarChar, 256, "M_Country"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("M_Number", OdbcType.NVarChar, 256, "M_Number"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("M_PostalCode", OdbcType.NVarChar, 256, "M_PostalCode"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("M_Street", OdbcType.NVarChar, 256, "M_Street"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("ModifyDate", OdbcType.DateTime, 0, "ModifyDate"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("ModifyUser", OdbcType.NVarChar, 256));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Name", OdbcType.NVarChar, 256, "Name"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("S_City", OdbcType.NVarChar, 256, "S_City"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("S_Country", OdbcType.NVarChar, 256, "S_Country"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("S_Number", OdbcType.NVarChar, 256, "S_Number"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("S_PostalCode", OdbcType.NVarChar, 256, "S_PostalCode"));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("S_Street", OdbcType.NVarChar, 256, "S_Street"));
 				// OLE DB parameters bind by position and not by name. The order below has to
 				// follow the ? markers in the WHERE clause exactly, and most columns appear twice.
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_AccountID", OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "AccountID", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_AccountID", OdbcType.Int, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "AccountID", DataRowVersion.Original, null));
 				// Each nullable column takes two copies of the original value, one for "col = ?"
 				// and one for "? IS NULL". If the stored value was null, only the second copy can
 				// match.
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_City", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_City1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Country", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Country1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Number", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Number1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_PostalCode", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_PostalCode1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Street", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_M_Street1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_ModifyDate", OleDbType.Date, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_ModifyDate1", OleDbType.Date, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_ModifyUser", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_ModifyUser1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_City", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_City1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Country", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Country1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Number", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Number1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_PostalCode", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_PostalCode1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Street", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_M_Street1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_ModifyDate", OdbcType.DateTime, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_ModifyDate1", OdbcType.DateTime, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_ModifyUser", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_ModifyUser1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
 				// Name gets a single copy because its WHERE test has no IS NULL branch. So a row
 				// whose original Name is null never matches, and the update or delete fails as a
 				// concurrency violation.
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_Name", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_City", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_City1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Country", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Country1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Number", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Number1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_PostalCode", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_PostalCode1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Street", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
-				oleDbUpdateAccount.Parameters.Add(new OleDbParameter("Original_S_Street1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_Name", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_City", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_City1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Country", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Country1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Number", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Number1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_PostalCode", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_PostalCode1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Street", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
+				oleDbUpdateAccount.Parameters.Add(new OdbcParameter("Original_S_Street1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
 				// ModifyUser always carries the user passed to the constructor and is not taken
 				// from the row. On every write, ModifyUser records whoever is running this data
 				// set.
@@ -340,37 +337,37 @@ namespace FrontOffice.Adapter.Entities
 
 				// The order here must follow the ? markers in the DELETE text. Nullable columns
 				// again take two copies, and Name takes one.
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_AccountID", OleDbType.Integer, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "AccountID", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_City", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_City1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Country", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Country1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Number", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Number1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_PostalCode", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_PostalCode1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Street", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_M_Street1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_ModifyDate", OleDbType.Date, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_ModifyDate1", OleDbType.Date, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_ModifyUser", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_ModifyUser1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_Name", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_City", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_City1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Country", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Country1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Number", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Number1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_PostalCode", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_PostalCode1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Street", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
-				oleDbDeleteAccount.Parameters.Add(new OleDbParameter("Original_S_Street1", OleDbType.VarWChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_AccountID", OdbcType.Int, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "AccountID", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_City", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_City1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_City", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Country", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Country1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Country", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Number", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Number1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Number", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_PostalCode", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_PostalCode1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_PostalCode", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Street", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_M_Street1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "M_Street", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_ModifyDate", OdbcType.DateTime, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_ModifyDate1", OdbcType.DateTime, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyDate", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_ModifyUser", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_ModifyUser1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ModifyUser", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_Name", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_City", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_City1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_City", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Country", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Country1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Country", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Number", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Number1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Number", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_PostalCode", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_PostalCode1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_PostalCode", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Street", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
+				oleDbDeleteAccount.Parameters.Add(new OdbcParameter("Original_S_Street1", OdbcType.NVarChar, 256, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "S_Street", DataRowVersion.Original, null));
 
 				// This removes a row by key alone with no concurrency check, so it succeeds
 				// whatever the other columns now hold.
 				oleDbDeleteSingleAccount.CommandText = "DELETE FROM Account WHERE (AccountID = ?) ";
-				oleDbDeleteSingleAccount.Parameters.Add(new OleDbParameter("AccountID", OleDbType.Integer, 0, "AccountID"));
+				oleDbDeleteSingleAccount.Parameters.Add(new OdbcParameter("AccountID", OdbcType.Int, 0, "AccountID"));
 			}
 			#endregion 
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Reflection;
 using System.Xml.Schema;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Helpers;
 
@@ -41,11 +41,11 @@ namespace FrontOffice.Adapter.Tools
 			// retrieve the current journal content
 			try
 			{
-				using(OleDbConnection dbConnection = new OleDbConnection(
+				using(OdbcConnection dbConnection = new OdbcConnection(
 					config.ConnectionString))
 				{
 					dbConnection.Open();
-					OleDbCommand dbCommand = dbConnection.CreateCommand();
+					OdbcCommand dbCommand = dbConnection.CreateCommand();
 					dbCommand.CommandText = cmdLine;
 					// ExecuteNonQuery still runs the SELECT, so a missing table or missing rights
 					// raise an exception. The rows are never read.

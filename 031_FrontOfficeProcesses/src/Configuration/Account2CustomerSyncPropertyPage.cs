@@ -9,10 +9,7 @@ using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration.Runtime.Collections;
-using FrontOffice.Adapter.Customers;
 using FrontOffice.Processes;
-using LANSANIA.Adapter.Data.Sql;
-using LANSANIA.Adapter.Data.Queries;
 using System.Diagnostics;
 using System.Security.Permissions;
 

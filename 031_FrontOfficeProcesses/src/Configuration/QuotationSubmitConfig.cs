@@ -4,8 +4,6 @@ using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Integration.Runtime.Collections;
-using LANSANIA.Adapter.Data.Queries;
-using LANSANIA.Adapter.Integration.Configuration;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;

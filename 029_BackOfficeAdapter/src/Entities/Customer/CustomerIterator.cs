@@ -28,12 +28,12 @@ namespace BackOffice.Adapter.Entities.Customer
 		{
 			customerDataSet = new CustomerDataSet();
 
-			System.Data.OleDb.OleDbDataAdapter adapter;
+			System.Data.Odbc.OdbcDataAdapter adapter;
 
 			// fill the dataset
-			using(System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
-				adapter	= new System.Data.OleDb.OleDbDataAdapter();
+				adapter	= new System.Data.Odbc.OdbcDataAdapter();
 				customerDataSet.oleDbSelectCustomer.Connection = conn;
 				adapter.SelectCommand = customerDataSet.oleDbSelectCustomer;
 				adapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -47,7 +47,7 @@ namespace BackOffice.Adapter.Entities.Customer
 		{
 			customerDataSet = new CustomerDataSet();
 
-			System.Data.OleDb.OleDbDataAdapter adapter;
+			System.Data.Odbc.OdbcDataAdapter adapter;
 
 			// A null country is sent as an empty string rather than DBNull, so the query gets a
 			// definite value for M_Country.
@@ -57,9 +57,9 @@ namespace BackOffice.Adapter.Entities.Customer
 				customerDataSet.oleDbSelectCustomerByCountry.Parameters["M_Country"].Value = Convert.ToString(Country);
 			
 			// fill the dataset
-			using(System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
-				adapter	= new System.Data.OleDb.OleDbDataAdapter();
+				adapter	= new System.Data.Odbc.OdbcDataAdapter();
 				customerDataSet.oleDbSelectCustomerByCountry.Connection = conn;
 				adapter.SelectCommand = customerDataSet.oleDbSelectCustomerByCountry;
 				adapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -70,16 +70,16 @@ namespace BackOffice.Adapter.Entities.Customer
 		public void InitCustomerIterator(Identity startIdentity, int maxNumberOfIdentities)
 		{
 			//Create Data Adapter
-			System.Data.OleDb.OleDbDataAdapter adapter;
+			System.Data.Odbc.OdbcDataAdapter adapter;
 			// With no start identity the query starts from CustomerID 0.
 			int StartId = 0;
 			//Create DataSet for Customer
 			customerDataSet = new CustomerDataSet();
 
-			using(System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
 				//Create DataAdapter corresponding to Customer select
-				adapter	= new System.Data.OleDb.OleDbDataAdapter();
+				adapter	= new System.Data.Odbc.OdbcDataAdapter();
 				customerDataSet.oleDbSelectCustomerStartingFrom.Connection = conn;
 				adapter.SelectCommand = customerDataSet.oleDbSelectCustomerStartingFrom;
 

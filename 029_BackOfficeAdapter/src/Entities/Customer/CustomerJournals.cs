@@ -1,11 +1,8 @@
 using System;
 
-using LANSANIA.Adapter.Data.TabularStreamObjectModel;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
-using LANSANIA.Adapter.Schema;
-using LANSANIA.Adapter.Schema.Constraints;
 using BackOffice.Adapter.Tools;
 
 namespace BackOffice.Adapter.Entities.Customer

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Helpers;
@@ -83,10 +83,10 @@ namespace BackOffice.Adapter.Entities.Customer
 			dataSet.oleDbSelectSalesByCustomerSince.Parameters["DateOfEntry"].Value = since;
 			// The connection is only opened and closed inside Fill, and the using block disposes
 			// it once the rows are buffered in the dataset.
-			using (OleDbConnection new_Connection = new OleDbConnection(this.adapterConfig.ConnectionString))
+			using (OdbcConnection new_Connection = new OdbcConnection(this.adapterConfig.ConnectionString))
 			{
 
-			OleDbDataAdapter myOleDbDataAdapter = new OleDbDataAdapter();
+			OdbcDataAdapter myOleDbDataAdapter = new OdbcDataAdapter();
 			dataSet.oleDbSelectSalesByCustomerSince.Connection = new_Connection;
 			myOleDbDataAdapter.SelectCommand = dataSet.oleDbSelectSalesByCustomerSince;
 			myOleDbDataAdapter.Fill(dataSet, dataSet.SalesOrder.TableName);

@@ -1,18 +1,12 @@
 using System;
-using AIS.ComponentPluginLibrary;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Data;
-using LANSANIA.Adapter.Common;
-using LANSANIA.Adapter.Data.Result;
 using LANSANIA.Adapter.Data.Definition;
 using BackOffice.Adapter.Tools;
-using BackOffice.Adapter.Data;
 using BackOffice.Adapter.Entities.Product;
-using BackOffice.Adapter.Entities.Customer.CustomerSchema;
-using BackOffice.Adapter.Entities.Product.ProductSchema;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Collections;
 
 
@@ -94,10 +88,10 @@ namespace BackOffice.Adapter.Entities.Customer
 			// opened.
 			customerDataSet.oleDbSelectSingleCustomer.Parameters["CustomerID"].Value = Convert.ToInt32(identity.Value);
 
-            OleDbDataAdapter customerAdapter;
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            OdbcDataAdapter customerAdapter;
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                customerAdapter = new OleDbDataAdapter();
+                customerAdapter = new OdbcDataAdapter();
                 customerDataSet.oleDbSelectSingleCustomer.Connection = oleDbConnection;
                 customerAdapter.SelectCommand = customerDataSet.oleDbSelectSingleCustomer;
                 customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -130,13 +124,13 @@ namespace BackOffice.Adapter.Entities.Customer
 		///	customerRow["CreateDate"] = DateTime.Now;
 		///	customerTable.AddCustomerRow(customerRow);
 		///
-		///	using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
-		///		OleDbDataAdapter adapter = new OleDbDataAdapter();
+		///		OdbcDataAdapter adapter = new OdbcDataAdapter();
 		///	
 		///		adapter.InsertCommand = customerDataSet.oleDbInsertCustomer;
 		///		oleDbConnection.Open();
-		///		customerDataSet.OleDbConnection = oleDbConnection;
+		///		customerDataSet.OdbcConnection = oleDbConnection;
 		///		customerDataSet.DataAdapterUpdate(adapter, customerTable.TableName);
 		///	}
 	    /// </code>
@@ -167,15 +161,15 @@ namespace BackOffice.Adapter.Entities.Customer
 			// the insert command.
 			customerTable.AddCustomerRow(customerRow);
 			
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-                OleDbDataAdapter customerAdapter = new OleDbDataAdapter();
+                OdbcDataAdapter customerAdapter = new OdbcDataAdapter();
 	
                 customerAdapter.InsertCommand = customerDataSet.oleDbInsertCustomer;
 				// The connection is opened and handed to the data set before the update so the
 				// insert runs on it.
 				oleDbConnection.Open();
-                customerDataSet.OleDbConnection = oleDbConnection;
+                customerDataSet.OdbcConnection = oleDbConnection;
                 customerDataSet.DataAdapterUpdate(customerAdapter, customerTable.TableName);
 			}
 
@@ -201,13 +195,13 @@ namespace BackOffice.Adapter.Entities.Customer
 		///	CustomerSchema.CustomerRow customerRow = customerTable[0];
 		///	Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
 		///
-		///	using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
-        ///		OleDbDataAdapter adapter = new OleDbDataAdapter();
+        ///		OdbcDataAdapter adapter = new OdbcDataAdapter();
 		///	
 		///		adapter.UpdateCommand = customerDataSet.oleDbUpdateCustomer;
 		///		oleDbConnection.Open();
-		///		customerDataSet.OleDbConnection = oleDbConnection;
+		///		customerDataSet.OdbcConnection = oleDbConnection;
 		///		adapter.Update(customerDataSet, customerDataSet.Customer.TableName);
         ///	}
 	    /// </code>
@@ -232,10 +226,10 @@ namespace BackOffice.Adapter.Entities.Customer
 			CustomerDataSet customerDataSet = new CustomerDataSet();
 			CustomerSchema.CustomerDataTable customerTable = customerDataSet.Customer;
 
-            OleDbDataAdapter customerAdapter;
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            OdbcDataAdapter customerAdapter;
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                customerAdapter = new OleDbDataAdapter();
+                customerAdapter = new OdbcDataAdapter();
                 // The parameter is set inside the using block here, unlike the other methods, but
                 // still before Fill, which is all the order requires.
                 customerDataSet.oleDbSelectSingleCustomer.Parameters["CustomerID"].Value = Convert.ToInt32(identity.Value);
@@ -254,13 +248,13 @@ namespace BackOffice.Adapter.Entities.Customer
 			Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
 
             // A new connection is needed because the read connection was disposed after Fill.
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                OleDbDataAdapter adapter = new OleDbDataAdapter();
+                OdbcDataAdapter adapter = new OdbcDataAdapter();
 
                 adapter.UpdateCommand = customerDataSet.oleDbUpdateCustomer;
                 oleDbConnection.Open();
-                customerDataSet.OleDbConnection = oleDbConnection;
+                customerDataSet.OdbcConnection = oleDbConnection;
                 adapter.Update(customerDataSet, customerDataSet.Customer.TableName);
             }
 		}
@@ -279,9 +273,9 @@ namespace BackOffice.Adapter.Entities.Customer
 		///	CustomerDataSet customerDataSet = new CustomerDataSet();
 		///	customerDataSet.oleDbSelectSingleCustomer.Parameters["CustomerID"].Value = Convert.ToInt32(identity.Value);
 		///	
-		///	using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
-        ///		OleDbDataAdapter customerAdapter = new OleDbDataAdapter();
+        ///		OdbcDataAdapter customerAdapter = new OdbcDataAdapter();
 		///		customerDataSet.oleDbSelectSingleCustomer.Connection = oleDbConnection;
 		///		customerAdapter.SelectCommand = customerDataSet.oleDbSelectSingleCustomer;
 		///		customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -324,9 +318,9 @@ namespace BackOffice.Adapter.Entities.Customer
 
 			customerDataSet.oleDbSelectSingleCustomer.Parameters["CustomerID"].Value = Convert.ToInt32(identity.Value);
 	
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                OleDbDataAdapter customerAdapter = new OleDbDataAdapter();
+                OdbcDataAdapter customerAdapter = new OdbcDataAdapter();
                 customerDataSet.oleDbSelectSingleCustomer.Connection = oleDbConnection;
                 customerAdapter.SelectCommand = customerDataSet.oleDbSelectSingleCustomer;
                 customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -343,7 +337,7 @@ namespace BackOffice.Adapter.Entities.Customer
 
 
 			if (!customerRow.IsAvailableCreditNull())
-				customerDocument.AvailableCredit = customerRow.AvailableCredit;
+				customerDocument.AvailableCredit = (AisDecimal)customerRow.AvailableCredit;
 		
 			// CreateDate is set through the indexer rather than a typed property, unlike the other
 			// fields.
@@ -351,7 +345,7 @@ namespace BackOffice.Adapter.Entities.Customer
 				customerDocument["CreateDate"].Value  = customerRow.CreateDate;
 
 			if (!customerRow.IsCreditLimitNull())
-				customerDocument.CreditLimit = customerRow.CreditLimit;
+				customerDocument.CreditLimit = (AisDecimal)customerRow.CreditLimit;
 
 			if (!customerRow.IsM_CityNull())
 				customerDocument.M_City = customerRow.M_City;
@@ -464,10 +458,10 @@ namespace BackOffice.Adapter.Entities.Customer
 		{
 			get
 			{
-                OleDbCommand oleDbCommand;
+                OdbcCommand oleDbCommand;
                 int numberOfIdentities;
 
-                using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+                using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
                 {
                     oleDbConnection.Open();
 
@@ -505,9 +499,9 @@ namespace BackOffice.Adapter.Entities.Customer
 				
 			string name;
 
-            OleDbCommand oleDbCommand;
+            OdbcCommand oleDbCommand;
 
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 oleDbConnection.Open();
 
@@ -621,12 +615,12 @@ public class CustomerJournalIterator : IteratorBaseJournal
                 if (sinceDateTime.IsNull) 
                     customerDataSet.oleDbSelectInsertedCustomer.Parameters["CreateDate"].Value = DateTime.MinValue;
                 else 
-                    customerDataSet.oleDbSelectInsertedCustomer.Parameters["CreateDate"].Value = Convert.ToDateTime(sinceDateTime);
+                    customerDataSet.oleDbSelectInsertedCustomer.Parameters["CreateDate"].Value = sinceDateTime.Value;
 
-                OleDbDataAdapter customerAdapter;
-                using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+                OdbcDataAdapter customerAdapter;
+                using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
                 {
-                    customerAdapter = new OleDbDataAdapter();
+                    customerAdapter = new OdbcDataAdapter();
                     customerDataSet.oleDbSelectInsertedCustomer.Connection = oleDbConnection;
                     customerAdapter.SelectCommand = customerDataSet.oleDbSelectInsertedCustomer;
                     customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -648,16 +642,16 @@ public class CustomerJournalIterator : IteratorBaseJournal
                 if (sinceDateTime.IsNull) 
                     customerDataSet.oleDbSelectInsertedCustomerByCountry.Parameters["CreateDate"].Value = DateTime.MinValue;
                 else 
-                    customerDataSet.oleDbSelectInsertedCustomerByCountry.Parameters["CreateDate"].Value = Convert.ToDateTime(sinceDateTime);
+                    customerDataSet.oleDbSelectInsertedCustomerByCountry.Parameters["CreateDate"].Value = sinceDateTime.Value;
                 if (Country.IsNull) 
                     customerDataSet.oleDbSelectInsertedCustomerByCountry.Parameters["M_Country"].Value = "";
                 else 
                     customerDataSet.oleDbSelectInsertedCustomerByCountry.Parameters["M_Country"].Value = Convert.ToString(Country);
 
-                OleDbDataAdapter customerAdapter;
-                using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+                OdbcDataAdapter customerAdapter;
+                using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
                 {
-                    customerAdapter = new OleDbDataAdapter();
+                    customerAdapter = new OdbcDataAdapter();
                     customerDataSet.oleDbSelectInsertedCustomerByCountry.Connection = oleDbConnection;
                     customerAdapter.SelectCommand = customerDataSet.oleDbSelectInsertedCustomerByCountry;
                     customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -677,12 +671,12 @@ public class CustomerJournalIterator : IteratorBaseJournal
                 if (sinceDateTime.IsNull) 
                     customerDataSet.oleDbSelectDeletedCustomer.Parameters["DeleteDate"].Value = DateTime.MinValue;
                 else 
-                    customerDataSet.oleDbSelectDeletedCustomer.Parameters["DeleteDate"].Value = sinceDateTime;
+                    customerDataSet.oleDbSelectDeletedCustomer.Parameters["DeleteDate"].Value = sinceDateTime.Value;
 
-                OleDbDataAdapter customerAdapter;
-                using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+                OdbcDataAdapter customerAdapter;
+                using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
                 {
-                    customerAdapter = new OleDbDataAdapter();
+                    customerAdapter = new OdbcDataAdapter();
                     customerDataSet.oleDbSelectDeletedCustomer.Connection = oleDbConnection;
                     customerAdapter.SelectCommand = customerDataSet.oleDbSelectDeletedCustomer;
                     customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);

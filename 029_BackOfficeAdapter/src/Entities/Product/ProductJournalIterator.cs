@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 using LANSANIA.Adapter.Integration;
 using BackOffice.Adapter.Tools;
@@ -33,9 +33,9 @@ namespace BackOffice.Adapter.Entities.Product
 		public void InitModifiedProductIDsIterator( DateTime sinceDateTime )
 		{
 			this.productDataSet.oleDbSelectModifiedProductIDs.Parameters["ModifyDate"].Value = sinceDateTime;
-            using ( OleDbConnection con = new OleDbConnection( this.adapterConfig.ConnectionString ) )
+            using ( OdbcConnection con = new OdbcConnection( this.adapterConfig.ConnectionString ) )
             {
-                OleDbDataAdapter adapter = new OleDbDataAdapter();
+                OdbcDataAdapter adapter = new OdbcDataAdapter();
                 this.productDataSet.oleDbSelectModifiedProductIDs.Connection = con;
                 adapter.SelectCommand = this.productDataSet.oleDbSelectModifiedProductIDs;
                 adapter.Fill( this.productDataSet, this.productDataSet.Product.TableName );

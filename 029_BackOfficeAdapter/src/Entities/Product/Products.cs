@@ -3,15 +3,12 @@ using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Data;
 
-using LANSANIA.Adapter.Data.Result;
 using LANSANIA.Adapter.Data.Definition;
 using BackOffice.Adapter.Tools;
-using BackOffice.Adapter.Data;
 using BackOffice.Adapter.Entities.Customer;
 using System.Data.SqlClient;
-using BackOffice.Adapter.Entities.Product.ProductSchema;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 namespace BackOffice.Adapter.Entities.Product
 {
@@ -95,12 +92,12 @@ namespace BackOffice.Adapter.Entities.Product
 			// here, before any connection is opened.
 			productDataSet.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
 
-            OleDbDataAdapter productAdapter;
+            OdbcDataAdapter productAdapter;
             // Fill opens and closes the connection itself, so no explicit Open is needed; the
             // using block disposes it even if the query fails.
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                productAdapter = new OleDbDataAdapter();
+                productAdapter = new OdbcDataAdapter();
                 productDataSet.oleDbSelectSingleProduct.Connection = oleDbConnection;
                 productAdapter.SelectCommand = productDataSet.oleDbSelectSingleProduct;
                 productAdapter.Fill(productDataSet, productDataSet.Product.TableName);
@@ -131,13 +128,13 @@ namespace BackOffice.Adapter.Entities.Product
 		///	ProductSchema.ProductRow productRow = productTable[0];
 		///	Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, productRow);
 		///
-		///	using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
-        ///		OleDbDataAdapter adapter = new OleDbDataAdapter();
+        ///		OdbcDataAdapter adapter = new OdbcDataAdapter();
 		///	
 		///		adapter.UpdateCommand = productDataSet.oleDbUpdateProduct;
 		///		oleDbConnection.Open();
-		///		productDataSet.OleDbConnection = oleDbConnection;
+		///		productDataSet.OdbcConnection = oleDbConnection;
 		///		adapter.Update(productDataSet, productDataSet.Product.TableName);
         ///	}
 	    /// </code>
@@ -166,10 +163,10 @@ namespace BackOffice.Adapter.Entities.Product
 			// without Convert.ToInt32, so the provider has to coerce it.
 			productDataSet.oleDbSelectSingleProduct.Parameters["ProductID"].Value = identity.Value;
 
-            OleDbDataAdapter productAdapter;
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            OdbcDataAdapter productAdapter;
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                productAdapter = new OleDbDataAdapter();
+                productAdapter = new OdbcDataAdapter();
                 productDataSet.oleDbSelectSingleProduct.Connection = oleDbConnection;
                 productAdapter.SelectCommand = productDataSet.oleDbSelectSingleProduct;
                 productAdapter.Fill(productDataSet, productDataSet.Product.TableName);
@@ -189,15 +186,15 @@ namespace BackOffice.Adapter.Entities.Product
 
             // A second connection is opened because the one used for reading was already disposed
             // after Fill.
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                OleDbDataAdapter adapter = new OleDbDataAdapter();
+                OdbcDataAdapter adapter = new OdbcDataAdapter();
 
                 adapter.UpdateCommand = productDataSet.oleDbUpdateProduct;
                 // The connection is opened and handed to the data set before Update, so the update
                 // command runs on this connection.
                 oleDbConnection.Open();
-                productDataSet.OleDbConnection = oleDbConnection;
+                productDataSet.OdbcConnection = oleDbConnection;
                 adapter.Update(productDataSet, productDataSet.Product.TableName);
             }
 		}
@@ -227,7 +224,7 @@ namespace BackOffice.Adapter.Entities.Product
 			productDataSet.oleDbDeleteSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
 	
 			int rowsAffected;
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 oleDbConnection.Open();
                 productDataSet.oleDbDeleteSingleProduct.Connection = oleDbConnection;
@@ -254,9 +251,9 @@ namespace BackOffice.Adapter.Entities.Product
 		///	CustomerDataSet customerDataSet = new CustomerDataSet();
 		///	customerDataSet.oleDbSelectSingleProduct.Parameters["CustomerID"].Value = Convert.ToInt32(identity.Value);
 		///	
-		///	using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
-        ///		OleDbDataAdapter customerAdapter = new OleDbDataAdapter();
+        ///		OdbcDataAdapter customerAdapter = new OdbcDataAdapter();
 		///		customerDataSet.oleDbSelectSingleProduct.Connection = oleDbConnection;
 		///		customerAdapter.SelectCommand = customerDataSet.oleDbSelectSingleProduct;
 		///		customerAdapter.Fill(customerDataSet, customerDataSet.Customer.TableName);
@@ -299,10 +296,10 @@ namespace BackOffice.Adapter.Entities.Product
 
 			productDataSet.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
 	
-            OleDbDataAdapter productAdapter;
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            OdbcDataAdapter productAdapter;
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                productAdapter = new OleDbDataAdapter();
+                productAdapter = new OdbcDataAdapter();
                 productDataSet.oleDbSelectSingleProduct.Connection = oleDbConnection;
                 productAdapter.SelectCommand = productDataSet.oleDbSelectSingleProduct;
                 productAdapter.Fill(productDataSet, productDataSet.Product.TableName);
@@ -324,10 +321,10 @@ namespace BackOffice.Adapter.Entities.Product
 				productDocument.Name = productRow.Name;
 
 			if (!productRow.IsStatusNull())
-				productDocument.Status = productRow.Status;
+				productDocument.Status = (AisBoolean)productRow.Status;
 
 			if (!productRow.IsUnitPriceNull())
-				productDocument.UnitPrice = productRow.UnitPrice;
+				productDocument.UnitPrice = (AisDecimal)productRow.UnitPrice;
 
 			if (!productRow.IsUnitNull())
 				productDocument.Unit = productRow.Unit;
@@ -411,10 +408,10 @@ namespace BackOffice.Adapter.Entities.Product
 		{
 			get
 			{
-                OleDbCommand oleDbCommand;
+                OdbcCommand oleDbCommand;
                 int numberOfIdentities;
 
-                using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+                using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
                 {
                     oleDbConnection.Open();
 
@@ -453,9 +450,9 @@ namespace BackOffice.Adapter.Entities.Product
 				
 			string name;
 
-            OleDbCommand oleDbCommand;
+            OdbcCommand oleDbCommand;
 
-            using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 oleDbConnection.Open();
 

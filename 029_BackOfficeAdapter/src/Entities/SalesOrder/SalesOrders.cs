@@ -2,7 +2,7 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 {
 	using System;
 	using System.Data;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
 	using BackOffice.Adapter.Entities.SalesOrder;
 	using BackOffice.Adapter.Tools;
 	using LANSANIA.Adapter.Data;
@@ -93,12 +93,12 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 
             // The order row must be inserted first, because the line items need the SalesOrderID
             // it receives before they can be written.
-            using (OleDbConnection oleDbConnection = new OleDbConnection( adapterConfig.ConnectionString ))
+            using (OdbcConnection oleDbConnection = new OdbcConnection( adapterConfig.ConnectionString ))
             {
                 // insert sales order
-                OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter();
+                OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter();
                 oleDbConnection.Open();
-                salesOrderDataset.OleDbConnection = oleDbConnection;
+                salesOrderDataset.OdbcConnection = oleDbConnection;
 
                 oleDbDataAdapter.InsertCommand = salesOrderDataset.oleDbInsertSalesOrder;
                 salesOrderDataset.DataAdapterUpdate( oleDbDataAdapter, salesOrderTable.TableName );
@@ -144,9 +144,9 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 
 			SalesOrderDataSet salesOrderDataset = new SalesOrderDataSet();
 			int id = Convert.ToInt32(identity.Value);
-			using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter();
 
 				salesOrderDataset.oleDbSelectSingleSalesOrder.Parameters["SalesOrderID"].Value = id;
 				oleDbDataAdapter.SelectCommand = salesOrderDataset.oleDbSelectSingleSalesOrder;
@@ -253,9 +253,9 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 
 			AisDocument aisDocument = this.GetDocumentTemplate();
 			SalesOrderDataSet salesOrderDataset = new SalesOrderDataSet();
-			using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter();
 
 				salesOrderDataset.oleDbSelectSingleSalesOrder.Parameters["SalesOrderID"].Value = Convert.ToInt32(identity.Value);
 				oleDbDataAdapter.SelectCommand = salesOrderDataset.oleDbSelectSingleSalesOrder;
@@ -378,10 +378,10 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 			get
 			{
 				int numberOfIdentities;
-				using (OleDbConnection oleDbConnection = new OleDbConnection( adapterConfig.ConnectionString ))
+				using (OdbcConnection oleDbConnection = new OdbcConnection( adapterConfig.ConnectionString ))
 				{
 					oleDbConnection.Open();
-					OleDbCommand oleDbCommand = oleDbConnection.CreateCommand();
+					OdbcCommand oleDbCommand = oleDbConnection.CreateCommand();
 					oleDbCommand.CommandText = "SELECT COUNT (*) FROM SalesOrder";
 					oleDbCommand.CommandType = CommandType.Text;
 					numberOfIdentities = Convert.ToInt32(oleDbCommand.ExecuteScalar());

@@ -1,5 +1,5 @@
 using System;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
@@ -40,15 +40,15 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 					+ " WHERE PaymentTerms = ? "
 					+ " GROUP BY PaymentTerms "
 					+ "";
-				using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+				using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
 				{
 					conn.Open();
 
-					OleDbCommand mycommand = conn.CreateCommand ();
+					OdbcCommand mycommand = conn.CreateCommand ();
 					mycommand.CommandText = sqlQuery;
 					mycommand.CommandType = System.Data.CommandType.Text;
 					// OLE DB binds by position to the "?", so the parameter name has no effect.
-					mycommand.Parameters.Add(new OleDbParameter("@PaymentTerms", s));
+					mycommand.Parameters.Add(new OdbcParameter("@PaymentTerms", s));
 					int count = Convert.ToInt32(mycommand.ExecuteScalar());
 					if (count > 0) found = true;
 				}
@@ -67,15 +67,15 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 					+ "FROM "
 					+ " (SELECT PaymentTerms "
 					+ " FROM Customer "
-					+ " WHERE (((PaymentTerms) Is Not Null) AND ((Len(PaymentTerms))>0)) "
+					+ " WHERE (((PaymentTerms) Is Not Null) AND ((length(PaymentTerms))>0)) "
 					+ " GROUP BY PaymentTerms) "
 					+ "";
 
-				using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+				using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
 				{
 					conn.Open();
 
-					OleDbCommand mycommand = conn.CreateCommand ();
+					OdbcCommand mycommand = conn.CreateCommand ();
 					mycommand.CommandText = sqlQuery;
 					mycommand.CommandType = System.Data.CommandType.Text;
 					int count = Convert.ToInt32(mycommand.ExecuteScalar());
@@ -111,7 +111,7 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 			// table of terms is read.
 			string sqlQuery = "SELECT PaymentTerms "
 				+ " FROM Customer "
-				+ " WHERE (((PaymentTerms) Is Not Null) AND ((Len(PaymentTerms))>0)) "
+				+ " WHERE (((PaymentTerms) Is Not Null) AND ((length(PaymentTerms))>0)) "
 				+ " GROUP BY PaymentTerms "
 				+ "";
 

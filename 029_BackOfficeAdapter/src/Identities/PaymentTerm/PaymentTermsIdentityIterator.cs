@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
-using System.Data.OleDb;
-using LANSANIA.Adapter.Data.TabularStreamObjectModel;
+using System.Data.Odbc;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Schema;
-using LANSANIA.Adapter.Schema.Constraints;
 
 namespace BackOffice.Adapter.Identities.PaymentTerm
 {
@@ -32,11 +29,11 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 			Identity id1;
 			identities = new ArrayList();
 			
-			using (OleDbConnection conn = new OleDbConnection(connection))
+			using (OdbcConnection conn = new OdbcConnection(connection))
 			{
 				conn.Open();
 			            
-				using (OleDbCommand mycommand = conn.CreateCommand ())
+				using (OdbcCommand mycommand = conn.CreateCommand ())
 				{
 					mycommand.CommandText = sqlQuery;
 					mycommand.CommandType=System.Data.CommandType.Text;
@@ -44,13 +41,13 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 					// the "?" markers in the query.
 					mycommand.Parameters.Clear();
 					if (oledbParams != null) {
-						foreach (OleDbParameter oledbParam in oledbParams)
+						foreach (OdbcParameter oledbParam in oledbParams)
 						{
 							mycommand.Parameters.Add(oledbParam);
 						}
 					}
 
-					using(OleDbDataReader myreader = mycommand.ExecuteReader(System.Data.CommandBehavior.Default))
+					using(OdbcDataReader myreader = mycommand.ExecuteReader(System.Data.CommandBehavior.Default))
 					{
 						while(myreader.Read())
 						{
@@ -60,9 +57,9 @@ namespace BackOffice.Adapter.Identities.PaymentTerm
 							identities.Add(id1);
 						} // Of while(myreader.Read())
 						myreader.Close();
-					} // Of using(OleDbDataReader myreader = mycommand.ExecuteReader(System.Data.CommandBehavior.Default))
-				} // Of using (OleDbCommand mycommand = conn.CreateCommand ())
-			} // using (OleDbConnection conn = new OleDbConnection(connection))
+					} // Of using(OdbcDataReader myreader = mycommand.ExecuteReader(System.Data.CommandBehavior.Default))
+				} // Of using (OdbcCommand mycommand = conn.CreateCommand ())
+			} // using (OdbcConnection conn = new OdbcConnection(connection))
 			// The enumerator starts before the first item, so Read has to be called once before
 			// Identity or Description.
 			iEnumerator = identities.GetEnumerator();

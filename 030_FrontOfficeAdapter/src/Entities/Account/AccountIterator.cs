@@ -36,9 +36,9 @@ namespace FrontOffice.Adapter.Entities.Account
 		/// <summary>Initializes an iterator for all unique ids in the database.</summary>
 		public void InitAllAccounts()
 		{
-			using(System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
-				System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter();
+				System.Data.Odbc.OdbcDataAdapter oleDbDataAdapter = new System.Data.Odbc.OdbcDataAdapter();
 
 				// Fill leaves an already open connection open, so the using block closes it.
 				cn.Open();
@@ -55,9 +55,9 @@ namespace FrontOffice.Adapter.Entities.Account
 		/// <summary>Initializes an iterator for all deleted unique ids in the database.</summary>
 		public void InitDeletedAccounts()
 		{
-			using(System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
-				System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter();
+				System.Data.Odbc.OdbcDataAdapter oleDbDataAdapter = new System.Data.Odbc.OdbcDataAdapter();
 
 				cn.Open();
 				oleDbDataAdapter.SelectCommand = accountDataSet.oleDbSelectDeletedAccountIDs;
@@ -78,9 +78,9 @@ namespace FrontOffice.Adapter.Entities.Account
 			//By default we start from 0.
 			int accountId = 0;
 
-			using(System.Data.OleDb.OleDbConnection cn = new System.Data.OleDb.OleDbConnection(adapterConfig.ConnectionString))
+			using(System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(adapterConfig.ConnectionString))
 			{
-				System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter();
+				System.Data.Odbc.OdbcDataAdapter oleDbDataAdapter = new System.Data.Odbc.OdbcDataAdapter();
 
 				if(startIdentity != null)
 				{

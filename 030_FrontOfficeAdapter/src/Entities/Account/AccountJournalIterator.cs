@@ -2,7 +2,7 @@ using System;
 using LANSANIA.Adapter.Integration;
 
 using FrontOffice.Adapter.Tools;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Collections;
 using System.Data;
 
@@ -55,13 +55,13 @@ namespace FrontOffice.Adapter.Entities.Account
 		public void InitAlteredAccounts(LANSANIA.Adapter.Data.Types.AisDateTime sinceDateTime)
 		{
 			// Create DataSet instance for DataAdapter
-			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.UserName);
+			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.AisUser);
 			
 			// init data adapter
-			OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+			OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 					
 			// retrieve the current journal content
-			using(OleDbConnection cnIC = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection cnIC = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 				cnIC.Open();
 
@@ -70,7 +70,7 @@ namespace FrontOffice.Adapter.Entities.Account
 				if (sinceDateTime.IsNull)
 					dataSet.oleDbSelectAlteredAccountIDs.Parameters["ModifyDate"].Value = DateTime.MinValue;
 				else
-					dataSet.oleDbSelectAlteredAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime;
+					dataSet.oleDbSelectAlteredAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime.Value;
 
 				dataAdapter.SelectCommand = dataSet.oleDbSelectAlteredAccountIDs;
 				dataAdapter.SelectCommand.Connection = cnIC;
@@ -88,20 +88,20 @@ namespace FrontOffice.Adapter.Entities.Account
 		public void InitInsertedAccounts(LANSANIA.Adapter.Data.Types.AisDateTime sinceDateTime)
 		{
 			// Create DataSet instance for DataAdapter
-			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.UserName);
+			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.AisUser);
 			
 			// init data adapter
-			OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+			OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 					
 			// retrieve the current journal content
-			using(OleDbConnection cnIC = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection cnIC = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 				cnIC.Open();
 
 				if (sinceDateTime.IsNull)
 					dataSet.oleDbSelectInsertedAccountIDs.Parameters["ModifyDate"].Value = DateTime.MinValue;
 				else
-					dataSet.oleDbSelectInsertedAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime;
+					dataSet.oleDbSelectInsertedAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime.Value;
 				
 				dataAdapter.SelectCommand = dataSet.oleDbSelectInsertedAccountIDs;
 				dataAdapter.SelectCommand.Connection = cnIC;
@@ -115,20 +115,20 @@ namespace FrontOffice.Adapter.Entities.Account
 		public void InitUpdatedAccounts(LANSANIA.Adapter.Data.Types.AisDateTime sinceDateTime)
 		{
 			// Create DataSet instance for DataAdapter
-			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.UserName);
+			AccountDataSet dataSet = new AccountDataSet(this.adapterConfig.AisUser);
 			
 			// init data adapter
-			OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+			OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 					
 			// retrieve the current journal content
-			using(OleDbConnection cnIC = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection cnIC = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 				cnIC.Open();
 				
 				if (sinceDateTime.IsNull)
 					dataSet.oleDbSelectUpdatedAccountIDs.Parameters["ModifyDate"].Value = DateTime.MinValue;
 				else
-					dataSet.oleDbSelectUpdatedAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime;
+					dataSet.oleDbSelectUpdatedAccountIDs.Parameters["ModifyDate"].Value = sinceDateTime.Value;
 
 				dataAdapter.SelectCommand = dataSet.oleDbSelectUpdatedAccountIDs;
 				dataAdapter.SelectCommand.Connection = cnIC;
@@ -170,8 +170,9 @@ namespace FrontOffice.Adapter.Entities.Account
 				// Read or after the end throws.
 				DataRow dataRow = (DataRow)iEnumerator.Current;
 				
-				// Handle if Account is null because an update has deleted the account
-				id=	(dataRow["Account.AccountID"] == DBNull.Value)?dataRow["AccountReference.AccountID"]: dataRow["Account.AccountID"];
+				// Handle if Account is null because an update has deleted the account. The two
+				// AccountID columns come back as AccountID and AccountID1 (the second one renamed by Fill).
+				id=	(dataRow["AccountID"] == DBNull.Value)?dataRow["AccountID1"]: dataRow["AccountID"];
 				
 				return new LANSANIA.Adapter.Integration.Identity(identityProvider, Convert.ToInt32(id));
 			}

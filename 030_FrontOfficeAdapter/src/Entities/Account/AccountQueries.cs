@@ -1,4 +1,3 @@
-using LANSANIA.Adapter.Integration.Localization;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Adapter.Data.Definition;

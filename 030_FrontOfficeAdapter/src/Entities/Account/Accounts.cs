@@ -3,8 +3,9 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
 using System;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Reflection;
+using FrontOffice.Adapter.Tools;
 
 namespace FrontOffice.Adapter.Entities.Account
 {
@@ -54,9 +55,9 @@ namespace FrontOffice.Adapter.Entities.Account
 			dataset.oleDbSelectSingleAccount.Parameters["AccountID"].Value = Convert.ToInt32(identity.Value);
 
 
-			using(OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter adapter = new OleDbDataAdapter();
+				OdbcDataAdapter adapter = new OdbcDataAdapter();
 				dataset.oleDbSelectSingleAccount.Connection = con;
 				adapter.SelectCommand = dataset.oleDbSelectSingleAccount;
 				// Fill opens and closes a closed connection by itself, which is why con is never
@@ -93,12 +94,12 @@ namespace FrontOffice.Adapter.Entities.Account
 			dataRow["ModifyDate"] = DateTime.Now;
 			table.AddAccountRow(dataRow);
 
-			using(OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 				dataAdapter.InsertCommand = dataset.oleDbInsertAccount;
 				con.Open();
-				dataset.OleDbConnection = con;
+				dataset.OdbcConnection = con;
 				dataset.DataAdapterUpdate(dataAdapter, table.TableName);
 			}
 			// The identity is read from the row after the insert, so the insert must write the
@@ -134,9 +135,9 @@ namespace FrontOffice.Adapter.Entities.Account
 			
 			dataset.oleDbSelectSingleAccount.Parameters["AccountID"].Value = Convert.ToInt32(identity.Value);
 
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 				dataset.oleDbSelectSingleAccount.Connection = con;
 				dataAdapter.SelectCommand = dataset.oleDbSelectSingleAccount;
 				dataAdapter.Fill(dataset, dataset.Account.TableName);
@@ -158,12 +159,12 @@ namespace FrontOffice.Adapter.Entities.Account
 			dataRow["ModifyDate"] = DateTime.Now;
 			
 			// Associate connection
-			using(OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 				dataAdapter.UpdateCommand = dataset.oleDbUpdateAccount;
 				con.Open();
-				dataset.OleDbConnection = con;
+				dataset.OdbcConnection = con;
 				dataAdapter.Update(dataset, dataset.Account.TableName);
 			}
 		}
@@ -205,7 +206,7 @@ namespace FrontOffice.Adapter.Entities.Account
 			
 			int rowsAffected;
 			
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 				con.Open();
 
@@ -213,11 +214,11 @@ namespace FrontOffice.Adapter.Entities.Account
 
 				rowsAffected = dataset.oleDbDeleteSingleAccount.ExecuteNonQuery();
 				
-				assrefDataSet.OleDbConnection = con;
+				assrefDataSet.OdbcConnection = con;
 			
 				assrefDataSet.oleDbDeleteAccountReferenceFromAccountID.ExecuteNonQuery();
 				
-				quotationDataSet.OleDbConnection = con;
+				quotationDataSet.OdbcConnection = con;
 				
 				quotationDataSet.DeleteQuotationFromAccountID(accountId);
 			}
@@ -249,9 +250,9 @@ namespace FrontOffice.Adapter.Entities.Account
 			
 			dataset.oleDbSelectSingleAccount.Parameters["AccountID"].Value = Convert.ToInt32(identity.Value);
 			
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+				OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 				dataset.oleDbSelectSingleAccount.Connection = con;
 				dataAdapter.SelectCommand = dataset.oleDbSelectSingleAccount;
 				dataAdapter.Fill(dataset, dataset.Account.TableName);
@@ -331,11 +332,11 @@ namespace FrontOffice.Adapter.Entities.Account
 			get
 			{
 				AccountDataSet dataset;
-				using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+				using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 				{
 					dataset = new AccountDataSet(con, adapterConfig.UserName);
 
-					OleDbDataAdapter dataAdapter = new OleDbDataAdapter();
+					OdbcDataAdapter dataAdapter = new OdbcDataAdapter();
 					dataAdapter.SelectCommand = dataset.oleDbSelectAccount;
 					dataAdapter.Fill(dataset, "Account");
 				}

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 namespace FrontOffice.Adapter.Entities.Product
 {
@@ -11,46 +11,46 @@ namespace FrontOffice.Adapter.Entities.Product
 	{
 
 		/// <summary>  
-		/// Variable/Property-Name: OleDbConnection  
+		/// Variable/Property-Name: OdbcConnection  
 		/// generated Helper Variable 
 		/// </summary>  
-		private OleDbConnection oleDbConnection;
+		private OdbcConnection oleDbConnection;
 
 		/// <summary>  
 		/// Variable/Property-Name: OleDbSelectProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbSelectProduct;
+		internal OdbcCommand oleDbSelectProduct;
 
 		/// <summary>  
 		/// Variable/Property-Name: OleDbSelectSingleProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbSelectSingleProduct;
+		internal OdbcCommand oleDbSelectSingleProduct;
 
 		/// <summary>  
 		/// Variable/Property-Name: OleDbInsertProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbInsertProduct;
+		internal OdbcCommand oleDbInsertProduct;
 
 		/// <summary>  
 		/// Variable/Property-Name: oleDbUpdateProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbUpdateProduct;
+		internal OdbcCommand oleDbUpdateProduct;
 
 		/// <summary>  
 		/// Variable/Property-Name: oleDbDeleteProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbDeleteProduct;
+		internal OdbcCommand oleDbDeleteProduct;
 
 		/// <summary>  
 		/// Variable/Property-Name: oleDbDeleteSingleProduct  
 		/// generated Helper Variable 
 		/// </summary>  
-		internal OleDbCommand oleDbDeleteSingleProduct;
+		internal OdbcCommand oleDbDeleteSingleProduct;
 
 
 
@@ -61,12 +61,12 @@ namespace FrontOffice.Adapter.Entities.Product
 		{ 
 			// The commands must exist before InitializeParameter, which clears and fills their
 			// parameters.
-			this.oleDbSelectProduct = new System.Data.OleDb.OleDbCommand();
-			this.oleDbSelectSingleProduct = new System.Data.OleDb.OleDbCommand();
-			this.oleDbInsertProduct = new System.Data.OleDb.OleDbCommand();
-			this.oleDbUpdateProduct = new System.Data.OleDb.OleDbCommand();
-			this.oleDbDeleteProduct = new System.Data.OleDb.OleDbCommand();
-			this.oleDbDeleteSingleProduct = new System.Data.OleDb.OleDbCommand();
+			this.oleDbSelectProduct = new System.Data.Odbc.OdbcCommand();
+			this.oleDbSelectSingleProduct = new System.Data.Odbc.OdbcCommand();
+			this.oleDbInsertProduct = new System.Data.Odbc.OdbcCommand();
+			this.oleDbUpdateProduct = new System.Data.Odbc.OdbcCommand();
+			this.oleDbDeleteProduct = new System.Data.Odbc.OdbcCommand();
+			this.oleDbDeleteSingleProduct = new System.Data.Odbc.OdbcCommand();
 
 			// Method call to initialize the parameter definitions in the query objects 
 			InitializeParameter();
@@ -75,20 +75,20 @@ namespace FrontOffice.Adapter.Entities.Product
 		/// <summary>  
 		/// ADONET_CreateDataSet/Supporting methods  
 		/// </summary>  
-		/// <param name="oleDbConnection"> read/write - OleDbConnection  
+		/// <param name="oleDbConnection"> read/write - OdbcConnection  
 		/// Connection object for setting the properties to the same system </param>
-		public ProductDataSet(OleDbConnection oleDbConnection):this()  
+		public ProductDataSet(OdbcConnection oleDbConnection):this()  
 		{ 
 			// Chaining to this() builds the commands first, so the setter has objects to give the
 			// connection to.
-			this.OleDbConnection = oleDbConnection;
+			this.OdbcConnection = oleDbConnection;
 		}
 
 		/// <summary>  
 		/// ADONET_CreateDataSet/
 		/// Connection object for setting the properties to the same system 
 		/// </summary>  
-		public OleDbConnection OleDbConnection
+		public OdbcConnection OdbcConnection
 		{
 			set
 			{
@@ -108,10 +108,10 @@ namespace FrontOffice.Adapter.Entities.Product
 		/// ADONET_CreateDataSet/DataSet.Update 
 		/// Update the specified table (DataSet.Table object) using the DataAdapter. 
 		/// </summary>  
-		public void DataAdapterUpdate(OleDbDataAdapter dataAdapter, string tableName)  
+		public void DataAdapterUpdate(OdbcDataAdapter dataAdapter, string tableName)  
 		{
-			// Configure the OleDbDataAdapter event handler for self-defined commands. 
-			dataAdapter.RowUpdated += new System.Data.OleDb.OleDbRowUpdatedEventHandler(this.onRowUpdated); 
+			// Configure the OdbcDataAdapter event handler for self-defined commands. 
+			dataAdapter.RowUpdated += new System.Data.Odbc.OdbcRowUpdatedEventHandler(this.onRowUpdated); 
 			// Each call adds another handler, so reusing one adapter across calls runs
 			// onRowUpdated once per call for every row.
 			dataAdapter.Update(this, tableName);
@@ -120,7 +120,7 @@ namespace FrontOffice.Adapter.Entities.Product
 		/// <summary>  
 		/// ADONET_CreateDataSet/Assigning the DataAdapter.RowUpdated eventhandler  
 		/// </summary>  
-		private void onRowUpdated(object sender, OleDbRowUpdatedEventArgs args)  
+		private void onRowUpdated(object sender, OdbcRowUpdatedEventArgs args)  
 		{
 			// Rows of any other type are passed over.
 			ProductSchema.ProductRow currentRow = args.Row as ProductSchema.ProductRow;
@@ -130,15 +130,13 @@ namespace FrontOffice.Adapter.Entities.Product
 
 				// HINT 1: This is how the query, which was formerly SQL Server specific, is formulated agnostically. 
 
-				OleDbCommand querySequence = new OleDbCommand("SELECT @@IDENTITY", args.Command.Connection);
-				// @@IDENTITY reports the last identity generated on this connection, so this query
+				OdbcCommand querySequence = new OdbcCommand("SELECT last_insert_rowid()", args.Command.Connection);
+				// last_insert_rowid() reports the last identity generated on this connection, so this query
 				// must share the connection of the insert that just ran. For updates and deletes
 				// it is built but never executed.
 				if (args.StatementType == System.Data.StatementType.Insert)
 				{  
-					// The direct cast needs the provider to return a boxed Int32; a decimal, long
-					// or DBNull result throws InvalidCastException.
-					int seqValue = (int)querySequence.ExecuteScalar();
+					int seqValue = Convert.ToInt32(querySequence.ExecuteScalar());
 					// RowUpdated fires before the adapter accepts the row, so the new key becomes
 					// part of the accepted values.
 					currentRow.ProductID = seqValue;
@@ -168,20 +166,20 @@ namespace FrontOffice.Adapter.Entities.Product
 			// Initializing the command objects 
 			oleDbSelectSingleProduct.CommandText = "SELECT Name, ProductID, ReferencePrice, Status, Description, Unit FROM Product WHERE ProductID = ?";
 			// Definition of the parameters 
-			oleDbSelectSingleProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("ProductID", System.Data.OleDb.OleDbType.Integer, 0, "ProductID"));
+			oleDbSelectSingleProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("ProductID", System.Data.Odbc.OdbcType.Int, 0, "ProductID"));
 
 			// Initializing the command objects 
 			oleDbInsertProduct.CommandText = "INSERT INTO Product(Name, ReferencePrice, Status, Description, Unit) VALUES (?, ?, ?, ?, ?)";
 
 			// Definition of the parameters 
-			oleDbInsertProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Name", System.Data.OleDb.OleDbType.VarWChar, 50, "Name"));
+			oleDbInsertProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Name", System.Data.Odbc.OdbcType.NVarChar, 50, "Name"));
 			// Binding is positional here too, so the order must match the INSERT column list.
 			// ProductID is left out because the database assigns it and onRowUpdated reads it
 			// back.
-			oleDbInsertProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("ReferencePrice", System.Data.OleDb.OleDbType.Currency, 0, "ReferencePrice"));
-			oleDbInsertProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Status", System.Data.OleDb.OleDbType.Boolean, 2, "Status"));
-			oleDbInsertProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Description", System.Data.OleDb.OleDbType.VarWChar, 50, "Description"));
-			oleDbInsertProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Unit", System.Data.OleDb.OleDbType.VarWChar, 50, "Unit"));
+			oleDbInsertProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("ReferencePrice", System.Data.Odbc.OdbcType.Double, 0, "ReferencePrice"));
+			oleDbInsertProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Status", System.Data.Odbc.OdbcType.Bit, 2, "Status"));
+			oleDbInsertProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Description", System.Data.Odbc.OdbcType.NVarChar, 50, "Description"));
+			oleDbInsertProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Unit", System.Data.Odbc.OdbcType.NVarChar, 50, "Unit"));
 
 
 			// Initializing the command objects 
@@ -189,14 +187,14 @@ namespace FrontOffice.Adapter.Entities.Product
 				" = ?)";
 
 			// Definition of the parameters 
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Name", System.Data.OleDb.OleDbType.VarWChar, 50, "Name"));
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("ReferencePrice", System.Data.OleDb.OleDbType.Currency, 0, "ReferencePrice"));
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Status", System.Data.OleDb.OleDbType.Boolean, 2, "Status"));
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Description", System.Data.OleDb.OleDbType.VarWChar, 50, "Description"));
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Unit", System.Data.OleDb.OleDbType.VarWChar, 50, "Unit"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Name", System.Data.Odbc.OdbcType.NVarChar, 50, "Name"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("ReferencePrice", System.Data.Odbc.OdbcType.Double, 0, "ReferencePrice"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Status", System.Data.Odbc.OdbcType.Bit, 2, "Status"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Description", System.Data.Odbc.OdbcType.NVarChar, 50, "Description"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Unit", System.Data.Odbc.OdbcType.NVarChar, 50, "Unit"));
 			// OLE DB binds the ? markers by position, not by name. These follow the SET list, and
 			// ProductID comes last because the WHERE clause is last.
-			oleDbUpdateProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("ProductID", System.Data.OleDb.OleDbType.Integer, 0, "ProductID"));
+			oleDbUpdateProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("ProductID", System.Data.Odbc.OdbcType.Int, 0, "ProductID"));
 
 
 			// Initializing the command objects 
@@ -204,23 +202,23 @@ namespace FrontOffice.Adapter.Entities.Product
 				"AND (ReferencePrice = ? OR ? IS NULL AND ReferencePrice IS NULL) AND (Status = ?)";
 
 			// Definition of the parameters 
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_ProductID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ProductID", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_ProductID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ProductID", System.Data.DataRowVersion.Original, null));
 			// Name and ReferencePrice each appear twice in the DELETE, so each needs two
 			// parameters with the same original value; the second lets a NULL value match a NULL
 			// column. Original values make the delete affect zero rows if the stored row has
 			// changed, which the adapter reports as a concurrency error. Description and Unit are
 			// not compared.
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_Name", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", System.Data.DataRowVersion.Original, null));
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_Name1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", System.Data.DataRowVersion.Original, null));
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_ReferencePrice", System.Data.OleDb.OleDbType.Currency, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ReferencePrice", System.Data.DataRowVersion.Original, null));
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_ReferencePrice1", System.Data.OleDb.OleDbType.Currency, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ReferencePrice", System.Data.DataRowVersion.Original, null));
-			oleDbDeleteProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_Status", System.Data.OleDb.OleDbType.Boolean, 2, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Status", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_Name", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_Name1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Name", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_ReferencePrice", System.Data.Odbc.OdbcType.Double, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ReferencePrice", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_ReferencePrice1", System.Data.Odbc.OdbcType.Double, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ReferencePrice", System.Data.DataRowVersion.Original, null));
+			oleDbDeleteProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_Status", System.Data.Odbc.OdbcType.Bit, 2, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Status", System.Data.DataRowVersion.Original, null));
 
 
 			// Initializing the command objects 
 			oleDbDeleteSingleProduct.CommandText = "DELETE FROM Product WHERE (ProductID = ?)";
 			// Definition of the parameters 
-			oleDbDeleteSingleProduct.Parameters.Add(new System.Data.OleDb.OleDbParameter("ProductID", System.Data.OleDb.OleDbType.Integer, 0, "ProductID"));
+			oleDbDeleteSingleProduct.Parameters.Add(new System.Data.Odbc.OdbcParameter("ProductID", System.Data.Odbc.OdbcType.Int, 0, "ProductID"));
 		}
 	}
 }

@@ -1,11 +1,10 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using FrontOffice.Adapter.Tools;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Integration.Localization;
 
 namespace FrontOffice.Adapter.Entities.Product
 {	
@@ -60,11 +59,11 @@ namespace FrontOffice.Adapter.Entities.Product
 
 			int count;
 
-			using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
 				oleDbConnection.Open();
 
-				OleDbCommand oleDbCommand = oleDbConnection.CreateCommand();
+				OdbcCommand oleDbCommand = oleDbConnection.CreateCommand();
 				oleDbCommand.CommandText = "SELECT COUNT (*) FROM Product WHERE ProductID = ?";
 				// OLE DB binds ? placeholders by position; the parameter name is only a label. The
 				// ID is passed as a string here, but as an int in Update, Delete and GetDocument.
@@ -120,17 +119,17 @@ namespace FrontOffice.Adapter.Entities.Product
 
 			// Created outside the try so the finally can dispose it even when Open or the insert
 			// throws.
-			OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString);
+			OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString);
 			try 
 			{	
-				// Create a new OleDbDataAdapter.
-				OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter();
+				// Create a new OdbcDataAdapter.
+				OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter();
 				oleDbDataAdapter.InsertCommand = objProductDataSet.oleDbInsertProduct;
 
 				// Open the connection to the database.
 				oleDbConnection.Open();
 
-				objProductDataSet.OleDbConnection = oleDbConnection;
+				objProductDataSet.OdbcConnection = oleDbConnection;
 
 				objProductDataSet.DataAdapterUpdate(oleDbDataAdapter, ds_Product.TableName);
 			}
@@ -206,10 +205,10 @@ namespace FrontOffice.Adapter.Entities.Product
 			objProductSelectSingleProduct.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
 
 			// Create a new Connection:
-			using (OleDbConnection objOleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection objOleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
-				// Create a new OleDbDataAdapter.
-				OleDbDataAdapter objOleDbDataAdapter = new OleDbDataAdapter();
+				// Create a new OdbcDataAdapter.
+				OdbcDataAdapter objOleDbDataAdapter = new OdbcDataAdapter();
 
 				// The connection is not opened here; Fill opens a closed connection itself and
 				// closes it again when done.
@@ -233,15 +232,15 @@ namespace FrontOffice.Adapter.Entities.Product
 
 			// Update the identity.
 			// Create a new Connection:
-			using (OleDbConnection objUpdateDataOleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection objUpdateDataOleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
-				// Create a new OleDbDataAdapter.
-				OleDbDataAdapter objOleDbDataAdapter = new OleDbDataAdapter();
+				// Create a new OdbcDataAdapter.
+				OdbcDataAdapter objOleDbDataAdapter = new OdbcDataAdapter();
 				objOleDbDataAdapter.UpdateCommand = objProductSelectSingleProduct.oleDbUpdateProduct;
 
 				// Open the connection and write the changes back.
 				objUpdateDataOleDbConnection.Open();
-				objProductSelectSingleProduct.OleDbConnection = objUpdateDataOleDbConnection;
+				objProductSelectSingleProduct.OdbcConnection = objUpdateDataOleDbConnection;
 				objOleDbDataAdapter.Update(objProductSelectSingleProduct, objProductSelectSingleProduct.Product.TableName);
 			}
 		}
@@ -281,7 +280,7 @@ namespace FrontOffice.Adapter.Entities.Product
 
 			// Create a new Connection:
 			int NumberOfAffectedRecords;
-			using (OleDbConnection objDeleteDataOleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection objDeleteDataOleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
 				// Open the connection and execute the delete command.
 				objDeleteDataOleDbConnection.Open();
@@ -324,10 +323,10 @@ namespace FrontOffice.Adapter.Entities.Product
 			objProductSelectSingleProduct.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
 
 			// Create a new Connection:
-			using (OleDbConnection objOleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection objOleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
-				// Create a new OleDbDataAdapter and fill it
-				OleDbDataAdapter objOleDbDataAdapter = new OleDbDataAdapter();
+				// Create a new OdbcDataAdapter and fill it
+				OdbcDataAdapter objOleDbDataAdapter = new OdbcDataAdapter();
 				objProductSelectSingleProduct.oleDbSelectSingleProduct.Connection = objOleDbConnection;
 				objOleDbDataAdapter.SelectCommand = objProductSelectSingleProduct.oleDbSelectSingleProduct;
 				objOleDbDataAdapter.Fill(objProductSelectSingleProduct, objProductSelectSingleProduct.Product.TableName);
@@ -432,11 +431,11 @@ namespace FrontOffice.Adapter.Entities.Product
 			{
 				int count;
 
-				using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+				using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 				{
 					oleDbConnection.Open();
 
-					OleDbCommand oleDbCommand = oleDbConnection.CreateCommand();
+					OdbcCommand oleDbCommand = oleDbConnection.CreateCommand();
 					oleDbCommand.CommandText = "SELECT COUNT (*) FROM Product";
 					oleDbCommand.CommandType = CommandType.Text;
 
@@ -466,11 +465,11 @@ namespace FrontOffice.Adapter.Entities.Product
 				throw new ApplicationException("IdentityProvider not supported: " + identity.Provider.IdentityProviderName.ToString() );
 			}
 
-			using (OleDbConnection oleDbConnection = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
 				oleDbConnection.Open();
 
-				OleDbCommand oleDbCommand = oleDbConnection.CreateCommand();
+				OdbcCommand oleDbCommand = oleDbConnection.CreateCommand();
 				oleDbCommand.CommandText = "SELECT Name FROM Product WHERE ProductID = ?";
 				oleDbCommand.Parameters.AddWithValue("ProductID", Convert.ToString(identity.Value));
 				oleDbCommand.CommandType = CommandType.Text;

@@ -1,63 +1,63 @@
 namespace FrontOffice.Adapter.Entities.Quotation {
 	using System;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
 
 	/// <summary>
 	/// Typed dataset holding the prepared OLE DB commands for quotations and their line items; the
 	/// commands have no connection until one is supplied through the constructor or
-	/// OleDbConnection.
+	/// OdbcConnection.
 	/// </summary>
 	public class QuotationDataSet : QuotationSchema {
-		internal System.Data.OleDb.OleDbCommand oleDbAllQuotations;
+		internal System.Data.Odbc.OdbcCommand oleDbAllQuotations;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectQuotation;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectQuotation;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectSingleQuotationWithAddress;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectSingleQuotationWithAddress;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectSingleQuotation;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectSingleQuotation;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectAddedQuotation;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectAddedQuotation;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectSingleQuotationLineItem;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectSingleQuotationLineItem;
 
-		internal System.Data.OleDb.OleDbCommand oleDbSelectSingleQuotationLineItemWithProductInfo;
+		internal System.Data.Odbc.OdbcCommand oleDbSelectSingleQuotationLineItemWithProductInfo;
 
-		internal System.Data.OleDb.OleDbCommand oleDbDeleteQuotationLineItemsFromAccountID;
+		internal System.Data.Odbc.OdbcCommand oleDbDeleteQuotationLineItemsFromAccountID;
 
-		internal System.Data.OleDb.OleDbCommand oleDbDeleteQuotationFromAccountID;
+		internal System.Data.Odbc.OdbcCommand oleDbDeleteQuotationFromAccountID;
 		
-		internal System.Data.OleDb.OleDbCommand oleDbRejectSingleQuotation;
+		internal System.Data.Odbc.OdbcCommand oleDbRejectSingleQuotation;
 
-		private System.Data.OleDb.OleDbConnection oleDbConnection;
+		private System.Data.Odbc.OdbcConnection oleDbConnection;
 
 		public QuotationDataSet() {
-			oleDbAllQuotations = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectQuotation = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectSingleQuotationWithAddress = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectSingleQuotation = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectAddedQuotation = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectSingleQuotationLineItem = new System.Data.OleDb.OleDbCommand();
-			oleDbSelectSingleQuotationLineItemWithProductInfo = new System.Data.OleDb.OleDbCommand();
-			oleDbDeleteQuotationLineItemsFromAccountID = new System.Data.OleDb.OleDbCommand();
-			oleDbDeleteQuotationFromAccountID = new System.Data.OleDb.OleDbCommand();
-			oleDbRejectSingleQuotation = new System.Data.OleDb.OleDbCommand();
+			oleDbAllQuotations = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectQuotation = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectSingleQuotationWithAddress = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectSingleQuotation = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectAddedQuotation = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectSingleQuotationLineItem = new System.Data.Odbc.OdbcCommand();
+			oleDbSelectSingleQuotationLineItemWithProductInfo = new System.Data.Odbc.OdbcCommand();
+			oleDbDeleteQuotationLineItemsFromAccountID = new System.Data.Odbc.OdbcCommand();
+			oleDbDeleteQuotationFromAccountID = new System.Data.Odbc.OdbcCommand();
+			oleDbRejectSingleQuotation = new System.Data.Odbc.OdbcCommand();
 
 			// Command texts and parameters are set here, so every command is ready once
 			// construction ends; only the connection stays unset.
 			InitializeParameter();
 		}
 
-		public QuotationDataSet(System.Data.OleDb.OleDbConnection oleDbConnection
+		public QuotationDataSet(System.Data.Odbc.OdbcConnection oleDbConnection
 			) : 
 				this() {
-			OleDbConnection = oleDbConnection;
+			OdbcConnection = oleDbConnection;
 		}
 
 		/// <summary>
 		/// Write-only property that hands the same connection to every command, so a command added
 		/// later must also be assigned here or it runs without a connection.
 		/// </summary>
-		public System.Data.OleDb.OleDbConnection OleDbConnection {
+		public System.Data.Odbc.OdbcConnection OdbcConnection {
 			set {
 				oleDbConnection = value;
 
@@ -107,7 +107,7 @@ namespace FrontOffice.Adapter.Entities.Quotation {
 			// OLE DB binds "?" markers by position, not by name, so parameters must be added in
 			// the order the markers appear in the text.
 			this.oleDbSelectSingleQuotationWithAddress.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 
 			this.oleDbSelectSingleQuotation.CommandText = "SELECT Quotation.AccountID, " +
 				" Quotation.DateOfEntry," +
@@ -115,7 +115,7 @@ namespace FrontOffice.Adapter.Entities.Quotation {
 				" FROM Quotation " +
 				" WHERE Quotation.QuotationID = ?";
 			this.oleDbSelectSingleQuotation.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 
 			// QuotationID is selected twice, so the result carries a second column that the
 			// provider names on its own.
@@ -125,7 +125,7 @@ namespace FrontOffice.Adapter.Entities.Quotation {
 				" FROM QuotationLineItem " +
 				" WHERE QuotationLineItem.QuotationID = ?";
 			this.oleDbSelectSingleQuotationLineItem.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 
 			// Inner join drops any line item whose ProductID has no row in Product.
 			this.oleDbSelectSingleQuotationLineItemWithProductInfo.CommandText = "SELECT QuotationLineItem.QuotationID, QuotationLineItem.NumberOfUnits, " +
@@ -134,18 +134,18 @@ namespace FrontOffice.Adapter.Entities.Quotation {
 				" FROM QuotationLineItem INNER JOIN Product ON QuotationLineItem.ProductID = Product.ProductID" +
 				" WHERE QuotationLineItem.QuotationID = ?";
 			this.oleDbSelectSingleQuotationLineItemWithProductInfo.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 
 			this.oleDbDeleteQuotationLineItemsFromAccountID.CommandText = "DELETE " +
 				" FROM QuotationLineItem" +
 				" WHERE QuotationID IN (SELECT QuotationID FROM Quotation WHERE AccountID = ? )";
 			this.oleDbDeleteQuotationLineItemsFromAccountID.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
+				new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
 
 			this.oleDbDeleteQuotationFromAccountID.CommandText = "DELETE FROM Quotation" +
 				" WHERE AccountID = ? ";
 			this.oleDbDeleteQuotationFromAccountID.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
+				new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
 			
 			// Returns quotations whose ID is greater than the given one, so passing the highest ID
 			// already seen yields only rows added after it.
@@ -154,18 +154,18 @@ namespace FrontOffice.Adapter.Entities.Quotation {
 				" FROM Quotation" +
 				" WHERE QuotationID > ?";
 			this.oleDbSelectAddedQuotation.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 			
 			this.oleDbRejectSingleQuotation.CommandText = "Update Quotation set Rejected=?, Reason=?" +
 				" WHERE (QuotationID = ?) ";
 			// Added in the order Rejected, Reason, QuotationID to match the markers in the UPDATE;
 			// Reason is bound as VarChar with size 255.
 			this.oleDbRejectSingleQuotation.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("Rejected", System.Data.OleDb.OleDbType.Boolean, 0, "Rejected"));
+				new System.Data.Odbc.OdbcParameter("Rejected", System.Data.Odbc.OdbcType.Bit, 0, "Rejected"));
 			this.oleDbRejectSingleQuotation.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("Reason", System.Data.OleDb.OleDbType.VarChar, 255, "Reason"));
+				new System.Data.Odbc.OdbcParameter("Reason", System.Data.Odbc.OdbcType.VarChar, 255, "Reason"));
 			this.oleDbRejectSingleQuotation.Parameters.Add(
-				new System.Data.OleDb.OleDbParameter("QuotationID", System.Data.OleDb.OleDbType.Integer, 0, "QuotationID"));
+				new System.Data.Odbc.OdbcParameter("QuotationID", System.Data.Odbc.OdbcType.Int, 0, "QuotationID"));
 		}
 	}
 }

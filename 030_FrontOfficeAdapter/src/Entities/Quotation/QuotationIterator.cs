@@ -3,7 +3,7 @@ namespace FrontOffice.Adapter.Entities.Quotation
 	using System;
 	using System.Collections;
 	using System.Data;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
 
 	using LANSANIA.Adapter.Data;
 	using LANSANIA.Adapter.Integration;
@@ -24,9 +24,9 @@ namespace FrontOffice.Adapter.Entities.Quotation
 
 			quotationDataSet = new QuotationDataSet();
 
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString)) 
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString)) 
 			{
-				OleDbDataAdapter da = new OleDbDataAdapter();
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 				da.SelectCommand = quotationDataSet.oleDbAllQuotations;
 				da.SelectCommand.Connection = con;

@@ -1,7 +1,7 @@
 using LANSANIA.Adapter.Integration;
 using System;
 using System.Collections;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using FrontOffice.Adapter.Tools;
 
 namespace FrontOffice.Adapter.Entities.Quotation
@@ -24,9 +24,9 @@ namespace FrontOffice.Adapter.Entities.Quotation
 			QuotationDataSet dataset = new QuotationDataSet();
 			dataset.oleDbSelectAddedQuotation.Parameters["QuotationID"].Value = lastSubmittedQuotationID;
 			
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString))
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString))
 			{
-				OleDbDataAdapter adapter = new OleDbDataAdapter();
+				OdbcDataAdapter adapter = new OdbcDataAdapter();
 				dataset.oleDbSelectAddedQuotation.Connection = con;
 				adapter.SelectCommand = dataset.oleDbSelectAddedQuotation;
 				adapter.Fill(dataset, dataset.Quotation.TableName);

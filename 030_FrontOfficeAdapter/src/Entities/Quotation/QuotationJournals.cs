@@ -3,7 +3,7 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
 using System;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using FrontOffice.Adapter.Tools;
 
 namespace FrontOffice.Adapter.Entities.Quotation

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using FrontOffice.Adapter.Entities.Quotation;
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Integration.Mapping;
-using LANSANIA.Adapter.Integration.Exceptions;
 
 namespace FrontOffice.Adapter.Entities.Quotation
 {
@@ -53,7 +51,7 @@ namespace FrontOffice.Adapter.Entities.Quotation
 			oDataSet.oleDbRejectSingleQuotation.Parameters["Reason"].Value = message;
 
 			// Ablehnung updaten
-			OleDbConnection connection = new OleDbConnection(adapterConfig.ConnectionString);	// Connection neu erstellen wegen nativ-SQL-Aufruf (PrefetchCommand [?] funktioniert mit nativen SQL-Anweisungen nicht)
+			OdbcConnection connection = new OdbcConnection(adapterConfig.ConnectionString);	// Connection neu erstellen wegen nativ-SQL-Aufruf (PrefetchCommand [?] funktioniert mit nativen SQL-Anweisungen nicht)
 
 			try
 			{
@@ -61,7 +59,7 @@ namespace FrontOffice.Adapter.Entities.Quotation
 				// fails.
 				connection.Open();
 
-				// OleDbConnection bekannt machen
+				// OdbcConnection bekannt machen
 				oDataSet.oleDbRejectSingleQuotation.Connection = connection;
 
 				// Update

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
@@ -31,15 +31,15 @@ namespace FrontOffice.Adapter.Entities.Quotation
 			// values would name rows in a different table.
 			if(identity.Provider.IdentityProviderName != IdentityProviderName) throw new ApplicationException("IdentityProvider not supported: " + identity.Provider.IdentityProviderName.ToString());
 			int result;
-			using(OleDbConnection connection = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection connection = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 				
 
 				connection.Open();            
-				OleDbCommand sqlSelectCommand2 = connection.CreateCommand();
+				OdbcCommand sqlSelectCommand2 = connection.CreateCommand();
 				sqlSelectCommand2.CommandText = "SELECT COUNT (*) FROM Quotation WHERE QuotationID = ?";
 				sqlSelectCommand2.CommandType = CommandType.Text;
-				sqlSelectCommand2.Parameters.Add("QuotationID", OleDbType.Integer, 0, "QuotationID");
+				sqlSelectCommand2.Parameters.Add("QuotationID", OdbcType.Int, 0, "QuotationID");
 				// The identity value must convert to Int32; a non-numeric value throws
 				// FormatException before the query runs.
 				sqlSelectCommand2.Parameters["QuotationID"].Value = Convert.ToInt32(identity.Value);
@@ -60,9 +60,9 @@ namespace FrontOffice.Adapter.Entities.Quotation
     	QuotationDocument quotationDocument = (QuotationDocument)this.GetDocumentTemplate();
     	QuotationDataSet quotationDataSet = new QuotationDataSet();
       
-      using(OleDbConnection connection = new OleDbConnection(adapterConfig.ConnectionString)) 
+      using(OdbcConnection connection = new OdbcConnection(adapterConfig.ConnectionString)) 
       {
-      	OleDbDataAdapter quotationDataAdapter = new OleDbDataAdapter();
+      	OdbcDataAdapter quotationDataAdapter = new OdbcDataAdapter();
       	// The parameter is set on the data set's command and the command is pointed at this
       	// connection each call; Fill opens and closes the closed connection itself.
       	quotationDataSet.oleDbSelectSingleQuotationWithAddress.Parameters["QuotationID"].Value = Convert.ToInt32(identity.Value);
@@ -148,11 +148,11 @@ namespace FrontOffice.Adapter.Entities.Quotation
 	public int NumberOfIdentities {
 		get {
 			int retVal;
-			using(OleDbConnection connection = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection connection = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 
 				connection.Open();            
-				OleDbCommand SqlSelectCommand3 = connection.CreateCommand();
+				OdbcCommand SqlSelectCommand3 = connection.CreateCommand();
 				SqlSelectCommand3.CommandText = "SELECT COUNT (*) FROM Quotation";
 				SqlSelectCommand3.CommandType = CommandType.Text;
 				retVal = Convert.ToInt32(SqlSelectCommand3.ExecuteScalar());

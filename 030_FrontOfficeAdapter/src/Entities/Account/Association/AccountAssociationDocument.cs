@@ -2,7 +2,6 @@ using System;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Types;
-using LANSANIA.Adapter.Integration.Localization;
 
 namespace FrontOffice.Adapter.Entities.Account.Association
 {

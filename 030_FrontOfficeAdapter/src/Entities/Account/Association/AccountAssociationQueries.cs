@@ -1,6 +1,6 @@
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Integration;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 namespace FrontOffice.Adapter.Entities.Account.Association
 {

@@ -3,7 +3,7 @@ namespace FrontOffice.Adapter.Entities.Account.Association
 	using System;
 	using System.Collections;
 	using System.Data;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
     using LANSANIA.Adapter.Integration;
 
 
@@ -27,8 +27,8 @@ namespace FrontOffice.Adapter.Entities.Account.Association
 		internal void InitAll() 
 		{
 			accountAssociationDataSet = new AccountAssociationDataSet();
-            using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+            using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 				da.SelectCommand = accountAssociationDataSet.oleDbSelectAllAccountReferenceIDs;
 				da.SelectCommand.Connection = con;
@@ -43,8 +43,8 @@ namespace FrontOffice.Adapter.Entities.Account.Association
 		internal void InitReferenced(Identity referenceIdentity) 
 		{
 			accountAssociationDataSet = new AccountAssociationDataSet();
-            using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+            using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 
 				accountAssociationDataSet.oleDbSelectAccountAssociationsForReference.Parameters["IdentityApplicationName"].Value = referenceIdentity.Provider.IdentityProviderName.ApplicationName;
@@ -65,8 +65,8 @@ namespace FrontOffice.Adapter.Entities.Account.Association
 		{
 			accountAssociationDataSet = new AccountAssociationDataSet();
 
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 				
 				// Assumes the account identity's value converts to int; any other value makes
@@ -89,8 +89,8 @@ namespace FrontOffice.Adapter.Entities.Account.Association
 		{
 			accountAssociationDataSet = new AccountAssociationDataSet();
 
-			using (OleDbConnection con = new OleDbConnection(adapterConfig.ConnectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+			using (OdbcConnection con = new OdbcConnection(adapterConfig.ConnectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 				
 				accountAssociationDataSet.oleDbSelectSingleAccountReferenceByAccountIDForBackOffice.Parameters["AccountID"].Value = Convert.ToInt32(accountIdentity.Value);

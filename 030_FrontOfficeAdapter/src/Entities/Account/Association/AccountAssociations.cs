@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using LANSANIA.Adapter.Data;
@@ -94,10 +94,10 @@ namespace FrontOffice.Adapter.Entities.Account.Association
            
             // Each operation opens its own connection and disposes of it in the finally block,
             // also when the query throws.
-            System.Data.OleDb.OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            System.Data.Odbc.OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
-                System.Data.OleDb.OleDbDataAdapter dbAdapter = new OleDbDataAdapter();
+                System.Data.Odbc.OdbcDataAdapter dbAdapter = new OdbcDataAdapter();
                 dataSet.oleDbSelectSingleAccountReference.Connection = conn;
                 // Convert.ToInt32 throws for a value that is not a number in Int32 range, before
                 // any query runs; this matches IdentityValueType.
@@ -158,25 +158,25 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             AccountAssociationSchema.AccountReferenceDataTable table = dataSet.AccountReference;
 
             AccountAssociationSchema.AccountReferenceRow row = table.NewAccountReferenceRow();
-            row.AccountID = accountAssociationDocument.AccountID;
-            row.IdentityApplicationName = accountAssociationDocument.IdentityApplicationName;
-            row.IdentityName= accountAssociationDocument.IdentityName;
-            row.IdentityValue= accountAssociationDocument.IdentityValue;
+            row.AccountID = (int)accountAssociationDocument.AccountID;
+            row.IdentityApplicationName = (string)accountAssociationDocument.IdentityApplicationName;
+            row.IdentityName= (string)accountAssociationDocument.IdentityName;
+            row.IdentityValue= (string)accountAssociationDocument.IdentityValue;
 
             // The row enters the table in the Added state, so the adapter runs only its
             // InsertCommand for it.
             table.AddAccountReferenceRow(row);
 
             //Connect and save the datatable into the database
-            OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
-                OleDbDataAdapter dbAdapter = new OleDbDataAdapter();
+                OdbcDataAdapter dbAdapter = new OdbcDataAdapter();
                 dbAdapter.InsertCommand = dataSet.oleDbInsertAccountReference;
                 // The connection is open before it is handed to the data set and stays open for
                 // the whole save.
                 conn.Open();
-                dataSet.OleDbConnection = conn;
+                dataSet.OdbcConnection = conn;
                 dataSet.DataAdapterUpdate(dbAdapter, table.TableName);
             }
             finally
@@ -225,10 +225,10 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             AccountAssociationDataSet dataSet = new AccountAssociationDataSet();
             AccountAssociationSchema.AccountReferenceDataTable table = dataSet.AccountReference;
             
-            System.Data.OleDb.OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            System.Data.Odbc.OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
-                System.Data.OleDb.OleDbDataAdapter dbAdapter = new OleDbDataAdapter();
+                System.Data.Odbc.OdbcDataAdapter dbAdapter = new OdbcDataAdapter();
                 dataSet.oleDbSelectSingleAccountReference.Connection = conn;
                 dataSet.oleDbSelectSingleAccountReference.Parameters["AccountReferenceID"].Value = Convert.ToInt32(identity.Value);
 
@@ -257,19 +257,19 @@ namespace FrontOffice.Adapter.Entities.Account.Association
              
             // The row came from Fill in the Unchanged state; these assignments mark it Modified,
             // so the adapter runs only its UpdateCommand for it.
-            row.AccountID = accountAssociationDocument.AccountID;
-            row.IdentityApplicationName = accountAssociationDocument.IdentityApplicationName;
-            row.IdentityName= accountAssociationDocument.IdentityName;
-            row.IdentityValue= accountAssociationDocument.IdentityValue;
+            row.AccountID = (int)accountAssociationDocument.AccountID;
+            row.IdentityApplicationName = (string)accountAssociationDocument.IdentityApplicationName;
+            row.IdentityName= (string)accountAssociationDocument.IdentityName;
+            row.IdentityValue= (string)accountAssociationDocument.IdentityValue;
            
             //Connect and save the datatable into the database
-            conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
-                OleDbDataAdapter dbAdapter = new OleDbDataAdapter();
+                OdbcDataAdapter dbAdapter = new OdbcDataAdapter();
                 dbAdapter.UpdateCommand = dataSet.oleDbUpdateAccountReference;
                 conn.Open();
-                dataSet.OleDbConnection = conn;
+                dataSet.OdbcConnection = conn;
                 dataSet.DataAdapterUpdate(dbAdapter, table.TableName);
             }
             finally
@@ -300,7 +300,7 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             }
 
             int rows;
-            OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
                 conn.Open();
@@ -353,10 +353,10 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             // used until Fill runs.
             dataSet.oleDbSelectSingleAccountReference.Parameters["AccountReferenceID"].Value = Convert.ToInt32(identity.Value);
 
-            System.Data.OleDb.OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            System.Data.Odbc.OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
           {
-                System.Data.OleDb.OleDbDataAdapter dbAdapter = new System.Data.OleDb.OleDbDataAdapter();
+                System.Data.Odbc.OdbcDataAdapter dbAdapter = new System.Data.Odbc.OdbcDataAdapter();
                 dataSet.oleDbSelectSingleAccountReference.Connection = conn;
                 dbAdapter.SelectCommand = dataSet.oleDbSelectSingleAccountReference;
                 dbAdapter.Fill(dataSet, table.TableName);
@@ -453,11 +453,11 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             get
             {
                 int returnValue;
-                OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+                OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
                 try
                 {
                     conn.Open();
-                    OleDbCommand cmd = conn.CreateCommand();
+                    OdbcCommand cmd = conn.CreateCommand();
                     cmd.CommandText = "SELECT COUNT (*) FROM AccountReference";
                     cmd.CommandType = CommandType.Text;
                     // The count covers every row of the table without a filter; Convert.ToInt32
@@ -494,11 +494,11 @@ namespace FrontOffice.Adapter.Entities.Account.Association
             }
 
             string returnValue;
-            OleDbConnection conn = new OleDbConnection(this.adapterConfig.ConnectionString);
+            OdbcConnection conn = new OdbcConnection(this.adapterConfig.ConnectionString);
             try
             {
                 conn.Open();
-                OleDbCommand cmd = conn.CreateCommand();
+                OdbcCommand cmd = conn.CreateCommand();
                 // The text is the application name and the identity value joined by a slash; for
                 // example, application "CRM" and value "42" give "CRM/42".
                 cmd.CommandText = "SELECT IdentityApplicationName + '/' + IdentityValue FROM AccountReference" + " WHERE AccountReferenceID = ?";

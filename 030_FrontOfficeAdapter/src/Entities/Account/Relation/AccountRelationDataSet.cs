@@ -8,117 +8,117 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
     public class AccountRelationDataSet : AccountRelationSchema {
         
         /// <summary>
-        /// Set only through the OleDbConnection property, which also passes it on to each command.
+        /// Set only through the OdbcConnection property, which also passes it on to each command.
         /// </summary>
-        private System.Data.OleDb.OleDbConnection oleDbConnection;
+        private System.Data.Odbc.OdbcConnection oleDbConnection;
         
         /// <summary>
         ///Used to insert rows when Update is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbInsertAccountRelation;
+        internal System.Data.Odbc.OdbcCommand oleDbInsertAccountRelation;
         
         /// <summary>
         /// The concurrency-checked update: it changes a row only if the row still holds its
         /// originally loaded values.
         /// </summary>
-        private System.Data.OleDb.OleDbCommand oleDbUpdateAccountRelation;
+        private System.Data.Odbc.OdbcCommand oleDbUpdateAccountRelation;
         
         /// <summary>
         ///Used to delete rows when Update is called.
         ///</summary>
-        private System.Data.OleDb.OleDbCommand oleDbDeleteAccountRelation;
+        private System.Data.Odbc.OdbcCommand oleDbDeleteAccountRelation;
 
         /// <summary>
         ///Used to delete rows when Update is called.
         ///</summary>
-        private System.Data.OleDb.OleDbCommand oleDbDeleteAccountRelationWithClassifier;
+        private System.Data.Odbc.OdbcCommand oleDbDeleteAccountRelationWithClassifier;
 
         /// <summary>
         ///Used to delete rows when Update is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbDeleteAccountRelationWitoutClassifier;
+        internal System.Data.Odbc.OdbcCommand oleDbDeleteAccountRelationWitoutClassifier;
         
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        private System.Data.OleDb.OleDbCommand oleDbSelectAccountRelation;
+        private System.Data.Odbc.OdbcCommand oleDbSelectAccountRelation;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationByTarget;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationByTarget;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationByTargetWithClassifier;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationByTargetWithClassifier;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationFromAccountID;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationFromAccountID;
         
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationFromReferenceID;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationFromReferenceID;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationFromAccountIDWithClassifier;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationFromAccountIDWithClassifier;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountRelationFromReferenceIDWithClassifier;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountRelationFromReferenceIDWithClassifier;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountLink;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountLink;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountLinkByClassifier;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountLinkByClassifier;
 
         /// <summary>
         ///Used to fill a specific row when Fill is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbSelectAccountLinkByReferenceID;
+        internal System.Data.Odbc.OdbcCommand oleDbSelectAccountLinkByReferenceID;
 
         /// <summary>
         ///Used to update rows when Update is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbUpdateAccountLink;
+        internal System.Data.Odbc.OdbcCommand oleDbUpdateAccountLink;
 
         /// <summary>
         ///Used to update rows when Update is called.
         ///</summary>
-        internal System.Data.OleDb.OleDbCommand oleDbUpdateAccountLinkMeassage;
+        internal System.Data.Odbc.OdbcCommand oleDbUpdateAccountLinkMeassage;
 
         /// <summary>
         ///Create an instanse of an in-memory cache of data.
         ///</summary>
         public AccountRelationDataSet() {
-            this.oleDbInsertAccountRelation = new System.Data.OleDb.OleDbCommand();
-            this.oleDbUpdateAccountRelation = new System.Data.OleDb.OleDbCommand();
-            this.oleDbDeleteAccountRelation = new System.Data.OleDb.OleDbCommand();
-            this.oleDbDeleteAccountRelationWithClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbDeleteAccountRelationWitoutClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelation = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationByTarget = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationByTargetWithClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationFromAccountID = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationFromReferenceID = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationFromAccountIDWithClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountLink = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountLinkByClassifier = new System.Data.OleDb.OleDbCommand();
-            this.oleDbSelectAccountLinkByReferenceID = new System.Data.OleDb.OleDbCommand();
-            this.oleDbUpdateAccountLink = new System.Data.OleDb.OleDbCommand();
-            this.oleDbUpdateAccountLinkMeassage = new System.Data.OleDb.OleDbCommand();
+            this.oleDbInsertAccountRelation = new System.Data.Odbc.OdbcCommand();
+            this.oleDbUpdateAccountRelation = new System.Data.Odbc.OdbcCommand();
+            this.oleDbDeleteAccountRelation = new System.Data.Odbc.OdbcCommand();
+            this.oleDbDeleteAccountRelationWithClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbDeleteAccountRelationWitoutClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelation = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationByTarget = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationByTargetWithClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationFromAccountID = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationFromReferenceID = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationFromAccountIDWithClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountLink = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountLinkByClassifier = new System.Data.Odbc.OdbcCommand();
+            this.oleDbSelectAccountLinkByReferenceID = new System.Data.Odbc.OdbcCommand();
+            this.oleDbUpdateAccountLink = new System.Data.Odbc.OdbcCommand();
+            this.oleDbUpdateAccountLinkMeassage = new System.Data.Odbc.OdbcCommand();
             // This must come after every command is created, since it sets text and parameters on
             // each one.
             this.InitializeParameter();
@@ -128,14 +128,14 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
         /// this() runs first, so every command exists before the setter assigns the connection to
         /// it.
         /// </summary>
-        public AccountRelationDataSet(System.Data.OleDb.OleDbConnection oleDbConnection) : 
+        public AccountRelationDataSet(System.Data.Odbc.OdbcConnection oleDbConnection) : 
         this() {
-            this.OleDbConnection = oleDbConnection;
+            this.OdbcConnection = oleDbConnection;
         }
 
-        public void DataAdapterUpdate(System.Data.OleDb.OleDbDataAdapter dataAdapter, string tableName) {
+        public void DataAdapterUpdate(System.Data.Odbc.OdbcDataAdapter dataAdapter, string tableName) {
             // RowUpdated 
-            dataAdapter.RowUpdated += new System.Data.OleDb.OleDbRowUpdatedEventHandler(this.onRowUpdated);
+            dataAdapter.RowUpdated += new System.Data.Odbc.OdbcRowUpdatedEventHandler(this.onRowUpdated);
             
             try {
                 // The adapter uses its own Insert, Update and Delete commands for each row, chosen
@@ -146,30 +146,28 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
             }
         }
 
-        private void onRowUpdated(object sender, System.Data.OleDb.OleDbRowUpdatedEventArgs args)
+        private void onRowUpdated(object sender, System.Data.Odbc.OdbcRowUpdatedEventArgs args)
         {
-            System.Data.OleDb.OleDbCommand idCMD;
-            AccountSchema.AccountRow parentRow;
+            System.Data.Odbc.OdbcCommand idCMD;
+            AccountRelationSchema.AccountReferenceRow parentRow;
             int accountID;
 
-            // Only AccountRow rows get a number written back. Rows of any other type pass through
+            // Only AccountReference rows get a number written back. Rows of any other type pass through
             // this handler unchanged.
-            if (args.Row is AccountSchema.AccountRow) {
-                parentRow = ((AccountSchema.AccountRow)args.Row);
-                // @@IDENTITY returns the last identity value generated on this connection. It must
+            if (args.Row is AccountRelationSchema.AccountReferenceRow) {
+                parentRow = ((AccountRelationSchema.AccountReferenceRow)args.Row);
+                // last_insert_rowid() returns the last identity value generated on this connection. It must
                 // run here, right after the insert and before any other insert on the same
                 // connection, or it returns a different row's number.
-                idCMD = new System.Data.OleDb.OleDbCommand("SELECT @@IDENTITY", args.Command.Connection);
+                idCMD = new System.Data.Odbc.OdbcCommand("SELECT last_insert_rowid()", args.Command.Connection);
 
                 // Updates and deletes already carry their key, so only inserts need the generated
                 // number.
                 if (args.StatementType == System.Data.StatementType.Insert) {
-                    // ExecuteScalar returns object. The unboxing cast succeeds only if the
-                    // provider hands back a boxed int.
-                    accountID = ((int)(idCMD.ExecuteScalar()));
+                    accountID = Convert.ToInt32(idCMD.ExecuteScalar());
                     // Writing the new number into the row lets later commands in the same Update,
                     // and the caller, use the database-assigned value.
-                    parentRow.AccountID = accountID;
+                    parentRow.AccountReferenceID = accountID;
                 } // if
             } // if
         }
@@ -179,7 +177,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
         /// must also be created in the constructor, cleared and defined in InitializeParameter, and
         /// listed here; otherwise it runs without a connection.
         /// </summary>
-        public System.Data.OleDb.OleDbConnection OleDbConnection {
+        public System.Data.Odbc.OdbcConnection OdbcConnection {
             set {
                 this.oleDbConnection = value;
                 this.oleDbInsertAccountRelation.Connection = this.oleDbConnection;
@@ -231,11 +229,11 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 "IdentityValue, RelationClassifierID) VALUES (?, ?, ?, ?, ?)";
             // Parameter order follows the VALUES list. AccountReferenceID is neither listed nor
             // supplied, so the database must assign it. The VarWChar parameters have size 50.
-            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
-            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, "RelationClassifierID"));
+            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
+            this.oleDbInsertAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, "RelationClassifierID"));
             // Optimistic-concurrency update. The row is written only if every column still holds
             // the value it had when it was read. Each nullable column is checked as "col = ? OR ?
             // IS NULL AND col IS NULL", because "col = NULL" is never true and a row holding NULL
@@ -249,26 +247,26 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 "Name = ? OR ? IS NULL AND IdentityName IS NULL) AND (IdentityValue = ? OR ? IS " +
                 "NULL AND IdentityValue IS NULL) AND (RelationClassifierID = ? OR ? IS NULL AND " +
                 "RelationClassifierID IS NULL)";
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, "RelationClassifierID"));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, "RelationClassifierID"));
             // From here on, parameters read DataRowVersion.Original, so the WHERE clause compares
             // against the values as loaded rather than the edited ones. Each "…1" parameter fills
             // the second placeholder of the same pair, and both are bound to the same source
             // column.
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountReferenceID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountReferenceID", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountID1", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityApplicationName1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityName1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityValue1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
-            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_RelationClassifierID1", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountReferenceID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountReferenceID", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountID1", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityApplicationName1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityName1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityValue1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
+            this.oleDbUpdateAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_RelationClassifierID1", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
             // Same concurrency check as the update, without the SET part. That gives 1 key plus 5
             // × 2 checks, for 11 positional parameters, all bound to the original row values. If
             // another writer changed any column first, no row matches and nothing is deleted.
@@ -277,17 +275,17 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " AND IdentityApplicationName IS NULL) AND (IdentityName = ? OR ? IS NULL AND Id" +
                 "entityName IS NULL) AND (IdentityValue = ? OR ? IS NULL AND IdentityValue IS NUL" +
                 "L) AND (RelationClassifierID = ? OR ? IS NULL AND RelationClassifierID IS NULL)";
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountReferenceID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountReferenceID", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_AccountID1", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityApplicationName1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityName1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_IdentityValue1", System.Data.OleDb.OleDbType.VarWChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
-            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.OleDb.OleDbParameter("Original_RelationClassifierID1", System.Data.OleDb.OleDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountReferenceID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountReferenceID", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_AccountID1", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "AccountID", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityApplicationName1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityApplicationName", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityName1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityName", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_IdentityValue1", System.Data.Odbc.OdbcType.NVarChar, 50, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "IdentityValue", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
+            this.oleDbDeleteAccountRelation.Parameters.Add(new System.Data.Odbc.OdbcParameter("Original_RelationClassifierID1", System.Data.Odbc.OdbcType.Int, 0, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "RelationClassifierID", System.Data.DataRowVersion.Original, null));
             // Plain equality is used, so a NULL in any of these columns never matches and such
             // rows are not deleted by this command. The classifier is not tested, so every
             // relation type for the same account and identity is removed together.
@@ -298,10 +296,10 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " AND IdentityValue = ?; ";
             // Parameter order must follow the four placeholders: account, application, name,
             // value.
-            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
+            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbDeleteAccountRelationWitoutClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
 
             // Same as the command above, but it removes only the one relation type whose
             // RelationClassifierID matches. A row whose classifier is NULL is never removed by
@@ -313,11 +311,11 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " AND IdentityValue = ? " +
                 " AND RelationClassifierID = ?";
             // Five positional parameters, with RelationClassifierID last to match its placeholder.
-            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
-            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, "RelationClassifierID"));
+            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
+            this.oleDbDeleteAccountRelationWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, "RelationClassifierID"));
 
             //            
             // oleDbSelectAccountRelationByTarget
@@ -327,8 +325,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " LEFT JOIN RelationClassifier ON AccountReference.RelationClassifierID = RelationClassifier.RelationClassifierID " +
                 "WHERE IdentityApplicationName = ? " +
                 " AND IdentityName = ? ";
-            this.oleDbSelectAccountRelationByTarget.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationByTarget.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationByTarget.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationByTarget.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
 
             // 
             // oleDbSelectAccountRelationByTargetWithClassifier
@@ -339,11 +337,11 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 "WHERE IdentityApplicationName = ? " +
                 " AND IdentityName = ? " +
                 " AND RelationClassifier = ? ";
-            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
             // The third parameter is bound to the RelationClassifier column, which exists only in
             // the joined result.
-            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifier", System.Data.OleDb.OleDbType.VarWChar, 50, "RelationClassifier"));
+            this.oleDbSelectAccountRelationByTargetWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifier", System.Data.Odbc.OdbcType.NVarChar, 50, "RelationClassifier"));
 
             // Finds the references of one account in one application under one identity name.
             // IdentityValue is not filtered, so several rows can come back.
@@ -352,9 +350,9 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 "WHERE AccountID = ?" +
                 " AND IdentityApplicationName = ? " +
                 " AND IdentityName = ? ";
-            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationFromAccountID.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
 
             // Reverse lookup: from an identity value in another application back to the account,
             // or accounts, that hold it.
@@ -363,9 +361,9 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 "WHERE IdentityApplicationName = ? " +
                 " AND IdentityName = ? " +
                 "AND IdentityValue = ? ";
-            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
+            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationFromReferenceID.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
 
 
             // INNER JOIN, so references without a valid classifier are never returned. This
@@ -377,10 +375,10 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " AND IdentityApplicationName = ? " +
                 " AND IdentityName = ? " +
                 " AND RelationClassifier.RelationClassifier = ? ";
-            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifier", System.Data.OleDb.OleDbType.VarWChar, 50, "RelationClassifier"));
+            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifier", System.Data.Odbc.OdbcType.NVarChar, 50, "RelationClassifier"));
 
             // Same as the reverse lookup above, narrowed to one classifier name. Rows without a
             // classifier are excluded by the INNER JOIN.
@@ -391,10 +389,10 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " AND IdentityName = ?" +
                 " AND IdentityValue = ?" +
                 " AND RelationClassifier = ? ";
-            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
-            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifier", System.Data.OleDb.OleDbType.VarWChar, 50, "RelationClassifier"));
+            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
+            this.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifier", System.Data.Odbc.OdbcType.NVarChar, 50, "RelationClassifier"));
 
             // 
             // oleDbSelectAccountLink
@@ -411,7 +409,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
               "FROM AccountReference " +
               " LEFT JOIN RelationClassifier ON AccountReference.RelationClassifierID = RelationClassifier.RelationClassifierID " +
               "WHERE (IdentityApplicationName is NULL OR IdentityApplicationName = '') AND RelationClassifier = ?";
-            this.oleDbSelectAccountLinkByClassifier.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifier", System.Data.OleDb.OleDbType.VarWChar, 50, "RelationClassifier"));
+            this.oleDbSelectAccountLinkByClassifier.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifier", System.Data.Odbc.OdbcType.NVarChar, 50, "RelationClassifier"));
 
             // 
             // oleDbSelectAccountLinkByReferenceID
@@ -420,7 +418,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
               "FROM AccountReference " +
               " LEFT JOIN RelationClassifier ON AccountReference.RelationClassifierID = RelationClassifier.RelationClassifierID " +
               "WHERE (IdentityApplicationName is NULL OR IdentityApplicationName = '') AND AccountReferenceID = ?";
-            this.oleDbSelectAccountLinkByReferenceID.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountReferenceID", System.Data.OleDb.OleDbType.Integer, 0, "AccountReferenceID"));
+            this.oleDbSelectAccountLinkByReferenceID.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountReferenceID", System.Data.Odbc.OdbcType.Int, 0, "AccountReferenceID"));
 
             // 
             // oleDbUpdateAccountLink
@@ -432,14 +430,14 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " IdentityValue = ?," +
                 " RelationClassifierID = ? " +
                 " WHERE (IdentityApplicationName is NULL OR IdentityApplicationName = '') AND AccountReferenceID = ?";
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID"));
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityApplicationName"));
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName"));
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("IdentityValue", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityValue"));
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("RelationClassifierID", System.Data.OleDb.OleDbType.Integer, 0, "RelationClassifierID"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityApplicationName"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("IdentityValue", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityValue"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("RelationClassifierID", System.Data.Odbc.OdbcType.Int, 0, "RelationClassifierID"));
             // Bound to the current row version, so a changed AccountReferenceID would target the
             // new key.
-            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountReferenceID", System.Data.OleDb.OleDbType.Integer, 0, "AccountReferenceID"));
+            this.oleDbUpdateAccountLink.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountReferenceID", System.Data.Odbc.OdbcType.Int, 0, "AccountReferenceID"));
 
             // 
             // oleDbUpdateAccountLinkMessage
@@ -449,8 +447,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation {
                 " WHERE AccountReferenceID = ?";
             // Values longer than the 255-character parameter size may be cut or refused by the
             // provider.
-            this.oleDbUpdateAccountLinkMeassage.Parameters.Add(new System.Data.OleDb.OleDbParameter("Message", System.Data.OleDb.OleDbType.VarWChar, 255, "Message"));
-            this.oleDbUpdateAccountLinkMeassage.Parameters.Add(new System.Data.OleDb.OleDbParameter("AccountReferenceID", System.Data.OleDb.OleDbType.Integer, 0, "AccountReferenceID"));
+            this.oleDbUpdateAccountLinkMeassage.Parameters.Add(new System.Data.Odbc.OdbcParameter("Message", System.Data.Odbc.OdbcType.NVarChar, 255, "Message"));
+            this.oleDbUpdateAccountLinkMeassage.Parameters.Add(new System.Data.Odbc.OdbcParameter("AccountReferenceID", System.Data.Odbc.OdbcType.Int, 0, "AccountReferenceID"));
         }
     }
 }

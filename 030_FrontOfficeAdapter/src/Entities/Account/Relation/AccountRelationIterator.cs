@@ -3,7 +3,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 	using System;
     using System.Collections;
 	using System.Data;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
 
 	using LANSANIA.Adapter.Integration;
 
@@ -32,8 +32,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		/// </summary>
 		internal void InitIteratorGetAll() {
 			AccountRelationDataSet st = new AccountRelationDataSet();
-            using (OleDbConnection con = new OleDbConnection(connectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+            using (OdbcConnection con = new OdbcConnection(connectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 
 				st.oleDbSelectAccountRelationByTarget.Parameters["IdentityApplicationName"].Value = targetIdentityProvider.IdentityProviderName.ApplicationName;
@@ -76,8 +76,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		/// </summary>
 		internal void InitIteratorGetAllWithClassifier(string classifier) {
 			AccountRelationDataSet st = new AccountRelationDataSet();
-			using (OleDbConnection con = new OleDbConnection(connectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+			using (OdbcConnection con = new OdbcConnection(connectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 
 				st.oleDbSelectAccountRelationByTargetWithClassifier.Parameters["IdentityApplicationName"].Value = targetIdentityProvider.IdentityProviderName.ApplicationName;

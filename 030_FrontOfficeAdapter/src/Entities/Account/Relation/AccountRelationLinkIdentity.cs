@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
@@ -30,15 +30,15 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		public override bool Exists(Identity identity)
 		{
 			int result;
-			using(OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+			using(OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
 			{
 
 				
 				conn.Open();            
-				OleDbCommand comm2 = conn.CreateCommand();
+				OdbcCommand comm2 = conn.CreateCommand();
 				comm2.CommandText = "SELECT COUNT (*) FROM AccountReference WHERE AccountReferenceID = ? AND (IdentityValue is NULL OR IdentityValue = '' )";
 				comm2.CommandType = CommandType.Text;
-				comm2.Parameters.Add("AccountReferenceID", OleDbType.Integer, 0,"AccountReferenceID");
+				comm2.Parameters.Add("AccountReferenceID", OdbcType.Int, 0,"AccountReferenceID");
 				comm2.Parameters["AccountReferenceID"].Value = Convert.ToInt32(identity.Value);
 				result = Convert.ToInt32(comm2.ExecuteScalar());
 			}
@@ -49,11 +49,11 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		public override int NumberOfIdentities {
 			get {
 				int retVal;
-				using(OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+				using(OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
 				{
 				
 					conn.Open();            
-					OleDbCommand comm3 = conn.CreateCommand();
+					OdbcCommand comm3 = conn.CreateCommand();
 					// Uses the same missing-value condition as Exists so the count agrees with
 					// which links exist.
 					comm3.CommandText = "SELECT COUNT (*) FROM AccountReference WHERE IdentityValue is NULL OR IdentityValue = '' ";

@@ -3,7 +3,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 	using System;
     using System.Collections;
 	using System.Data;
-	using System.Data.OleDb;
+	using System.Data.Odbc;
 
 	using LANSANIA.Adapter.Integration;
 
@@ -30,8 +30,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		/// </summary>
 		internal void InitIteratorGetAll() {
 			AccountRelationDataSet st = new AccountRelationDataSet();
-			using (OleDbConnection con = new OleDbConnection(connectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+			using (OdbcConnection con = new OdbcConnection(connectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 
 				da.SelectCommand = st.oleDbSelectAccountLink;
@@ -51,8 +51,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
 		internal void InitIteratorGetAllByClassifier (string classifier) {
 			AccountRelationDataSet st = new AccountRelationDataSet();
-			using (OleDbConnection con = new OleDbConnection(connectionString)) {
-				OleDbDataAdapter da = new OleDbDataAdapter();
+			using (OdbcConnection con = new OdbcConnection(connectionString)) {
+				OdbcDataAdapter da = new OdbcDataAdapter();
 				con.Open();
 
 				st.oleDbSelectAccountLinkByClassifier.Parameters["RelationClassifier"].Value = classifier;

@@ -1,11 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Xml.Serialization;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Integration.MessageFormats; 
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Adapter.Data;
 using System.Windows.Forms;
@@ -109,8 +108,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             accountReferenceDataSet = new AccountRelationDataSet();
             accountReferenceTable = accountReferenceDataSet.AccountReference;
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 accountReferenceDataSet.oleDbSelectAccountRelationFromAccountID.Connection = conn;
@@ -254,8 +253,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
             accountReferenceTable.AddAccountReferenceRow(datarow);
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 accountReferenceDataAdapter.InsertCommand = accountRelationDataSet.oleDbInsertAccountRelation;
 
@@ -263,7 +262,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
                 // the insert command runs on it. Only the single new row is pending, so only one
                 // insert happens.
                 conn.Open();
-                accountRelationDataSet.OleDbConnection = conn;
+                accountRelationDataSet.OdbcConnection = conn;
                 accountRelationDataSet.DataAdapterUpdate(accountReferenceDataAdapter, accountReferenceTable.TableName);
             }
 
@@ -296,7 +295,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             AccountRelationDataSet accountReferenceDataSet;
 
 
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 conn.Open();
@@ -504,16 +503,16 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
             string selectStatement = "SELECT RelationClassifierID FROM RelationClassifier where RelationClassifier = ?";
             DataSet dataSet;
-            OleDbDataAdapter dataAdapter;
+            OdbcDataAdapter dataAdapter;
             DataRow datarow;
 
             dataSet = new DataSet();
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                dataAdapter = new OleDbDataAdapter();
+                dataAdapter = new OdbcDataAdapter();
                 conn.Open();
-                dataAdapter.SelectCommand = new OleDbCommand(selectStatement);
-                dataAdapter.SelectCommand.Parameters.Add("RelationClassifier", System.Data.OleDb.OleDbType.VarWChar, 50, "RelationClassifier");
+                dataAdapter.SelectCommand = new OdbcCommand(selectStatement);
+                dataAdapter.SelectCommand.Parameters.Add("RelationClassifier", System.Data.Odbc.OdbcType.NVarChar, 50, "RelationClassifier");
                 dataAdapter.SelectCommand.Parameters["RelationClassifier"].Value = classifier;
                 dataAdapter.SelectCommand.Connection = conn;
                 dataAdapter.Fill(dataSet);
@@ -533,23 +532,23 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             // PromoteLinkingRequest.
             string selectStatement = "SELECT AccountID FROM AccountReference where AccountID = ?  AND IdentityApplicationName = ?  AND IdentityName = ? ";
             DataSet dataSet;
-            OleDbDataAdapter dataAdapter;
+            OdbcDataAdapter dataAdapter;
 
 
 
             dataSet = new DataSet();
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                dataAdapter = new OleDbDataAdapter();
+                dataAdapter = new OdbcDataAdapter();
                 conn.Open();
-                dataAdapter.SelectCommand = new OleDbCommand(selectStatement);
+                dataAdapter.SelectCommand = new OdbcCommand(selectStatement);
                 // OLE DB uses positional "?" markers, so parameters must be added in the same
                 // order as the markers in the statement. The names only serve lookup.
-                dataAdapter.SelectCommand.Parameters.Add("AccountID", System.Data.OleDb.OleDbType.Integer, 0, "AccountID");
+                dataAdapter.SelectCommand.Parameters.Add("AccountID", System.Data.Odbc.OdbcType.Int, 0, "AccountID");
                 dataAdapter.SelectCommand.Parameters["AccountID"].Value = accountID;
-                dataAdapter.SelectCommand.Parameters.Add("IdentityApplicationName", System.Data.OleDb.OleDbType.VarWChar, 50, "AccountID");
+                dataAdapter.SelectCommand.Parameters.Add("IdentityApplicationName", System.Data.Odbc.OdbcType.NVarChar, 50, "AccountID");
                 dataAdapter.SelectCommand.Parameters["IdentityApplicationName"].Value = identityApplicationName;
-                dataAdapter.SelectCommand.Parameters.Add("IdentityName", System.Data.OleDb.OleDbType.VarWChar, 50, "IdentityName");
+                dataAdapter.SelectCommand.Parameters.Add("IdentityName", System.Data.Odbc.OdbcType.NVarChar, 50, "IdentityName");
                 dataAdapter.SelectCommand.Parameters["IdentityName"].Value = identityName;
                 dataAdapter.SelectCommand.Connection = conn;
                 dataAdapter.Fill(dataSet);
@@ -569,17 +568,17 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
             string selectStatement = "SELECT RelationClassifier FROM RelationClassifier";
             DataSet dataSet;
-            OleDbDataAdapter dataAdapter;
+            OdbcDataAdapter dataAdapter;
 
 
             DataRow datarow;
 
             dataSet = new DataSet();
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                dataAdapter = new OleDbDataAdapter();
+                dataAdapter = new OdbcDataAdapter();
                 conn.Open();
-                dataAdapter.SelectCommand = new OleDbCommand(selectStatement);
+                dataAdapter.SelectCommand = new OdbcCommand(selectStatement);
                 dataAdapter.SelectCommand.Connection = conn;
                 dataAdapter.Fill(dataSet);
             }
@@ -621,8 +620,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
 
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 conn.Open();
                 // Parameters are set by name on the dataset's predefined command. For OLE DB,
@@ -678,8 +677,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
 
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 conn.Open();
                 accountReferenceDataSet.oleDbSelectAccountRelationFromAccountIDWithClassifier.Parameters["AccountID"].Value = Convert.ToInt32(sourceIdentity.Value);
@@ -737,8 +736,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             AccountRelationDataSet accountReferenceDataSet;
             accountReferenceDataSet = new AccountRelationDataSet();
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 conn.Open();
@@ -786,8 +785,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
 
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
                 conn.Open();
                 accountReferenceDataSet.oleDbSelectAccountRelationFromReferenceIDWithClassifier.Parameters["IdentityApplicationName"].Value = targetIdentity.Provider.IdentityProviderName.ApplicationName;
@@ -861,8 +860,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             AccountRelationDataSet accountReferenceDataSet;
             accountReferenceDataSet = new AccountRelationDataSet();
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 conn.Open();
@@ -966,8 +965,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             accountReferenceDataSet = new AccountRelationDataSet();
 
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 conn.Open();
@@ -1018,8 +1017,8 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             accountReferenceDataSet = new AccountRelationDataSet();
 
 
-            using (OleDbDataAdapter accountReferenceDataAdapter = new OleDbDataAdapter())
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcDataAdapter accountReferenceDataAdapter = new OdbcDataAdapter())
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
 
                 conn.Open();
@@ -1048,17 +1047,17 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
         {
             string selectStatement = "SELECT RelationClassifier FROM RelationClassifier";
             DataSet dataSet;
-            OleDbDataAdapter dataAdapter;
+            OdbcDataAdapter dataAdapter;
 
 
             DataRow datarow;
 
             dataSet = new DataSet();
-            using (OleDbConnection conn = new OleDbConnection(adapterConfig.ConnectionString))
+            using (OdbcConnection conn = new OdbcConnection(adapterConfig.ConnectionString))
             {
-                dataAdapter = new OleDbDataAdapter();
+                dataAdapter = new OdbcDataAdapter();
                 conn.Open();
-                dataAdapter.SelectCommand = new OleDbCommand(selectStatement);
+                dataAdapter.SelectCommand = new OdbcCommand(selectStatement);
                 dataAdapter.SelectCommand.Connection = conn;
                 dataAdapter.Fill(dataSet);
             }
