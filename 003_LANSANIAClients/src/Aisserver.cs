@@ -5,15 +5,13 @@ using LANSANIA.Clients.Proxies;
 using LANSANIA.Clients.Resources;
 using LANSANIA.Clients.Spi;
 using LANSANIA.Clients.Spi.Configuration;
-using LANSANIA.Clients.Spi.Events;
 using LANSANIA.Clients.Spi.Exceptions;
-using LANSANIA.Clients.Spi.Logging;
-using LANSANIA.Clients.Spi.Message;
-using LANSANIA.Clients.Spi.RemoteAccess;
 using LANSANIA.Server.ConfigServices;
-using LANSANIA.Server.Message;
 
 using System.Reflection;
+
+// AisServerFactory (LANSANIA.Clients.Spi) creates the class named here.
+[assembly: LANSANIA.Clients.Spi.ServiceProvider("LANSANIA.Clients.AisServer")]
 
 namespace LANSANIA.Clients
 {

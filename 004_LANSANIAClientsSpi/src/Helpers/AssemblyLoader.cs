@@ -7,6 +7,11 @@ using System.Globalization;
 using LANSANIA.Clients.Spi.Exceptions;
 using LANSANIA.Clients.Spi.Resources;
 
+// The server (015) loads its component assemblies with this same class.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LANSANIA.Server")]
+// The admin snap-in (013) shares it too.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LANSANIA.MMC.SnapIn.Configuration")]
+
 namespace LANSANIA.Clients.Spi.Helpers
 {
   /// <summary>

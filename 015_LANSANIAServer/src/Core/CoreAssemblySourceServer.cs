@@ -32,6 +32,7 @@ using LANSANIA.Remoting.Channels.Pipe;
 using idd = LANSANIA.Diagnostics.Base;
 using ids = LANSANIA.Diagnostics.Logging;
 using System.Collections.Generic;
+using LANSANIA.Clients.Spi.Helpers;
 
 namespace LANSANIA.Server.Core
 {
@@ -123,7 +124,7 @@ namespace LANSANIA.Server.Core
             // Log info for the source (assembly source component) channel
             ids.Publishing.LogFilePublisherConfig publisherConfig = new ids.Publishing.LogFilePublisherConfig();
             publisherConfig.Url = Path.Combine(this.coreContext.AssemblySourcesRootPath(), 
-                @"Log\" + this.serverName + ".txt");
+                "Log", this.serverName + ".txt");
             // Flushing after every entry keeps the log file current if the process dies.
             publisherConfig.FlushAfterEntries = 1;
             publisherConfig.SourceFilter = this.logManager.Source;
@@ -1935,7 +1936,9 @@ namespace LANSANIA.Server.Core
 
                     this.tcpChannel = new TcpChannel(tcpChannelProperties, binaryClientFormatterSinkProvider, binaryServerFormatterSinkProvider);
                     ChannelServices.RegisterChannel(this.tcpChannel, false);
-                    RemotingServices.Marshal(this, this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService", typeof(IAssemblySourceService));
+                    // Marshalled under its class (not the interface), so that Mono can pass the proxy
+                    // on to the constructor of a collaboration server in another AppDomain.
+                    RemotingServices.Marshal(this, this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService");
 
                     // Store some details by AppDomain for later use by Helpers
                     string[] urls = this.tcpChannel.GetUrlsForUri(this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService");
@@ -1958,7 +1961,7 @@ namespace LANSANIA.Server.Core
 
                     this.pipeChannel = new PipeChannel(channelProperties, binaryClientFormatterSinkProvider, binaryServerFormatterSinkProvider);
                     ChannelServices.RegisterChannel(this.pipeChannel, false);
-                    RemotingServices.Marshal(this, this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService", typeof(IAssemblySourceService));
+                    RemotingServices.Marshal(this, this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService");
 
                     // Store some details by AppDomain for later use by Helpers
                     string[] urls = this.pipeChannel.GetUrlsForUri(this.coreContext.InstanceName + this.serverName + ".IAssemblySourceService");

@@ -29,6 +29,8 @@ using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.Services.Config;
 using System.Net.Sockets;
 using LANSANIA.Remoting;
+using LANSANIA.Clients.Spi.Helpers;
+using ExecutionState = LANSANIA.Server.Definition.ExecutionState;
 
 namespace LANSANIA.Server.Core
 {
@@ -821,6 +823,7 @@ namespace LANSANIA.Server.Core
             this.scheduleServices = null;
             this.spoolerServices = null;
 
+            this.collaborationConfigServices.UnregisterChannel();
             this.collaborationConfigServices = null;
 
             this.collaborationInfo = null;

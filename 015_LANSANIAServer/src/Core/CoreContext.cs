@@ -170,7 +170,7 @@ namespace LANSANIA.Server.Core
 
       if (File.Exists(Path.Combine(this.frameworkBinaryPath, AdvancedSettings.BASELOG.ToString())))
 			{
-				fullFilename = Path.Combine(FrameworkLogFilePath + @"\Base", this.coreExecutionInfo.InstanceName + ".Core.Base.log");
+				fullFilename = Path.Combine(FrameworkLogFilePath, "Base", this.coreExecutionInfo.InstanceName + ".Core.Base.log");
 				
 				LANSANIA.Diagnostics.CorePublishing.LogFilePublisherConfig publisherConfiguration = new LANSANIA.Diagnostics.CorePublishing.LogFilePublisherConfig();
 				publisherConfiguration.Url = fullFilename;
@@ -188,7 +188,7 @@ namespace LANSANIA.Server.Core
 
 			if (File.Exists(Path.Combine(this.frameworkBinaryPath, AdvancedSettings.DEBUG.ToString())))
 			{
-        fullFilename = Path.Combine(FrameworkLogFilePath + @"\Debug", this.coreExecutionInfo.InstanceName + ".Core.Debug.log");
+        fullFilename = Path.Combine(FrameworkLogFilePath, "Debug", this.coreExecutionInfo.InstanceName + ".Core.Debug.log");
 				
 				LogFilePublisherConfig publisherConfiguration = new LogFilePublisherConfig();
 				publisherConfiguration.Url = fullFilename;
@@ -206,7 +206,7 @@ namespace LANSANIA.Server.Core
 			}
 			else if (File.Exists(Path.Combine(this.frameworkBinaryPath, AdvancedSettings.TRACE.ToString())))
 			{
-        fullFilename = Path.Combine(FrameworkLogFilePath + @"\Trace", this.coreExecutionInfo.InstanceName + ".Core.Trace.log");
+        fullFilename = Path.Combine(FrameworkLogFilePath, "Trace", this.coreExecutionInfo.InstanceName + ".Core.Trace.log");
 				
 				LogFilePublisherConfig publisherConfiguration = new LogFilePublisherConfig();
 				publisherConfiguration.Url = fullFilename;
@@ -291,7 +291,7 @@ namespace LANSANIA.Server.Core
 
 		public string FrameworkLogFilePath
 		{
-			get { return Path.Combine(this.FrameworkPath, @"bin\Log"); }
+			get { return Path.Combine(this.FrameworkPath, "bin", "Log"); }
 		}
 
 		#endregion
@@ -393,7 +393,7 @@ namespace LANSANIA.Server.Core
 			string applicationFolderRelativePath = Path.Combine(this.AssemblySourcesApplicationsPath(), folderPath);
 
 			// remome the server Framework part. CollaborationServer can load external working folders under framework control.
-			applicationFolderRelativePath = applicationFolderRelativePath.Replace(this.FrameworkBinaryPath + @"\", "");
+			applicationFolderRelativePath = applicationFolderRelativePath.Replace(this.FrameworkBinaryPath + Path.DirectorySeparatorChar, "");
 
 			return applicationFolderRelativePath;
 		}
@@ -403,7 +403,7 @@ namespace LANSANIA.Server.Core
 			string sourcesCollaborationsFolderPath = this.AssemblySourcesCollaborationsPath();
 
 			// remome the server Framework part. CollaborationServer can load external working folders under framework control.
-			sourcesCollaborationsFolderPath = sourcesCollaborationsFolderPath.Replace(this.FrameworkBinaryPath + @"\", "");
+			sourcesCollaborationsFolderPath = sourcesCollaborationsFolderPath.Replace(this.FrameworkBinaryPath + Path.DirectorySeparatorChar, "");
 
 			return sourcesCollaborationsFolderPath;
 		}

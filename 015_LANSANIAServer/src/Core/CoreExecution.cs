@@ -17,6 +17,7 @@ namespace LANSANIA.Server.Core
 	using LANSANIA.Diagnostics.Logging.Publishing;
 	using LANSANIA.Server.Definition.Models;
 	using LANSANIA.Server.Definition.Models.Base;
+	using DispatcherHost = LANSANIA.Server.Toolkit.DispatcherHost;
 
 	#region CoreExecution
 
@@ -197,6 +198,7 @@ namespace LANSANIA.Server.Core
 				externalLogmanager.Append(string.Format("Shutting down the internal dispatcher at channel {0}", 
 					coreExecutionInfo.ChannelSchema));
 				ShutDownLogging();
+				ChangeExecutionState(ExecutionState.ShutDown);
 				// Settings are saved on every stop, so changes made while running are written back
 				// to the instance file.
 				SaveConfiguration();
@@ -210,6 +212,8 @@ namespace LANSANIA.Server.Core
 			else
 			{
 				ShutDownLogging();
+				// the hosts wait for ShutDown (console) and then for Stopped (service)
+				ChangeExecutionState(ExecutionState.ShutDown);
 
 				// store database configuration
 				SaveConfiguration();

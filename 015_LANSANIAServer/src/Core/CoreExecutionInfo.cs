@@ -23,7 +23,7 @@ namespace LANSANIA.Server.Core
 
 			// The default paths are relative, so they resolve against the process's current
 			// directory.
-			ConfigurationRootPath = @".\Configuration";
+			ConfigurationRootPath = System.IO.Path.Combine(".", "Configuration");
 
 			InstanceName				= dispatcherConfiguration.ApplicationName;
 			AssemblyServerBaseName		= "CoreAssemblyServer";
@@ -65,7 +65,7 @@ namespace LANSANIA.Server.Core
 			// the log files hold about 14 MiB in all.
 			publisherConfig.MaxFileSize			= 2 * 1024 * 1024;
 			publisherConfig.SourceFilter			= string.Empty;
-			publisherConfig.Url					= @".\Log\ExternalLog.txt";
+			publisherConfig.Url					= System.IO.Path.Combine(".", "Log", "ExternalLog.txt");
 
 			// The publisher settings are kept as the string returned by GetConfiguration, so
 			// editing publisherConfig after this line has no effect.

@@ -279,7 +279,7 @@ namespace LANSANIA.Server.Core
         {
             this.CoreContext.LogManager.Append(LogLevel.Trace, "Collaboration '" + name + "' add requested.");
 
-            if ((int) this.serverInfo.LicenseMode > (int) LicenseMode.Full)
+            if ((int) this.serverInfo.LicenseMode > (int) LicenseType.Full)
             {
                 throw new LicenseException(AisRes.GetString("License.OperationNotLicensed"));
             }
@@ -867,6 +867,7 @@ namespace LANSANIA.Server.Core
 
         internal void UnregisterChannel()
         {
+            this.serverConfigServices.UnregisterChannel();
             // Disconnect this remote object.
             RemotingServices.Disconnect(this);
             if (this.pipeChannel != null)
@@ -883,7 +884,9 @@ namespace LANSANIA.Server.Core
 
         private void StartListening()
         {
-            RemotingServices.Marshal(this, this.serverInfo.ServerURI, typeof(IServerService));
+            // Marshalled under its class (not the interface), so that Mono can pass it on to the
+            // constructor of a collaboration server in another AppDomain.
+            RemotingServices.Marshal(this, this.serverInfo.ServerURI);
 
             string[] uris;
             uris = this.tcpChannel.GetUrlsForUri(this.serverInfo.ServerURI);

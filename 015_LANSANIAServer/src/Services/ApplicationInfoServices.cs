@@ -5,7 +5,6 @@ using System.IO;
 using System.Resources;
 using System.Text;
 
-using LANSANIA.Server.Configurator.Common;
 using LANSANIA.Server.Core;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
@@ -15,20 +14,13 @@ using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Adapter;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Generic;
-using LANSANIA.Adapter.Integration.Definition;
-using LANSANIA.Adapter.Integration.Definition.Generic;
 using LANSANIA.Remoting;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Diagnostics.Base;
 using LANSANIA.Server.Resources;
 using LANSANIA.Server.Services.Common;
-using LANSANIA.Server.Services.Support;
-using LANSANIA.Server.Services.Generic;
-using LANSANIA.Server.Services.Definition.Generic;
 using LANSANIA.Transformation;
 using LANSANIA.Library;
-using ApplicationInfoAssemblySource=LANSANIA.Server.Definition.Models.AssemblySource.Generic.ApplicationInfoAssemblySource;
-using ApplicationInfoAssemblySources=LANSANIA.Server.Definition.Models.AssemblySource.Generic.ApplicationInfoAssemblySources;
 
 namespace LANSANIA.Server.Services
 {
@@ -736,22 +728,22 @@ namespace LANSANIA.Server.Services
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
 		{
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
 		{
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.Server.Definition.Models.DataTransformation;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Services;
@@ -20,8 +19,6 @@ using LANSANIA.Web.WebService.Data;
 
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Generic;
-using LANSANIA.Adapter.Integration.Endpoints;
-using LANSANIA.Adapter.Integration.Services;
 
 using LANSANIA.Diagnostics;
 using LANSANIA.Diagnostics.Base;
@@ -787,7 +784,7 @@ namespace LANSANIA.Server.Services
         /// <param name="path">The path where the error was raised</param>
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
         {
-            AppendLogEntry(logEntryType, message, path);
+            AppendLogEntry((LogLevel)logEntryType, message, path);
         }
 
         /// <summary>
@@ -799,7 +796,7 @@ namespace LANSANIA.Server.Services
         /// <param name="attributes">The log entry attributes.</param>
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
         {
-            AppendLogEntry(logEntryType, message, path, attributes);
+            AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
         }
 
         /// <summary>
@@ -811,7 +808,7 @@ namespace LANSANIA.Server.Services
         /// <param name="path">The path where the error was raised</param>
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
         {
-            AppendLogEntry(logEntryType, message, exception, path);
+            AppendLogEntry((LogLevel)logEntryType, message, exception, path);
         }
 
         /// <summary>
@@ -824,7 +821,7 @@ namespace LANSANIA.Server.Services
         /// <param name="attributes">The log entry attributes.</param>
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
         {
-            AppendLogEntry(logEntryType, message, exception, path, attributes);
+            AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
         }
 
         /// <summary>

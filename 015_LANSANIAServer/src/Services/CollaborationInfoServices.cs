@@ -5,7 +5,6 @@ using System.Xml;
 using System.Reflection;
 using LANSANIA.Server.Core;
 using LANSANIA.Server.Toolkit;
-using LANSANIA.Server.Components;
 using LANSANIA.Server.Services.Common;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Adapter.Integration;
@@ -503,22 +502,22 @@ namespace LANSANIA.Server.Services
 
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
         {
-            coreCollaborationServer.LogManager.Append(logEntryType, message, path);
+            coreCollaborationServer.LogManager.Append((LogLevel)logEntryType, message, path);
         }
 
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
         {
-            coreCollaborationServer.LogManager.Append(logEntryType, message, path, attributes);
+            coreCollaborationServer.LogManager.Append((LogLevel)logEntryType, message, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
         {
-            coreCollaborationServer.LogManager.Append(logEntryType, exception, message, path);
+            coreCollaborationServer.LogManager.Append((LogLevel)logEntryType, exception, message, path);
         }
 
         void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
         {
-            coreCollaborationServer.LogManager.Append(logEntryType, exception, message, path, attributes);
+            coreCollaborationServer.LogManager.Append((LogLevel)logEntryType, exception, message, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

@@ -8,6 +8,7 @@ namespace LANSANIA.Server.Services
     using LANSANIA.Server.Definition.Services.Exceptions;
     using LANSANIA.Server.Services.Common;
     using System;
+    using LANSANIA.Diagnostics.Logging;
     using System.Collections.Specialized;
 
     /// <summary>
@@ -295,22 +296,22 @@ namespace LANSANIA.Server.Services
         /// </summary>
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path)
         {
-            this.AppendLogEntry(logEntryType, message, path);
+            this.AppendLogEntry((LogLevel)logEntryType, message, path);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path, StringDictionary attributes)
         {
-            this.AppendLogEntry(logEntryType, message, path, attributes);
+            this.AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path)
         {
-            this.AppendLogEntry(logEntryType, message, exception, path);
+            this.AppendLogEntry((LogLevel)logEntryType, message, exception, path);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path, StringDictionary attributes)
         {
-            this.AppendLogEntry(logEntryType, message, exception, path, attributes);
+            this.AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(System.Exception exception, string message, string path)

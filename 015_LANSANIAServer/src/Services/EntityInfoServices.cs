@@ -960,22 +960,22 @@ namespace LANSANIA.Server.Services
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
 		{
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, System.Exception exception, string path)
 		{
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, System.Exception exception, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(System.Exception exception, string message, string path)

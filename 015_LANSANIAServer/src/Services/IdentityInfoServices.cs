@@ -1,4 +1,5 @@
 using System;
+using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Server.Core;
 using LANSANIA.Server.Definition.Models;
@@ -308,22 +309,22 @@ namespace LANSANIA.Server.Services
 
         void LANSANIA.Server.Definition.Services.Common.IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path)
         {
-            AppendLogEntry(logEntryType, message, path);
+            AppendLogEntry((LogLevel)logEntryType, message, path);
         }
 
         void LANSANIA.Server.Definition.Services.Common.IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path, System.Collections.Specialized.StringDictionary attributes)
         {
-            AppendLogEntry(logEntryType, message, path, attributes);
+            AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
         }
 
         void LANSANIA.Server.Definition.Services.Common.IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path)
         {
-            AppendLogEntry(logEntryType, message, exception, path);
+            AppendLogEntry((LogLevel)logEntryType, message, exception, path);
         }
 
         void LANSANIA.Server.Definition.Services.Common.IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path, System.Collections.Specialized.StringDictionary attributes)
         {
-            AppendLogEntry(logEntryType, message, exception, path, attributes);
+            AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
         }
 
         void LANSANIA.Server.Definition.Services.Common.IInfoServices.AppendLogEntry(System.Exception exception, string message, string path)

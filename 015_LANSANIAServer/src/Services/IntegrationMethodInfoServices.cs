@@ -1,4 +1,5 @@
 using System;
+using LANSANIA.Diagnostics.Logging;
 using System.Collections;
 using System.Collections.Specialized;
 
@@ -1857,22 +1858,22 @@ namespace LANSANIA.Server.Services
 		/// </summary>
 		void IInfoServices.AppendLogEntry(Adapter.Integration.LogEntryType logEntryType, string message, string path)
 		{
-			this.AppendLogEntry(logEntryType, message, path);
+			this.AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void IInfoServices.AppendLogEntry(Adapter.Integration.LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
-			this.AppendLogEntry(logEntryType, message, path, attributes);
+			this.AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path)
 		{
-			this.AppendLogEntry(logEntryType, message, exception, path);
+			this.AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void IInfoServices.AppendLogEntry(Adapter.Integration.LogEntryType logEntryType, string message, System.Exception exception, string path, StringDictionary attributes)
 		{
-			this.AppendLogEntry(logEntryType, message, exception, path, attributes);
+			this.AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(System.Exception exception, string message, string path)

@@ -306,22 +306,22 @@ namespace LANSANIA.Server.Services
 		/// </summary>
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
 		{
-			this.AppendLogEntry(logEntryType, message, path);
+			this.AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
-			this.AppendLogEntry(logEntryType, message, path, attributes);
+			this.AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
 		{
-			this.AppendLogEntry(logEntryType, message, exception, path);
+			this.AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
 		{
-			this.AppendLogEntry(logEntryType, message, exception, path, attributes);
+			this.AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

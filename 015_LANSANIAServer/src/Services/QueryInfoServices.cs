@@ -1,4 +1,5 @@
 using System;
+using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Server.Core;
 
@@ -269,22 +270,22 @@ namespace LANSANIA.Server.Services
 		/// </summary>
 		void Definition.Services.Common.IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
 		{
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void Definition.Services.Common.IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, System.Collections.Specialized.StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void Definition.Services.Common.IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
 		{
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void Definition.Services.Common.IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, System.Collections.Specialized.StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void Definition.Services.Common.IInfoServices.AppendLogEntry(Exception exception, string message, string path)

@@ -1,4 +1,5 @@
 using System;
+using LANSANIA.Diagnostics.Logging;
 using System.Collections.Specialized;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Server.Core;
@@ -681,7 +682,7 @@ namespace LANSANIA.Server.Services
 		{
 			// The explicit interface members forward to the inherited overloads of the same
 			// signature.
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		/// <summary>
@@ -693,7 +694,7 @@ namespace LANSANIA.Server.Services
 		/// <param name="attributes">The attribute collection to append.</param>
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		/// <summary>
@@ -705,7 +706,7 @@ namespace LANSANIA.Server.Services
 		/// <param name="path">The path parameter of the log entry to append.</param>
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
 		{
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		/// <summary>
@@ -718,7 +719,7 @@ namespace LANSANIA.Server.Services
 		/// <param name="attributes">The attribute collection to append.</param>
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		/// <summary>

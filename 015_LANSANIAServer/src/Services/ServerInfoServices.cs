@@ -240,7 +240,7 @@ namespace LANSANIA.Server.Services
                 DirectoryInfo directoryInfo = new DirectoryInfo(collaborationRootPath);
                 // A subfolder counts as a collaboration only if it holds an XML file with its own
                 // name. For example, folder "Orders" needs "Orders\Orders.xml".
-                string possibleCollaborationExecutionFile = collaborationRootPath + "\\" + directoryInfo.Name + ".xml";
+                string possibleCollaborationExecutionFile = Path.Combine(collaborationRootPath, directoryInfo.Name + ".xml");
                 
                 //check whether the directory contains the config file otherwise it will bne ignored
                 if (File.Exists(possibleCollaborationExecutionFile))
@@ -303,9 +303,7 @@ namespace LANSANIA.Server.Services
                 serverInfo.Pipe = updatedServerInfo.Pipe;
                 serverInfo.ServerURI = updatedServerInfo.ServerURI;
                 serverInfo.Email = updatedServerInfo.Email;
-                // NotificationOriginator is taken from updatedServerInfo.Email, not from
-                // updatedServerInfo.NotificationOriginator.
-                serverInfo.NotificationOriginator = updatedServerInfo.Email;
+                serverInfo.NotificationOriginator = updatedServerInfo.NotificationOriginator;
                 serverInfo.SmtpServer = updatedServerInfo.SmtpServer;
                 Save();
 
@@ -410,22 +408,22 @@ namespace LANSANIA.Server.Services
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path)
         {
-            coreServer.CoreContext.LogManager.Append(logEntryType, message, path);
+            coreServer.CoreContext.LogManager.Append((LogLevel)logEntryType, message, path);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, string path, StringDictionary attributes)
         {
-            coreServer.CoreContext.LogManager.Append(logEntryType, message, path, attributes);
+            coreServer.CoreContext.LogManager.Append((LogLevel)logEntryType, message, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, Exception exception, string path)
         {
-            coreServer.CoreContext.LogManager.Append(logEntryType,exception, message, path);
+            coreServer.CoreContext.LogManager.Append((LogLevel)logEntryType,exception, message, path);
         }
 
         void IInfoServices.AppendLogEntry(LANSANIA.Adapter.Integration.LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
         {
-            coreServer.CoreContext.LogManager.Append(logEntryType, exception, message, path, attributes);
+            coreServer.CoreContext.LogManager.Append((LogLevel)logEntryType, exception, message, path, attributes);
         }
 
         void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

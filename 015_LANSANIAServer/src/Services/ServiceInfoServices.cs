@@ -1,6 +1,7 @@
 namespace LANSANIA.Server.Services
 {
 	using System;
+	using LANSANIA.Diagnostics.Logging;
 	using System.Collections.Specialized;
 
 	using LANSANIA.Adapter.Data;
@@ -661,7 +662,7 @@ namespace LANSANIA.Server.Services
 		{
 			// The explicit interface member forwards to the inherited method with the same
 			// arguments. Interface callers and internal callers therefore log the same way.
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		/// <summary>
@@ -674,7 +675,7 @@ namespace LANSANIA.Server.Services
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
 		{
 			// This forwards unchanged, including the attributes dictionary.
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		/// <summary>
@@ -688,7 +689,7 @@ namespace LANSANIA.Server.Services
 		{
 			// In this overload the entry type comes before the message and the exception. The base
 			// call keeps that same order.
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		/// <summary>
@@ -702,7 +703,7 @@ namespace LANSANIA.Server.Services
 		void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
 		{
 			// This forwards unchanged, including both the exception and the attributes.
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		/// <summary>

@@ -1,11 +1,11 @@
 using System;
+using LANSANIA.Diagnostics.Logging;
 using System.Collections.Specialized;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
-using LANSANIA.Server.Diagnostics;
 using LANSANIA.Server.Services.Common;
 
 namespace LANSANIA.Server.Services
@@ -169,22 +169,22 @@ namespace LANSANIA.Server.Services
     /// </summary>
     void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path)
     {
-      AppendLogEntry(logEntryType, message, path);
+      AppendLogEntry((LogLevel)logEntryType, message, path);
     }
 
     void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, string path, StringDictionary attributes)
     {
-      AppendLogEntry(logEntryType, message, path, attributes);
+      AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
     }
 
     void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path)
     {
-      AppendLogEntry(logEntryType, message, exception, path);
+      AppendLogEntry((LogLevel)logEntryType, message, exception, path);
     }
 
     void IInfoServices.AppendLogEntry(LogEntryType logEntryType, string message, Exception exception, string path, StringDictionary attributes)
     {
-      AppendLogEntry(logEntryType, message, exception, path, attributes);
+      AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
     }
 
     void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

@@ -7,11 +7,9 @@ using System.Reflection;
 using System.Runtime.Remoting;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Helpers;
-using LANSANIA.Adapter.Data.Stores;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Diagnostics.Tracing;
 using LANSANIA.Server.Core;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
@@ -19,10 +17,8 @@ using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Services.Common;
-using LANSANIA.Server.Services.Threading;
 using LANSANIA.Transformation.CodeGen;
 using System.Collections.Generic;
-using LANSANIA.Server.Exceptions;
 
 #endregion
 
@@ -490,7 +486,7 @@ namespace LANSANIA.Server.Services
 			string transformationCacheDirectory =
 				Path.Combine(
 					coreCollaborationServer.CoreContext.TempRootPath(),
-					"TransformationShadows\\" + id + "\\");
+					"TransformationShadows", id);
 			string transformationName = transformationInfo.Name;
 			string shadowFileName =
 				Path.Combine(
@@ -965,7 +961,7 @@ namespace LANSANIA.Server.Services
 			string message,
 			string path)
 		{
-			AppendLogEntry(logEntryType, message, path);
+			AppendLogEntry((LogLevel)logEntryType, message, path);
 		}
 
 		void IInfoServices.AppendLogEntry(
@@ -974,7 +970,7 @@ namespace LANSANIA.Server.Services
 			string path,
 			StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(
@@ -983,7 +979,7 @@ namespace LANSANIA.Server.Services
 			Exception exception,
 			string path)
 		{
-			AppendLogEntry(logEntryType, message, exception, path);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path);
 		}
 
 		void IInfoServices.AppendLogEntry(
@@ -993,7 +989,7 @@ namespace LANSANIA.Server.Services
 			string path,
 			StringDictionary attributes)
 		{
-			AppendLogEntry(logEntryType, message, exception, path, attributes);
+			AppendLogEntry((LogLevel)logEntryType, message, exception, path, attributes);
 		}
 
 		void IInfoServices.AppendLogEntry(Exception exception, string message, string path)

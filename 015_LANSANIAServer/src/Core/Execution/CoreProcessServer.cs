@@ -178,11 +178,11 @@ namespace LANSANIA.Server.Core.Execution
 		{
 			get
 			{
-				return executionThread.Priority;
+				return (Definition.Priority)executionThread.Priority;
 			}
 			set
 			{
-				executionThread.Priority = value;
+				executionThread.Priority = (ThreadPriority)value;
 			}
 		}
 

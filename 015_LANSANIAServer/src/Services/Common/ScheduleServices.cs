@@ -5,7 +5,6 @@ using LANSANIA.Diagnostics.Logging;
 using System.Runtime;
 using System.Collections;
 using LANSANIA.Server.Definition;
-using LANSANIA.Server.Definition.Info;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;

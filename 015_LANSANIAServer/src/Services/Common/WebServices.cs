@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Reflection;
 
 using LANSANIA.Server.Core;
-using LANSANIA.Server.Core.Runtime;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;

@@ -9,9 +9,7 @@ using LANSANIA.Server.Services.Common;
 using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.ConfigServices.Exceptions;
 using LANSANIA.Server.Core;
-using LANSANIA.Server.Core.Static;
 using LANSANIA.Server.Definition;
-using LANSANIA.Server.Definition.Cache;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
@@ -451,7 +449,7 @@ namespace LANSANIA.Server.Services.Config
             }
         }
 
-        private void UnregisterChannel()
+        internal void UnregisterChannel()
         {
             // The object is disconnected first so no new calls arrive; after that, the channel is
             // unregistered at most once thanks to the null check.

@@ -10,7 +10,6 @@ using LANSANIA.Server.ConfigServices.Exceptions;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
-using LANSANIA.Server.Diagnostics;
 using LANSANIA.Server.Resources;
 using LANSANIA.Server.Services.Common;
 using ICSharpCode.SharpZipLib.Zip;
@@ -319,7 +318,7 @@ namespace LANSANIA.Server.Services.Config
 
     #region UnregisterChannel
 
-    private void UnregisterChannel()
+    internal void UnregisterChannel()
     {
       // The object is disconnected before the channel is removed so no new calls arrive on a
       // channel being torn down.

@@ -40,7 +40,7 @@ namespace LANSANIA.Server.Services.Config
             FastZipEvents fzEvents = new FastZipEvents();
             // Files that cannot be read raise FileFailure; the empty handler lets the scan carry
             // on without them.
-            fzEvents.FileFailure = new FileFailureDelegate(zipper_SkippingFile);
+            fzEvents.FileFailure = new FileFailureHandler(zipper_SkippingFile);
             FastZip fz = new FastZip(fzEvents);
             // The true argument recurses into subfolders; the empty filter selects every file.
             fz.CreateZip(zipFile, sourcePath, true, string.Empty);
