@@ -18,10 +18,10 @@ namespace LANSANIA.Diagnostics.Base
 		private int port;
 		private string uri;
 		/// <summary>
-		/// Readonly and without a setter, so XML serialization never writes or reads it; every
-		/// instance keeps "AIS" as the second path segment of DispatcherUrl.
+		/// The second path segment of DispatcherUrl: the name the dispatcher host registered
+		/// (the server instance's name), "AIS" by default.
 		/// </summary>
-		private readonly string applicationName;
+		private string applicationName;
 
 		/// <summary>
 		///		Dispatcher configuration object.
@@ -41,7 +41,11 @@ namespace LANSANIA.Diagnostics.Base
         /// Gets the name of the application.
         /// </summary>
         /// <value>The name of the application.</value>
-        public string ApplicationName => applicationName;
+        public string ApplicationName
+        {
+            get { return applicationName; }
+            set { applicationName = value; }
+        }
 
         /// <summary>
         /// Gets the dispatcher URL.
@@ -126,8 +130,8 @@ namespace LANSANIA.Diagnostics.Base
 		/// <returns> XML string </returns>
 		public virtual string GetConfiguration()
 		{
-			// Only public read/write members go into the XML (HostName, Port, Protocol, Uri);
-			// ApplicationName and DispatcherUrl are left out because they have no setter.
+			// Only public read/write members go into the XML (ApplicationName, HostName, Port,
+			// Protocol, Uri); DispatcherUrl is left out because it has no setter.
 			return ObjectXmlSerialization.SerializeObjectToXml( this );
 		}
 		#endregion

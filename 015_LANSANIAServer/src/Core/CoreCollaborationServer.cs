@@ -105,6 +105,7 @@ namespace LANSANIA.Server.Core
         private void InitializeLogging()
         {
             DispatcherConfiguration dispatcherConfig = new DispatcherConfiguration();
+            dispatcherConfig.ApplicationName = this.coreContext.CoreExecutionInfo.InstanceName;
             if (this.coreContext.CoreExecutionInfo.ChannelSchema.ToLower().Equals("tcp"))
             {
                 dispatcherConfig.HostName = "localhost";

@@ -125,6 +125,7 @@ namespace LANSANIA.Server.Core
 				else
 				{
 					DispatcherConfiguration dispatcherConfiguration = new DispatcherConfiguration();
+					dispatcherConfiguration.ApplicationName = this.coreExecutionInfo.InstanceName;
 
 					if(this.coreExecutionInfo.ChannelSchema.ToLower().Equals("tcp"))
 					{

@@ -310,6 +310,7 @@ namespace LANSANIA.Server.Core
 				}
 
 				DispatcherConfiguration config = new DispatcherConfiguration();
+				config.ApplicationName = instanceName;
 				// The schema is compared case-insensitively; only "tcp" and "pipe" are accepted
 				// and anything else throws before logManager is assigned.
 				if (coreExecutionInfo.ChannelSchema.ToLower().Equals("tcp"))

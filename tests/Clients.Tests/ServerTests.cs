@@ -1,0 +1,132 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using LANSANIA.Clients.Spi;
+using LANSANIA.Clients.Spi.Configuration;
+using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Definition.Models.SpoolerSource;
+using LANSANIA.Server.Definition.Services.Common;
+using Xunit;
+
+// The server (bin/LANSANIA.Server.Console.exe AIS /ES) in a copy of bin/, with a collaboration Demo
+// whose process Import is FrontOffice.Processes' ProductImport; it listens on the fixed ports 9312-9315.
+public class Server : IDisposable
+{
+	public const string Demo = "<CollaborationInfo><Name>Demo</Name><DisplayName>Demo</DisplayName><ComponentName>Collaboration</ComponentName><ProcessInfos><ProcessInfo>"
+		+ "<Name>Import</Name><DisplayName>Import</DisplayName><AssemblyType>Static</AssemblyType><AssemblyName>FrontOffice.Processes</AssemblyName>"
+		+ "<TypeFullName>FrontOffice.Processes.ProductImport</TypeFullName><ComponentName>ProductImport</ComponentName></ProcessInfo></ProcessInfos></CollaborationInfo>";
+	Process process;
+
+	public Server()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N")), bin = Path.Combine(Run.Bin, "../../../../bin");
+		string collaboration = Path.Combine(dir, "Configuration/Collaborations/Demo"), assemblies = Path.Combine(dir, "Configuration/Assemblies/CollaborationAssemblies");
+		Directory.CreateDirectory(collaboration);
+		Directory.CreateDirectory(assemblies);
+		foreach (string f in Directory.GetFiles(bin))
+			if (!f.EndsWith(".xml"))
+				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+		File.Copy(Path.Combine(bin, "FrontOffice.Processes.dll"), Path.Combine(assemblies, "FrontOffice.Processes.dll"));
+		File.WriteAllText(Path.Combine(collaboration, "Demo.xml"), Demo);
+		ProcessStartInfo psi = new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /ES");
+		psi.WorkingDirectory = dir;
+		psi.UseShellExecute = false;
+		psi.RedirectStandardOutput = true;
+		ManualResetEvent started = new ManualResetEvent(false);
+		process = Process.Start(psi);
+		process.OutputDataReceived += (s, e) => { if (e.Data == null || e.Data.Contains("started successfully")) started.Set(); };
+		process.BeginOutputReadLine();
+		started.WaitOne(120000);
+		Assert.False(process.HasExited, "the server did not start");
+		Run.Settings(9315, "Server.ConfigServices");
+	}
+
+	public static IConfigAisServer Client()
+	{
+		return (IConfigAisServer)AisServerFactory.CreateInstanceFromBinPath(null);
+	}
+
+	public void Dispose()
+	{
+		Client().Shutdown();
+		if (!process.WaitForExit(60000))
+			process.Kill();
+	}
+}
+
+// Calls the server service (binary tcp, 9312) from its own AppDomain: the client library's SOAP channel
+// would otherwise carry these calls too.
+public class ServerService : MarshalByRefObject
+{
+	public static ServerService Create()
+	{
+		AppDomainSetup setup = new AppDomainSetup();
+		setup.ApplicationBase = Run.Bin;
+		return (ServerService)AppDomain.CreateDomain("ServerService", null, setup).CreateInstanceAndUnwrap(typeof(ServerService).Assembly.FullName, typeof(ServerService).FullName);
+	}
+
+	IServerService Service
+	{
+		get { return (IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration"); }
+	}
+
+	public string Collaborations()
+	{
+		string names = "";
+		foreach (CollaborationReferenceInfo info in Service.ServerInfoServices.GetServerInfo().CollaborationReferenceInfos)
+			names += info.Name + ";";
+		return names;
+	}
+
+	// The spooler units queued or running, then those finished.
+	public string SpoolerUnits(string collaboration)
+	{
+		ICollaborationService service = Service.GetCollaboration(collaboration);
+		SpoolerInfo spooler = service.SpoolerServices.GetSpoolerInfo();
+		string units = "";
+		for (int i = 0; i < spooler.GetNumberOfSpoolerUnits(); i++)
+			units += spooler.GetSpoolerUnit(i).DisplayName + ";";
+		foreach (SpoolerUnitInfo unit in service.GetSpoolerHistory())
+			units += unit.DisplayName + ";";
+		return units;
+	}
+}
+
+[CollectionDefinition("Server")]
+public class ServerCollection : ICollectionFixture<Server> { }
+
+[Collection("Server")]
+public class ServerTests
+{
+	[Fact]
+	public void ClientImportsCollaborationThatTheServerLists()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N")), zip = dir + ".zip";
+		Directory.CreateDirectory(dir);
+		File.WriteAllText(Path.Combine(dir, "Demo.xml"), Server.Demo);
+		ZipFile.CreateFromDirectory(dir, zip);
+		Assert.Equal("Copy", Server.Client().ImportCollaboration(zip, "Copy"));
+		Assert.Equal("Copy;Demo;", ServerService.Create().Collaborations());
+	}
+
+	[Fact(Skip = "015 ServerConfigServices.GetCollaboration returns a remoting proxy, which Mono's SOAP formatter cannot serialize")]
+	public void ClientGetsCollaborationAndReadsIt()
+	{
+		Assert.True(Server.Client().GetCollaboration("Demo").HasConfiguration("ProcessInfos/Import"));
+	}
+
+	[Fact]
+	public void CommandStartsProcessOnServerWithCommandXmlWhenOptionsIncomplete()
+	{
+		string dir = Run.CommandDir(), output;
+		File.WriteAllText(Path.Combine(dir, "Command.xml"), "<Configuration><Port>9312</Port><ServerURI>Server.Configuration</ServerURI>"
+			+ "<HostName>127.0.0.1</HostName><InstanceName>AIS</InstanceName></Configuration>");
+		Assert.Equal(0, Run.Command(dir, "-c Demo -p Import -port 1", out output));
+		Assert.Contains("The process was started.", output);
+		Assert.Contains("Import;", ServerService.Create().SpoolerUnits("Demo"));
+		Run.Command(dir, "-c Nothing -p Import", out output);
+		Assert.Contains("The collaboration does not exist.", output);
+	}
+}
