@@ -1,8 +1,6 @@
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Integration.Runtime.Context;
-using LANSANIA.Adapter.Integration.InstanceManagement.Queueing;
-using LANSANIA.Adapter.Integration.Services;
 using LANSANIA.Server.Extension.Correlation;
 using LANSANIA.Server.Extension.Correlation.UI.ExpressionBased;
 using System;
@@ -205,6 +203,7 @@ namespace LANSANIA.Server.Extension.Correlation
 				if (type.IsSubclassOf(typeof(CorrelationExpression)))
 				{
 					correlationExpression = (CorrelationExpression) expressionAssembly.CreateInstance(type.FullName);
+					correlationExpression.Init(correlation);
 					return correlationExpression;
 				}
 			}

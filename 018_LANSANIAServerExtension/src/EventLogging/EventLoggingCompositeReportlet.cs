@@ -2,13 +2,9 @@ namespace LANSANIA.Server.Extension.EventLogging
 {
     using System;
     using LANSANIA.Adapter;
-    using LANSANIA.Adapter.Utilities;
     using LANSANIA.Adapter.Data;
     using LANSANIA.Adapter.Data.Types;
-    using LANSANIA.Adapter.Shared;
     using LANSANIA.Adapter.Integration;
-    using LANSANIA.Adapter.Integration.Data;
-    using LANSANIA.Adapter.Integration.Data.Types;
     using LANSANIA.Adapter.Integration.Logging;
     using System.Collections;
 

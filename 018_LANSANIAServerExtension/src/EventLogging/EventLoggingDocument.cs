@@ -19,7 +19,7 @@ namespace LANSANIA.Server.Extension.EventLogging
 		/// <summary>
 		/// contains the LogEntries for this Application
 		/// </summary>
-		[AisProperty(AisDefaultValueType.Unassigned)]
+		[AisProperty(AisDefaultValueType.CreateEmptyCollection)]
 		public LogEntryDocumentCollection LogEntries
 		{
 			// Reads and writes the base document's property bag under "LogEntries". The key must

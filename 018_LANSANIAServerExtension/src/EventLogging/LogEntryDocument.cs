@@ -2,7 +2,6 @@ namespace LANSANIA.Server.Extension.EventLogging
 {
 	using System;
 	using LANSANIA.Adapter;
-	using LANSANIA.Adapter.Utilities;
 	using LANSANIA.Adapter.Data;
 	using LANSANIA.Adapter.Data.Types;
     using LANSANIA.Adapter.Data.Definition;
@@ -133,7 +132,7 @@ namespace LANSANIA.Server.Extension.EventLogging
 		/// <value>
 		/// Documents.LogEntryDocument.
 		/// </value>
-		[AisProperty(AisDefaultValueType.NoDefaultValue)]
+		[AisProperty(AisDefaultValueType.CreateEmptyCollection)]
 		public LogEntryAttributeDocumentCollection Attributes
 		{
 			// The getter returns the stored value cast to the collection type, unlike the other

@@ -10,7 +10,6 @@ using LANSANIA.Adapter.Integration.Runtime.Context;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Common;
-using LANSANIA.Adapter.Data.Container;
 using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Types;
 

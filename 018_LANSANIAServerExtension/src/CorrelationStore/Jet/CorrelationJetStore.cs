@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.IO;
 using System.Reflection;
 using System.Data;
@@ -8,16 +8,17 @@ using System.Globalization;
 
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
+using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Services;
 
 namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 {
   /// <summary>
-  /// This class implements an ICorrelationStore using an Microsoft Access 2000v4 Database with x32 version of Jet.
+  /// This class implements an ICorrelationStore using a SQLite database file, opened through ODBC (driver SQLite3).
   /// </summary>
   [Component("CorrelationJetStore")]
-  public class CorrelationJetStore : CorrelationStoreBase, ICorrelationStoreDataProvider
+  public class CorrelationJetStore : CorrelationStoreBase, ICorrelationStoreDataProvider, IConfiguration
   {
 
     #region Fields
@@ -80,9 +81,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     {
       if (null == correlationName) { throw new ArgumentNullException("correlationName", "You must provide a correlation name!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -111,7 +112,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             // the inner exception.
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException(
               "Failed to initialize CorrelationJetStore for Correlation (" + correlationName + "). Even the rollback failed with the message " +
@@ -132,9 +133,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     {
       if (null == correlationName) { throw new ArgumentNullException("correlationName", "You must provide a correlation name!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -149,7 +150,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException(
               "Failed to get connection for CorrelationJetStore for Correlation (" + correlationName + "). Even the rollback failed with the message " +
@@ -169,9 +170,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == oldCorrelationName) { throw new ArgumentNullException("oldCorrelationName", "You must provide a valid correlation name!"); }
       if (null == newCorrelationName) { throw new ArgumentNullException("newCorrelationName", "You must provide a valid correlation name!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -183,12 +184,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             string commandText;
             // Only the config row changes. The data table name comes from the ID, so it stays
             // valid after a rename. A new name that is already in use breaks IDX_CorrelationName.
-            using (OleDbCommand oleDbCommand = new OleDbCommand(commandText = "UPDATE [CorrelationConfiguration] SET [CorrelationName] = ? WHERE [ID] = ?;", oleDbConnection))
+            using (OdbcCommand oleDbCommand = new OdbcCommand(commandText = "UPDATE [CorrelationConfiguration] SET [CorrelationName] = ? WHERE [ID] = ?;", oleDbConnection))
             {
               oleDbCommand.Transaction = oleDbTransaction;
               oleDbCommand.CommandType = CommandType.Text;
-              oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-              oleDbCommand.Parameters.Add(new OleDbParameter("ID", OleDbType.Integer));
+              oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+              oleDbCommand.Parameters.Add(new OdbcParameter("ID", OdbcType.Int));
               oleDbCommand.Parameters["CorrelationName"].Value = newCorrelationName;
               oleDbCommand.Parameters["ID"].Value = correlationConnection.ID;
 
@@ -214,7 +215,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             string message = "Failed to rename CorrelationJetStore for correlation '{0}'. Even the rollback failed with the message '{1}'.";
             string eMessage = string.Format(message, oldCorrelationName, oleDbException.Message);
@@ -237,9 +238,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     {
       if (null == correlationName) { throw new ArgumentNullException("correlationName", "You must provide a correlation name!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -250,7 +251,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
 
             string commandText = "DROP TABLE " + correlationTableName + ";";
-            using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+            using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
             {
               oleDbCommand.Transaction = oleDbTransaction;
               oleDbCommand.CommandType = CommandType.Text;
@@ -259,8 +260,8 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
               // transaction, so a failure in either keeps both.
               oleDbCommand.ExecuteNonQuery();
 
-              oleDbCommand.CommandText = "DELETE * FROM CorrelationConfiguration WHERE [CorrelationName] = ?;";
-              oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
+              oleDbCommand.CommandText = "DELETE FROM CorrelationConfiguration WHERE [CorrelationName] = ?;";
+              oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
               oleDbCommand.Parameters["CorrelationName"].Value = correlationName;
 
               oleDbCommand.ExecuteNonQuery();
@@ -275,7 +276,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             string message = "Failed to remove CorrelationJetStore for correlation '{0}'. Even the rollback failed with the message '{1}'.";
             string eMessage = string.Format(message, correlationName, oleDbException.Message);
@@ -330,14 +331,14 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       // Create the command for the Add method
       string commandText = "INSERT INTO " + correlationTableName + " ([Value1], [Value2], [DateCreated]) VALUES (?, ?, ?);";
 
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value1", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value2", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("DateCreated", OleDbType.Date));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value1", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value2", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("DateCreated", OdbcType.DateTime));
 
           // Inverted input is swapped so Value1 always holds the source and Value2 the target,
           // whichever side the caller starts from.
@@ -409,13 +410,13 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText = "UPDATE " + correlationTableName + " SET [Value1] = ? WHERE [Value2] = ?";
 
       // Create the command for the Update method
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSet", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSearch", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSet", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSearch", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["ValueSet"].Value = ConvertToDatabaseValue(valueSet);
           oleDbCommand.Parameters["ValueSearch"].Value = ConvertToDatabaseValue(valueSearch);
 
@@ -459,15 +460,15 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string commandText = "UPDATE " + correlationTableName + " SET [Value1] = ?, [Value2] = ? WHERE [Value1] = ?  AND [Value2] = ?";
 
       // Create the command for the Update method
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSet1", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSet2", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSearch1", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("ValueSearch2", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSet1", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSet2", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSearch1", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("ValueSearch2", OdbcType.VarChar, 255));
 
           oleDbCommand.Parameters["ValueSet1"].Value = ConvertToDatabaseValue(updatedSourceValue);
           oleDbCommand.Parameters["ValueSet2"].Value = ConvertToDatabaseValue(updatedTargetValue);
@@ -517,17 +518,17 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string commandText;
 
       if (!inverted)
-        commandText = "DELETE * FROM " + correlationTableName + " WHERE [Value1] = ?;";
+        commandText = "DELETE FROM " + correlationTableName + " WHERE [Value1] = ?;";
       else
-        commandText = "DELETE * FROM " + correlationTableName + " WHERE [Value2] = ?;";
+        commandText = "DELETE FROM " + correlationTableName + " WHERE [Value2] = ?;";
 
       // Create the command for the Delete method
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(value);
 
           // Execute the command
@@ -579,12 +580,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       object returnValue;
 
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(value);
 
           // Execute the command
@@ -644,12 +645,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       }
 
       object returnValue;
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(value);
 
           // Execute the command
@@ -688,7 +689,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       // The command has no connection. The iterator receives the connection string and opens its
       // own connection, so the command outlives this method and is owned by the iterator.
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       CorrelationJetIterator correlationJetIterator = new CorrelationJetIterator(connectionString, correlationConnection, oleDbCommand, inverted);
 
@@ -727,31 +728,31 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string commandText;
       if (!inverted)
       {
-        // TOP takes maxNumberOfCorrelations as written. Unlike the filtered overload, this one
+        // LIMIT takes maxNumberOfCorrelations as written. Unlike the filtered overload, this one
         // does not check that it is positive.
-        commandText = "SELECT TOP " + maxNumberOfCorrelations + " [Value1] AS [CorrelatedValue1], [Value2] AS [CorrelatedValue2] ";
+        commandText = "SELECT [Value1] AS [CorrelatedValue1], [Value2] AS [CorrelatedValue2] ";
         commandText += "FROM " + correlationTableName + " ";
         if (startValue != null)
           commandText += "WHERE [Value1] > ?";
-        commandText += "ORDER BY [Value1];";
+        commandText += "ORDER BY [Value1] LIMIT " + maxNumberOfCorrelations + ";";
       }
       else
       {
-        commandText = "SELECT TOP " + maxNumberOfCorrelations + " [Value2] AS [CorrelatedValue1], [Value1] AS [CorrelatedValue2] ";
+        commandText = "SELECT [Value2] AS [CorrelatedValue1], [Value1] AS [CorrelatedValue2] ";
         commandText += "FROM " + correlationTableName + " ";
         if (startValue != null)
           commandText += "WHERE [Value2] > ?";
-        commandText += "ORDER BY [Value2];";
+        commandText += "ORDER BY [Value2] LIMIT " + maxNumberOfCorrelations + ";";
       }
 
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       // The parameter is added only when the text contains its "?" mark, keeping placeholders and
       // parameters equal in number.
       if (startValue != null)
       {
         // Insert parameter
-        oleDbCommand.Parameters.Add(new OleDbParameter("StartValue", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("StartValue", OdbcType.VarChar, 255));
         oleDbCommand.Parameters["StartValue"].Value = startValue;
       }
 
@@ -865,19 +866,19 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "ORDER BY [Value2];";
       }
 
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       // Added in the same order as the conditions in the text, because OleDb binds "?" marks by
       // position.
       if (sourcePrefix != null && !"".Equals(sourcePrefix))
       {
-        oleDbCommand.Parameters.Add(new OleDbParameter("SourcePrefix", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("SourcePrefix", OdbcType.VarChar, 255));
         oleDbCommand.Parameters["SourcePrefix"].Value = sourcePrefix + '%';
       }
 
       if (targetPrefix != null && !"".Equals(targetPrefix))
       {
-        oleDbCommand.Parameters.Add(new OleDbParameter("TargetPrefix", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("TargetPrefix", OdbcType.VarChar, 255));
         oleDbCommand.Parameters["TargetPrefix"].Value = targetPrefix + '%';
       }
 
@@ -935,7 +936,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == correlationConnection) { throw new ArgumentNullException("connection", "Connection null or invalid"); }
 
       // This overload requires a positive page size, because the value is written directly into
-      // SELECT TOP.
+      // LIMIT.
       if (0 >= maxNumberOfCorrelations) { throw new ArgumentOutOfRangeException("maxNumberOfCorrelations", maxNumberOfCorrelations, "maxNumberOfCorrelations must be larger than zero"); }
 
       string correlationTableName = correlationConnection.TableName;
@@ -957,7 +958,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         value2 = "[Value1]";
       }
 
-      string commandText = "SELECT TOP " + maxNumberOfCorrelations + " ";
+      string commandText = "SELECT ";
       commandText += value1 + " AS [CorrelatedValue1], ";
       commandText += value2 + " AS [CorrelatedValue2] ";
       commandText += "FROM " + correlationTableName + " ";
@@ -1012,15 +1013,15 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       // Ordering on the searched column is what makes "> startValue" paging work. The caller
       // passes the last value of one page as the start value of the next.
-      commandText = commandText + "ORDER BY " + value1 + ";";
+      commandText = commandText + "ORDER BY " + value1 + " LIMIT " + maxNumberOfCorrelations + ";";
 
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       // Parameters are positional, so they must be added in the order their "?" marks appear:
       // source prefix, target prefix, then start value.
       if (sourcePrefix != null && !"".Equals(sourcePrefix))
       {
-        oleDbCommand.Parameters.Add(new OleDbParameter("SourcePrefix", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("SourcePrefix", OdbcType.VarChar, 255));
         // A "%" is appended so the filter matches by prefix. For example, "AB" becomes "AB%" and
         // matches "ABC" as well as "AB". Wildcards already inside the prefix are passed through to
         // LIKE.
@@ -1029,13 +1030,13 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       if (targetPrefix != null && !"".Equals(targetPrefix))
       {
-        oleDbCommand.Parameters.Add(new OleDbParameter("TargetPrefix", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("TargetPrefix", OdbcType.VarChar, 255));
         oleDbCommand.Parameters["TargetPrefix"].Value = targetPrefix + '%';
       }
 
       if (startValue != null)
       {
-        oleDbCommand.Parameters.Add(new OleDbParameter("StartValue", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("StartValue", OdbcType.VarChar, 255));
         oleDbCommand.Parameters["StartValue"].Value = startValue;
       }
 
@@ -1066,9 +1067,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText = "SELECT [Value2] AS [CorrelatedValue1], [Value1] AS [CorrelatedValue2] FROM " + correlationTableName + " WHERE [Value2] = ? ORDER BY [Value1];";
 
       // Create the command for the lookup
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
       oleDbCommand.CommandType = CommandType.Text;
-      oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+      oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
 
       // Substitute the command parameters with the real values
       oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(value);
@@ -1100,9 +1101,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == manualValueTableName) { throw new ArgumentNullException("manualValueTableName", "You must provide a name for the manual value table!"); }
       if (null == identityProvider) { throw new ArgumentNullException("identityProvider", "You must provide an identity provider!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1125,7 +1126,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException(
               "Failed to initialize CorrelationJetStore for manual value table (" + manualValueTableName + "). Even the rollback failed with the message " +
@@ -1150,9 +1151,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == correlationName) { throw new ArgumentNullException("correlationName", "You must provide a correlation name!"); }
       if (null == manualValueTableName) { throw new ArgumentNullException("manualValueTableName", "You must provide a name for the manual value table!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1167,7 +1168,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException(
               "Failed to initialize CorrelationJetStore for manual value table (" + manualValueTableName + "). Even the rollback failed with the message " +
@@ -1193,9 +1194,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == newCorrelationName) { throw new ArgumentNullException("newCorrelationName", "You must provide a correlation name!"); }
       if (null == newManualValueTableName) { throw new ArgumentNullException("newManualValueTableName", "You must provide a name for the manual value table!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1209,13 +1210,13 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             commandText += "       [ManualValueTableName] = ? ";
             commandText += "WHERE  [ID] = ?;";
 
-            using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+            using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
             {
               oleDbCommand.Transaction = oleDbTransaction;
               oleDbCommand.CommandType = CommandType.Text;
-              oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-              oleDbCommand.Parameters.Add(new OleDbParameter("ManualValueTableName", OleDbType.VarChar, 80));
-              oleDbCommand.Parameters.Add(new OleDbParameter("ID", OleDbType.Integer));
+              oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+              oleDbCommand.Parameters.Add(new OdbcParameter("ManualValueTableName", OdbcType.VarChar, 80));
+              oleDbCommand.Parameters.Add(new OdbcParameter("ID", OdbcType.Int));
               oleDbCommand.Parameters["CorrelationName"].Value = newCorrelationName;
               oleDbCommand.Parameters["ManualValueTableName"].Value = newManualValueTableName;
               oleDbCommand.Parameters["ID"].Value = manualValueTableConnection.ID;
@@ -1241,7 +1242,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             string message = "Failed to remove CorrelationJetStore for manual value table <'{0}', '{1}'>. Even the rollback failed with the message '{2}'.";
             string eMessage = string.Format(message, oldCorrelationName, oldManualValueTableName, oleDbException.Message);
@@ -1267,9 +1268,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (null == correlationName) { throw new ArgumentNullException("correlationName", "You must provide a correlation name!"); }
       if (null == manualValueTableName) { throw new ArgumentNullException("manualValueTableName", "You must provide a name for the manual value table!"); }
 
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1281,7 +1282,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             string tableName = manualValueTableConnection.TableName;
 
             string commandText = "DROP TABLE " + tableName + ";";
-            using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+            using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
             {
               oleDbCommand.Transaction = oleDbTransaction;
               oleDbCommand.CommandType = CommandType.Text;
@@ -1289,9 +1290,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
               // As in Remove, the table and its config row are dropped together or not at all.
               oleDbCommand.ExecuteNonQuery();
 
-              oleDbCommand.CommandText = "DELETE * FROM ManualValueTableConfiguration WHERE [CorrelationName] = ? AND [ManualValueTableName] = ?;";
-              oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-              oleDbCommand.Parameters.Add(new OleDbParameter("ManualValueTableName", OleDbType.VarChar, 80));
+              oleDbCommand.CommandText = "DELETE FROM ManualValueTableConfiguration WHERE [CorrelationName] = ? AND [ManualValueTableName] = ?;";
+              oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+              oleDbCommand.Parameters.Add(new OdbcParameter("ManualValueTableName", OdbcType.VarChar, 80));
               oleDbCommand.Parameters["CorrelationName"].Value = correlationName;
               oleDbCommand.Parameters["ManualValueTableName"].Value = manualValueTableName;
 
@@ -1307,7 +1308,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException(
               "Failed to remove CorrelationJetStore for manual value table  (" + manualValueTableName + "). Even the rollback failed with the message " +
@@ -1338,14 +1339,14 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       // Create the command for the Add method
       string commandText = "INSERT INTO " + tableName + " ([Value], [Description], [DateCreated]) VALUES (?, ?, ?);";
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("Description", OleDbType.VarChar, 255));
-          oleDbCommand.Parameters.Add(new OleDbParameter("DateCreated", OleDbType.Date));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Description", OdbcType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("DateCreated", OdbcType.DateTime));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(key);
           // The description goes through the same string conversion; null is stored as NULL.
           oleDbCommand.Parameters["Description"].Value = ConvertToDatabaseValue(description);
@@ -1370,14 +1371,14 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string tablename = manualValueTableConnection.TableName;
 
       // Create the command for the Delete method
-      string commandText = "DELETE * FROM " + tablename + " WHERE [Value] = ?;";
+      string commandText = "DELETE FROM " + tablename + " WHERE [Value] = ?;";
 
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(key);
 
           // Execute the command
@@ -1410,12 +1411,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       Type type = manualValueTableConnection.ValueType;
 
       object returnValue;
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
 
           // Substitute the command parameters with the real values
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(key);
@@ -1444,12 +1445,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string commandText = "SELECT [Description] FROM " + tableName + " WHERE [Value] = ?;";
 
       object returnValue;
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
-          oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+          oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
           oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(key);
 
           // Execute command
@@ -1484,9 +1485,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       Type type = manualValueTableConnection.ValueType;
 
       object returnValue;
-      using (OleDbConnection oleDbConnection = OpenConnection())
+      using (OdbcConnection oleDbConnection = OpenConnection())
       {
-        using (OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection))
+        using (OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection))
         {
           oleDbCommand.CommandType = CommandType.Text;
 
@@ -1495,8 +1496,8 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         }
       }
 
-      // Jet returns COUNT(*) as Int32, which this cast relies on.
-      int retVal = (int)returnValue;
+      // The driver may return COUNT(*) as a 64-bit integer, so it is converted.
+      int retVal = Convert.ToInt32(returnValue);
 
       return retVal;
     }
@@ -1514,7 +1515,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       string tableName = manualValueTableConnection.TableName;
 
       string commandText = "SELECT [Value], [Description] FROM " + tableName + " ORDER BY [Value];";
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       ManualValueTableJetIterator manualValueTableIterator = new ManualValueTableJetIterator(connectionString, manualValueTableConnection, oleDbCommand);
 
@@ -1535,21 +1536,21 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
       string tableName = manualValueTableConnection.TableName;
 
-      // TOP takes maxNumberOfIdentities as given; the value is not range-checked here.
-      string commandText = "SELECT TOP " + maxNumberOfIdentities +" [Value], [Description] ";
+      // LIMIT takes maxNumberOfIdentities as given; the value is not range-checked here.
+      string commandText = "SELECT [Value], [Description] ";
       commandText += "FROM " + tableName + " ";
       // Paging is by "> startKey" over text ordered by Value. Keys are compared as strings, so
       // "10" sorts before "9".
       if (startKey != null)
         commandText += "WHERE [Value] > ? ";
-      commandText += "ORDER BY [Value];";
+      commandText += "ORDER BY [Value] LIMIT " + maxNumberOfIdentities + ";";
 
-      OleDbCommand oleDbCommand = new OleDbCommand(commandText);
+      OdbcCommand oleDbCommand = new OdbcCommand(commandText);
 
       if (startKey != null)
       {
         // Insert parameter
-        oleDbCommand.Parameters.Add(new OleDbParameter("Value", OleDbType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("Value", OdbcType.VarChar, 255));
         // The start key is converted like stored keys so both compare as invariant text.
         oleDbCommand.Parameters["Value"].Value = ConvertToDatabaseValue(startKey);
       }
@@ -1569,9 +1570,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 	/// <param name="correlationName">The correlation name.</param>
     DataTable ICorrelationStoreDataProvider.GetCorrelationData(string correlationName)
     {
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1585,7 +1586,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
           string commandText = "SELECT * FROM " + tableName + ";";
 
-          OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(commandText, oleDbConnection);
+          OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter(commandText, oleDbConnection);
           // The adapter's command must join the open transaction, or Jet refuses it on this
           // connection.
           oleDbDataAdapter.SelectCommand.Transaction = oleDbTransaction;
@@ -1603,7 +1604,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException("GetCorrelationData for '" + correlationName + "' failed. Even the rollback failed with the message " +
                                            oleDbException.Message + ".", exception);
@@ -1620,9 +1621,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     void ICorrelationStoreDataProvider.SetCorrelationData(string correlationName, DataTable correlationDataTable,
       string sourceType, string sourceIdentityProviderName, string targetType, string targetIdentityProviderName, bool bidirectional)
     {
-      using (OleDbConnection oleDbConnection = Initialize())
+      using (OdbcConnection oleDbConnection = Initialize())
       {
-        OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+        OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
         try
         {
@@ -1639,9 +1640,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           // Now the table containing the correlation data exists in the correlation store
           
           // Lets first clean/empty the table
-          string commandText = "DELETE * FROM " + tableName + ";";
+          string commandText = "DELETE FROM " + tableName + ";";
 
-          OleDbCommand oleDbCommand = new OleDbCommand(commandText, oleDbConnection);
+          OdbcCommand oleDbCommand = new OdbcCommand(commandText, oleDbConnection);
           oleDbCommand.Transaction = oleDbTransaction;
           oleDbCommand.CommandType = CommandType.Text;
 
@@ -1651,11 +1652,11 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           // ready to hold rows containing correlations
           DataTable dataTableCorrelation = new DataTable();
           commandText = "SELECT * FROM " + tableName + ";";
-          OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(commandText, oleDbConnection);
+          OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter(commandText, oleDbConnection);
           oleDbDataAdapter.SelectCommand.Transaction = oleDbTransaction;
           // The builder generates the INSERT used by Update. It reads the table's columns, so the
           // SELECT must return all columns.
-          OleDbCommandBuilder oleDbCommandBuilder = new OleDbCommandBuilder(oleDbDataAdapter);
+          OdbcCommandBuilder oleDbCommandBuilder = new OdbcCommandBuilder(oleDbDataAdapter);
 
           // Filled after the delete, this gives an empty table that carries the schema for the new
           // rows.
@@ -1685,7 +1686,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
           {
             oleDbTransaction.Rollback();
           }
-          catch (OleDbException oleDbException)
+          catch (OdbcException oleDbException)
           {
             throw new ApplicationException("SetCorrelationData for '" + correlationName + "' failed. Even the rollback failed with the message " +
                                            oleDbException.Message + ".", exception);
@@ -1709,19 +1710,50 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
     #endregion
 
+    #region IConfiguration Members
+
+    /// <summary>
+    /// The store's location settings, edited on CorrelationJetStoreConfigPage.
+    /// </summary>
+    public object GetConfiguration()
+    {
+      return correlationJetStoreConfig;
+    }
+
+    public bool ValidateConfiguration(object configuration)
+    {
+      return configuration is CorrelationJetStoreConfig;
+    }
+
+    /// <summary>
+    /// Takes the new location and makes sure the database there is ready.
+    /// </summary>
+    public void ApplyConfiguration(object configuration)
+    {
+      correlationJetStoreConfig = (CorrelationJetStoreConfig)configuration;
+      using (Initialize()) {};
+    }
+
+    public PropertyPageDescription[] GetPropertyPageDescriptions()
+    {
+      return new PropertyPageDescription[] { new PropertyPageDescription(LANSANIA.Server.Extension.Correlation.Resources.Res.GetString("CorrelationJetStore.PropertyPageTitle"), typeof(Configuration.CorrelationJetStoreConfigPage)) };
+    }
+
+    #endregion
+
     #region Private Functions
 
     /// <summary>
     /// Initializes the CorrelationJetStore instance and makes sure that the Jet database is readily accessible
     /// at the specified location. If not, it will be created.
     /// </summary>
-    private OleDbConnection Initialize()
+    private OdbcConnection Initialize()
     {
       // Create Pathfilename to the mdb file
       string pathDataAccessFilename = Path.Combine(correlationJetStoreConfig.Path, correlationJetStoreConfig.FileName);
 
       // Create the connection string
-      connectionString = "PROVIDER=Microsoft.Jet.OLEDB.4.0; DATA SOURCE=" + pathDataAccessFilename;
+      connectionString = "DRIVER=SQLite3;Database=" + pathDataAccessFilename + ";Timeout=10000";
 
       // Create the database if not existing
       CreateDatabaseFile(pathDataAccessFilename);
@@ -1729,7 +1761,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       // OpenConnection reads the connectionString field, so Initialize must run at least once
       // before it. The constructor guarantees this, and every later Initialize call sets the field
       // again to the same value.
-      OleDbConnection oleDbConnection = OpenConnection();
+      OdbcConnection oleDbConnection = OpenConnection();
 
       // Create erquired tables
       CreateCorrelationConfiguration(oleDbConnection);
@@ -1743,9 +1775,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <summary>
     /// Creates a new connection to the access database.
     /// </summary>
-    private OleDbConnection OpenConnection()
+    private OdbcConnection OpenConnection()
     {
-      OleDbConnection oleDbConnection = new OleDbConnection(connectionString);
+      OdbcConnection oleDbConnection = new OdbcConnection(connectionString);
       oleDbConnection.Open();
 
       return oleDbConnection;
@@ -1793,11 +1825,11 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <summary>
     /// Creates the necessary structures within the data access file to be able to create "Correlation" tables at runtime.
     /// </summary>
-    private void CreateCorrelationConfiguration(OleDbConnection oleDbConnection)
+    private void CreateCorrelationConfiguration(OdbcConnection oleDbConnection)
     {
-      OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+      OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -1806,7 +1838,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         try
         {
           // Check if the ID table exists
-          commandText = "SELECT TOP 1 ID FROM CorrelationConfiguration;";
+          commandText = "SELECT ID FROM CorrelationConfiguration LIMIT 1;";
           oleDbCommand.CommandText = commandText;
           oleDbCommand.CommandType = CommandType.Text;
           // The probe succeeds only if the configuration table exists. Any failure here, not only
@@ -1825,7 +1857,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             commandText = "CREATE TABLE [CorrelationConfiguration] ";
             // The COUNTER ID is the AutoNumber whose values become the "Correlation" table
             // suffixes.
-            commandText += "([ID]\t\t\t\t  COUNTER, ";
+            commandText += "([ID]\t\t\t\t  INTEGER PRIMARY KEY, ";
             commandText += " [CorrelationName]    text (80) NOT NULL, ";
             commandText += " [SourceType]         text (255) NOT NULL, ";
             commandText += " [SourceApplication]  text (80), ";
@@ -1841,7 +1873,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             oleDbCommand.ExecuteNonQuery();
 
             commandText = "CREATE UNIQUE INDEX PK_ID ON [CorrelationConfiguration] ";
-            commandText += "([ID]) WITH PRIMARY;";
+            commandText += "([ID]);";
 
             oleDbCommand.CommandText = commandText;
             oleDbCommand.CommandType = CommandType.Text;
@@ -1865,7 +1897,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             {
               oleDbTransaction.Rollback();
             }
-            catch (OleDbException oleDbException)
+            catch (OdbcException oleDbException)
             {
               throw new ApplicationException(
                 "Failed to initialize instance of CorrelationJetStore for Connection (" + connectionString + "). Even the rollback failed with the message " +
@@ -1884,9 +1916,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <param name="oleDbConnection">The database connection to use.</param>
     /// <param name="oleDbTransaction">The database transaction to use.</param>
     /// <param name="correlationName">The correlation name to lookup.</param>
-    private CorrelationConnection GetCorrelation(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string correlationName)
+    private CorrelationConnection GetCorrelation(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string correlationName)
     {
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -1903,12 +1935,12 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "WHERE [CorrelationName] = ?;";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
         // Null is sent as DBNull, which matches no row, so the method returns null.
         oleDbCommand.Parameters["CorrelationName"].Value = (correlationName != null) ? (object)correlationName : DBNull.Value;
 
         // Execute the SQL statement and retrieve the data
-        using (OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
+        using (OdbcDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
         {
           // We expact at most a single row from the query
           if (oleDbDataReader.Read())
@@ -1953,9 +1985,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <param name="oleDbConnection">The database connection to use.</param>
     /// <param name="oleDbTransaction">The database transaction to use.</param>
     /// <param name="correlationName">The correlation name to lookup.</param>
-    private string GetCorrelationTableName(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string correlationName)
+    private string GetCorrelationTableName(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string correlationName)
     {
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -1965,11 +1997,11 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "WHERE  [CorrelationName] = ?;";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
         oleDbCommand.Parameters["CorrelationName"].Value = (correlationName != null) ? (object)correlationName : DBNull.Value;
 
         // Execute the SQL statement and retrieve the data
-        using (OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
+        using (OdbcDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
         {
           // Stays null when no row matches, which callers treat as "not found".
           string tableName = null;
@@ -1999,7 +2031,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <param name="targetType">The .Net type used for the target values in the correlation.</param>
     /// <param name="targetIdentityProvider">The identity provider of the target values.</param>
     /// <param name="bidirectional">Indicates if the correlation should be "bidirectional"/reverse lookup([Target]=>[Source]).</param>
-    private CorrelationConnection CreateCorrelation(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string correlationName,
+    private CorrelationConnection CreateCorrelation(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string correlationName,
                                                     Type sourceType, IIdentityProvider sourceIdentityProvider,
                                                     Type targetType, IIdentityProvider targetIdentityProvider,
                                                     bool bidirectional)
@@ -2037,13 +2069,13 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// Inserts the config row, reads its AutoNumber, and creates the data table and its indexes,
     /// all on the caller's transaction.
     /// </summary>
-    private void DoCreateCorrelation(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction,
+    private void DoCreateCorrelation(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction,
                                      string correlationName, string sourceType, string sourceIdentityProviderName,
                                      string targetType, string targetIdentityProviderName, bool bidirectional,
                                      out int outConfigID, out string outTableName)
     {
       // Run the SQl statement to create the object in the persistence
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -2061,15 +2093,15 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?);";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("SourceType", OleDbType.VarChar, 255));
-        oleDbCommand.Parameters.Add(new OleDbParameter("SourceApplication", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("SourceIdentity", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("TargetType", OleDbType.VarChar, 255));
-        oleDbCommand.Parameters.Add(new OleDbParameter("TargetApplication", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("TargetIdentity", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("Bidirectional", OleDbType.Boolean));
-        oleDbCommand.Parameters.Add(new OleDbParameter("DateCreated", OleDbType.Date));
+        oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("SourceType", OdbcType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("SourceApplication", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("SourceIdentity", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("TargetType", OdbcType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("TargetApplication", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("TargetIdentity", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("Bidirectional", OdbcType.Bit));
+        oleDbCommand.Parameters.Add(new OdbcParameter("DateCreated", OdbcType.DateTime));
 
         oleDbCommand.Parameters["CorrelationName"].Value = correlationName;
         oleDbCommand.Parameters["SourceType"].Value = sourceType;
@@ -2109,13 +2141,13 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         oleDbCommand.Parameters.Clear();
 
         // Get the auto incremented id of the new identity(table name)
-        commandText = "SELECT @@IDENTITY FROM [CorrelationConfiguration];";
+        commandText = "SELECT last_insert_rowid() FROM [CorrelationConfiguration];";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        // @@IDENTITY is read on the same connection and transaction right after the INSERT, so it
-        // returns the counter value just assigned. Jet returns it as an Int32, which the cast
-        // expects. Every config row derives its data table name from this value.
-        int id = (int)oleDbCommand.ExecuteScalar();
+        // last_insert_rowid() is read on the same connection and transaction right after the INSERT,
+        // so it returns the ID just assigned, as a 64-bit integer that is converted. Every config row
+        // derives its data table name from this value.
+        int id = Convert.ToInt32(oleDbCommand.ExecuteScalar());
 
         // Create the actual source and target table appending id value to the table name;  [CorrelationXXXX]
         string tableName = "Correlation" + id.ToString(CultureInfo.InvariantCulture);
@@ -2128,7 +2160,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         oleDbCommand.ExecuteNonQuery();
 
         // Create two unique indexes to the source and target table(s) to make the lookup possible
-        commandText = "CREATE UNIQUE INDEX IDX_Value1 ON " + tableName + " ([Value1]) WITH DISALLOW NULL;";
+        commandText = "CREATE UNIQUE INDEX IDX_Value1_" + tableName + " ON " + tableName + " ([Value1]);";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
         oleDbCommand.ExecuteNonQuery();
@@ -2138,14 +2170,14 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         // Bidirectional first.
         if (bidirectional)
         {
-          commandText = "CREATE UNIQUE INDEX IDX_Value2 ON " + tableName + " ([Value2]) WITH DISALLOW NULL;";
+          commandText = "CREATE UNIQUE INDEX IDX_Value2_" + tableName + " ON " + tableName + " ([Value2]);";
           oleDbCommand.CommandText = commandText;
           oleDbCommand.CommandType = CommandType.Text;
           oleDbCommand.ExecuteNonQuery();
         }
 
         // Create a 'compensation' unique index to make sure we are not duplicating the correlations
-        commandText = "CREATE UNIQUE INDEX IDX_Correlation ON " + tableName + " ([Value1], [Value2]) WITH DISALLOW NULL;";
+        commandText = "CREATE UNIQUE INDEX IDX_Correlation_" + tableName + " ON " + tableName + " ([Value1], [Value2]);";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
         oleDbCommand.ExecuteNonQuery();
@@ -2160,11 +2192,11 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <summary>
     /// Creates the necessary structures within the data access file to be able to create "ManualValueTable" at runtime.
     /// </summary>
-    private void CreateManualValueTableConfiguration(OleDbConnection oleDbConnection)
+    private void CreateManualValueTableConfiguration(OdbcConnection oleDbConnection)
     {
-      OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+      OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -2173,7 +2205,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         try
         {
           // Check if the ID table exists
-          commandText = "SELECT TOP 1 ID FROM ManualValueTableConfiguration;";
+          commandText = "SELECT ID FROM ManualValueTableConfiguration LIMIT 1;";
           oleDbCommand.CommandText = commandText;
           oleDbCommand.CommandType = CommandType.Text;
           // As with CorrelationConfiguration, any failure of this probe leads to an attempt to
@@ -2190,7 +2222,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             commandText = "CREATE TABLE [ManualValueTableConfiguration] ";
             // ID is an AutoNumber, and its values become the suffixes of the ManualValueTable
             // names.
-            commandText += "([ID]\t\t\t\t    COUNTER, ";
+            commandText += "([ID]\t\t\t\t    INTEGER PRIMARY KEY, ";
             commandText += " [CorrelationName]      text (80) NOT NULL, ";
             commandText += " [ManualValueTableName] text (80) NOT NULL, ";
             commandText += " [ValueType]            text (255) NOT NULL, ";
@@ -2200,8 +2232,8 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             oleDbCommand.ExecuteNonQuery();
 
             // Create unique index on ID
-            commandText = "CREATE UNIQUE INDEX PK_ID ON [ManualValueTableConfiguration] ";
-            commandText += "([ID]) WITH PRIMARY;";
+            commandText = "CREATE UNIQUE INDEX PK_ManualValueTableConfiguration ON [ManualValueTableConfiguration] ";
+            commandText += "([ID]);";
             oleDbCommand.CommandText = commandText;
             oleDbCommand.CommandType = CommandType.Text;
             oleDbCommand.ExecuteNonQuery();
@@ -2222,7 +2254,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
             {
               oleDbTransaction.Rollback();
             }
-            catch (OleDbException oleDbException)
+            catch (OdbcException oleDbException)
             {
               throw new ApplicationException(
                 "Failed to initialize instance of CorrelationJetStore for Connection (" + connectionString + "). Even the rollback failed with the message " +
@@ -2243,9 +2275,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <param name="correlationName">The correlation name to lookup.</param>
     /// <param name="manualValueTableName">The manual value table name to lookup.</param>
     /// <param name="identityProvider">The identity provider of the values.</param>
-    private ManualValueTableConnection GetManualValueTable(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string correlationName, string manualValueTableName, IIdentityProvider identityProvider)
+    private ManualValueTableConnection GetManualValueTable(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string correlationName, string manualValueTableName, IIdentityProvider identityProvider)
     {
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -2257,14 +2289,14 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "AND [ManualValueTableName] = ?;";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("ManualValueTableName", OleDbType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("ManualValueTableName", OdbcType.VarChar, 80));
         // A null name is sent as DBNull and matches no row.
         oleDbCommand.Parameters["CorrelationName"].Value = (correlationName != null) ? (object)correlationName : DBNull.Value;
         oleDbCommand.Parameters["ManualValueTableName"].Value = (manualValueTableName != null) ? (object)manualValueTableName : DBNull.Value;
 
         // Execute the SQL statement and retireve the data
-        using (OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
+        using (OdbcDataReader oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleResult | CommandBehavior.SingleRow))
         {
           // We expact at most a single row from the query
           if (oleDbDataReader.Read())
@@ -2297,11 +2329,11 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
     /// <param name="correlationName">The correlation name of the manual value table.</param>
     /// <param name="manualValueTableName">The manual value table name of the manual value table.</param>
     /// <param name="identityProvider">The identity provider of the values.</param>
-    private ManualValueTableConnection CreateManualValueTable(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction,
+    private ManualValueTableConnection CreateManualValueTable(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction,
                                                               string correlationName, string manualValueTableName, IIdentityProvider identityProvider)
     {
       // Run the SQl statement to create the object in the persistence
-      using (OleDbCommand oleDbCommand = oleDbConnection.CreateCommand())
+      using (OdbcCommand oleDbCommand = oleDbConnection.CreateCommand())
       {
         oleDbCommand.Transaction = oleDbTransaction;
 
@@ -2314,10 +2346,10 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         commandText += "VALUES (?, ?, ?, ?);";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        oleDbCommand.Parameters.Add(new OleDbParameter("CorrelationName", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("ManualValueTableName", OleDbType.VarChar, 80));
-        oleDbCommand.Parameters.Add(new OleDbParameter("ValueType", OleDbType.VarChar, 255));
-        oleDbCommand.Parameters.Add(new OleDbParameter("DateCreated", OleDbType.Date));
+        oleDbCommand.Parameters.Add(new OdbcParameter("CorrelationName", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("ManualValueTableName", OdbcType.VarChar, 80));
+        oleDbCommand.Parameters.Add(new OdbcParameter("ValueType", OdbcType.VarChar, 255));
+        oleDbCommand.Parameters.Add(new OdbcParameter("DateCreated", OdbcType.DateTime));
         oleDbCommand.Parameters["CorrelationName"].Value = correlationName;
         oleDbCommand.Parameters["ManualValueTableName"].Value = manualValueTableName;
         // The value type is stored as an assembly-qualified name and turned back into a Type by
@@ -2331,10 +2363,10 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         oleDbCommand.Parameters.Clear();
 
         // Get the auto incremented id of the new manual value table(table name)
-        commandText = "SELECT @@IDENTITY FROM [ManualValueTableConfiguration];";
+        commandText = "SELECT last_insert_rowid() FROM [ManualValueTableConfiguration];";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
-        int id = (int)oleDbCommand.ExecuteScalar();
+        int id = Convert.ToInt32(oleDbCommand.ExecuteScalar());
 
         // Create the actual value table appending id value to the table name; [ManualValueTableXXXX]
         string tableName = "ManualValueTable" + Convert.ToString(id, CultureInfo.InvariantCulture);
@@ -2347,7 +2379,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
         oleDbCommand.ExecuteNonQuery();
 
         // Create unique index
-        commandText = "CREATE UNIQUE INDEX IDX_Value ON " + tableName + " ([Value]) WITH DISALLOW NULL;";
+        commandText = "CREATE UNIQUE INDEX IDX_Value_" + tableName + " ON " + tableName + " ([Value]);";
         oleDbCommand.CommandText = commandText;
         oleDbCommand.CommandType = CommandType.Text;
         oleDbCommand.ExecuteNonQuery();

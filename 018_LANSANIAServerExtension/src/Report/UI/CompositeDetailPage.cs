@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Server.Definition.Models;
 
-using ReportConfig;
 
 namespace LANSANIA.Server.Extension.Report.UI
 {

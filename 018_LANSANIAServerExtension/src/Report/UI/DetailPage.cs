@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.MMC.Library.Forms.Wizard;
-using LANSANIA.MMC.Library.Structure;
 using LANSANIA.Server.Definition.Models;
 
 namespace LANSANIA.Server.Extension.Report.UI

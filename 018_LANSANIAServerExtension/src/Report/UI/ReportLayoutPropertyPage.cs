@@ -527,7 +527,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 			CompositeReportletBase compositeReportletBase;
 			bool found;
 			string layoutUnique;
-			if (reportletItem.ReportletType == Report.ReportletType.IntegrationMethod)
+			if (reportletItem.ReportletType == ReportConfig.ReportletType.Reportlet)
 			{
 				if (reportletItem.ReportletCaptionLayout != null)
 				{

@@ -12,7 +12,6 @@ namespace LANSANIA.Server.Extension.Report.UI
 
     using LANSANIA.Adapter.Integration.UI;
     using LANSANIA.MMC.Library.Forms;
-    using LANSANIA.Server.Definition.Interfaces;
     using LANSANIA.Server.Definition.Models;
     using LANSANIA.Server.Definition.Services;
     using LANSANIA.Server.Definition.Services.Common;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Globalization;
 using System.Reflection;
 using System.IO;
@@ -10,15 +10,16 @@ using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
+using LANSANIA.Adapter.Integration.UI;
 
 namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 {
     /// <summary>
-    /// Stores per-record CRC and timestamp in a Jet database file under the extension path, one
+    /// Stores per-record CRC and timestamp in a SQLite database file (through ODBC) under the extension path, one
     /// table per sync log plus a SyncLogConfiguration index table.
     /// </summary>
     [Component("SyncLogJetStore")]
-    public class SyncLogJetStore : SyncLogStoreBase, LANSANIA.Server.Definition.Services.ISyncLogStoreDataProvider
+    public class SyncLogJetStore : SyncLogStoreBase, LANSANIA.Server.Definition.Services.ISyncLogStoreDataProvider, IConfiguration
     {
         /// <summary>
         /// Constructs an instance of this SyncLogJetStore.
@@ -69,9 +70,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
             #endregion
 
-			using( OleDbConnection oleDbConnection = Initialize() )
+			using( OdbcConnection oleDbConnection = Initialize() )
 			{
-				OleDbTransaction	oleDbTransaction = null;
+				OdbcTransaction	oleDbTransaction = null;
 				SyncLogConnection	syncLogConnection;
 
 				oleDbTransaction = oleDbConnection.BeginTransaction();
@@ -94,7 +95,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 						// exception stays as the inner exception.
 						oleDbTransaction.Rollback();
 					}
-					catch (OleDbException e1)
+					catch (OdbcException e1)
 					{
 						throw (new ApplicationException("Failed to initialize SyncLogJetStore for SyncLog (" + syncLogName + "). Even " +
 							"the rollback failed with the message " + e1.Message + ".", e));
@@ -119,9 +120,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
             #endregion
 
-			using( OleDbConnection oleDbConnection = Initialize() )
+			using( OdbcConnection oleDbConnection = Initialize() )
 			{
-				OleDbTransaction	oleDbTransaction = null;
+				OdbcTransaction	oleDbTransaction = null;
 				SyncLogConnection	syncLogConnection;
 
 				oleDbTransaction = oleDbConnection.BeginTransaction();
@@ -137,7 +138,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 					{
 						oleDbTransaction.Rollback();
 					}
-					catch (OleDbException e1)
+					catch (OdbcException e1)
 					{
 						throw (new ApplicationException("Failed to get SyncLogConnection for SyncLogJetStore for synclog (" + syncLogName + "). Even " +
 							"the rollback failed with the message " + e1.Message + ".", e));
@@ -166,9 +167,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
             #endregion
 
-			using( OleDbConnection oleDbConnection = Initialize() )
+			using( OdbcConnection oleDbConnection = Initialize() )
 			{
-				OleDbTransaction	oleDbTransaction = null;
+				OdbcTransaction	oleDbTransaction = null;
 
 				oleDbTransaction = oleDbConnection.BeginTransaction();
 
@@ -182,15 +183,15 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 						string query = "UPDATE [SyncLogConfiguration] SET [SyncLogName] = ? " +
 							"WHERE [ID] = ?";
 
-						using( OleDbCommand oleDbCommand = new OleDbCommand(query, oleDbConnection) )
+						using( OdbcCommand oleDbCommand = new OdbcCommand(query, oleDbConnection) )
 						{
 							oleDbCommand.Transaction = oleDbTransaction;
 							oleDbCommand.CommandType = CommandType.Text;
 
-							oleDbCommand.Parameters.Add(new OleDbParameter("SyncLogName", OleDbType.VarChar, 80));
+							oleDbCommand.Parameters.Add(new OdbcParameter("SyncLogName", OdbcType.VarChar, 80));
 							oleDbCommand.Parameters["SyncLogName"].Value = newSyncLogName;
 
-							oleDbCommand.Parameters.Add(new OleDbParameter("ID", OleDbType.Integer));
+							oleDbCommand.Parameters.Add(new OdbcParameter("ID", OdbcType.Int));
 							oleDbCommand.Parameters["ID"].Value = syncLogConnection.ID;
 
 							oleDbCommand.ExecuteNonQuery();
@@ -205,7 +206,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 					{
 						oleDbTransaction.Rollback();
 					}
-					catch (OleDbException e1)
+					catch (OdbcException e1)
 					{
 						throw (new ApplicationException("Failed to rename SyncLogJetStore for syncLog (" + oldSyncLogName + "). Even " +
 							"the rollback failed with the message  " + e1.Message + ".", e));
@@ -229,9 +230,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
             #endregion
 
-			using( OleDbConnection oleDbConnection = Initialize() )
+			using( OdbcConnection oleDbConnection = Initialize() )
 			{
-				OleDbTransaction	oleDbTransaction = null;
+				OdbcTransaction	oleDbTransaction = null;
 
 				oleDbTransaction = oleDbConnection.BeginTransaction();
 
@@ -244,7 +245,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
 						string query = "DROP TABLE " + tableName + ";";
 
-						using( OleDbCommand oleDbCommand = new OleDbCommand(query, oleDbConnection) )
+						using( OdbcCommand oleDbCommand = new OdbcCommand(query, oleDbConnection) )
 						{
 
 							oleDbCommand.Transaction = oleDbTransaction;
@@ -252,9 +253,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
 							oleDbCommand.ExecuteNonQuery();
 
-							oleDbCommand.CommandText = "DELETE * FROM SyncLogConfiguration WHERE [SyncLogName] = ?;";
+							oleDbCommand.CommandText = "DELETE FROM SyncLogConfiguration WHERE [SyncLogName] = ?;";
 
-							oleDbCommand.Parameters.Add(new OleDbParameter("SyncLogName", OleDbType.VarChar, 80));
+							oleDbCommand.Parameters.Add(new OdbcParameter("SyncLogName", OdbcType.VarChar, 80));
 							oleDbCommand.Parameters["SyncLogName"].Value = syncLogName;
 
 							oleDbCommand.ExecuteNonQuery();
@@ -269,7 +270,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 					{
 						oleDbTransaction.Rollback();
 					}
-					catch (OleDbException e1)
+					catch (OdbcException e1)
 					{
 						throw (new ApplicationException("Failed to remove SyncLogJetStore for syncLog (" + syncLogName + "). Even " +
 							"the rollback failed with the message  " + e1.Message + ".", e));
@@ -286,7 +287,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// </summary>
         public override AisLong GetCRC(ISyncLogStoreConnection connection, string ID)
         {
-            OleDbConnection		oleDbConnection = null;
+            OdbcConnection		oleDbConnection = null;
 
             SyncLogConnection syncLogConnection = connection as SyncLogConnection;
             if (syncLogConnection == null)
@@ -302,11 +303,11 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
                 string query = "SELECT [CRC] FROM " + tableName + " WHERE [ID] = ?";
 
-				using( OleDbCommand	oleDbCommand = new OleDbCommand( query, oleDbConnection ) )
+				using( OdbcCommand	oleDbCommand = new OdbcCommand( query, oleDbConnection ) )
 				{
 					oleDbCommand.CommandType = System.Data.CommandType.Text;
 								
-					oleDbCommand.Parameters.Add( new OleDbParameter( "ID", OleDbType.VarChar, 255 ) );
+					oleDbCommand.Parameters.Add( new OdbcParameter( "ID", OdbcType.VarChar, 255 ) );
 					oleDbCommand.Parameters[ "ID" ].Value = ID;
 
 					object scalar = oleDbCommand.ExecuteScalar();
@@ -328,8 +329,8 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// </summary>
         public override void SetCRC(ISyncLogStoreConnection connection, string ID, long CRC, AisDateTime since)
         {
-            OleDbConnection       oleDbConnection       = null;
-            OleDbTransaction      oleDbTransaction      = null;
+            OdbcConnection       oleDbConnection       = null;
+            OdbcTransaction      oleDbTransaction      = null;
 
             SyncLogConnection syncLogConnection = connection as SyncLogConnection;
             if (syncLogConnection == null)
@@ -356,18 +357,18 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
                         query = "UPDATE " + tableName + " SET [CRC] = ?, [TS] = ? WHERE [ID] = ?";
 
-						using( OleDbCommand	oleDbCommand = new OleDbCommand(query,oleDbConnection) )
+						using( OdbcCommand	oleDbCommand = new OdbcCommand(query,oleDbConnection) )
 						{
 							oleDbCommand.CommandType = System.Data.CommandType.Text;
 							oleDbCommand.Transaction = oleDbTransaction;
 
-							oleDbCommand.Parameters.Add( new OleDbParameter( "CRC", OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "CRC", OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "CRC" ].Value = CRC;
 					
-							oleDbCommand.Parameters.Add( new OleDbParameter( "TS", OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "TS", OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "TS" ].Value = DateTime.Now;
 
-							oleDbCommand.Parameters.Add( new OleDbParameter( "ID", OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "ID", OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "ID" ].Value = ID;
 
 							oleDbCommand.ExecuteNonQuery();
@@ -380,18 +381,18 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
                         query = "INSERT INTO " + tableName + " ([ID], [CRC], [TS]) VALUES (?, ?, ?);";
 
-                        using( OleDbCommand	oleDbCommand = new OleDbCommand( query, oleDbConnection) )
+                        using( OdbcCommand	oleDbCommand = new OdbcCommand( query, oleDbConnection) )
 						{
 							oleDbCommand.CommandType	= CommandType.Text;
 							oleDbCommand.Transaction	= oleDbTransaction;
 
-							oleDbCommand.Parameters.Add( new OleDbParameter( "ID", OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "ID", OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "ID" ].Value = ID;
 
-							oleDbCommand.Parameters.Add( new OleDbParameter( "CRC", OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "CRC", OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "CRC" ].Value = CRC;
 
-							oleDbCommand.Parameters.Add( new OleDbParameter( "TS",OleDbType.VarChar, 255 ) );
+							oleDbCommand.Parameters.Add( new OdbcParameter( "TS",OdbcType.VarChar, 255 ) );
 							oleDbCommand.Parameters[ "TS" ].Value = DateTime.Now;
 
 							oleDbCommand.ExecuteNonQuery();
@@ -407,7 +408,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
                     {
                         oleDbTransaction.Rollback();
                     }
-                    catch (OleDbException)
+                    catch (OdbcException)
                     {
                     }
 
@@ -433,9 +434,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// </summary>
         DataTable LANSANIA.Server.Definition.Services.ISyncLogStoreDataProvider.GetSyncLogData(string syncLogName)
         {
-            using (OleDbConnection oleDbConnection = Initialize())
+            using (OdbcConnection oleDbConnection = Initialize())
             {
-                OleDbTransaction oleDbTransaction = null;
+                OdbcTransaction oleDbTransaction = null;
 
                 oleDbTransaction = oleDbConnection.BeginTransaction();
 
@@ -452,7 +453,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
                     string query = "SELECT * FROM " + tableName + ";";
 
-                    using (OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(query, oleDbConnection))
+                    using (OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter(query, oleDbConnection))
                     {
 
                         oleDbDataAdapter.SelectCommand.Transaction = oleDbTransaction;
@@ -472,7 +473,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
                     {
                         oleDbTransaction.Rollback();
                     }
-                    catch (OleDbException e1)
+                    catch (OdbcException e1)
                     {
                         throw (new ApplicationException("GetSyncLogData for '" + syncLogName + "' failed. Even the rollback failed with " +
                             "the message " + e1.Message + ".", e));
@@ -489,9 +490,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// </summary>
         void LANSANIA.Server.Definition.Services.ISyncLogStoreDataProvider.SetSyncLogData(string syncLogName, DataTable syncLogDataTable)
         {
-            using (OleDbConnection oleDbConnection = Initialize())
+            using (OdbcConnection oleDbConnection = Initialize())
             {
-                OleDbTransaction oleDbTransaction = null;
+                OdbcTransaction oleDbTransaction = null;
 
                 oleDbTransaction = oleDbConnection.BeginTransaction();
 
@@ -506,9 +507,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
                         throw (new ApplicationException("Invalid sync log table name '" + tableName + "' in database"));
 
 
-                    string query = "DELETE * FROM " + tableName + ";";
+                    string query = "DELETE FROM " + tableName + ";";
 
-                    OleDbCommand oleDbCommand = new OleDbCommand(query, oleDbConnection);
+                    OdbcCommand oleDbCommand = new OdbcCommand(query, oleDbConnection);
                     oleDbCommand.Transaction = oleDbTransaction;
                     oleDbCommand.CommandType = CommandType.Text;
                     oleDbCommand.ExecuteNonQuery();
@@ -516,12 +517,12 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 				    DataTable	dataTable = new DataTable();
 				    query = "SELECT * FROM " + tableName + ";";
 
-				    OleDbDataAdapter	oleDbDataAdapter     = new OleDbDataAdapter(query, oleDbConnection);
+				    OdbcDataAdapter	oleDbDataAdapter     = new OdbcDataAdapter(query, oleDbConnection);
                     oleDbDataAdapter.SelectCommand.Transaction = oleDbTransaction;
 
                     // The builder supplies the INSERT command that Update uses for the added rows;
                     // it needs the unique ID index to generate commands.
-                    OleDbCommandBuilder oleDbCommandBuilder    = new OleDbCommandBuilder(oleDbDataAdapter);
+                    OdbcCommandBuilder oleDbCommandBuilder    = new OdbcCommandBuilder(oleDbDataAdapter);
 
 				    // Fill runs after the delete, so it only loads the column schema into the
 				    // table.
@@ -546,7 +547,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
                     {
                         oleDbTransaction.Rollback();
                     }
-                    catch (OleDbException e1)
+                    catch (OdbcException e1)
                     {
                         throw (new ApplicationException("SetSyncLogData for '" + syncLogName + "' failed. Even the rollback failed with " +
                             "the message " + e1.Message + ".", e));
@@ -559,29 +560,59 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
         #endregion
 
+        #region IConfiguration
+
+        /// <summary>
+        /// The store's location settings, edited on SyncLogConfigPage.
+        /// </summary>
+        public object GetConfiguration()
+        {
+            return syncLogJetStoreConfig;
+        }
+
+        public bool ValidateConfiguration(object configuration)
+        {
+            return configuration is SyncLogJetStoreConfig;
+        }
+
+        /// <summary>
+        /// Takes the new location and makes sure the database there is ready.
+        /// </summary>
+        public void ApplyConfiguration(object configuration)
+        {
+            syncLogJetStoreConfig = (SyncLogJetStoreConfig)configuration;
+            using (Initialize()) { }
+        }
+
+        public PropertyPageDescription[] GetPropertyPageDescriptions()
+        {
+            return new PropertyPageDescription[] { new PropertyPageDescription(LANSANIA.Server.Extension.Correlation.Resources.Res.GetString("SyncLogJetStore.PropertyPageTitle"), typeof(Configuration.SyncLogConfigPage)) };
+        }
+
+        #endregion
+
         #region Privates
 
         private bool ExistsCRC
             (
-            OleDbConnection  oleDbConnection,
-            OleDbTransaction oleDbTransaction,
+            OdbcConnection  oleDbConnection,
+            OdbcTransaction oleDbTransaction,
             string           syncLogTableName,
             string           ID
             )
         {
             string query = "SELECT COUNT(*) FROM " + syncLogTableName + " WHERE [ID] = ?";
 
-			using( OleDbCommand	oleDbCommand = new OleDbCommand( query, oleDbConnection ) )
+			using( OdbcCommand	oleDbCommand = new OdbcCommand( query, oleDbConnection ) )
 			{
 				oleDbCommand.CommandType = System.Data.CommandType.Text;
 				oleDbCommand.Transaction = oleDbTransaction;
 
-				oleDbCommand.Parameters.Add( new OleDbParameter( "ID", OleDbType.VarChar, 255 ) );
+				oleDbCommand.Parameters.Add( new OdbcParameter( "ID", OdbcType.VarChar, 255 ) );
 				oleDbCommand.Parameters[ "ID" ].Value = ID;
 
-				// Jet returns COUNT(*) as a 32-bit integer, which is why the cast to int works
-				// here.
-				int count = ( int )oleDbCommand.ExecuteScalar( );
+				// The driver may return COUNT(*) as a 64-bit integer, so it is converted.
+				int count = Convert.ToInt32( oleDbCommand.ExecuteScalar( ) );
 
 				return ( count > 0 );
 			}
@@ -591,9 +622,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// Single-slot pool: takes the cached open connection or opens a new one, and empties the
         /// slot so no two callers share a connection.
         /// </summary>
-        private OleDbConnection     GetConnection()
+        private OdbcConnection     GetConnection()
         {
-            OleDbConnection   oleDbConnection;
+            OdbcConnection   oleDbConnection;
 
             lock (this)
             {
@@ -618,7 +649,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// Returns a connection to the slot when it is empty or holds a closed connection;
         /// otherwise the extra connection is closed.
         /// </summary>
-        private void                ReleaseConnection(OleDbConnection oleDbConnection)
+        private void                ReleaseConnection(OdbcConnection oleDbConnection)
         {
             if (oleDbConnection != null)
             {
@@ -657,12 +688,12 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// Sets the connection string, ensures file and configuration table exist, and empties the
         /// pool; the caller owns and must dispose the returned connection.
         /// </summary>
-        private OleDbConnection     Initialize()
+        private OdbcConnection     Initialize()
         {
-            OleDbConnection oleDbConnection;
+            OdbcConnection oleDbConnection;
 
             string           pathFileName       = System.IO.Path.Combine(syncLogJetStoreConfig.Path, syncLogJetStoreConfig.FileName);
-            connectionString = "PROVIDER=Microsoft.Jet.OLEDB.4.0; DATA SOURCE=" + pathFileName;
+            connectionString = "DRIVER=SQLite3;Database=" + pathFileName + ";Timeout=10000";
 
             CreateDatabaseFile(pathFileName);
 
@@ -677,9 +708,9 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
             return (oleDbConnection);
         }
 
-        private OleDbConnection     OpenConnection()
+        private OdbcConnection     OpenConnection()
         {
-            OleDbConnection   oleDbConnection = new OleDbConnection(connectionString);
+            OdbcConnection   oleDbConnection = new OdbcConnection(connectionString);
 
             oleDbConnection.Open();
            
@@ -728,10 +759,10 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// Probes for the configuration table and creates it with its indexes only when the probe
         /// fails.
         /// </summary>
-        private void                CreateSyncLogConfiguration(OleDbConnection oleDbConnection)
+        private void                CreateSyncLogConfiguration(OdbcConnection oleDbConnection)
         {
-            OleDbTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
-			OleDbCommand	oleDbCommand = oleDbConnection.CreateCommand( );
+            OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+			OdbcCommand	oleDbCommand = oleDbConnection.CreateCommand( );
 			string commandText;
 
 			using( oleDbCommand )
@@ -740,7 +771,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
 				try
 				{
-					commandText = "SELECT TOP 1 [ID] FROM SyncLogConfiguration;";
+					commandText = "SELECT [ID] FROM SyncLogConfiguration LIMIT 1;";
 
 					oleDbCommand.CommandText = commandText;
 					oleDbCommand.CommandType = CommandType.Text;
@@ -754,7 +785,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 					try
 					{
 						commandText = "CREATE TABLE [SyncLogConfiguration] ";
-						commandText += "([ID]					COUNTER, ";
+						commandText += "([ID]					INTEGER PRIMARY KEY, ";
 
 						commandText += " [SyncLogName]			text (255) NOT NULL, ";
 						commandText += " [DateCreated]			datetime NOT NULL);";
@@ -765,7 +796,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 						oleDbCommand.ExecuteNonQuery();
 
 						commandText = "CREATE UNIQUE INDEX PK_SyncLogConfiguration ON [SyncLogConfiguration] ";
-						commandText += "([ID]) WITH PRIMARY;";
+						commandText += "([ID]);";
 
 						oleDbCommand.CommandText = commandText;
 						oleDbCommand.CommandType = CommandType.Text;
@@ -790,7 +821,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 						{
 							oleDbTransaction.Rollback();
 						}
-						catch (OleDbException e1)
+						catch (OdbcException e1)
 						{
 							throw (new ApplicationException("Failed to initialize instance of SyncLogJetStore for Connection (" + connectionString + "). Even " +
 								"the rollback failed with the message " + e1.Message + ".", ex));
@@ -802,10 +833,10 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 			}
         }
 
-        private SyncLogConnection   GetSyncLog(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string syncLogName)
+        private SyncLogConnection   GetSyncLog(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string syncLogName)
         {
             SyncLogConnection syncLogConnection = null;
-			OleDbCommand	oleDbCommand = oleDbConnection.CreateCommand( );
+			OdbcCommand	oleDbCommand = oleDbConnection.CreateCommand( );
 
 			using( oleDbCommand )
 			{
@@ -818,12 +849,12 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 				oleDbCommand.CommandText = commandText;
 				oleDbCommand.CommandType = CommandType.Text;
 
-				oleDbCommand.Parameters.Add(new OleDbParameter("SyncLogName", OleDbType.VarChar, 80));
+				oleDbCommand.Parameters.Add(new OdbcParameter("SyncLogName", OdbcType.VarChar, 80));
 				// A null name is sent as DBNull; "= NULL" matches no row in SQL, so the result is
 				// null.
 				oleDbCommand.Parameters["SyncLogName"].Value = (syncLogName != null) ? syncLogName : (object)DBNull.Value;
 
-				OleDbDataReader	oleDbDataReader;
+				OdbcDataReader	oleDbDataReader;
 				using (oleDbDataReader = oleDbCommand.ExecuteReader(CommandBehavior.SingleRow | CommandBehavior.SingleResult))
 				{
 					if (oleDbDataReader.Read())
@@ -850,11 +881,11 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// Must run inside the caller's transaction so the configuration row and the new table
         /// appear or vanish together.
         /// </summary>
-        private SyncLogConnection   CreateSyncLog(OleDbConnection oleDbConnection, OleDbTransaction oleDbTransaction, string syncLogName)
+        private SyncLogConnection   CreateSyncLog(OdbcConnection oleDbConnection, OdbcTransaction oleDbTransaction, string syncLogName)
         {
             int			syncLogId;
             string		syncLogTableName, commandText;
-			OleDbCommand	oleDbCommand = oleDbConnection.CreateCommand( );
+			OdbcCommand	oleDbCommand = oleDbConnection.CreateCommand( );
 
 			using( oleDbCommand )
 			{
@@ -868,8 +899,8 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 				oleDbCommand.CommandText = commandText;
 				oleDbCommand.CommandType = CommandType.Text;
 
-				oleDbCommand.Parameters.Add(new OleDbParameter("SyncLogName", OleDbType.VarChar, 80));
-				oleDbCommand.Parameters.Add(new OleDbParameter("DateCreated", OleDbType.Date));
+				oleDbCommand.Parameters.Add(new OdbcParameter("SyncLogName", OdbcType.VarChar, 80));
+				oleDbCommand.Parameters.Add(new OdbcParameter("DateCreated", OdbcType.DateTime));
 
 				oleDbCommand.Parameters["SyncLogName"].Value = syncLogName;
 				oleDbCommand.Parameters["DateCreated"].Value = DateTime.Now;
@@ -878,15 +909,15 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
 				oleDbCommand.Parameters.Clear();
 
-				// @@IDENTITY is per connection in Jet, so it must run on the same connection
+				// last_insert_rowid() is per connection, so it must run on the same connection
 				// straight after the insert. It returns the new ID once per row in the table, and
 				// ExecuteScalar takes the first.
-				commandText = "SELECT @@IDENTITY FROM [SyncLogConfiguration];";
+				commandText = "SELECT last_insert_rowid() FROM [SyncLogConfiguration];";
 
 				oleDbCommand.CommandText = commandText;
 				oleDbCommand.CommandType = CommandType.Text;
 
-				syncLogId = (int)oleDbCommand.ExecuteScalar();
+				syncLogId = Convert.ToInt32(oleDbCommand.ExecuteScalar());
 
 				#region Create SyncLog table
 
@@ -905,7 +936,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
 
 				// The unique ID index is what SetCRC's exists-check and the command builder in
 				// SetSyncLogData depend on.
-				commandText = "CREATE UNIQUE INDEX PK_" + syncLogTableName + " ON " + syncLogTableName + " ([ID]) WITH DISALLOW NULL;";
+				commandText = "CREATE UNIQUE INDEX PK_" + syncLogTableName + " ON " + syncLogTableName + " ([ID]);";
 
 				oleDbCommand.CommandText = commandText;
 				oleDbCommand.CommandType = CommandType.Text;
@@ -928,7 +959,7 @@ namespace LANSANIA.Server.Extension.SyncLogStore.Jet
         /// <summary>
         /// The single pooled connection; guarded by lock(this) in the pool methods.
         /// </summary>
-        private OleDbConnection         currentOleDbConnection;
+        private OdbcConnection         currentOleDbConnection;
 
         #endregion
     }

@@ -399,35 +399,42 @@ namespace LANSANIA.Server.Extension.Correlation.UI.TableBased
 			// txtSource
 			// 
 			resources.ApplyResources(this.txtSource, "txtSource");
+			resources.ApplyResources(this.txtSource, "txtSource");
 			this.txtSource.Name = "txtSource";
 			// 
 			// txtTarget
 			// 
+			resources.ApplyResources(this.txtTarget, "txtTarget");
 			resources.ApplyResources(this.txtTarget, "txtTarget");
 			this.txtTarget.Name = "txtTarget";
 			// 
 			// cbxSource
 			// 
 			resources.ApplyResources(this.cbxSource, "cbxSource");
+			resources.ApplyResources(this.cbxSource, "cbxSource");
 			this.cbxSource.Name = "cbxSource";
 			// 
 			// cbxTarget
 			// 
+			resources.ApplyResources(this.cbxTarget, "cbxTarget");
 			resources.ApplyResources(this.cbxTarget, "cbxTarget");
 			this.cbxTarget.Name = "cbxTarget";
 			// 
 			// lblSource
 			// 
 			resources.ApplyResources(this.lblSource, "lblSource");
+			resources.ApplyResources(this.lblSource, "lblSource");
 			this.lblSource.Name = "lblSource";
 			// 
 			// lblTarget
 			// 
 			resources.ApplyResources(this.lblTarget, "lblTarget");
+			resources.ApplyResources(this.lblTarget, "lblTarget");
 			this.lblTarget.Name = "lblTarget";
 			// 
 			// btnOk
 			// 
+			resources.ApplyResources(this.btnOk, "btnOk");
 			resources.ApplyResources(this.btnOk, "btnOk");
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
@@ -435,17 +442,20 @@ namespace LANSANIA.Server.Extension.Correlation.UI.TableBased
 			// btnCancel
 			// 
 			resources.ApplyResources(this.btnCancel, "btnCancel");
+			resources.ApplyResources(this.btnCancel, "btnCancel");
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 
 			// btnApply
 			// 
 			resources.ApplyResources(this.btnApply, "btnApply");
+			resources.ApplyResources(this.btnApply, "btnApply");
 			this.btnApply.Name = "btnApply";
 			this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
 			// 
 			// lblHeader
 			// 
+			resources.ApplyResources(this.lblHeader, "lblHeader");
 			resources.ApplyResources(this.lblHeader, "lblHeader");
 			this.lblHeader.Name = "lblHeader";
 			// 
@@ -465,6 +475,7 @@ namespace LANSANIA.Server.Extension.Correlation.UI.TableBased
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
+			resources.ApplyResources(this, "$this");
 			this.Name = "AddCorrelation";
 			this.ResumeLayout(false);
 			this.PerformLayout();

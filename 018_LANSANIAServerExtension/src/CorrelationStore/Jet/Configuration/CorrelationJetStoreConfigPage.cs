@@ -33,10 +33,10 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet.Configuration
 			set
 			{
 				page = value;
-				// The double cast goes through Component because the page exposes the store and
-				// its settings as components; a page bound to another store type throws here.
-				correlationJetStore = (CorrelationJetStore)(Component)page.Component;
-				correlationJetStoreConfig = (CorrelationJetStoreConfig)(Component)page.Configuration;
+				// The store hands itself as the page's component and its settings as the
+				// configuration (IConfiguration); a page bound to another store type throws here.
+				correlationJetStore = (CorrelationJetStore)page.Component;
+				correlationJetStoreConfig = (CorrelationJetStoreConfig)page.Configuration;
 				// Handlers are added on every assignment, so setting this property twice makes
 				// each event run twice.
 				page.OnInitializeFormEvent += new EventHandler(onInitForm);

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.MMC.Library.Structure;
 using LANSANIA.Adapter.Integration;
 
 namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard

@@ -1,0 +1,3 @@
+using LANSANIA.Adapter.Integration;
+
+[assembly: AisAssembly]

@@ -1,0 +1,124 @@
+using System;
+using System.Windows.Forms;
+using LANSANIA.Adapter.Integration;
+using LANSANIA.Adapter.Integration.Runtime.Context;
+using LANSANIA.Adapter.Integration.UI;
+using LANSANIA.MMC.Library.Forms;
+using LANSANIA.MMC.Library.Forms.Wizard;
+using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Extension.Report.UI.AddReportletWizard;
+using LANSANIA.Server.Extension.Correlation;
+using LANSANIA.Server.Extension.Correlation.UI.TableBased;
+using LANSANIA.Server.Extension.Report;
+using LANSANIA.Server.Extension.Report.UI;
+using AdapterIntegration.Tests;
+using Xunit;
+
+namespace ServerExtension.Tests
+{
+	/// <summary>The pages in 012's PropertySheet, as the snap-in shows a component's pages (under Xvfb).</summary>
+	public class UiTests
+	{
+		/// <summary>Runs act on the first open form of type T once it shows up (a modal dialog opened by a click).</summary>
+		static void WhenOpen<T>(Action<T> act) where T : Form
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms)
+					if (form is T && form.Visible) { timer.Stop(); act((T)form); return; }
+			};
+			timer.Start();
+		}
+
+		static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Shows the page for the component in a sheet, runs steps on it, then presses OK.</summary>
+		static void InSheet(PropertyPage page, Action<Control, Button> steps)
+		{
+			LANSANIA.MMC.Library.Resources.Res.LogManager = new LANSANIA.Diagnostics.Logging.LogManager();
+			PropertySheet sheet = new PropertySheet();
+			sheet.Pages.Add(page);
+			Exception failure = null;
+			sheet.Shown += (s, e) =>
+			{
+				try { steps(page.MainControl, Find<Button>(sheet, "btnApply")); Find<Button>(sheet, "btnOk").PerformClick(); }
+				catch (Exception ex) { failure = ex; }
+				finally { if (sheet.Visible) sheet.CancelPropertySheet(); }
+			};
+			sheet.ShowDialog(false);
+			if (failure != null) throw failure;
+		}
+
+		[Fact]
+		public void ReportParameterAddedInTheSheetIsAppliedToTheReport()
+		{
+			Host host = new Host();
+			Report report = Stub.Set(new Report(host.Collaboration), Stub.Of<IReportContext>("get_Name", "Daily"));
+			ReportConfig config = new ReportConfig();
+			bool appliedEnabled = false;
+			InSheet(new PropertyPage("Parameters", config) { ControlType = typeof(ReportParametersPropertyPage), Component = report }, (control, apply) =>
+			{
+				WhenOpen<ReportParameter>(dialog =>
+				{
+					dialog.ParameterName = "Process";
+					dialog.ParameterType = "Int";
+					dialog.OnOkClicked(null, EventArgs.Empty);
+				});
+				Find<Button>(control, "btnAddReportParameter").PerformClick();
+				appliedEnabled = apply.Enabled;
+				Assert.Equal(1, Find<ListBox>(control, "lstReportParameters").Items.Count);
+			});
+			Assert.True(appliedEnabled);
+			report.ApplyConfiguration(config);
+			Assert.Equal("Int", ((ReportConfig)report.GetConfiguration()).GetParameter("Process").Type);
+		}
+
+		[Fact]
+		public void CorrelationPageListsPairsThroughAFilter()
+		{
+			Correlation correlation = Stub.Set(new Correlation(new Host().Collaboration), Stub.Of<ICorrelationContext>("get_Name", "Customers",
+				"get_CorrelationType", CorrelationType.TableBased, "get_SourceType", typeof(string), "get_TargetType", typeof(string), "get_Bidirectional", true));
+			correlation.OnCreateComponent();
+			foreach (string s in new[] { "A1", "B2", "A3" }) correlation.Add(s, "T" + s);
+			int before = 0, after = 0;
+			InSheet(new PropertyPage("Mapping", correlation.GetConfiguration()) { ControlType = typeof(CorrelationPropertyPage), Component = correlation }, (control, apply) =>
+			{
+				ListView list = (ListView)control.Controls[0];
+				before = list.Items.Count;
+				WhenOpen<AddFilter>(dialog => { Find<TextBox>(dialog, "txtSourceElement").Text = "A"; Find<Button>(dialog, "btnOK").PerformClick(); });
+				Find<Button>(control, "btnFilter").PerformClick();
+				apply.PerformClick();
+				after = list.Items.Count;
+			});
+			Assert.Equal(new[] { 3, 2 }, new[] { before, after });
+		}
+
+		[Fact]
+		public void WizardNamesTheReportletThatCompletePageAdds()
+		{
+			WizardFormBase wizard = new WizardFormBase();
+			wizard.Controls.AddRange(new Control[] { new WelcomePage(), new NamePage(), new CompletePage() });
+			wizard.Settings["Reportlet"] = new ReportletInfo { DisplayName = "Orders" };
+			string summary = null, proposed = null;
+			wizard.Shown += (s, e) =>
+			{
+				wizard.PressNext();
+				TextBox name = Find<TextBox>(wizard, "txtName");
+				proposed = name.Text;
+				name.Text = "Open orders";
+				wizard.PressNext();
+				summary = Find<Label>(wizard, "lblSummary").Text;
+				wizard.PressFinish();
+			};
+			Assert.Equal(DialogResult.OK, wizard.ShowDialog());
+			Assert.Equal("Orders", proposed);
+			Assert.Contains("Open orders", summary);
+			Assert.Equal("Open orders", ((ReportletInfo)wizard.Settings["Reportlet"]).DisplayName);
+			Assert.Equal(ReportConfig.ReportletType.Reportlet, wizard.Settings["ReportletType"]);
+		}
+	}
+}
