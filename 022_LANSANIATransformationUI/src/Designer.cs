@@ -6,7 +6,6 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Transformation.Data;
 using LANSANIA.Adapter.Integration;
 
-using LANSANIA.Transformation.UI.API;
 using System.Windows.Forms;
 
 namespace LANSANIA.Transformation.UI

@@ -10,7 +10,6 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Transformation.UI.Data;
 using LANSANIA.Transformation.UI.Data.Serialization;
 using LANSANIA.Transformation.UI.Controls;
-using LANSANIA.Transformation.UI.PropertyModel;
 using LANSANIA.Transformation.CodeGen;
 using LANSANIA.Transformation.Data;
 using Syncfusion.Windows.Forms.Tools.XPMenus;

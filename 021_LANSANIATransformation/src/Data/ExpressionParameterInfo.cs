@@ -327,7 +327,7 @@ namespace LANSANIA.Transformation.Data
 
 					if (TypeFullName.StartsWith("LANSANIA.Adapter.Data.Types."))
 					{
-						TypeFullName = TypeFullName.Substring(24);
+						TypeFullName = TypeFullName.Substring(28);
 					}
 
 					// Checks are ordered by which value is set; with no type name the caption is

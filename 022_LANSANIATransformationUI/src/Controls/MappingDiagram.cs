@@ -173,6 +173,22 @@ namespace LANSANIA.Transformation.UI.Controls
 		}
 
 		/// <summary>
+		/// Adds a new mapping component without sources into the diagram.
+		/// </summary>
+		public IMappingComponent AddComponent(TransformationProperty target)
+		{
+			return AddComponent(target, new TransformationProperty[0]);
+		}
+
+		/// <summary>
+		/// Adds a new mapping component with one source into the diagram.
+		/// </summary>
+		public IMappingComponent AddComponent(TransformationProperty target, TransformationProperty source)
+		{
+			return AddComponent(target, new TransformationProperty[] { source });
+		}
+
+		/// <summary>
 		/// Validates whether the property can be added into the diagram.
 		/// </summary>
 		/// <param name="prop">Property to be validated.</param>

@@ -15,7 +15,6 @@ using LANSANIA.Transformation.UI.ExpressionEditor;
 using LANSANIA.Transformation.UI.CodeEditor;
 using LANSANIA.Transformation.UI.Controls.Supporting.Diagram;
 using System.Resources;
-using LANSANIA.Transformation.UI.Controls.Supporting.SimpleRightClickMenu;
 using System.Collections.Generic;
 
 namespace LANSANIA.Transformation.UI.Controls
@@ -1852,7 +1851,7 @@ namespace LANSANIA.Transformation.UI.Controls
 				else
 				{
 					correlationInfo = new LANSANIA.Transformation.UI.Data.CorrelationInfo(form.SelectedCorrelation.Name,
-						form.SelectedCorrelation.Type,
+						(LANSANIA.Transformation.Data.RelationType)Enum.Parse(typeof(LANSANIA.Transformation.Data.RelationType), form.SelectedCorrelation.Type.ToString()),
 						form.SelectedCorrelation.Application, form.SelectedCorrelation.Entity, source.Path, target.Path, this.ComponentId, form.SelectedCorrelation.Inverted);
 					context.CorrelationState.RegisterCorrelation(this.ComponentId, correlationInfo);
 					// A correlation excludes code blocks and expressions, so both are cleared for

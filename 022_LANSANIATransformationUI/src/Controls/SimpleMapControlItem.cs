@@ -10,7 +10,6 @@ using LANSANIA.Transformation.Data;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using Syncfusion.Windows.Forms.Tools;
 using LANSANIA.Adapter.Integration.Runtime.Context;
-using LANSANIA.Adapter.Integration.Metadata;
 using LANSANIA.Transformation.UI.Helper;
 using LANSANIA.Transformation.UI.Controls.Diagram;
 

@@ -12,6 +12,7 @@ namespace LANSANIA.Transformation.UI.Controls
 		/// </summary>
 		Correlation,
 		DefaultTransformation,
-		Functoid
+		Functoid,
+		None
 	}
 }

@@ -619,7 +619,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
             Syncfusion.Windows.Forms.Tools.XPMenus.BarItem item;
             Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem parentItem = new Syncfusion.Windows.Forms.Tools.XPMenus.ParentBarItem();
             
-            item = GetTargetMemberBarItem(targetProperty, PropertyMember.Key.ToString(), "Identity Provider Name", typeof(AisString));
+            item = GetTargetMemberBarItem(targetProperty, PropertyMember.IdentityProviderName.ToString(), "Identity Provider Name", typeof(AisString));
             if (item != null)
             {
                 parentItem.Items.Add(item);
@@ -631,7 +631,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
                 parentItem.Items.Add(item);
                 count++;
             }
-            item = GetTargetMemberBarItem(targetProperty, PropertyMember.Caption.ToString(), "Name", typeof(AisString));
+            item = GetTargetMemberBarItem(targetProperty, PropertyMember.Name.ToString(), "Name", typeof(AisString));
             if (item != null)
             {
                 parentItem.Items.Add(item);

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using LANSANIA.Adapter.Data.Definition;
-using LANSANIA.Adapter.Data.Serialization;
 using LANSANIA.Adapter.Data.Types;
-using LANSANIA.Server.Collaboration;
 using LANSANIA.Transformation.UI.Controls;
 using LANSANIA.Transformation.Data;
 

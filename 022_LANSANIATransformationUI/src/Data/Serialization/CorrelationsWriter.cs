@@ -68,7 +68,7 @@ namespace LANSANIA.Transformation.UI.Data.Serialization
 			// These defaults live outside the loop, so a child missing an optional attribute
 			// inherits the value from the previous child rather than resetting to the default.
 			string entity ="";
-			LANSANIA.Transformation.RelationType type = RelationType.Correlation;
+			LANSANIA.Transformation.Data.RelationType type = LANSANIA.Transformation.Data.RelationType.Correlation;
 			bool inverted = false;
 			PerformStatusUpdated(new LANSANIA.Transformation.UI.Data.Serialization.StatusEventArgs("Reading Correlation ...", max, 0));
 			int count = 1;
@@ -98,7 +98,7 @@ namespace LANSANIA.Transformation.UI.Data.Serialization
 				{
 					// Enum parsing ignores case, so values written by ToString() in any casing
 					// read back; an unknown name throws.
-					type = (LANSANIA.Transformation.RelationType) System.Enum.Parse(typeof(LANSANIA.Transformation.RelationType), child.Attributes["relationType"].Value, true);
+					type = (LANSANIA.Transformation.Data.RelationType) System.Enum.Parse(typeof(LANSANIA.Transformation.Data.RelationType), child.Attributes["relationType"].Value, true);
 				}
 				correlation = new CorrelationInfo(name, type, application, entity, sourceProperty, targetProperty, reference, inverted);
 				context.CorrelationState.RegisterCorrelation(reference, correlation);

@@ -50,6 +50,11 @@ namespace Syncfusion.Windows.Forms.Tools
 			strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
 			form.Controls.Add(strip);
 			form.MdiChildActivate += delegate { RefreshTabs(); };
+			// A maximized child is fitted again whenever the client area changes size (docked
+			// panels around it) or the container is first shown.
+			foreach (Control control in form.Controls)
+				if (control is MdiClient)
+					control.SizeChanged += delegate { RefreshTabs(); };
 		}
 
 		internal void RefreshTabs()
@@ -57,7 +62,7 @@ namespace Syncfusion.Windows.Forms.Tools
 			if (strip == null)
 				return;
 			strip.Items.Clear();
-			Form active = container.ActiveMdiChild;
+			Form active = container.ActiveMdiChild ?? (container.MdiChildren.Length > 0 ? container.MdiChildren[0] : null);
 			foreach (Form child in container.MdiChildren)
 			{
 				Form tabChild = child;
@@ -67,8 +72,11 @@ namespace Syncfusion.Windows.Forms.Tools
 				tab.Click += delegate { tabChild.Activate(); };
 				strip.Items.Add(tab);
 			}
-			if (active != null && active.WindowState != FormWindowState.Maximized)
+			if (active != null)
+			{
+				active.WindowState = FormWindowState.Normal;
 				active.WindowState = FormWindowState.Maximized;
+			}
 		}
 	}
 }
