@@ -37,6 +37,18 @@ namespace LANSANIA.Branding {
 		}
 	}
 
+	public class BrandingResource_Systray_AboutForm_Caption {
+		public static string GetString() {
+			return Resource_Systray_AboutForm_Caption.GetString();
+		}
+	}
+
+	public class BrandingResource_Systray_AboutForm_Name {
+		public static string GetString() {
+			return Resource_Systray_AboutForm_Name.GetString();
+		}
+	}
+
 	public class BrandingResource_Systray_AlreadyRunning {
 		public static string GetString() {
 			return Resource_Systray_AlreadyRunning.GetString();

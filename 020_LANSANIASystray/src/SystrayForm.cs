@@ -154,11 +154,11 @@ namespace LANSANIA.Systray
 			// level.
 			if (!Directory.Exists(Path.GetDirectoryName(filename)))
 			{
-				MessageBox.Show(this, Res.GetString("DirectoryNotExists"), Res.GetString("DirectoryNotExists.caption"), MessageBoxButtons.OK);
+				MessageBox.Show(this, string.Format(Res.GetString("DirectoryNotExists"), Path.GetDirectoryName(filename)), Res.GetString("DirectoryNotExists.caption"), MessageBoxButtons.OK);
 			}
 			else if (!File.Exists(filename))
 			{
-				MessageBox.Show(this, Res.GetString("FileNotExists"), Res.GetString("FileNotExists.caption"), MessageBoxButtons.OK);
+				MessageBox.Show(this, string.Format(Res.GetString("FileNotExists"), filename), Res.GetString("FileNotExists.caption"), MessageBoxButtons.OK);
 			}
 			else
 			{

@@ -7,7 +7,6 @@ using System.Resources;
 using System.Threading;
 using System.ServiceProcess;
 using System.Security.Permissions;
-using LANSANIA.Adapter.Definition.Solution;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Diagnostics.Logging.Publishing;
 using LANSANIA.Diagnostics.Base;
@@ -82,7 +81,18 @@ namespace LANSANIA.Systray
 			form = new SystrayForm();
 		
 			//Serives
-			ServiceController[] allServices = ServiceController.GetServices();
+			ServiceController[] allServices;
+			try
+			{
+				allServices = ServiceController.GetServices();
+			}
+			catch (NotImplementedException)
+			{
+				// No service manager here (Mono): the controller is bound by name, and its commands
+				// then say that they can't run on this system.
+				allServices = new ServiceController[0];
+				serviceController = new ServiceController("AIS2SrvSvc");
+			}
 			// The service is looked up by its exact name. If it is not installed,
 			// serviceController stays null and the start and stop items are never added.
 			foreach (ServiceController service in allServices)
@@ -434,10 +444,11 @@ namespace LANSANIA.Systray
 									{
 										miSchedule = new MenuItem(scheduleInfo.DisplayName);
 										miSchedule.Click += new System.EventHandler(this.scheduleItem_Click);
-										// Items are keyed by their menu handle, and the click
-										// handler looks up the same handle. The value is
+										// Items are keyed by the menu item itself (its handle is
+										// 0 under Mono), and the click handler looks up the
+										// same item. The value is
 										// "collaboration.schedule", for example "Orders.Nightly".
-										schedules.Add(miSchedule.Handle, string.Concat(collaborationInfo.Name, '.', scheduleInfo.Name));
+										schedules.Add(miSchedule, string.Concat(collaborationInfo.Name, '.', scheduleInfo.Name));
 										miCollaboration.MenuItems.Add(miSchedule);
 									}
 								}
@@ -473,7 +484,7 @@ namespace LANSANIA.Systray
 										// splits on '.' and uses only the first two parts:
 										// "Orders.Import" gives the collaboration "Orders" and the
 										// process "Import".
-										processes.Add(miProcess.Handle, string.Concat(collaborationInfo.Name, '.', processInfo.Name));
+										processes.Add(miProcess, string.Concat(collaborationInfo.Name, '.', processInfo.Name));
 										miCollaboration.MenuItems.Add(miProcess);
 									}
 								}
@@ -509,7 +520,7 @@ namespace LANSANIA.Systray
 				try
 				{
 					isRefreshing = true;
-					// The menu is rebuilt from scratch each time, and the handle maps are cleared
+					// The menu is rebuilt from scratch each time, and the item maps are cleared
 					// inside GetCollaborations.
 					ctxSysTray.MenuItems.Clear();
 					
@@ -704,12 +715,28 @@ namespace LANSANIA.Systray
 		}
 		private void ServiceStartClick(object sender, System.EventArgs e) 
 		{
-			StartIntegrationServices();
+			try
+			{
+				StartIntegrationServices();
+			}
+			catch (NotImplementedException)
+			{
+				MessageBox.Show(null, string.Format(Res.GetString("ServiceNotAvailable", this), "AIS2SrvSvc"),
+					LANSANIA.Branding.BrandingResource_Systray_StartService.GetString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 		private void ServiceStopClick(object sender, System.EventArgs e) 
 		{
-			StopIntegrationServices();
+			try
+			{
+				StopIntegrationServices();
+			}
+			catch (NotImplementedException)
+			{
+				MessageBox.Show(null, string.Format(Res.GetString("ServiceNotAvailable", this), "AIS2SrvSvc"),
+					LANSANIA.Branding.BrandingResource_Systray_StopService.GetString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 		private void processItem_Click(object sender, System.EventArgs e) 
 		{
@@ -719,7 +746,7 @@ namespace LANSANIA.Systray
 			{
 				try
 				{
-					string processFullName = processes[mi.Handle] as string;
+					string processFullName = processes[mi] as string;
 					string collaborationName = processFullName.Split('.')[0];
 					string processName = processFullName.Split('.')[1];
 					ICollaborationService collaborationService = serverHandler.ServerService.GetCollaboration(collaborationName);
@@ -745,7 +772,7 @@ namespace LANSANIA.Systray
 			{
 				try
 				{
-					string scheduleFullName = schedules[mi.Handle] as string;
+					string scheduleFullName = schedules[mi] as string;
 					string collaborationName = scheduleFullName.Split('.')[0];
 					string scheduleName = scheduleFullName.Split('.')[1];
 					ICollaborationService collaborationService = serverHandler.ServerService.GetCollaboration(collaborationName);
