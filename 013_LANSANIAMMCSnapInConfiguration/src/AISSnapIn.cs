@@ -6,18 +6,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 	using LANSANIA.MMC.Library;
 	using LANSANIA.MMC.SnapIn.Configuration.Misc;
 	using LANSANIA.MMC.SnapIn.Configuration.Nodes;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorEdit;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorSchemaEdit;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.MetaObjectEdit;
 	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewGroup;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewLink;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewMetaObject;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.transf;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew.NewConnector;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.MapObject;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit.TransformationMapWizard;
     #region using
     using System;
     using System.Configuration.Install;
@@ -31,47 +20,24 @@ namespace LANSANIA.MMC.SnapIn.Configuration
     using System.Windows.Forms;
 
     using LANSANIA.Diagnostics.Logging;
-    using LANSANIA.Diagnostics.Logging.Publication;
     using LANSANIA.MMC.Library;
     using LANSANIA.MMC.Library.Resources;
-    using LANSANIA.MMC.Library.SchedulerTrigger.Wizard;
-    using LANSANIA.MMC.Library.TriggerWizard;
-    using LANSANIA.MMC.SnapIn.Configuration.Base;
     using LANSANIA.MMC.SnapIn.Configuration.Misc;
     using LANSANIA.MMC.SnapIn.Configuration.Nodes;
     using LANSANIA.MMC.SnapIn.Configuration.Resources;
     using LANSANIA.MMC.SnapIn.Configuration.Wizards;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorEdit;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew.Bootstrap;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew.ExcelCsv;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorNew.NewConnector;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ConnectorSchemaEdit;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.MapObject;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.MetaObjectEdit;
     using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewGroup;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewLink;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewMetaObject;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformationMap;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.ServerSettingsEdit;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.transf;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit.AddEntry;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit.DataSimulation;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit.EditEntry;
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.TransMapEdit.TransformationMapWizard;
     using LANSANIA.Branding;
     using LANSANIA.Diagnostics.Base;
+    using LANSANIA.Clients.Spi.Helpers;
     using LANSANIA.Diagnostics.Logging;
     using LANSANIA.Remoting.Channels.Pipe;
     using LANSANIA.Server.Definition.Services.Common;
-    using LANSANIA.Server.Definition.ServiceLocation;
-    using LANSANIA.Server.Extension.Remoting;
     #endregion
     using System.Runtime.InteropServices;
 
 	#region AISSnapInAttribute
+#if false // built once, from AISSnapInAttribute.cs (the fuller one)
 
 	/// <summary>
 	/// This class is a custom attribute for the snapin class.
@@ -86,6 +52,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 		{}
 	}
 
+#endif
 	#endregion
 
 	#region Snapin Definition
@@ -167,10 +134,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 			}
 			catch (Exception e)
 			{
-				Console.WriteLine(e.Message);
+				System.Console.WriteLine(e.Message);
 				// On error we ignore the external LogManager
 				externalLogManager = null;
-				Console.WriteLine("External LogManager was configured to use, but no connection could be made or an other exception occured on trying to initialize. External Logging will be disabled.");
+				System.Console.WriteLine("External LogManager was configured to use, but no connection could be made or an other exception occured on trying to initialize. External Logging will be disabled.");
 			}
 
 			// Order matters: logging must be set up before remoting and the scope pane so their
@@ -193,7 +160,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 				// fully set up when the failure happened.
 				if (externalLogManager != null)
 					externalLogManager.Append(exception);
-				Console.Out.WriteLine(exception.Message+exception.StackTrace);
+				System.Console.Out.WriteLine(exception.Message+exception.StackTrace);
 			}
 			helpFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"..\doc\Administrator.chm");
 

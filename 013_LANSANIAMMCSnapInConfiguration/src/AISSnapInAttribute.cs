@@ -1,7 +1,6 @@
 using System;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
-using LANSANIA.MMC.SnapIn.Configuration.About;
 using System.Reflection;
 using LANSANIA.Branding;
 

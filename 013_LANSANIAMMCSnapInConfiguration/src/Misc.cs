@@ -207,7 +207,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 	public enum CorrelationInputType
 	{
 		ProvidedByAnAISComponent,
-		EnterSourceCodeManually
+		EnterSourceCodeManually,
+		ExpressionDriven = ProvidedByAnAISComponent
 	}
 
 	/// <summary>
@@ -217,7 +218,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 	{
 		Number,
 		Text,
-		Identity
+		Identity,
+		Integer = Number
 	}
 
 	/// <summary>

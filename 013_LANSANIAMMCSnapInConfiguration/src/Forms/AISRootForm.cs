@@ -8,17 +8,12 @@ using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Nodes;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
-using LANSANIA.MMC.SnapIn.Configuration.Adapters;
-using LANSANIA.MMC.SnapIn.Configuration.Helpers;
 using LANSANIA.Server.Definition.Models;
 using System.Resources;
 
 
 
-using LANSANIA.MMC.SnapIn.Configuration.ConnectorTypes;
-using LANSANIA.Server.Definition.ConnectorTypes;
 using LANSANIA.Server.Definition;
-using LANSANIA.Server.Definition.Generic;
 
 using System.Diagnostics.CodeAnalysis;
 

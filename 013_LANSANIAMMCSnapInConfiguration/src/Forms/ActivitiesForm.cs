@@ -885,7 +885,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Forms
 		/// <returns>listview-item</returns>
 		private ListViewItem GenerateListViewItem(SpoolerProcessInfo spoolerProcessInfo, SpoolerUnitInfo spoolerUnitInfo)
 		{
-			ProcessExecutionProgress progress = null;
+			ProcessExecutionProgress progress = default(ProcessExecutionProgress);
 			ListViewItem item;
 			
 			// A missing ProcessId leaves the first column empty instead of throwing, so the row

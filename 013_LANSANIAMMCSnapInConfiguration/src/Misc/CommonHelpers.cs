@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using System.Text;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
-using LANSANIA.Remoting.Proxies;
 using System.CodeDom.Compiler;
 using LANSANIA.Server.Definition.Services;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using LANSANIA.Server.Definition;
 
-using LANSANIA.MMC.Library.Exceptions;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Misc
 {

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
 
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Server.Extension.DataTransformation.Transformations;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using Syncfusion.Windows.Forms.Tools;
@@ -57,7 +56,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Misc
 			FastZipEvents events = new FastZipEvents();
 			// Files that cannot be read are logged as warnings and skipped instead of failing the
 			// whole archive.
-			events.FileFailure = new FileFailureDelegate( zipper_SkippingFile );
+			events.FileFailure = new FileFailureHandler( zipper_SkippingFile );
 			FastZip zipper = new FastZip( events );
 
 			// Recursive with an empty filter, so the whole directory tree is included.
@@ -82,7 +81,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Misc
 			}
 
 			FastZipEvents events = new FastZipEvents();
-			events.FileFailure = new FileFailureDelegate( zipper_SkippingFile );
+			events.FileFailure = new FileFailureHandler( zipper_SkippingFile );
 			FastZip zipper = new FastZip( events );
 
 			zipper.CreateZip(targetFilePath, sourceDir, recursive, fileFilter);

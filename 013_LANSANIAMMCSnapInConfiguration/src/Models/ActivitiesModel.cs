@@ -1,7 +1,6 @@
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {
   using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
-  using LANSANIA.Server.Definition.Models.DataSource;
   using LANSANIA.Server.Definition.Models.SpoolerSource;
   using LANSANIA.Server.Definition.Services.Common;
   using LANSANIA.Diagnostics.Logging;

@@ -4,10 +4,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 	using LANSANIA.Diagnostics.Logging;
 	using LANSANIA.Server.Definition.Services;
 	using LANSANIA.Server.Definition.Models;
-	using LANSANIA.Server.Definition.Models.Collection;
 	using LANSANIA.Server.Definition.Models.Base;
 	using LANSANIA.Server.Definition.Models.Contexts;
-	using LANSANIA.MMC.SnapIn.Configuration.Models.Base.Imp;
 	using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 	using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 	using LANSANIA.Server.Definition.Services.Common;

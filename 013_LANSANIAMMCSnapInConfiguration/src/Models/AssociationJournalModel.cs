@@ -11,6 +11,10 @@ using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
+using SynchronizationConflictException = LANSANIA.Server.Definition.Services.Exceptions.SynchronizationConflictException;
+using NamingConflictException = LANSANIA.Server.Definition.Services.Exceptions.NamingConflictException;
+using LicenseException = LANSANIA.Server.Definition.Services.Exceptions.LicenseException;
+using ComponentType = LANSANIA.Server.Definition.Services.ComponentType;
 
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models

@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using System.Collections;
 
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Diagnostics.Exceptions;
 
 using LANSANIA.Adapter;
 
-using LANSANIA.Server.Extension;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Models.Contexts;
@@ -16,8 +14,6 @@ using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
 
 using LANSANIA.Transformation;
-using LANSANIA.Transformation.UI.Services;
-using LANSANIA.Transformation.UI.Models;
 
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;

@@ -10,6 +10,7 @@ using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Server.Definition.Services;
+using ComponentType = LANSANIA.Server.Definition.Services.ComponentType;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

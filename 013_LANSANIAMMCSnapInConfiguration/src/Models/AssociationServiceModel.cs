@@ -7,6 +7,7 @@ using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
+using LANSANIA.Server.Definition.Models.Contexts;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

@@ -1,7 +1,6 @@
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {
 	using LANSANIA.Server.Definition.Models;
-	using LANSANIA.Server.Definition.Models.ApplicationModel;
 	using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 	using LANSANIA.Server.Definition.Services;
 	using LANSANIA.MMC.SnapIn.Configuration.Misc;

@@ -5,8 +5,6 @@ using System.Net.Sockets;
 using LANSANIA.Diagnostics.Logging;
 
 using LANSANIA.Transformation.UI;
-using LANSANIA.Transformation.UI.MappingScheme;
-using LANSANIA.Transformation.UI.MappingControl.Models;
 
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Models;

@@ -1,7 +1,6 @@
 using System;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.SnapIn.Configuration.Controllers;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
@@ -10,6 +9,8 @@ using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Adapter.Integration;
+using LANSANIA.Adapter.Integration.UI;
+using LANSANIA.MMC.Library.Forms;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {
@@ -154,12 +155,38 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 		}
 
 		/// <summary>
+		/// Builds the property pages of the component's own IConfiguration for the node's sheet.
+		/// The component's configuration is applied after its pages stored their data, so the
+		/// node's apply handler reads it through OnPropertyPageAppliedHelper. An unconfigured
+		/// component opens the sheet on its first page, with Apply enabled.
+		/// </summary>
+		public void CreateRuntimePropertyPagesHelper(ref PropertySheet propertySheet, object component, bool isConfigured, string displayName,
+			out PropertyPage[] propertyPages, out bool activateApply, out Type pageType)
+		{
+			ComponentConfiguratorUI configurator = new ComponentConfiguratorUI(null, component as LANSANIA.Adapter.Integration.Runtime.ComponentBase, null, isConfigured);
+			this.componentConfiguration = configurator;
+			propertyPages = configurator.PropertyPages;
+			EventHandler apply = new EventHandler(configurator.PropertySheetApply);
+			foreach (PropertyPage page in propertyPages)
+			{
+				PropertyPage current = page;
+				// The page's control subscribes when the sheet creates it, just before it
+				// initializes the page; the configurator then follows it on apply.
+				current.OnInitializeFormEvent += delegate { current.OnApplyEvent -= apply; current.OnApplyEvent += apply; };
+			}
+			propertySheet.OnCancelEvent += new EventHandler(configurator.PropertySheetCancel);
+			propertySheet.OnCloseEvent += new EventHandler(configurator.PropertySheetClose);
+			activateApply = configurator.ActivateApply && propertyPages.Length > 0;
+			pageType = (!configurator.IsConfigured && propertyPages.Length > 0) ? propertyPages[0].ControlType : null;
+		}
+
+		/// <summary>
 		/// Returns the applied configuration of a confirmed property sheet.
 		/// </summary>
 		public virtual string OnPropertyPageAppliedHelper()
 		{
-			// Nothing shown here assigns componentConfiguration, so this method throws unless it
-			// is set elsewhere.
+			// componentConfiguration is set by CreateRuntimePropertyPagesHelper; without it the
+			// component's pages were never shown.
 			if (this.componentConfiguration == null)
 			{
 				throw new ConnectionException("AIS Server not available");

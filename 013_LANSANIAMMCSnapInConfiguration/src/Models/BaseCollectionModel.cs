@@ -6,7 +6,6 @@ using LANSANIA.Server.Definition.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library.Forms.Wizard;
-using LANSANIA.Server.Extension;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

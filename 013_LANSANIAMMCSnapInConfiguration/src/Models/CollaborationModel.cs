@@ -9,7 +9,6 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 	using System.Reflection;
 
 	using LANSANIA.Adapter.Integration;
-	using LANSANIA.Adapter.Transformation;
 	using LANSANIA.Diagnostics.Logging;
 	using LANSANIA.Server.Definition;
 	using LANSANIA.Server.Definition.Models;
@@ -19,9 +18,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 	using LANSANIA.Server.Definition.Models.Contexts;
 
 	using LANSANIA.MMC.SnapIn.Configuration.Misc;
-	using LANSANIA.MMC.SnapIn.Configuration.Models.Contexts;
 	using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 	using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
+	using LANSANIA.Clients.Spi.Helpers;
 
 	public class CollaborationModel : BaseModel
 	{

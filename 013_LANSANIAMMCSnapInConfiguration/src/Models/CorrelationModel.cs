@@ -1,6 +1,5 @@
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.SnapIn.Configuration.Controllers;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;

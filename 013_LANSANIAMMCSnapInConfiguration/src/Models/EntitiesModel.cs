@@ -2,9 +2,7 @@ using System.Windows.Forms;
 
 using LANSANIA.Diagnostics.Base;
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Diagnostics.Exceptions;
 
-using LANSANIA.Transformation.UI.Models;
 
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;
@@ -14,7 +12,6 @@ using LANSANIA.Server.Definition.Services;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Connection;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

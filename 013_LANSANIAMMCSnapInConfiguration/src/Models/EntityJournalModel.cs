@@ -10,6 +10,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
   using LANSANIA.Server.Definition.Services.Common;
   using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
   using LANSANIA.Diagnostics.Logging;
+  using ComponentType = LANSANIA.Server.Definition.Services.ComponentType;
 
   /// <summary>
   /// Model for one journal of an entity, with the single integration method it was built with.

@@ -10,6 +10,7 @@ using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.Adapter.Integration;
+using ComponentType = LANSANIA.Server.Definition.Services.ComponentType;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

@@ -9,11 +9,9 @@ using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
-using LANSANIA.Server.Definition.Models.Management;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
-using LANSANIA.Server.Extension.Logging;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

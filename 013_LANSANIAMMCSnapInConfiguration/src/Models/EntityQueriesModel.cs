@@ -3,7 +3,6 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 	#region Using
 
 
-	using LANSANIA.Adapter.Transformation;
 	using LANSANIA.Diagnostics;
 	using LANSANIA.Diagnostics.Logging;
 	using LANSANIA.Server.Definition;

@@ -1,9 +1,6 @@
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.Server.Definition.Models.Components;
 using LANSANIA.Server.Definition.Models.Contexts;
-using LANSANIA.Server.Definition.Providers;
-using LANSANIA.Server.Definition.Services.Security;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
@@ -12,13 +9,12 @@ using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
-using LANSANIA.MMC.Data;
-using LANSANIA.MMC.Data.UI;
 using LANSANIA.MMC;
 using LANSANIA.Branding;
-using LANSANIA.Branding.Helpers.Misc;
-using LANSANIA.Transformation.Helpers;
 using LANSANIA.Diagnostics;
+using SynchronizationConflictException = LANSANIA.Server.Definition.Services.Exceptions.SynchronizationConflictException;
+using NamingConflictException = LANSANIA.Server.Definition.Services.Exceptions.NamingConflictException;
+using LicenseException = LANSANIA.Server.Definition.Services.Exceptions.LicenseException;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

@@ -1,7 +1,6 @@
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
-using LANSANIA.MMC.SnapIn.Configuration.Properties;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Server.Definition.Services;
@@ -9,6 +8,7 @@ using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Diagnostics.Logging;
+using NamingConflictException = LANSANIA.Server.Definition.Services.Exceptions.NamingConflictException;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

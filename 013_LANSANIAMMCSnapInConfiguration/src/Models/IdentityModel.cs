@@ -3,18 +3,19 @@ using System.Collections.Generic;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
-using LANSANIA.MMC.SnapIn.Configuration.Models.ModelServices;
 using System.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.Server.Definition.Models.Contexts;
-using LANSANIA.MMC.SnapIn.Configuration.Nodes.Base;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
+using SynchronizationConflictException = LANSANIA.Server.Definition.Services.Exceptions.SynchronizationConflictException;
+using NamingConflictException = LANSANIA.Server.Definition.Services.Exceptions.NamingConflictException;
+using LicenseException = LANSANIA.Server.Definition.Services.Exceptions.LicenseException;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Net.Sockets;
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Diagnostics.Logging.Text;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
-using LANSANIA.Server.Extension.Licensing;
-using LANSANIA.Server.Server.Extension.Utilities;
-using LANSANIA.Server.Server.Extension.Common;
 using LANSANIA.Server.Definition.Toolkit;
-using LANSANIA.Server.ContentManagement;
-using LANSANIA.Server.Server.Extension.IO;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Server.Definition.Models.AssemblySource;
@@ -20,7 +14,6 @@ using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using System.Windows.Forms;
-using LANSANIA.Server.Service;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Server.Definition.Models.Base;
 

@@ -1,8 +1,6 @@
 using LANSANIA.MMC.Library;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Providers.CollaborationAdministration;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Static;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Server.Definition.Services;

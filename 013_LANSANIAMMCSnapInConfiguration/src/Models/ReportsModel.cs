@@ -1,11 +1,8 @@
 using System.Collections;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Server.Definition.Models.Contexts;
-using LANSANIA.Server.Definition.Models.Components;
-using LANSANIA.Server.Definition.Providers;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Exceptions;
-using LANSANIA.Server.Definition.Services.Security;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;
@@ -13,12 +10,8 @@ using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.Data;
-using LANSANIA.MMC.Data.UI;
 using LANSANIA.MMC;
 using LANSANIA.Branding;
-using LANSANIA.Branding.Helpers.Misc;
-using LANSANIA.Transformation.Helpers;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

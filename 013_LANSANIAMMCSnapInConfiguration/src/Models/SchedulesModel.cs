@@ -1,6 +1,5 @@
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.MMC.SnapIn.Configuration.Models.ModelServices;
 using System.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 
@@ -124,7 +123,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             scheduleInfo.AssemblyName = "LANSANIA.Server.Extension.dll";
             scheduleInfo.AssemblyType = LANSANIA.Server.Definition.Services.AssemblyType.Dotnet.ToString();
             scheduleInfo.Enabled = false;
-            scheduleInfo.Recurrence = LANSANIA.Server.Definition.Services.RecurrenceType.Daily;
+            scheduleInfo.Recurrence = (int)LANSANIA.Server.Definition.RecurrenceType.Daily;
             // Every entry of processes must be a string; ToArray with typeof(string) throws on any
             // other element type. An empty list gives an empty array.
             scheduleInfo.Processes =  (string[])processes.ToArray(typeof(string));

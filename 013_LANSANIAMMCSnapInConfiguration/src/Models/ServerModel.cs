@@ -8,10 +8,10 @@ using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Server.Definition.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.Net.DataTransfer;
 using LANSANIA.Diagnostics.Logging;
 using System.Collections.Specialized;
 using LANSANIA.Branding;
+using LANSANIA.Clients.Spi.Helpers;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

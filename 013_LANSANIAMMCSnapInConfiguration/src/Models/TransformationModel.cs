@@ -7,7 +7,6 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.SnapIn.Configuration.Controllers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Server.Definition.Models;
@@ -18,11 +17,15 @@ using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using LANSANIA.Transformation.Data;
 using LANSANIA.Transformation.UI;
-using LANSANIA.Transformation.UI.CorrelationStore.WinForms;
 using Syncfusion.Windows.Forms.Tools;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Helpers;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
+using LANSANIA.Clients.Spi.Helpers;
+using SynchronizationConflictException = LANSANIA.Server.Definition.Services.Exceptions.SynchronizationConflictException;
+using NamingConflictException = LANSANIA.Server.Definition.Services.Exceptions.NamingConflictException;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+using LicenseException = LANSANIA.Server.Definition.Services.Exceptions.LicenseException;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models
 {

@@ -13,9 +13,7 @@ using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
-using LANSANIA.Remoting.Proxies;
-using LANSANIA.Server.Definition.Services.Interfaces;
-using LANSANIA.Server.Extension.Services;
+using LANSANIA.Clients.Spi.Helpers;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Integration.Management;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
@@ -20,6 +19,7 @@ using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Server.Definition.Services;
+using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application.DetailPage;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

@@ -11,7 +11,6 @@ using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewApplication;
 using LANSANIA.Remoting;
-using LANSANIA.Security.Cryptography.Licensing.Exceptions;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
 

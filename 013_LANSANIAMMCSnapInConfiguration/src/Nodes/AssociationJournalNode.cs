@@ -15,7 +15,8 @@ using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.IntegrationMethodInfos;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application.DetailPage;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes

@@ -17,15 +17,14 @@ using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
-using LANSANIA.Server.Definition.Models.AssemblySource.Attributes;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Diagnostics;
 using System.Security;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Server.Definition.Models.Base;
-using LANSANIA.Adapter.Integration.Attributes;
 using System.Windows.Forms;
+using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application.DetailPage;
 using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
@@ -78,7 +77,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             // Uses DisplayName as set above, so the caption reflects the name at construction.
             // UpdateConfiguration does not rebuild it after a rename.
             PropertySheetCaption = Resource_AssociationNode_PropertySheet_Caption.GetString(DisplayName);
-            MMC_Verbs |= MMC_VERBS.DELETE;
+            MMC_Verbs |= MMC_VERB.Delete;
 
             this.helpFile = Resource_HelpFile_AssociationNode.GetString();
         }

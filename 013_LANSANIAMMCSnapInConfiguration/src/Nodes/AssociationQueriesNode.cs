@@ -12,7 +12,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
     using System.ComponentModel;
     using LANSANIA.MMC.Library.Forms.Wizard;
     using LANSANIA.Server.Definition.Models;
-    using T = LANSANIA.MMC.SnapIn.Configuration.Resources.Resource;
+    using T = LANSANIA.MMC.SnapIn.Configuration.Resources;
 
     /// <summary>
     /// Scopenode <c>QueriesNode</c> represent category Queries
@@ -83,7 +83,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 
             this.AddNewMenuItem(addQueryPredefinedMethodNode);
 
-            this.MMC_Verbs |= MMC_Verbs.Refresh;
+            this.MMC_Verbs |= MMC_VERB.Refresh;
             this.ViewMode = ViewMode.Report;
 
             this.helpFile = T.Resource_HelpFile_QueriesNode.GetString();

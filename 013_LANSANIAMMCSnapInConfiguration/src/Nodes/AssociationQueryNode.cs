@@ -17,7 +17,6 @@ using LANSANIA.MMC.SnapIn.Configuration.PropertyPages;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.IntegrationMethodInfos;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.SnapIn.Configuration.Misc.UI;
 using Resources = LANSANIA.MMC.SnapIn.Configuration.Resources;
 using PropertyPage = LANSANIA.Adapter.Integration.UI.PropertyPage;
 using ComponentBase = LANSANIA.Adapter.Integration.Runtime.ComponentBase;

@@ -7,7 +7,7 @@ using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
@@ -17,6 +17,7 @@ using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.IntegrationMethodInfos;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
+using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application.DetailPage;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

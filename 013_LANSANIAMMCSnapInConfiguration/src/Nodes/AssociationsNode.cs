@@ -3,12 +3,11 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Serialization;
 
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.MMC.SnapIn.Configuration;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
-using LANSANIA.MMC.SnapIn.Configuration.PropertySheets;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension;
 using LANSANIA.Diagnostics.Logging;

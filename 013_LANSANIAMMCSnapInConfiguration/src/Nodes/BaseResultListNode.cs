@@ -5,9 +5,7 @@ using System.Drawing;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.SnapIn.Configuration.Misc.Extensions;
-using LANSANIA.MMC.SnapIn.Configuration.Misc.Constants;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {
@@ -18,7 +16,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
     public class BaseResultListNode : ResultListNode, IHelpNode
     {
         #region private members
-        private BaseDocumentModel model;
+        protected BaseDocumentModel model;
 
         /// <summary>
         /// Until a subclass sets them, these icon fields keep the enum default, which is then cast

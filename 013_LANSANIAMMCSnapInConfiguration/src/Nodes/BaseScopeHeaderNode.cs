@@ -5,7 +5,7 @@ using LANSANIA.Branding;
 using LANSANIA.Diagnostics;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;

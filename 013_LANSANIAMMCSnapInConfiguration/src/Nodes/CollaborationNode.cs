@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 
 using LANSANIA.Server.Definition.Models;
 
@@ -18,6 +18,7 @@ using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportCollaboration;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
+using NotificationPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Collaboration.NotificationPage;
 
 using WizardForm = LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportCollaboration.WizardForm;
 using MenuItem = LANSANIA.MMC.Library.MenuItem;

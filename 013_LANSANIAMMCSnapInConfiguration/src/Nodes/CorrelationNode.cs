@@ -5,7 +5,7 @@ using System.Threading;
 using System.Net.Sockets;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
@@ -16,7 +16,6 @@ using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Process;
-using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.ProcessImport;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 
@@ -142,7 +141,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 						return Resources.Resource_CorrelationNode_Bidirectional.GetString();
 					return Resources.Resource_CorrelationNode_Unidirectional.GetString();
 				case 4: // Beziehungstyp
-					return LocalisationHelper.ToString(Model.CorrelationInfo.CorrelationType);
+					return LocalisationHelper.ToString((LANSANIA.Adapter.Integration.CorrelationType)Model.CorrelationInfo.CorrelationType);
 				case 5: //Beschreibung
 					return Model.CorrelationInfo.Description;
 				default:

@@ -10,7 +10,6 @@ using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.Transformation.UI;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation;
-using LANSANIA.Server.Extension;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

@@ -1,11 +1,7 @@
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.CollaborationAdministration;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Providers.CollaborationAdministration;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Static;
-using LANSANIA.MMC.SnapIn.Configuration.Nodes.Tasks.CollaborationAdministration;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension;
 using LANSANIA.Server.Definition.Models;
 using System;

@@ -16,20 +16,12 @@ using LANSANIA.Adapter.Integration.UI;
 
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
-using LANSANIA.MMC.Library.Forms.ConfigurationWizard;
-using LANSANIA.MMC.Library.Forms.OperationProgressOverview;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
-using LANSANIA.MMC.SnapIn.Configuration.Agents;
-using LANSANIA.MMC.SnapIn.Configuration.Agents.Parameters;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
-using LANSANIA.MMC.SnapIn.Configuration.Properties;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.Management;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
-using LANSANIA.MMC.SnapIn.Configuration.Security;
-using LANSANIA.MMC.SnapIn.Configuration.AdapterGallery;
 
 using MenuItem = LANSANIA.MMC.Library.MenuItem;
 using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;

@@ -7,6 +7,7 @@ using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension;
 using LANSANIA.Server.Definition.Models;
+using ComponentType = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod.ComponentType;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

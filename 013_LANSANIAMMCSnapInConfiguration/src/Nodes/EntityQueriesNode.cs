@@ -10,6 +10,7 @@ using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Server.Definition.Models.Base;
+using ComponentType = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod.ComponentType;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
     /// <summary>

@@ -16,6 +16,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 	using System.Net.Sockets;
 	using LANSANIA.Diagnostics.Logging;
 	using System.Threading;
+	using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application.DetailPage;
 
 	using DialogResult =
 		System.Windows.Forms.DialogResult;

@@ -11,12 +11,8 @@ using LANSANIA.MMC.Library.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.UI;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.ProsessControl;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.Server.Definition.Models.ServiceSource;
-using LANSANIA.Server.Definition.Models.ServerSource;
 
 using MenuItem = LANSANIA.MMC.Library.MenuItem;
 using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;
@@ -79,7 +75,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 
 
 			// MMC-Verbs
-			MMC_Verbs |= MMCVerbs.Refresh;
+			MMC_Verbs |= MMC_VERB.Refresh;
 			this.ViewMode = Library.ViewMode.Report;
 
 			helpFile = Resources.Resource_HelpFile_ServiceNode.GetString();

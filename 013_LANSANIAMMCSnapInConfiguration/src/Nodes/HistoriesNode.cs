@@ -9,8 +9,8 @@ using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.UI;
 using LANSANIA.Server.Definition.Models.SpoolerSource;
+using MMC;
 
 using MenuItem = LANSANIA.MMC.Library.MenuItem;
 using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;
@@ -62,7 +62,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			this.AddTopMenuItem(clearHistoryEntries);
 
 			// MMC-Verbs
-			base.MMC_Verbs |= MMCVerbs.Refresh;
+			base.MMC_Verbs |= MMC_VERB.Refresh;
 			this.ViewMode = Library.ViewMode.Report;
 
 			helpFile = Resources.Resource_HelpFile_HistoriesNode.GetString();

@@ -1,6 +1,5 @@
 using System;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.SnapIn.Configuration.CustomActions;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
@@ -8,7 +7,7 @@ using LANSANIA.Server.Definition.Models.SpoolerSource;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
-	using Exceptions = LANSANIA.MMC.SnapIn.Configuration.Resources.Resource;
+	using Exceptions = LANSANIA.MMC.SnapIn.Configuration.Resources;
 	using GuiFactories = LANSANIA.MMC.SnapIn.Configuration.Resources.ResourceFactory;
 
 	/// <summary>

@@ -5,7 +5,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 	using LANSANIA.Adapter.Integration.UI;
 	using LANSANIA.MMC.Library;
 	using LANSANIA.MMC.Library.Forms;
-	using LANSANIA.MMC.Library.Forms.PropertySheet;
+	using static LANSANIA.MMC.Library.Forms.PropertySheet;
 	using LANSANIA.MMC.SnapIn.Configuration.Misc;
 	using LANSANIA.MMC.SnapIn.Configuration.Models;
 	using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
@@ -16,9 +16,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 	using System;
 	using System.Drawing;
 	using System.Net.Sockets;
-	using DateFormats = LANSANIA.MMC.SnapIn.Configuration.Resources.Resource;
+	using DateFormats = LANSANIA.MMC.SnapIn.Configuration.Resources;
 	using Definition = LANSANIA.Server.Definition;
-	using Exceptions = LANSANIA.MMC.SnapIn.Configuration.Resources.Resource;
+	using Exceptions = LANSANIA.MMC.SnapIn.Configuration.Resources;
 	using GuiFactories = LANSANIA.MMC.SnapIn.Configuration.Resources.ResourceFactory;
 
 	/// <summary>
@@ -136,8 +136,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 					Model.DeleteIdentityInfo();
 					// The cast chain assumes this node sits exactly four levels below a
 					// CollaborationNode. Moving the node in the tree makes these casts throw.
-					if (((CollaborationNode)((ListNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
-						((CorrelationsNode)((CollaborationNode)((ListNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
+					if (((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
+						((CorrelationsNode)((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
 					}
 					// The item is removed only after DeleteIdentityInfo returns. If that call
 					// throws, the node stays in the list.
@@ -396,8 +396,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			}
 			try {
 				Model.UpdateIdentityInfo();
-				if (((CollaborationNode)((ListNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
-					((CorrelationsNode)((CollaborationNode)((ListNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
+				if (((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
+					((CorrelationsNode)((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
 				}
 			}
 			catch (SynchronizationConflictException) {

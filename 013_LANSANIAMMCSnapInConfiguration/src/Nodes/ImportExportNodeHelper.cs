@@ -5,7 +5,6 @@ using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
 
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
-using LANSANIA.MMC.SnapIn.Configuration.Wizards.CommonPages;
 
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;

@@ -134,7 +134,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			try
 			{
 				
-				if (!processesModel.CollaborationModel.AllowAction(Server.ProtectionType.AdminUser))
+				if (!processesModel.CollaborationModel.AllowAction(ProtectionType.AdminUser))
 				{
 					base.Snapin.ShowMessageBox(Resource_GrantedRights_Insufficient.GetString(), Resource_GrantedRights_Insufficient_Caption.GetString(), MessageBoxButtons.Ok, MessageBoxIcons.Information);
 					return;

@@ -3,7 +3,7 @@ using System.Net.Sockets;
 
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
@@ -14,6 +14,8 @@ using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Server.Extension.Report.UI;
+using DetailPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common.DetailPage;
+using DefaultPage = LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common.DefaultPage;
 
 using Image = System.Drawing.Image;
 

@@ -96,7 +96,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			}
 			
             {
-				if (!reportsModel.CollaborationModel.AllowAction(Server.ProtectionType.AdminUser))
+				if (!reportsModel.CollaborationModel.AllowAction(ProtectionType.AdminUser))
 				{
 					base.Snapin.ShowMessageBox(Resource_GrantedRights_Insufficient.GetString(), Resource_GrantedRights_Insufficient_Caption.GetString(), MessageBoxButtons.Ok, MessageBoxIcons.Information);
 					return;

@@ -3,19 +3,16 @@ using LANSANIA.Server.Definition.Models;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
 using LANSANIA.Diagnostics.Logging;
-using LANSANIA.Diagnostics.Base.Services;
 using LANSANIA.Diagnostics;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Diagnostics.Base;
-using LANSANIA.Diagnostics.Base.Model;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Process;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
-using LANSANIA.MMC.SnapIn.Configuration.Reports;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes

@@ -5,13 +5,14 @@ using LANSANIA.Adapter.Integration;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Schedule;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
+using LANSANIA.Server.Definition.Models;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

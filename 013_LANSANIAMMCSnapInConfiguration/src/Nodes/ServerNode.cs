@@ -11,23 +11,22 @@ using LANSANIA.Diagnostics;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.Branding;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
 
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.SnapIn.Configuration.Adapters.Baseline;
 using LANSANIA.MMC.SnapIn.Configuration.Forms;
-using LANSANIA.MMC.SnapIn.Configuration.Forms.Eventlog;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Collections;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Server;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCollaboration;
+using LANSANIA.Clients.Spi.Helpers;
+using SynchronizationConflictException = LANSANIA.Server.Definition.Services.Exceptions.SynchronizationConflictException;
 using WizardForm = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCollaboration.WizardForm;
 using ImportWizardForm = LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportCollaboration.WizardForm;
 
@@ -62,7 +61,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             // Children are built lazily in SetState once the server reports Running.
             childsInitialized=false;
             displayName = BrandingResource_MMC_AIS_Application_Name.GetString();
-            controlType = typeof(AISRootFormNew);
+            controlType = typeof(AISRootForm);
             supportRunTimePropertyPages = true;
             this.PropertySheetCaption = Resource_ServerNode_PropertySheet_Caption.GetString(displayName);
             
@@ -72,6 +71,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             serverInfoUpdates = new NameValueCollection();
 
             //search the AIS Service
+            try
+            {
             foreach (ServiceController service in ServiceController.GetServices())
             {
                 // Start and Stop are only added to the menu when a Windows service with this name
@@ -81,6 +82,12 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                     this.serviceController = service;
                     break;
                 }
+            }
+            }
+            catch (NotImplementedException)
+            {
+                // No service control here (Mono): the node works without the start and stop items.
+                this.snapin.LogManager.Append(LogLevel.Verbose, "The Windows service AIS2SrvSvc can't be controlled here");
             }
 
 			// start menu item
@@ -213,6 +220,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
         /// </summary>
         public override void OnExpand() 
         {
+            // The node that has no server yet asks for one first; connecting expands it again.
+            if (tag == null)
+            {
+                this.StartServerWizard();
+                return;
+            }
+
             // Clearing the flag before SetState makes a Running server rebuild its collaboration
             // list on every expand, so the tree reflects the server's current list.
             this.childsInitialized = false;

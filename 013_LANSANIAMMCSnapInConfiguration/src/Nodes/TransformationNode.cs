@@ -6,7 +6,7 @@ using LANSANIA.Diagnostics;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms;
-using LANSANIA.MMC.Library.Forms.PropertySheet;
+using static LANSANIA.MMC.Library.Forms.PropertySheet;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Contexts;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;

@@ -1,8 +1,6 @@
 using LANSANIA.Diagnostics;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
-using LANSANIA.MMC.Library.Forms.Display;
-using LANSANIA.MMC.SnapIn.Configuration.Dialogs.Transformation;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.Server.Definition.Models;
@@ -12,6 +10,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
+using MessageBoxButtons = LANSANIA.MMC.Library.MessageBoxButtons;
+using MenuItem = LANSANIA.MMC.Library.MenuItem;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 {

@@ -34,14 +34,16 @@ namespace LANSANIA.MMC.Library.Forms.Wizard
 			subtitleLabel.Size = new Size(384, 28);
 			headerPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			headerPicture.Location = new Point(Width - 56, 5);
+			titleLabel.BackColor = subtitleLabel.BackColor = headerPicture.BackColor = SystemColors.Window;
 			headerPicture.Size = new Size(48, 48);
 			headerPicture.SizeMode = PictureBoxSizeMode.CenterImage;
-			headerPanel.Controls.AddRange(new Control[] { titleLabel, subtitleLabel, headerPicture });
 			headerSeparator.BorderStyle = BorderStyle.Fixed3D;
 			headerSeparator.Location = new Point(0, 58);
 			headerSeparator.Size = new Size(Width, 2);
 			headerSeparator.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			Controls.AddRange(new Control[] { headerSeparator, headerPanel });
+			// The pages reorder the header's labels among their own controls (SetChildIndex), so
+			// they sit on the page itself, above the white header panel.
+			Controls.AddRange(new Control[] { titleLabel, subtitleLabel, headerPicture, headerSeparator, headerPanel });
 		}
 	}
 }

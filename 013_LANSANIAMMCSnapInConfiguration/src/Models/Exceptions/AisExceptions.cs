@@ -56,6 +56,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions
 		SyncLog,
 		SyncLogStore,
 		Functoid,
-		EventAgent
+		EventAgent,
+		Unknown = Undefined
 	}
 }

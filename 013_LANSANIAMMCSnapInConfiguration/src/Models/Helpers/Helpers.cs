@@ -1,9 +1,7 @@
 using System.Security.Cryptography;
 
 using LANSANIA.Server.Definition;
-using LANSANIA.Server.Definition.Constants;
 
-using LANSANIA.MMC.Library.Glue.Configuration;
 using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models.Helpers

@@ -7,10 +7,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.Server.Definition.Constants;
 
-using LANSANIA.MMC.Library.Exceptions;
-using LANSANIA.MMC.Library.Glue.Manifest;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Models.Providers
 {

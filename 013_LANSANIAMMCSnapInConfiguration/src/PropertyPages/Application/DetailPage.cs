@@ -8,7 +8,6 @@ using System.Resources;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.SnapIn.Configuration.Res;
 using LANSANIA.Remoting;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Application

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common
 {

@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
-using LANSANIA.MMC.SnapIn.Configuration.Utils;
-using LANSANIA.Transformation.Utils;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 {
+	using IntegrationMethodInfos = LANSANIA.Server.Definition.Models.IntegrationMethodInfos;
+
 	[ComVisible(false)]
 	public partial class CharacteristicsPage: UserControl, LANSANIA.Adapter.Integration.UI.IPropertyPageContext, LANSANIA.Adapter.Integration.UI.IHelpProvider
 	{

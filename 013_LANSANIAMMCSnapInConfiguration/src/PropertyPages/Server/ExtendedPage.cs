@@ -6,10 +6,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Server
 	using System.Windows.Forms;
 
 
-	using LANSANIA.Server.Configuration;
 
     using LANSANIA.MMC.SnapIn.Configuration.Misc;
-    using LANSANIA.MMC.SnapIn.Configuration.Manager;
     using LANSANIA.MMC.SnapIn.Configuration.Nodes;
     using LANSANIA.MMC.SnapIn.Configuration.Resources;
 

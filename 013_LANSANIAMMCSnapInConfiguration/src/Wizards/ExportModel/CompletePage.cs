@@ -8,8 +8,7 @@ using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions;
 using LANSANIA.MMC.SnapIn.Configuration.Models.Providers;
-using LANSANIA.MMC.SnapIn.Configuration.Models.Providers.RestProviders;
-using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Endpoint.DefaultPeer;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportModel
 {

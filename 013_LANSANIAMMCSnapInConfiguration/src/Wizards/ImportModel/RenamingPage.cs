@@ -10,8 +10,6 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportModel
 	using LANSANIA.MMC.SnapIn.Configuration.Controls;
 	using LANSANIA.MMC.SnapIn.Configuration.Models;
 	using LANSANIA.Server.Definition;
-	using LANSANIA.Server.Definition.Transformations;
-	using LANSANIA.Server.Definition.Transformations.Model;
 
 	#endregion
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
-using LANSANIA.Server.Definition.Models.Proxies;
-using LANSANIA.Server.Definition.Models.Proxies.Exceptions;
 using LANSANIA.Server.Definition.Services.Exceptions;
 
 using LANSANIA.MMC.SnapIn.Configuration.Models;
@@ -14,7 +12,6 @@ using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.Diagnostics;
 
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
-using LANSANIA.MMC.Library.Webservices;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewApplication
 {

@@ -16,8 +16,8 @@ using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Exceptions;
 
 using LANSANIA.Adapter.Integration;
-using LANSANIA.Adapter.Arguments;
 using System.Net.Sockets;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 {

@@ -9,10 +9,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 	using LANSANIA.MMC.Library.Forms.Wizard;
 	using LANSANIA.Branding;
     using System.Collections.Generic;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation.RepositoryBased;
-	using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation.Sequence;
 
-    using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation.TableBased;
 
     /// <summary>
     /// Wizard for a table-based correlation. It runs from the start page through the source and

@@ -9,12 +9,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod
 	using LANSANIA.MMC.Library.Forms.Wizard;
 	using LANSANIA.MMC.SnapIn.Configuration;
 	using LANSANIA.MMC.SnapIn.Configuration.Models;
-	using LANSANIA.Adapter.Basic.Definitions;
 	using LANSANIA.Server.Definition.Models;
-	using LANSANIA.Server.Definition.Models.Operations;
-	using LANSANIA.MMC.SnapIn.Configuration.Operations;
-	using LANSANIA.MMC.SnapIn.Configuration.Resources.Base;
-	using LANSANIA.MMC.SnapIn.Configuration.UserInterface ;
 	using LANSANIA.MMC.SnapIn.Configuration.Resources ;
 	
 	/// <summary>

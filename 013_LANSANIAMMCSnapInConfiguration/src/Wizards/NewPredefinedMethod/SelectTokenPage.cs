@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.Library.Forms.Wizard;
-using LANSANIA.MMC.Library.Forms.Controls;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;
 

@@ -7,10 +7,10 @@ using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Nodes;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.MMC.Library.Forms.Wizard;
-using LANSANIA.MMC.Library.Forms.Controls;
 using LANSANIA.MMC.Library;
 using LANSANIA.Server.Definition.Models.AssemblySource.Proxies;
 using LANSANIA.Server.Definition.Services.Exceptions;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewProcess
 {
