@@ -407,7 +407,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetApplications();
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -419,7 +419,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return this.WebServiceServer.GetApplicationEntities(applicationName);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -431,7 +431,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return this.WebServiceServer.GetAllReports();
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -443,7 +443,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetReportsForContext(entityName);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -455,7 +455,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetReportInstanceAsXml(reportName, parameters);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -467,7 +467,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetReportInstanceAsDocument(reportName, parameters);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -479,7 +479,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetReportParameters(reportName);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -491,7 +491,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetReportTemplateAsXml(reportName);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -503,7 +503,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return this.WebServiceServer.GetReportTemplateAsDocument(reportName);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -515,7 +515,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return this.WebServiceServer.GetAllProcesses();
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -532,7 +532,7 @@ namespace LANSANIA.Web.WebService
 			{
 				 return WebServiceServer.StartProcessAsynch(processName, "Start",identity);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -549,7 +549,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.StartProcessSynch(processName, "Start",identity);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -561,7 +561,7 @@ namespace LANSANIA.Web.WebService
 			{
 				WebServiceServer.AbortProcess(processRunId);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -573,7 +573,7 @@ namespace LANSANIA.Web.WebService
 			{
 				WebServiceServer.SuspendProcess(processRunId);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -585,7 +585,7 @@ namespace LANSANIA.Web.WebService
 			{
 				WebServiceServer.ResumeProcess(processRunId);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -597,7 +597,7 @@ namespace LANSANIA.Web.WebService
 			{
 				return WebServiceServer.GetProcessState(processRunId);
 			}
-			catch (SocketException sex)
+			catch (Exception sex) when (sex is SocketException || sex is RemotingException)
 			{
 				throw HandleSocketException(sex);
 			}
@@ -851,7 +851,7 @@ namespace LANSANIA.Web.WebService
 			}
 		}
 
-		private Exception HandleSocketException(SocketException ex)
+		private Exception HandleSocketException(Exception ex)
 		{
 			server = null;
 			collaboration = null;

@@ -1,0 +1,1 @@
+<%@ Application Inherits="LANSANIA.Web.WebService.Global" %>
