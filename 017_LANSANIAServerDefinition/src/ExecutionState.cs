@@ -25,7 +25,6 @@ namespace LANSANIA.Server.Definition
     Offline,
     Unloading,
     Terminated,
-    TransitionCompleted,
     ShutDown,
     Connected,
     // Names the callers use for the states above: 0 is the state of a unit or core nothing has
@@ -39,6 +38,8 @@ namespace LANSANIA.Server.Definition
     Online = Running,
     Suspending = SuspendRequested,
     Resuming = Resumed,
-    Unknown = Undefined
+    Unknown = Undefined,
+    // The end of a process run: the spooler finishes a unit on Stopped.
+    TransitionCompleted = Stopped
   }
 }

@@ -18,6 +18,9 @@ namespace LANSANIA.Web.WebService.Data {
     String itemDescription;
     String stepDescription;
 
+    /// <summary>For XmlSerializer, which fills the properties.</summary>
+    public GlobalExecutionProgress() {}
+
     /// <summary>
     /// The argument order, item pair before step pair, differs from the field order; callers must
     /// not swap them.

@@ -35,12 +35,14 @@ namespace LANSANIA.Web.WebService.Data
         public ExecutionProcessState ExecutionProcessState
         {
             get { return executionProcessState; }
+            set { executionProcessState = value; }
         }
         private ExecutionProcessState executionProcessState;
         
         public GlobalExecutionProgress ExecutionProgress
         {
             get { return executionProgress; }
+            set { executionProgress = value; }
         }
         private GlobalExecutionProgress executionProgress;
 
