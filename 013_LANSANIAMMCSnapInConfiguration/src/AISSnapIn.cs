@@ -237,6 +237,16 @@ namespace LANSANIA.MMC.SnapIn.Configuration
 		/// </summary>
 		private void InitializeRemoting()
 		{
+			// The server calls back into the objects the snap-in hands it (the infos' contexts),
+			// so the snap-in listens on a pipe of its own, as the tray tool does. A channel name
+			// can be registered only once per AppDomain.
+			if (ChannelServices.GetChannel("pipe") == null)
+			{
+				System.Collections.Hashtable table = new System.Collections.Hashtable();
+				table.Add("pipe", "Auto");
+				pipeChannel = new PipeChannel(table, null, null);
+				ChannelServices.RegisterChannel(pipeChannel, false);
+			}
 		}
 
 		/// <summary>

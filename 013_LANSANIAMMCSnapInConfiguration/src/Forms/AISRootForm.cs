@@ -88,8 +88,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Forms
 				this.cmbMonitoring.Items.Clear();
 				while(idxx.MoveNext())
 				{
-					this.cmbConfiguration.Items.Add(((CollaborationNode)((DictionaryEntry)idxx.Current).Value).CollaborationReferenceInfo.CollaborationInfo.Name);
-					this.cmbMonitoring.Items.Add(((CollaborationNode)((DictionaryEntry)idxx.Current).Value).CollaborationReferenceInfo.CollaborationInfo.Name);
+					this.cmbConfiguration.Items.Add(((CollaborationNode)((DictionaryEntry)idxx.Current).Value).CollaborationReferenceInfo.Name);
+					this.cmbMonitoring.Items.Add(((CollaborationNode)((DictionaryEntry)idxx.Current).Value).CollaborationReferenceInfo.Name);
 				}
 				// The two lists always hold the same number of items, so checking one covers both.
 				// With no collaborations nothing is selected, because setting SelectedIndex to 0

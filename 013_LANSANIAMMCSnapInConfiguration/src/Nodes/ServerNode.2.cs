@@ -9,7 +9,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
     {
         /// <summary>
         /// Opens the server connection wizard for the node that has no server yet. On Finish the
-        /// connection it describes becomes the node's tag, and the node connects to that server.
+        /// connection it describes becomes the node's tag; the node connects to that server and
+        /// lists its collaborations.
         /// </summary>
         private void StartServerWizard()
         {
@@ -27,17 +28,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 config.ChannelSchema = (string)wizard.Settings["ChannelSchema"];
             }
             Connect(config);
+            this.OnExpand();
         }
 
         /// <summary>
         /// Makes the node stand for the server the configuration names and connects to it, as the
-        /// node of a saved console does when it is created with its configuration as tag.
+        /// node of a saved console does when it is created with its configuration as tag; the
+        /// next expand lists the server's collaborations.
         /// </summary>
         public void Connect(RemoteServerConfig config)
         {
             this.tag = config;
             this.Initialize();
-            this.OnExpand();
         }
     }
 }

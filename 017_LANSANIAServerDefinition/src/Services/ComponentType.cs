@@ -49,6 +49,7 @@ namespace LANSANIA.Server.Definition.Services
     CorrelationInfo = Correlation,
     ReportInfo = Report,
     ReportletInfo = Reportlet,
-    Scheduler = Schedule
+    Scheduler = Schedule,
+    EntityTrigger = Journal
   }
 }
