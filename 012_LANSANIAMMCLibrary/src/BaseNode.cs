@@ -459,7 +459,6 @@ namespace LANSANIA.MMC.Library
 			if (PropertySheetIcon != null)
 				propertySheet.Icon = PropertySheetIcon;
 			propertySheet.HelpFile = snapin.HelpFile;
-			propertySheet.PageType = pageType;
 			propertySheet.OnApplyEvent += new EventHandler(OnPropertyPageApplied);
 			propertySheet.OnCancelEvent += new EventHandler(OnPropertyPageCanceled);
 			propertySheet.OnCloseEvent += new EventHandler(OnPropertyPageClosed);
@@ -468,6 +467,8 @@ namespace LANSANIA.MMC.Library
 				propertySheet.Pages.Add(page);
 			if (supportRunTimePropertyPages)
 				CreateRuntimePropertyPages();
+			// After the runtime pages, which may choose the page to open with.
+			propertySheet.PageType = pageType;
 		}
 
 		/// <summary>

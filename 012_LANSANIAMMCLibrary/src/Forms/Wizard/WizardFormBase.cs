@@ -8,7 +8,7 @@ namespace LANSANIA.MMC.Library.Forms.Wizard
 	/// <summary>
 	/// Buttons a wizard page enables (SetWizardButtons). Cancel is always available; a page
 	/// without Next gets a disabled Next button. Finish, DisabledFinish and Close turn the Next
-	/// button into the Finish (or Close) button.
+	/// button into the Finish (or Close) button, or add it beside Next where the page asks for both.
 	/// </summary>
 	[Flags]
 	public enum WizardButton
@@ -146,9 +146,13 @@ namespace LANSANIA.MMC.Library.Forms.Wizard
 		{
 			backButton.Enabled = (flags & WizardButton.Back) != 0 && history.Count > 0;
 			bool finish = (flags & (WizardButton.Finish | WizardButton.DisabledFinish | WizardButton.Close)) != 0;
+			bool next = (flags & WizardButton.Next) != 0;
 			finishButton.Visible = finish;
-			nextButton.Visible = !finish;
-			nextButton.Enabled = (flags & WizardButton.Next) != 0;
+			// A page that asks for Next and Finish together gets both, Next left of Finish.
+			nextButton.Visible = !finish || next;
+			nextButton.Left = finish && next ? finishButton.Left - 75 - 8 : finishButton.Left;
+			backButton.Left = nextButton.Left - 75;
+			nextButton.Enabled = next;
 			finishButton.Enabled = (flags & (WizardButton.Finish | WizardButton.Close)) != 0;
 			finishButton.Text = Resources.Common.ResourceManager.GetString((flags & WizardButton.Close) != 0 ? "CloseButton_Text" : "FinishButton_Text");
 			AcceptButton = finish ? finishButton : nextButton;
