@@ -14,8 +14,8 @@ using Xunit;
 // whose process Import is FrontOffice.Processes' ProductImport; it listens on the fixed ports 9312-9315.
 public class Server : IDisposable
 {
-	public const string Demo = "<CollaborationInfo><Name>Demo</Name><DisplayName>Demo</DisplayName><ComponentName>Collaboration</ComponentName><ProcessInfos><ProcessInfo>"
-		+ "<Name>Import</Name><DisplayName>Import</DisplayName><AssemblyType>Static</AssemblyType><AssemblyName>FrontOffice.Processes</AssemblyName>"
+	public const string Demo = "<CollaborationInfo><Name>Demo</Name><DisplayName>Demo</DisplayName><ComponentName>Collaboration</ComponentName><AssemblyName>LANSANIA.Adapter.dll</AssemblyName><TypeFullName>LANSANIA.Adapter.Integration.CollaborationBase</TypeFullName><ProcessInfos><ProcessInfo>"
+		+ "<Name>Import</Name><DisplayName>Import</DisplayName><AssemblyType>Static</AssemblyType><AssemblyName>FrontOffice.Processes.dll</AssemblyName>"
 		+ "<TypeFullName>FrontOffice.Processes.ProductImport</TypeFullName><ComponentName>ProductImport</ComponentName></ProcessInfo></ProcessInfos></CollaborationInfo>";
 	Process process;
 
@@ -111,10 +111,16 @@ public class ServerTests
 		Assert.Equal("Copy;Demo;", ServerService.Create().Collaborations());
 	}
 
-	[Fact(Skip = "015 ServerConfigServices.GetCollaboration returns a remoting proxy, which Mono's SOAP formatter cannot serialize")]
+	[Fact]
 	public void ClientGetsCollaborationAndReadsIt()
 	{
-		Assert.True(Server.Client().GetCollaboration("Demo").HasConfiguration("ProcessInfos/Import"));
+		IConfigCollaboration demo = Server.Client().GetCollaboration("Demo");
+		Assert.True(demo.HasConfiguration("ProcessInfos/Import"));
+		string configuration = demo.GetConfiguration("ProcessInfos/Import").Replace("<BackOfficeEntityName>Products<", "<BackOfficeEntityName>Items<");
+		demo.SetConfiguration("ProcessInfos/Import", configuration);
+		demo.ReloadCollaboration();
+		Assert.Contains("<BackOfficeEntityName>Items<", demo.GetConfiguration("ProcessInfos/Import"));
+		Assert.Throws<LANSANIA.Clients.Spi.Exceptions.AisComponentNotExistingException>(() => Server.Client().GetCollaboration("Nothing"));
 	}
 
 	[Fact]

@@ -35,14 +35,8 @@ namespace SampleAdapters.Tests
 			if (infos != null) infos.Add(info);
 			T component = create();
 			info.Reference = component;
-			component.Context = info.Context ?? new NameContext(info);
+			component.Context = info.Context;
 			return component;
-		}
-
-		/// <summary>017 has no QueryContext and AssociationContext yet: this gives such a component its name.</summary>
-		class NameContext : LANSANIA.Server.Definition.Models.Contexts.ContextBase
-		{
-			public NameContext(DocumentBase info) : base(info) { }
 		}
 
 		public static BackOffice.Adapter.BackOfficeAdapter BackOffice(string dir, out ApplicationInfo app)

@@ -187,6 +187,17 @@ public class ServerTests : IDisposable
 	}
 
 	[Fact]
+	public void StoppedCollaborationStartsAgainWhenRequested()
+	{
+		Console("AIS /M /ES");
+		ConfigServices().ImportCollaboration(Package("Desk"), "Desk", "Desk");
+		Server().GetCollaboration("Desk").Stop();
+		Assert.Equal(Cfg.Running, ConfigServices().GetCollaboration("Desk").ExecutionState);
+		Assert.Null(ConfigServices().GetCollaboration("Nothing"));
+		Assert.Equal(0, Shutdown());
+	}
+
+	[Fact]
 	public void SettingsSurviveARestart()
 	{
 		Console("AIS /M /ES");

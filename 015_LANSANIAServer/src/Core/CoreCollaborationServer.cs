@@ -834,7 +834,8 @@ namespace LANSANIA.Server.Core
 		#region CoreCollaborationServer as remote object
         private void RegisterChannel()
         {
-            string channelName = this.coreContext.InstanceName + "CollaborationServer" + this.collaborationName;
+            // Unique per start: remoting hands back a cached proxy for an object URI it has seen.
+            string channelName = this.coreContext.InstanceName + "CollaborationServer" + this.collaborationName + "." + Guid.NewGuid().ToString("N");
             if (this.coreContext.CoreExecutionInfo.ChannelSchema.ToLower().Equals("tcp"))
             {
                 if (tcpChannel == null)
@@ -847,6 +848,8 @@ namespace LANSANIA.Server.Core
                     System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider clientProv = new System.Runtime.Remoting.Channels.BinaryClientFormatterSinkProvider();
                     System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider serverProv = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
                     serverProv.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                    // SOAP clients of the config services get this channel's URL first in its ObjRef.
+                    serverProv.Next = new System.Runtime.Remoting.Channels.SoapServerFormatterSinkProvider();
 
                     this.tcpChannel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel(properties, clientProv, serverProv);
 

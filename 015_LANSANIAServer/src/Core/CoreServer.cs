@@ -401,7 +401,8 @@ namespace LANSANIA.Server.Core
                 return collaborationRefInfo.Service as ICollaborationService;
             }
 
-            // Create the collaboration server instance.
+            // Create the collaboration server instance (in place of a stopped one).
+            collaborationRefInfo.Service = null;
             ICollaborationService collaborationServer =
                 this.CreateCoreCollaborationServer(collaborationRefInfo);
 

@@ -577,7 +577,8 @@ namespace LANSANIA.Server.Services
 			// from the same path.
 			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				string key = assembly.CodeBase;
+				// Dynamic modules (e.g. the XmlSerializer's) have no CodeBase and throw on it.
+				string key = assembly.IsDynamic ? null : assembly.CodeBase;
 
 				if (key == codeBase)
 				{
@@ -632,12 +633,12 @@ namespace LANSANIA.Server.Services
 
             SyncLogInfoServices syncLogInfoServices = coreCollaborationServer.SyncLogInfoServices;
 
-			if (transformationInfo.SourceSyncLogName == null || !syncLogInfoServices.Contains(transformationInfo.SourceSyncLogName))
+			if (transformationInfo.SourceSyncLogName == null || !syncLogInfoServices.Contains(new string[] { transformationInfo.SourceSyncLogName }))
 			{
 				return null;
 			}
 
-            if (transformationInfo.TargetSyncLogName == null || !syncLogInfoServices.Contains(transformationInfo.TargetSyncLogName))
+            if (transformationInfo.TargetSyncLogName == null || !syncLogInfoServices.Contains(new string[] { transformationInfo.TargetSyncLogName }))
             {
                 return null;
             }

@@ -440,12 +440,13 @@ namespace LANSANIA.Server.Services.Config
                 // The second argument, false, registers the channel without security.
                 ChannelServices.RegisterChannel(tcpChannel, false);
                 configChannel = tcpChannel;
-                // The object is marshalled under the URI before the URLs are read, and the first
-                // URL is taken as the public address.
-                RemotingServices.Marshal(this, channelUri,
-                    typeof(ICollaborationConfigServices));
+                // The object is marshalled under the URI (and its class, so that Mono's proxies of
+                // it can travel on over SOAP) before the URLs are read, and the first URL is taken
+                // as the public address.
+                RemotingServices.Marshal(this, channelUri);
                 string[] urls = tcpChannel.GetUrlsForUri(channelUri);
                 configServicesUrl = urls[0];
+                AppDomain.CurrentDomain.SetData("ConfigServices", this);
             }
         }
 

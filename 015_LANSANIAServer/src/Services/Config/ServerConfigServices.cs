@@ -123,10 +123,11 @@ namespace LANSANIA.Server.Services.Config
     private ICollaborationConfigServices GetCollaboration(string collaborationName)
     {
       ICollaborationService collaborationService = ServerService.GetCollaboration(collaborationName);
+      if (collaborationService == null) return null;
       string collaborationConfigServicesUrl = collaborationService.CollaborationConfigServicesUrl;
-      // Returns a remoting proxy; no connection is made until the first call on it, so an
-      // unreachable URL fails later, not here.
-      ICollaborationConfigServices collaborationConfigServices = (ICollaborationConfigServices)Activator.GetObject(typeof(ICollaborationConfigServices), collaborationConfigServicesUrl);
+      // The object as its AppDomain hands it out (a proxy made from its ObjRef): Mono's SOAP
+      // formatter cannot pass on a proxy made from the URL (Activator.GetObject).
+      ICollaborationConfigServices collaborationConfigServices = (ICollaborationConfigServices)((ServerInfoServices)ServerService.ServerInfoServices).GetServerInfo().CollaborationReferenceInfos[collaborationName].AppDomain.GetData("ConfigServices");
       return collaborationConfigServices;
     }
 
