@@ -103,7 +103,8 @@ namespace Transformation.Tests
 				functoids.Add(functoid);
 			}
 			collaboration.Context = Of<ICollaborationContext>("get_Name", "Collaboration",
-				"get_FunctoidContexts", List<IFunctoidContexts>(contexts), "get_Functoids", List<IFunctoids>(functoids));
+				"get_FunctoidContexts", List<IFunctoidContexts>(contexts), "get_Functoids", List<IFunctoids>(functoids),
+				"get_Correlations", List<ICorrelations>(new ArrayList()), "get_Applications", List<IApplications>(new ArrayList()));
 			return collaboration;
 		}
 	}

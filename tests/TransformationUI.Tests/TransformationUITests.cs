@@ -15,6 +15,7 @@ using LANSANIA.Transformation.UI;
 using LANSANIA.Transformation.UI.Controls;
 using LANSANIA.Transformation.UI.ExpressionEditor;
 using Syncfusion.Windows.Forms.Tools;
+using Transformation.Tests;
 using Xunit;
 
 namespace TransformationUI.Tests
