@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
@@ -46,7 +47,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportCollaboration
 			this.Parent.Cursor = Cursors.WaitCursor;
 			try
 			{
-				collaborationModel.ExportCollaboration((string)Settings["ZipFileName"], (string)Settings["AdminPassword"],
+				collaborationModel.ExportCollaboration(Path.GetDirectoryName((string)Settings["ZipFileName"]), (string)Settings["AdminPassword"],
 					(string)Settings["UserPassword"], (DateTime)Settings["ExpirationDate"]);
 			}
 			catch (SocketException)

@@ -62,8 +62,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportCollaboration
 				return false;
 			if (tbFile.Text.Length == 0)
 			{
-				CollaborationModel collaborationModel = (CollaborationModel)Settings["CollaborationModel"];
-				tbFile.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), collaborationModel.ExportFileName());
+				tbFile.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
 			SetButtons();
 			return true;
@@ -77,7 +76,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportCollaboration
 
 		public override string OnWizardNext()
 		{
-			Settings["ZipFileName"] = Path.GetFullPath(tbFile.Text.Trim());
+			// The box names the folder: CollaborationModel.ExportCollaboration writes the archive
+			// there, named after the collaboration.
+			Settings["ZipFileName"] = Path.Combine(Path.GetFullPath(tbFile.Text.Trim()), ((CollaborationModel)Settings["CollaborationModel"]).ExportFileName());
 			Settings["AdminPassword"] = tbAdminPassword.Text;
 			Settings["UserPassword"] = tbUserPassword.Text;
 			Settings["ExpirationDate"] = cbExpires.Checked ? dtpExpiration.Value.Date : DateTime.MaxValue;
