@@ -517,6 +517,7 @@ namespace LANSANIA.MMC.Library
 
 		public virtual void OnPropertyPageCanceled(object sender, EventArgs e)
 		{
+			snapin.ClosePropertySheet(propertySheet);
 		}
 
 		public virtual void OnPropertyPageClosed(object sender, EventArgs e)

@@ -69,6 +69,8 @@ namespace LANSANIA.MMC.Library {
 			if (Children == null) return;
 
 			childNodes.Add (node);
+			// Result items have no scope item of their own; their ParentNode is this node.
+			node.ParentHScopeItem = HScopeItem;
             
 			// If HScopeItem is zero, sdi keeps its default nState of 0, so the child is stored but
 			// not shown.

@@ -735,7 +735,8 @@ namespace LANSANIA.MMC.Library.Forms
 		private void PropertySheet_Closing(object sender, CancelEventArgs e)
 		{
 			// Closing without FakeClose, for example with the caption bar X, is handled as Cancel.
-			if (!closed)
+			// Mono raises Closing already when OK sets DialogResult, before the pages applied.
+			if (!closed && DialogResult != DialogResult.OK)
 			{
 				onCancelClick(sender, e);
 			}

@@ -152,5 +152,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 			}
 			return (IIdentityProviderModel[])list.ToArray(typeof(IIdentityProviderModel));
 		}
+
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.ExportOperationParameters(Service.ExportApplication, Name, exportZipFileName));
+		}
 	}
 }

@@ -133,5 +133,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
 
 		#endregion
+
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.MultiExportOperationParameters(Service.ExportApplications, exportZipFileName));
+		}
+
+		public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+		{
+			Import(new Providers.ImportOperationParameters(Service.ImportApplications, importZipFileName, topLevelRenames));
+		}
+
+		public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+		{
+			Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, importFileName);
+			ValidateImportFile(parameters);
+			topLevelDisplayNames = parameters.TopLevelDisplayNames;
+			return (bool) parameters.ReturnValue;
+		}
 	}
 }

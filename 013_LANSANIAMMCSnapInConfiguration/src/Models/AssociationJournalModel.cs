@@ -370,5 +370,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
             return true;
         }
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportJournal, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, Name, exportZipFileName));
+        }
     }
 }

@@ -342,5 +342,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
         #endregion Interface Implementation
 
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportAssociation, EntityModel.ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, Name, exportZipFileName));
+        }
     }
 }

@@ -264,5 +264,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             return relViewModel;
         }
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.MultiExportOperationParameters(Service.ExportQueries, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, exportZipFileName));
+        }
+
+        public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+        {
+            Import(new Providers.ImportOperationParameters(Service.ImportQueries, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, importZipFileName, topLevelRenames));
+        }
+
+        public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+        {
+            Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, importFileName);
+            ValidateImportFile(parameters);
+            topLevelDisplayNames = parameters.TopLevelDisplayNames;
+            return (bool) parameters.ReturnValue;
+        }
     }
 }

@@ -374,5 +374,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
         #endregion Check For Constant Value Invocation Methods
 
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportQuery, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, Name, exportZipFileName));
+        }
     }
 }

@@ -179,5 +179,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 				return this.Document;
 			}
 		}
+
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.ExportOperationParameters(Service.ExportService, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, Name, exportZipFileName));
+		}
 	}
 }

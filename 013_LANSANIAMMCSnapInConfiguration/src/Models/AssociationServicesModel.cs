@@ -182,6 +182,24 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 			return associationServiceModel;
 		}
 		#endregion
+
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.MultiExportOperationParameters(Service.ExportServices, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, exportZipFileName));
+		}
+
+		public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+		{
+			Import(new Providers.ImportOperationParameters(Service.ImportServices, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, importZipFileName, topLevelRenames));
+		}
+
+		public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+		{
+			Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, AssociationModel.EntityModel.ApplicationModel.ApplicationInfo.Name, AssociationModel.EntityModel.EntityInfo.Name, AssociationModel.AssociationInfo.Name, importFileName);
+			ValidateImportFile(parameters);
+			topLevelDisplayNames = parameters.TopLevelDisplayNames;
+			return (bool) parameters.ReturnValue;
+		}
 	}
 	#endregion
 }

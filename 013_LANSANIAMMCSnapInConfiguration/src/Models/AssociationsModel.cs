@@ -176,5 +176,22 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 		#endregion
 
 
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.MultiExportOperationParameters(Service.ExportAssociations, ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, exportZipFileName));
+		}
+
+		public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+		{
+			Import(new Providers.ImportOperationParameters(Service.ImportAssociations, ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, importZipFileName, topLevelRenames));
+		}
+
+		public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+		{
+			Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, importFileName);
+			ValidateImportFile(parameters);
+			topLevelDisplayNames = parameters.TopLevelDisplayNames;
+			return (bool) parameters.ReturnValue;
+		}
 	}
 }

@@ -156,8 +156,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
 		/// <summary>
 		/// Builds the property pages of the component's own IConfiguration for the node's sheet.
-		/// The component's configuration is applied after its pages stored their data, so the
-		/// node's apply handler reads it through OnPropertyPageAppliedHelper. An unconfigured
+		/// The component's configuration is applied after the pages stored their data, so the
+		/// node's close handler reads it through OnPropertyPageAppliedHelper. An unconfigured
 		/// component opens the sheet on its first page, with Apply enabled.
 		/// </summary>
 		public void CreateRuntimePropertyPagesHelper(ref PropertySheet propertySheet, object component, bool isConfigured, string displayName,
@@ -166,14 +166,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 			ComponentConfiguratorUI configurator = new ComponentConfiguratorUI(null, component as LANSANIA.Adapter.Integration.Runtime.ComponentBase, null, isConfigured);
 			this.componentConfiguration = configurator;
 			propertyPages = configurator.PropertyPages;
-			EventHandler apply = new EventHandler(configurator.PropertySheetApply);
-			foreach (PropertyPage page in propertyPages)
-			{
-				PropertyPage current = page;
-				// The page's control subscribes when the sheet creates it, just before it
-				// initializes the page; the configurator then follows it on apply.
-				current.OnInitializeFormEvent += delegate { current.OnApplyEvent -= apply; current.OnApplyEvent += apply; };
-			}
+			// The sheet raises its apply after every changed page stored its data, so an apply of
+			// any page (the node's own General page too) confirms the component's configuration.
+			propertySheet.OnApplyEvent += new EventHandler(configurator.PropertySheetApply);
 			propertySheet.OnCancelEvent += new EventHandler(configurator.PropertySheetCancel);
 			propertySheet.OnCloseEvent += new EventHandler(configurator.PropertySheetClose);
 			activateApply = configurator.ActivateApply && propertyPages.Length > 0;

@@ -135,6 +135,15 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 			throw new NotImplementedException("The method 'Export' is not implemented.");
 		}
 
+		/// <summary>
+		/// Exports the document through the server method the parameters name, as the models'
+		/// Export(string) overrides call it.
+		/// </summary>
+		protected void Export(ExportOperationParameters exportOperationParameters)
+		{
+			InvokeVerb(new InvokeOperationDelegate(ExportImp), exportOperationParameters);
+		}
+
 		bool IExportProvider.Enabled
 		{
 			get { return this.CanExport(false); }

@@ -204,5 +204,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
         }
 
         #endregion Model Factory Methods
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.MultiExportOperationParameters(Service.ExportEntities, ApplicationModel.ApplicationInfo.Name, exportZipFileName));
+        }
+
+        public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+        {
+            Import(new Providers.ImportOperationParameters(Service.ImportEntities, ApplicationModel.ApplicationInfo.Name, importZipFileName, topLevelRenames));
+        }
+
+        public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+        {
+            Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, ApplicationModel.ApplicationInfo.Name, importFileName);
+            ValidateImportFile(parameters);
+            topLevelDisplayNames = parameters.TopLevelDisplayNames;
+            return (bool) parameters.ReturnValue;
+        }
     }
 }

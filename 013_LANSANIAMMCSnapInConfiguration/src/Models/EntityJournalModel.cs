@@ -253,5 +253,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 			}
 		}
     #endregion
+
+    public override void Export(string exportZipFileName)
+    {
+      Export(new Providers.ExportOperationParameters(Service.ExportJournal, EntityModel.ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, Name, exportZipFileName));
+    }
   }
 }

@@ -415,5 +415,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 return ((IIdentityProvider)EntityInfo.Reference);
             }
         }
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportEntity, ApplicationModel.ApplicationInfo.Name, Name, exportZipFileName));
+        }
     }
 }

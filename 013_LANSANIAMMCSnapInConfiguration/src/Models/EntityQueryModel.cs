@@ -336,5 +336,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
         }
 
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportQuery, EntityModel.ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, Name, exportZipFileName));
+        }
     }
 }

@@ -143,5 +143,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             get { return reportletExposed; }
             set { reportletExposed = value; }
         }
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportReportlet, EntityModel.ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, Name, exportZipFileName));
+        }
     }
 }

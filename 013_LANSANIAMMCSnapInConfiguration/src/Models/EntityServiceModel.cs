@@ -170,5 +170,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
         private EntityServicesModel entityServicesModel;
         private string name;
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportService, EntityModel.ApplicationModel.ApplicationInfo.Name, EntityModel.EntityInfo.Name, Name, exportZipFileName));
+        }
     }
 }

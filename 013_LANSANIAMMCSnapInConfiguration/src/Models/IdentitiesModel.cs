@@ -198,5 +198,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
     {
       return new IdentityModel(this.LogManager, this.ApplicationModel, this, this.IdentityInfos[index]);
     }
+
+    public override void Export(string exportZipFileName)
+    {
+      Export(new Providers.MultiExportOperationParameters(Service.ExportIdentities, ApplicationModel.ApplicationInfo.Name, exportZipFileName));
+    }
+
+    public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+    {
+      Import(new Providers.ImportOperationParameters(Service.ImportIdentities, ApplicationModel.ApplicationInfo.Name, importZipFileName, topLevelRenames));
+    }
+
+    public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+    {
+      Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, ApplicationModel.ApplicationInfo.Name, importFileName);
+      ValidateImportFile(parameters);
+      topLevelDisplayNames = parameters.TopLevelDisplayNames;
+      return (bool) parameters.ReturnValue;
+    }
   }
 }

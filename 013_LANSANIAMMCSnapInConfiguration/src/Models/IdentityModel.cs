@@ -358,5 +358,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             }
         }
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportIdentity, ApplicationModel.ApplicationInfo.Name, Name, exportZipFileName));
+        }
     }
 }

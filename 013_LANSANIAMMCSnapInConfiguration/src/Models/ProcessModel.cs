@@ -232,5 +232,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             set {this.processIntegrationMethodInfoChanged = value; }
         }
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportProcess, Name, exportZipFileName));
+        }
     }
 }

@@ -149,5 +149,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             }
         }
         #endregion
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.ExportOperationParameters(Service.ExportReport, Name, exportZipFileName));
+        }
     }
 }

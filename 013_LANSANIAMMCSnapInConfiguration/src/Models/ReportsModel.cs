@@ -136,5 +136,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             CollaborationModel.ReportsModel.ReportInfos.AddSorted(info, "DisplayName");
             return reportModel;
         }
+
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.MultiExportOperationParameters(Service.ExportReports, exportZipFileName));
+        }
+
+        public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+        {
+            Import(new Providers.ImportOperationParameters(Service.ImportReports, importZipFileName, topLevelRenames));
+        }
+
+        public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+        {
+            Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, importFileName);
+            ValidateImportFile(parameters);
+            topLevelDisplayNames = parameters.TopLevelDisplayNames;
+            return (bool) parameters.ReturnValue;
+        }
     }
 }

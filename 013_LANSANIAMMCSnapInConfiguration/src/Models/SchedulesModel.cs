@@ -142,5 +142,22 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
         }
 
+        public override void Export(string exportZipFileName)
+        {
+            Export(new Providers.MultiExportOperationParameters(Service.ExportSchedules, exportZipFileName));
+        }
+
+        public override void Import(string importZipFileName, System.Collections.Specialized.NameValueCollection topLevelRenames)
+        {
+            Import(new Providers.ImportOperationParameters(Service.ImportSchedules, importZipFileName, topLevelRenames));
+        }
+
+        public override bool ValidateImportFile(string importFileName, out string[] topLevelDisplayNames)
+        {
+            Providers.ValidateImportFileOperationParameters parameters = new Providers.ValidateImportFileOperationParameters(Service.ValidateImportFile, importFileName);
+            ValidateImportFile(parameters);
+            topLevelDisplayNames = parameters.TopLevelDisplayNames;
+            return (bool) parameters.ReturnValue;
+        }
     }
 }

@@ -393,5 +393,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 		}
 
 		#endregion
+
+		public override void Export(string exportZipFileName)
+		{
+			Export(new Providers.ExportOperationParameters(Service.ExportTransformation, Name, exportZipFileName));
+		}
 	}
 }

@@ -13,6 +13,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards
 	public class StartPage : WizardPageExterior
 	{
 		private string wizardType;
+		private bool adapterExtension;
 
 		public StartPage(string wizardType)
 		{
@@ -23,10 +24,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards
 		}
 
 		/// <summary>
-		/// The adapter-extension wizard names its welcome page after the kind of node it adds.
+		/// The adapter-extension wizard names its welcome page after the kind of node it adds; that
+		/// name is also the component type its SelectionPage lists ("nodeTypeSelection") and the
+		/// header image it shows ("nodeTypeCapital").
 		/// </summary>
 		public StartPage(AdapterExtensionType adapterExtensionType) : this(WizardType(adapterExtensionType))
 		{
+			this.adapterExtension = true;
 		}
 
 		private static string WizardType(AdapterExtensionType adapterExtensionType)
@@ -70,6 +74,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards
 					description.Append(Environment.NewLine).Append(Environment.NewLine).Append(text);
 			}
 			lblDescription.Text = description.ToString();
+			if (adapterExtension)
+				Settings["nodeTypeSelection"] = Settings["nodeTypeCapital"] = wizardType;
 
 			SetWizardButtons(WizardButton.Next | WizardButton.Cancel);
 			return true;

@@ -30,11 +30,8 @@ namespace LANSANIA.Server.Definition.Services
     EventAgent,
     // Kinds named after the component base classes (name without "Base") and the assembly source.
     Collaboration,
-    Iterator,
     BusinessObject,
     DocumentObject,
-    Governance,
-    ServiceInterface,
     Proxy,
     Custom,
     UcWebControl,
@@ -50,6 +47,11 @@ namespace LANSANIA.Server.Definition.Services
     ReportInfo = Report,
     ReportletInfo = Reportlet,
     Scheduler = Schedule,
-    EntityTrigger = Journal
+    EntityTrigger = Journal,
+    // The assembly source's names of the adapter kinds by what their methods return: iterators
+    // (queries), AIS documents (reportlets), void or a value (services).
+    Iterator = Query,
+    Governance = Reportlet,
+    ServiceInterface = Service
   }
 }

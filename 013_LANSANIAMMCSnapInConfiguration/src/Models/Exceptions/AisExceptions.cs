@@ -14,7 +14,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions
 		/// </summary>
 		NameAlreadyExists,
 		NameInvalid,
-		None
+		None,
+		// The server enum's other names of the same values, which its ToString may give and
+		// NamingConflictException parses by name.
+		AlreadyExists = NameAlreadyExists,
+		IdenticalName = NameAlreadyExists,
+		InvalidName = NameInvalid,
+		NotValid = NameInvalid
 	}
 
 	/// <summary>

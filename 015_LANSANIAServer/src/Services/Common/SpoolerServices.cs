@@ -1014,7 +1014,7 @@ namespace LANSANIA.Server.Services.Common
 					//
 					// schedule
 					//
-					scheduleInfo = coreCollaborationServer.ScheduleInfoServices.GetScheduleInfo(executionInstance.SpoolerUnit.Name);
+					scheduleInfo = coreCollaborationServer.CollaborationInfo.ScheduleInfos[executionInstance.SpoolerUnit.Name];
 					if (scheduleInfo != null)
 					{
 						// Schedule exists then disable it!

@@ -913,7 +913,7 @@ namespace LANSANIA.Server.Services.Common
             }
 
 
-            return ConvertProcessId(coreProcessInfo.ProcessId);
+            return ConvertProcessId(coreProcessInfo == null ? null : coreProcessInfo.ProcessId);
         }
 
         /// <summary>
