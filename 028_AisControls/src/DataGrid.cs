@@ -244,7 +244,7 @@ namespace AisControls
                         throw new Exception(exHelper);
                     }
                     // create columns if not defined
-                    if (this._columns == null)
+                    if (this._columns == null || this._columns.Count == 0)
                     {
                         this._columns = new DataGridColumnCollection();
                         for (int i=0; i<dataView.Table.Columns.Count; i++)

@@ -98,7 +98,7 @@ public class ServerWebServiceTests
 	}
 
 	// The AisControls example (028) in the web server: the report's data, and its chart as a PNG.
-	[Fact(Skip = "Reports fail in the server: 017 has no IntegrationParameterContext, so GetReportParameters meets a null parameter context.")]
+	[Fact]
 	public void ExamplePageShowsTheReportAndItsChart()
 	{
 		Uri page = new Uri("http://127.0.0.1:" + server.Port + "/example/Default.aspx");
