@@ -22,6 +22,9 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		private string physicalDirectory;
 		private EndOfSendNotification endOfSendNotificationCallback;
 		private object endOfSendNotificationData;
+		// Set by FlushResponse until more body bytes come. Mono's final flush of an empty buffer sends
+		// a chunk's closing CRLF with no chunk before it, which would break the chunked body.
+		private bool flushed;
 		
 		public AisWorkerRequest(IAspNetContext context, string virtualDirectory, string physicalDirectory)
 		{
@@ -108,6 +111,7 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		{
 			Trace.WriteLine("Enter: FlushResponse()");
 			response.OutputStream.Flush();
+			flushed = true;
 			Trace.WriteLine("Leave: FlushResponse()");
 		}
 
@@ -221,7 +225,10 @@ namespace LANSANIA.Web.WebServer.Server.AspNetSupport
 		public override void SendResponseFromMemory(byte[] data, int length)
 		{
 			Trace.WriteLine("Enter: SendResponseFromMemory(length=" + length + ")");
-			response.OutputStream.Write(data, 0, length);
+			if (!(flushed && length == 2 && data[0] == 13 && data[1] == 10)) {
+				response.OutputStream.Write(data, 0, length);
+			}
+			flushed = false;
 			Trace.WriteLine("Leave: SendResponseFromMemory()");
 		}
 

@@ -23,6 +23,9 @@ public class WebServerTests
 			+ "public class Echo : System.Web.IHttpHandler { public bool IsReusable { get { return true; } }\n"
 			+ "public void ProcessRequest(System.Web.HttpContext c) { c.Response.Write(c.Request.HttpMethod + \" \" + c.Request[\"x\"] + \" \""
 			+ " + System.AppDomain.CurrentDomain.GetData(\"CollaborationCaption\") + \" \" + System.AppDomain.CurrentDomain.GetData(\"ServerUrl\")); } }");
+		File.WriteAllText(Path.Combine(dir, "End.ashx"), "<%@ WebHandler Language=\"C#\" Class=\"End\" %>\n"
+			+ "public class End : System.Web.IHttpHandler { public bool IsReusable { get { return true; } }\n"
+			+ "public void ProcessRequest(System.Web.HttpContext c) { c.Response.Clear(); c.Response.Write(\"<a>1</a>\"); c.Response.Flush(); c.Response.End(); } }");
 		foreach (Type t in new[] { typeof(AspNetHost), typeof(AisWebServerConfigurator) })
 			File.Copy(t.Assembly.Location, Path.Combine(dir, "bin", Path.GetFileName(t.Assembly.Location)));
 		return dir;
@@ -50,6 +53,22 @@ public class WebServerTests
 			Assert.Equal("GET a Coll tcp://127.0.0.1:1/Server.Configuration", client.DownloadString(url + "?x=a"));
 			client.Headers["Content-Type"] = "application/x-www-form-urlencoded";
 			Assert.Equal("POST b Coll tcp://127.0.0.1:1/Server.Configuration", client.UploadString(url, "x=b"));
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// A page that flushes and then ends (the report's ShowXml) sends its whole body, chunked.
+	[Fact]
+	public void FlushThenEndSendsWholeBody()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			Assert.Equal("<a>1</a>", new WebClient().DownloadString("http://127.0.0.1:" + port + "/c/End.ashx"));
 		}
 		finally {
 			configurator.Stop();
