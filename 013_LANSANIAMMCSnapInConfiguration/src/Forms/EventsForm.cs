@@ -686,8 +686,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Forms
 			// Bounds are set before any Value, because a DateTimePicker throws
 			// ArgumentOutOfRangeException when Value falls outside MinDate and MaxDate.
 			this.dtp_Filter_DateFrom.MinDate = new System.DateTime(1999, 1, 1);
-			this.dtp_Filter_DateFrom.MaxDate = new System.DateTime(2010, 12, 31);
-			this.dtp_Filter_DateTo.MaxDate = new System.DateTime(2010, 12, 31);
+			this.dtp_Filter_DateFrom.MaxDate = System.Windows.Forms.DateTimePicker.MaximumDateTime;
+			this.dtp_Filter_DateTo.MaxDate = System.Windows.Forms.DateTimePicker.MaximumDateTime;
 			this.dtp_Filter_DateTo.MinDate = new System.DateTime(1999, 1, 1);
 
 			this.dtp_Filter_TimeFrom.MinDate = new System.DateTime(1999, 1, 1);

@@ -147,18 +147,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
             // Relative paths; AppendPrivatePath resolves them against the application base of the
             // current domain.
-            string strBasePath = "Configuration\\Assemblies\\";
-            string strApplicationBasePath = strBasePath + "ApplicationAssemblies\\";
-            string strCollaborationBasePath = strBasePath + "CollaborationAssemblies\\";
+            string strBasePath = Path.Combine("Configuration", "Assemblies");
+            string strApplicationBasePath = Path.Combine(strBasePath, "ApplicationAssemblies");
+            string strCollaborationBasePath = Path.Combine(strBasePath, "CollaborationAssemblies");
 
             foreach (FolderProxy folder in assembliesProxy.ApplicationAssemblies.Folders)
             {
-                currentDomain.AppendPrivatePath(strApplicationBasePath + folder.Name);
+                currentDomain.AppendPrivatePath(Path.Combine(strApplicationBasePath, folder.Name));
             }
 
             foreach (FolderProxy folder in assembliesProxy.CollaborationAssemblies.Folders)
             {
-                currentDomain.AppendPrivatePath(strCollaborationBasePath + folder.Name);
+                currentDomain.AppendPrivatePath(Path.Combine(strCollaborationBasePath, folder.Name));
             }
         }
 

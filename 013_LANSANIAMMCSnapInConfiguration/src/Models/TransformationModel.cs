@@ -303,9 +303,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 				string rootPath = this.CollaborationModel.ServerInfo.ConfigurationRootPath;
 
 				// Application assemblies are expected in
-				// Assemblies\ApplicationAssemblies\<application assembly path>\<entity assembly
+				// Assemblies/ApplicationAssemblies/<application assembly path>/<entity assembly
 				// name> under the configuration root.
-				rootPath += "\\Assemblies\\ApplicationAssemblies\\";
+				rootPath = Path.Combine(Path.Combine(rootPath, "Assemblies"), "ApplicationAssemblies");
 				assemblies[0] = AssemblyLoader.LoadWithReferences(Path.Combine(Path.Combine(rootPath, sourceApplicationInfo.AssemblyPath), this.SourceEntity.AssemblyName));
 				assemblies[1] = AssemblyLoader.LoadWithReferences(Path.Combine(Path.Combine(rootPath, targetApplicationInfo.AssemblyPath), this.TargetEntity.AssemblyName));
 				#endregion
