@@ -86,8 +86,13 @@ public class TrayTests : IDisposable
 	public void ScheduleItemEnablesTheOneTimeSchedule()
 	{
 		Item(Demo, "Once").PerformClick();
-		var schedules = server.Service.GetCollaboration("Demo").ScheduleInfoServices;
-		Assert.True(schedules.GetScheduleInfo("Once").Enabled);
+		var demo = server.Service.GetCollaboration("Demo");
+		// Enabled; its time has passed, so the scheduler may already have spooled it, which ends the unit
+		// in the history before the one-time schedule is disabled again.
+		bool spooled = false;
+		foreach (LANSANIA.Server.Definition.Models.SpoolerSource.SpoolerUnitInfo unit in demo.GetSpoolerHistory())
+			spooled |= unit.Name == "Once";
+		Assert.True(demo.ScheduleInfoServices.GetScheduleInfo("Once").Enabled || spooled);
 	}
 
 	[Fact]
