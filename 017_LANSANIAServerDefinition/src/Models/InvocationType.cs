@@ -11,13 +11,15 @@ namespace LANSANIA.Server.Definition.Models
     Parameterized = Normal,
     LiteralBased = Const,
     Constant = Const,
-    // Kinds the snap-in sets; InvocationInfo stores every kind but Normal as Const.
+    // Kinds the snap-in sets for a predefined method: the chosen parameter stays a parameter of the
+    // new method (passed through), the others are filled in; InvocationInfo stores every kind but
+    // Normal as Const.
+    ParameterAccess = Normal,
+    CustomData = Normal,
+    ByKeyValue = Normal,
     Custom,
-    ParameterAccess,
     EventData,
-    CustomData,
     ByFilterFreeValue,
-    ByKeyValue,
     DependsOnPreviousEntries
   }
 }

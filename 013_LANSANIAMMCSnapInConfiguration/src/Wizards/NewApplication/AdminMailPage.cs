@@ -53,7 +53,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewApplication
                 ((WizardFormBase)Parent).Settings.Remove("Email");
 			}
 			// TextChanged fires only when Text actually changes, so the buttons are also set here.
-			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Finish : WizardButton.DisabledFinish));
+			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.DisabledNext));
 			return true;
 		}
 
@@ -187,7 +187,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewApplication
 
 		private void tbMail_TextChanged(object sender, System.EventArgs e)
 		{
-			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Finish : WizardButton.DisabledFinish));
+			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.DisabledNext));
 		}
 	}
 }
