@@ -10,6 +10,7 @@ using FrontOffice.Processes.Configuration;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
+using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.SpoolerSource;
@@ -189,6 +190,20 @@ namespace SampleAdapters.Tests
 			Assert.Equal("3 ", Run("QuotationSubmit"));
 			Assert.Equal("2|1|1230.0", Query(boDb, "SELECT SalesOrderID, CustomerID, Amount FROM SalesOrder WHERE SalesOrderID > 1"));
 			Assert.Equal(Query(foDb, "SELECT ProductID, NumberOfUnits FROM QuotationLineItem"), Query(boDb, "SELECT ProductID, NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderID = 2"));
+		}
+
+		[Fact]
+		public void ACorrelationsErrorReachesTheRemoteCaller()
+		{
+			ApplicationInfo bo = Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
+			ApplicationInfo fo = Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
+			Transformation("Accounts2Customers", Entity(fo, "Accounts", "FrontOffice.Adapter.Entities.Account.Accounts"), Entity(bo, "Customers", "BackOffice.Adapter.Entities.Customer.Customers"), "Name=Name");
+			Import();
+			IServerService server = (IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration");
+			CorrelationBase correlation = server.GetCollaboration("Sample").CorrelationInfoServices.GetCorrelationInstance("Accounts2Customers");
+			CorrelationException error = Assert.Throws<CorrelationException>(() => correlation.Get(new Identity(correlation.TargetIdentityProvider, 1)));
+			Assert.Equal("Accounts2Customers", error.CorrelationName);
+			Assert.StartsWith("Invalid identity provided", error.Message);
 		}
 
 		// Imports the collaboration as the settings model writes it (its Sample.xml zipped).

@@ -1,12 +1,13 @@
 namespace LANSANIA.Adapter.Integration.Runtime
 {
 	using System;
+	using System.Runtime.Serialization;
 
 	/// <summary>
 	/// Thrown when a correlation or its store fails.
 	/// </summary>
 	[Serializable]
-	public class CorrelationException : ApplicationException
+	public class CorrelationException : ApplicationException, ISerializable
 	{
 		/// <summary>
 		/// The name of the correlation that failed.
@@ -42,6 +43,27 @@ namespace LANSANIA.Adapter.Integration.Runtime
 			{
 				return correlationName;
 			}
+		}
+
+		/// <summary>
+		/// Serialization constructor
+		/// </summary>
+		/// <param name="info">serialization information</param>
+		/// <param name="context">streaming context</param>
+		public CorrelationException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			correlationName = info.GetString("correlationName");
+		}
+
+		/// <summary>
+		/// Serialization method
+		/// </summary>
+		/// <param name="info">serialization information</param>
+		/// <param name="context">streaming context</param>
+		override public void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("correlationName", correlationName);
 		}
 	}
 }
