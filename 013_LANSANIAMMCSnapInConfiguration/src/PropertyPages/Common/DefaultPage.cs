@@ -15,19 +15,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common
 	/// name is refused.
 	/// </summary>
 	[ComVisible(false)]
-	public class DefaultPage : UserControl, IPropertyPageContext, IHelpProvider
+	public class DefaultPage : BasePage
 	{
-		protected PropertyPage page;
 		private IDefaultPage defaultInterface;
 		private PictureBox pbImage = new PictureBox();
 		private TextBox tbName = new TextBox();
-		private TextBox tbDisplayName = new TextBox();
+		protected TextBox tbDisplayName = new TextBox();
 		/// <summary>Top of the area below the name fields, where derived pages add theirs.</summary>
 		protected const int Bottom = 88;
 
 		public DefaultPage()
 		{
-			this.Size = new Size(420, 380);
 			pbImage.Location = new Point(16, 16);
 			pbImage.Size = new Size(32, 32);
 			pbImage.SizeMode = PictureBoxSizeMode.CenterImage;
@@ -38,72 +36,37 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common
 			Controls.Add(pbImage);
 		}
 
-		/// <summary>
-		/// Adds a label and its field in one row at the given height.
-		/// </summary>
-		protected void AddRow(string text, Control field, int y)
-		{
-			Label label = new Label();
-			label.Text = text;
-			label.Location = new Point(64, y + 3);
-			label.Size = new Size(110, 20);
-			field.Location = new Point(176, y);
-			field.Size = new Size(220, 20);
-			Controls.AddRange(new Control[] { label, field });
-		}
-
-		public PropertyPage PropertyPage
-		{
-			get { return page; }
-			set
-			{
-				page = value;
-				page.OnInitializeFormEvent += new EventHandler(onInitForm);
-				page.OnApplyEvent += new EventHandler(onApply);
-				page.OnValidateEvent += new EventHandler(onValidate);
-			}
-		}
-
-		string IHelpProvider.GetHelpFile
-		{
-			get { return (page.BaseNode as IHelpNode).HelpFile; }
-		}
-
-		string IHelpProvider.GetHelpLink
-		{
-			get { return (page.BaseNode as IHelpNode).HelpLink; }
-		}
-
-		protected virtual void onInitForm(object sender, EventArgs e)
+		protected override void onInitForm(object sender, EventArgs e)
 		{
 			defaultInterface = page.BaseNode as IDefaultPage;
-			if (defaultInterface == null)
-				return;
-			pbImage.Image = defaultInterface.PageImage;
-			tbName.Text = defaultInterface.Name;
-			tbDisplayName.Text = defaultInterface.DisplayName;
-			tbDisplayName.ReadOnly = !defaultInterface.DisplayNameUpdateable;
+			if (defaultInterface != null)
+				ShowNames(defaultInterface.PageImage, defaultInterface.Name, defaultInterface.DisplayName, defaultInterface.DisplayNameUpdateable);
 		}
 
-		protected virtual void onApply(object sender, EventArgs e)
+		/// <summary>
+		/// Shows the node's image and names; the display name is edited when the node allows it.
+		/// </summary>
+		protected void ShowNames(Image image, string name, string displayName, bool displayNameUpdateable)
+		{
+			pbImage.Image = image;
+			tbName.Text = name;
+			tbDisplayName.Text = displayName;
+			tbDisplayName.ReadOnly = !displayNameUpdateable;
+		}
+
+		protected override void onApply(object sender, EventArgs e)
 		{
 			if (defaultInterface != null && defaultInterface.DisplayNameUpdateable)
 				defaultInterface.DisplayName = tbDisplayName.Text.Trim();
 		}
 
-		private void onValidate(object sender, EventArgs e)
+		protected override void onValidate(object sender, EventArgs e)
 		{
 			if (tbDisplayName.Text.Trim().Length == 0)
 			{
 				MessageBox.Show(this, Resource_PropertyPage_DefaultPage_NameMissing.GetString(), Resource_PropertyPage_General_Caption.GetString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				((ValidateEventArgs)e).Valid = false;
 			}
-		}
-
-		protected void OnChanged(object sender, EventArgs e)
-		{
-			if (page != null)
-				page.ActivateApply();
 		}
 	}
 }

@@ -5,8 +5,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using LANSANIA.Adapter.Integration.UI;
-using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
+using LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Common;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Toolkit;
@@ -19,15 +19,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Schedule
 	/// checked.
 	/// </summary>
 	[ComVisible(false)]
-	public class ProcessesPage : UserControl, IPropertyPageContext, IHelpProvider
+	public class ProcessesPage : BasePage
 	{
-		private PropertyPage page;
 		private ScheduleModel scheduleModel;
 		private ListView lvProcesses = new ListView();
 
 		public ProcessesPage()
 		{
-			this.Size = new Size(420, 380);
 			lvProcesses.View = View.Details;
 			lvProcesses.CheckBoxes = true;
 			lvProcesses.FullRowSelect = true;
@@ -39,29 +37,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Schedule
 			Controls.Add(lvProcesses);
 		}
 
-		public PropertyPage PropertyPage
-		{
-			get { return page; }
-			set
-			{
-				page = value;
-				page.OnInitializeFormEvent += new EventHandler(onInitForm);
-				page.OnApplyEvent += new EventHandler(onApply);
-				page.OnValidateEvent += new EventHandler(onValidate);
-			}
-		}
-
-		string IHelpProvider.GetHelpFile
-		{
-			get { return (page.BaseNode as IHelpNode).HelpFile; }
-		}
-
-		string IHelpProvider.GetHelpLink
-		{
-			get { return (page.BaseNode as IHelpNode).HelpLink; }
-		}
-
-		private void onInitForm(object sender, EventArgs e)
+		protected override void onInitForm(object sender, EventArgs e)
 		{
 			scheduleModel = page.Settings["ScheduleModel"] as ScheduleModel;
 			ArrayList scheduled = new ArrayList(scheduleModel.ScheduleInfo.Processes);
@@ -89,7 +65,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Schedule
 			item.Checked = isChecked;
 		}
 
-		private void onApply(object sender, EventArgs e)
+		protected override void onApply(object sender, EventArgs e)
 		{
 			ArrayList names = new ArrayList();
 			foreach (ListViewItem item in lvProcesses.CheckedItems)
@@ -97,7 +73,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Schedule
 			scheduleModel.ScheduleInfo.Processes = (string[])names.ToArray(typeof(string));
 		}
 
-		private void onValidate(object sender, EventArgs e)
+		protected override void onValidate(object sender, EventArgs e)
 		{
 			if (lvProcesses.CheckedItems.Count == 0)
 			{

@@ -1,9 +1,7 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportModel
@@ -12,29 +10,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportModel
 	/// Wizard page choosing the zip file the export writes; stored in Settings under "ZipFileName".
 	/// Next is enabled once a file name whose folder exists is given.
 	/// </summary>
-	public class ExportLocationPage : WizardPageInterior
+	public class ExportLocationPage : FilePage
 	{
-		private TextBox tbFile = new TextBox();
-
-		public ExportLocationPage()
+		public ExportLocationPage() : base(LANSANIA.Branding.BrandingResource_Image_AIS_Medium.GetImage(), Resource_Wizard_ExportLocationPage_Title.GetString(),
+			Resource_Wizard_ExportLocationPage_SubTitle.GetString(), Resource_Wizard_ExportModel_ExportFile.GetString(), 100)
 		{
-			this.Name = "ExportLocationPage";
-			this.headerPicture.Image = LANSANIA.Branding.BrandingResource_Image_AIS_Medium.GetImage();
-			this.titleLabel.Text = Resource_Wizard_ExportLocationPage_Title.GetString();
-			this.subtitleLabel.Text = Resource_Wizard_ExportLocationPage_SubTitle.GetString();
-			Label lblFile = new Label();
-			lblFile.Text = Resource_Wizard_ExportModel_ExportFile.GetString();
-			lblFile.Location = new Point(32, 80);
-			lblFile.Size = new Size(100, 20);
-			tbFile.Location = new Point(136, 78);
-			tbFile.Size = new Size(260, 20);
-			tbFile.TextChanged += new EventHandler(tbFile_TextChanged);
-			Button btnBrowse = new Button();
-			btnBrowse.Text = "...";
-			btnBrowse.Location = new Point(404, 76);
-			btnBrowse.Size = new Size(32, 23);
-			btnBrowse.Click += new EventHandler(btnBrowse_Click);
-			Controls.AddRange(new Control[] { lblFile, tbFile, btnBrowse });
 		}
 
 		public override bool OnSetActive()
@@ -62,17 +42,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportModel
 			return base.OnWizardNext();
 		}
 
-		private void SetButtons()
-		{
-			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.DisabledNext));
-		}
-
-		private void tbFile_TextChanged(object sender, EventArgs e)
-		{
-			SetButtons();
-		}
-
-		private void btnBrowse_Click(object sender, EventArgs e)
+		protected override void btnBrowse_Click(object sender, EventArgs e)
 		{
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.Filter = "Zip (*.zip)|*.zip";

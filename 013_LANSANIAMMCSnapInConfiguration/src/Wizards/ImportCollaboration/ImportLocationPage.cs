@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.MMC.SnapIn.Configuration.Misc;
 using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
@@ -15,29 +14,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportCollaboration
 	/// ("ImportFile", "CollaborationName"). Leaving the page unpacks the archive into a temporary
 	/// folder ("TempFolderName").
 	/// </summary>
-	public class ImportLocationPage : WizardPageInterior
+	public class ImportLocationPage : FilePage
 	{
-		private TextBox tbFile = new TextBox();
 		private TextBox tbName = new TextBox();
 
-		public ImportLocationPage()
+		public ImportLocationPage() : base(Resource_Image_Collaboration_Large.GetImage(), Resource_Wizard_ImportLocationPage_Title.GetString(),
+			Resource_Wizard_ImportLocationPage_SubTitle.GetString(), Resource_Wizard_ImportCollaboration_ImportFolder.GetString(), 120)
 		{
-			this.Name = "ImportLocationPage";
-			this.headerPicture.Image = Resource_Image_Collaboration_Large.GetImage();
-			this.titleLabel.Text = Resource_Wizard_ImportLocationPage_Title.GetString();
-			this.subtitleLabel.Text = Resource_Wizard_ImportLocationPage_SubTitle.GetString();
-			Label lblFile = new Label();
-			lblFile.Text = Resource_Wizard_ImportCollaboration_ImportFolder.GetString();
-			lblFile.Location = new Point(32, 80);
-			lblFile.Size = new Size(120, 20);
-			tbFile.Location = new Point(156, 78);
-			tbFile.Size = new Size(240, 20);
-			tbFile.TextChanged += new EventHandler(tbFile_TextChanged);
-			Button btnBrowse = new Button();
-			btnBrowse.Text = "...";
-			btnBrowse.Location = new Point(404, 76);
-			btnBrowse.Size = new Size(32, 23);
-			btnBrowse.Click += new EventHandler(btnBrowse_Click);
 			Label lblName = new Label();
 			lblName.Text = Resource_Wizard_ImportCollaboration_CollaborationName.GetString();
 			lblName.Location = new Point(32, 112);
@@ -45,7 +28,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportCollaboration
 			tbName.Location = new Point(156, 110);
 			tbName.Size = new Size(240, 20);
 			tbName.TextChanged += new EventHandler(tbFile_TextChanged);
-			Controls.AddRange(new Control[] { lblFile, tbFile, btnBrowse, lblName, tbName });
+			Controls.AddRange(new Control[] { lblName, tbName });
 		}
 
 		public override bool OnSetActive()
@@ -90,17 +73,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportCollaboration
 			return base.OnWizardNext();
 		}
 
-		private void SetButtons()
-		{
-			SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.DisabledNext));
-		}
-
-		private void tbFile_TextChanged(object sender, EventArgs e)
-		{
-			SetButtons();
-		}
-
-		private void btnBrowse_Click(object sender, EventArgs e)
+		protected override void btnBrowse_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog dialog = new OpenFileDialog();
 			dialog.Filter = "Zip (*.zip)|*.zip";
