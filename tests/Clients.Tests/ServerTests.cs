@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using LANSANIA.Clients.Spi;
 using LANSANIA.Clients.Spi.Configuration;
 using LANSANIA.Server.Definition.Models;
@@ -10,49 +8,27 @@ using LANSANIA.Server.Definition.Models.SpoolerSource;
 using LANSANIA.Server.Definition.Services.Common;
 using Xunit;
 
-// The server (bin/LANSANIA.Server.Console.exe AIS /ES) in a copy of bin/, with a collaboration Demo
-// whose process Import is FrontOffice.Processes' ProductImport; it listens on the fixed ports 9312-9315.
-public class Server : IDisposable
+// The server (ConsoleServer) with a collaboration Demo whose process Import is FrontOffice.Processes' ProductImport; it listens on the fixed ports 9312-9315.
+public class Server : ConsoleServer
 {
 	public const string Demo = "<CollaborationInfo><Name>Demo</Name><DisplayName>Demo</DisplayName><ComponentName>Collaboration</ComponentName><AssemblyName>LANSANIA.Adapter.dll</AssemblyName><TypeFullName>LANSANIA.Adapter.Integration.CollaborationBase</TypeFullName><ProcessInfos><ProcessInfo>"
 		+ "<Name>Import</Name><DisplayName>Import</DisplayName><AssemblyType>Static</AssemblyType><AssemblyName>FrontOffice.Processes.dll</AssemblyName>"
 		+ "<TypeFullName>FrontOffice.Processes.ProductImport</TypeFullName><ComponentName>ProductImport</ComponentName></ProcessInfo></ProcessInfos></CollaborationInfo>";
-	Process process;
 
 	public Server()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid().ToString("N")), bin = Path.Combine(Run.Bin, "../../../../bin");
-		string collaboration = Path.Combine(dir, "Configuration/Collaborations/Demo"), assemblies = Path.Combine(dir, "Configuration/Assemblies/CollaborationAssemblies");
+		string collaboration = Path.Combine(Dir, "Configuration/Collaborations/Demo"), assemblies = Path.Combine(Dir, "Configuration/Assemblies/CollaborationAssemblies");
 		Directory.CreateDirectory(collaboration);
 		Directory.CreateDirectory(assemblies);
-		foreach (string f in Directory.GetFiles(bin))
-			if (!f.EndsWith(".xml"))
-				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-		File.Copy(Path.Combine(bin, "FrontOffice.Processes.dll"), Path.Combine(assemblies, "FrontOffice.Processes.dll"));
+		File.Copy(Path.Combine(Bin, "FrontOffice.Processes.dll"), Path.Combine(assemblies, "FrontOffice.Processes.dll"));
 		File.WriteAllText(Path.Combine(collaboration, "Demo.xml"), Demo);
-		ProcessStartInfo psi = new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /ES");
-		psi.WorkingDirectory = dir;
-		psi.UseShellExecute = false;
-		psi.RedirectStandardOutput = true;
-		ManualResetEvent started = new ManualResetEvent(false);
-		process = Process.Start(psi);
-		process.OutputDataReceived += (s, e) => { if (e.Data == null || e.Data.Contains("started successfully")) started.Set(); };
-		process.BeginOutputReadLine();
-		started.WaitOne(120000);
-		Assert.False(process.HasExited, "the server did not start");
+		Assert.Equal(-1, Start());
 		Run.Settings(9315, "Server.ConfigServices");
 	}
 
 	public static IConfigAisServer Client()
 	{
 		return (IConfigAisServer)AisServerFactory.CreateInstanceFromBinPath(null);
-	}
-
-	public void Dispose()
-	{
-		Client().Shutdown();
-		if (!process.WaitForExit(60000))
-			process.Kill();
 	}
 }
 

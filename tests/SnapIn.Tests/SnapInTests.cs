@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using LANSANIA.Diagnostics.Logging;
 using LANSANIA.MMC.Library;
@@ -47,31 +45,14 @@ namespace SnapIn.Tests
 		[Fact]
 		public void RootNodeConnectsExpandsAndOffersItsCommands()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "snapin-" + Guid.NewGuid().ToString("N"));
-			string bin = Path.Combine(Path.GetDirectoryName(typeof(SnapInTests).Assembly.Location), "../../../../bin");
-			foreach (string file in Directory.GetFiles(bin))
-				if (!Path.GetFileName(file).StartsWith("LANSANIA.Server.Extension"))
-					File.Copy(file, Path.Combine(Directory.CreateDirectory(dir).FullName, Path.GetFileName(file)));
-			File.WriteAllText(Path.Combine(dir, "AIS.xml"), "<CoreExecutionInfo><DispatcherPort>9514</DispatcherPort></CoreExecutionInfo>");
-			Directory.CreateDirectory(Path.Combine(dir, "Configuration"));
-			File.WriteAllText(Path.Combine(dir, "Configuration/Server.xml"),
-				"<ServerInfo><Port>9512</Port><ServerConfigServicesPort>9515</ServerConfigServicesPort><Version>1.1</Version></ServerInfo>");
-			CollaborationInfo collaboration = new CollaborationInfo();
-			collaboration.Name = collaboration.DisplayName = "Demo";
-			collaboration.AssemblyName = "LANSANIA.Adapter.dll";
-			collaboration.TypeFullName = "LANSANIA.Adapter.Integration.CollaborationBase";
-			collaboration.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "Configuration/Collaborations/Demo")).FullName, "Demo.xml"));
-
-			ProcessStartInfo start = new ProcessStartInfo("/bin/sh", "-c 'exec mono LANSANIA.Server.Console.exe AIS /ES > out.txt 2>&1'");
-			start.WorkingDirectory = dir;
-			start.UseShellExecute = false;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			Process server = Process.Start(start);
-			try
+			using (ConsoleServer server = new ConsoleServer(9512))
 			{
-				string output = Path.Combine(dir, "out.txt");
-				for (int i = 0; i < 120 && !(File.Exists(output) && File.ReadAllText(output).Contains("started successfully")); i++)
-					Thread.Sleep(250);
+				CollaborationInfo collaboration = new CollaborationInfo();
+				collaboration.Name = collaboration.DisplayName = "Demo";
+				collaboration.AssemblyName = "LANSANIA.Adapter.dll";
+				collaboration.TypeFullName = "LANSANIA.Adapter.Integration.CollaborationBase";
+				collaboration.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(server.Dir, "Configuration/Collaborations/Demo")).FullName, "Demo.xml"));
+				server.Start();
 
 				ServerNode root;
 				using (ConsoleForm form = Open(out root))
@@ -90,11 +71,6 @@ namespace SnapIn.Tests
 					using (Form about = form.CreateAboutBox())
 						Assert.Contains("Version", about.Controls[1].Text);
 				}
-			}
-			finally
-			{
-				server.Kill();
-				server.WaitForExit(10000);
 			}
 		}
 

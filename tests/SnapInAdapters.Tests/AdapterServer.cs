@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms.Wizard;
@@ -30,41 +29,23 @@ namespace SnapInAdapters.Tests
 	/// "Demo" and both sample adapters in its application assemblies folder; the snap-in in the stand-in console,
 	/// connected and expanded to the collaboration's applications node.
 	/// </summary>
-	public class AdapterServer : IDisposable
+	public class AdapterServer : ConsoleServer
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "snapin-adapters-" + Guid.NewGuid().ToString("N"));
 		public readonly ConsoleForm Form;
 		public readonly ServerNode Root;
-		readonly Process server;
 
-		public AdapterServer()
+		public AdapterServer() : base(9612)
 		{
-			string bin = Path.Combine(Path.GetDirectoryName(typeof(AdapterServer).Assembly.Location), "../../../../bin");
-			Directory.CreateDirectory(Dir);
-			foreach (string file in Directory.GetFiles(bin))
-				if (!Path.GetFileName(file).StartsWith("LANSANIA.Server.Extension") && !file.EndsWith(".xml"))
-					File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
-			File.WriteAllText(Path.Combine(Dir, "AIS.xml"), "<CoreExecutionInfo><DispatcherPort>9614</DispatcherPort></CoreExecutionInfo>");
-			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "Configuration")).FullName, "Server.xml"),
-				"<ServerInfo><Port>9612</Port><ServerConfigServicesPort>9615</ServerConfigServicesPort><Version>1.1</Version></ServerInfo>");
 			foreach (string adapter in new[] { "BackOffice", "FrontOffice" })
-				File.Copy(Path.Combine(bin, adapter + ".Adapter.dll"), Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Assemblies/ApplicationAssemblies/" + adapter)).FullName, adapter + ".Adapter.dll"));
+				File.Copy(Path.Combine(Bin, adapter + ".Adapter.dll"), Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Assemblies/ApplicationAssemblies/" + adapter)).FullName, adapter + ".Adapter.dll"));
 			foreach (string script in new[] { "029_BackOfficeAdapter", "030_FrontOfficeAdapter" })
-				Process.Start(new ProcessStartInfo("bash", bin + "/../" + script + "/db/create.sh " + Dir) { UseShellExecute = false }).WaitForExit();
+				Process.Start(new ProcessStartInfo("bash", Bin + "/../" + script + "/db/create.sh " + Dir) { UseShellExecute = false }).WaitForExit();
 			CollaborationInfo collaboration = new CollaborationInfo();
 			collaboration.Name = collaboration.DisplayName = "Demo";
 			collaboration.AssemblyName = "LANSANIA.Adapter.dll";
 			collaboration.TypeFullName = "LANSANIA.Adapter.Integration.CollaborationBase";
 			collaboration.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Collaborations/Demo")).FullName, "Demo.xml"));
-
-			ProcessStartInfo start = new ProcessStartInfo("/bin/sh", "-c 'exec mono --debug LANSANIA.Server.Console.exe AIS /ES > out.txt 2>&1'");
-			start.WorkingDirectory = Dir;
-			start.UseShellExecute = false;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			server = Process.Start(start);
-			string output = Path.Combine(Dir, "out.txt");
-			for (int i = 0; i < 240 && !(File.Exists(output) && File.ReadAllText(output).Contains("started successfully")); i++)
-				Thread.Sleep(250);
+			Start();
 
 			SnapinBase snapin = Program.CreateSnapin(typeof(AISSnapIn).Assembly.Location);
 			Form = new ConsoleForm(snapin);
@@ -168,7 +149,7 @@ namespace SnapInAdapters.Tests
 		/// <summary>The collaboration as the server has it now, read through its own remoting service.</summary>
 		public ICollaborationService Demo
 		{
-			get { return ((IServerService) Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9612/Server.Configuration")).GetCollaboration("Demo"); }
+			get { return Service.GetCollaboration("Demo"); }
 		}
 
 		/// <summary>The node's child of the given type (and name), expanded as the console does.</summary>
@@ -302,11 +283,10 @@ namespace SnapInAdapters.Tests
 			Process.Start(new ProcessStartInfo("import", "-window root " + Path.Combine(dir, name + ".png")) { UseShellExecute = false }).WaitForExit();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			Form.Dispose();
-			server.Kill();
-			server.WaitForExit(10000);
+			base.Dispose();
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.Library.Forms.Wizard;
@@ -25,20 +24,16 @@ namespace SnapInRules.Tests
 	/// network namespace) with a collaboration "Demo" over the two sample adapters' databases, and the
 	/// snap-in in the stand-in console, connected and expanded to the collaboration.
 	/// </summary>
-	public class Server : IDisposable
+	public class Server : ConsoleServer
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "snapinrules-" + Guid.NewGuid().ToString("N"));
-		readonly Process process;
 		public ConsoleForm Form;
 		public SnapinBase Snapin;
 		public ServerNode Root;
 
 		public Server()
 		{
-			string root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "../../../.."));
+			string root = Path.GetDirectoryName(Bin);
 			Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Collaborations/Demo"));
-			foreach (string file in Directory.GetFiles(Path.Combine(root, "bin")))
-				if (!file.EndsWith(".xml")) File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
 			// Deployed as the server expects: processes among the collaboration assemblies, adapters each in its application folder.
 			string processes = Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Assemblies/CollaborationAssemblies")).FullName;
 			File.Move(Path.Combine(Dir, "FrontOffice.Processes.dll"), Path.Combine(processes, "FrontOffice.Processes.dll"));
@@ -75,10 +70,7 @@ namespace SnapInRules.Tests
 				demo.ApplicationInfos.Add(app);
 			}
 			demo.WriteXml(Path.Combine(Dir, "Configuration/Collaborations/Demo/Demo.xml"));
-			process = Process.Start(new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /M /ES") { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-			process.OutputDataReceived += (s, e) => File.AppendAllText(Path.Combine(Dir, "out.txt"), e.Data + "\n");
-			process.BeginOutputReadLine();
-			for (string line = ""; line != null && !line.Contains(":STARTED") && !line.Contains(":ERROR"); line = process.StandardError.ReadLine()) { }
+			Start();
 
 			Snapin = Program.CreateSnapin(typeof(AISSnapIn).Assembly.Location);
 			Form = new ConsoleForm(Snapin);
@@ -99,11 +91,10 @@ namespace SnapInRules.Tests
 			return info;
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			Form.Dispose();
-			process.Kill();
-			process.WaitForExit(10000);
+			base.Dispose();
 		}
 
 		/// <summary>The node of type T under the collaboration, found by expanding the tree (as a click on + does) down to it.</summary>

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LANSANIA.MMC.Library;
 using LANSANIA.MMC.SnapIn.Configuration;
@@ -29,23 +28,12 @@ namespace SnapInServer.Tests
 {
 	/// <summary>
 	/// The server console (016) in a temporary copy of bin/ on port 9812 (dispatcher 9814, config
-	/// services 9815) with three collaborations, as tests/SnapIn.Tests starts it.
+	/// services 9815) with three collaborations.
 	/// </summary>
-	public class ServerFixture : IDisposable
+	public class ServerFixture : ConsoleServer
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "snapinsrv-" + Guid.NewGuid().ToString("N"));
-		private Process server;
-
-		public ServerFixture()
+		public ServerFixture() : base(9812)
 		{
-			string bin = Path.Combine(Path.GetDirectoryName(typeof(ServerFixture).Assembly.Location), "../../../../bin");
-			foreach (string file in Directory.GetFiles(bin))
-				if (!Path.GetFileName(file).StartsWith("LANSANIA.Server.Extension"))
-					File.Copy(file, Path.Combine(Directory.CreateDirectory(Dir).FullName, Path.GetFileName(file)));
-			File.WriteAllText(Path.Combine(Dir, "AIS.xml"), "<CoreExecutionInfo><DispatcherPort>9814</DispatcherPort></CoreExecutionInfo>");
-			Directory.CreateDirectory(Path.Combine(Dir, "Configuration"));
-			File.WriteAllText(Path.Combine(Dir, "Configuration/Server.xml"),
-				"<ServerInfo><Port>9812</Port><ServerConfigServicesPort>9815</ServerConfigServicesPort><Version>1.1</Version></ServerInfo>");
 			// Demo; Locked, protected by an administrator password; Spare, for the delete.
 			foreach (string name in new[] { "Demo", "Locked", "Spare" })
 			{
@@ -57,22 +45,7 @@ namespace SnapInServer.Tests
 					collaboration.AdminPassword = "secret";
 				collaboration.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Collaborations/" + name)).FullName, name + ".xml"));
 			}
-
-			ProcessStartInfo start = new ProcessStartInfo("/bin/sh", "-c 'exec mono LANSANIA.Server.Console.exe AIS /ES > out.txt 2>&1'");
-			start.WorkingDirectory = Dir;
-			start.UseShellExecute = false;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			server = Process.Start(start);
-			string output = Path.Combine(Dir, "out.txt");
-			for (int i = 0; i < 120 && !(File.Exists(output) && File.ReadAllText(output).Contains("started successfully")); i++)
-				Thread.Sleep(250);
-		}
-
-		public void Dispose()
-		{
-			server.Kill();
-			server.WaitForExit(10000);
-			Directory.Delete(Dir, true);
+			Start();
 		}
 
 		/// <summary>The snap-in in the stand-in console, as MMCConsole.exe starts it (not shown yet).</summary>

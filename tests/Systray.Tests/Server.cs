@@ -1,12 +1,8 @@
 using System;
 using System.CodeDom.Compiler;
-using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
-using System.Threading;
-using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Systray;
@@ -20,7 +16,7 @@ using Xunit;
 /// "Demo" holding the processes Ping and Pong (they append their names to ran.txt) and a disabled
 /// one-time schedule "Once". The working directory (where Systray.xml lives) is that copy.
 /// </summary>
-public class Server : IDisposable
+public class Server : ConsoleServer
 {
 	const string Source = @"[assembly: LANSANIA.Adapter.Integration.AisAssembly]
 namespace Demo {
@@ -33,24 +29,12 @@ namespace Demo {
   [LANSANIA.Adapter.Integration.Component(""Pong"")]
   public class Pong : Ping { public Pong(LANSANIA.Adapter.Integration.CollaborationBase c) : base(c) {} }
 }";
-	public readonly string Dir = Path.Combine(Path.GetTempPath(), "systray-" + Guid.NewGuid().ToString("N"));
-	public IServerService Service;
-	Process process;
-
-	public Server()
+	public Server() : base(9412)
 	{
-		string bin = Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "../../../../bin");
-		foreach (string file in Directory.GetFiles(bin))
-			// The extension's default Jet stores leave OleDbConnections whose finalizer throws under Mono.
-			if (!Path.GetFileName(file).StartsWith("LANSANIA.Server.Extension"))
-				File.Copy(file, Path.Combine(Directory.CreateDirectory(Dir).FullName, Path.GetFileName(file)));
 		string assemblies = Directory.CreateDirectory(Path.Combine(Dir, "Configuration/Assemblies/CollaborationAssemblies")).FullName;
 		CompilerResults compiled = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(
 			new[] { Path.Combine(Dir, "LANSANIA.Adapter.dll") }, Path.Combine(assemblies, "Demo.dll")), Source);
 		Assert.Empty(compiled.Errors);
-		File.WriteAllText(Path.Combine(Dir, "AIS.xml"), "<CoreExecutionInfo><DispatcherPort>9414</DispatcherPort></CoreExecutionInfo>");
-		File.WriteAllText(Path.Combine(Dir, "Configuration/Server.xml"),
-			"<ServerInfo><Port>9412</Port><ServerConfigServicesPort>9415</ServerConfigServicesPort><Version>1.1</Version></ServerInfo>");
 		CollaborationInfo collaboration = new CollaborationInfo();
 		collaboration.Name = collaboration.DisplayName = "Demo";
 		collaboration.AssemblyName = "LANSANIA.Adapter.dll";
@@ -86,48 +70,10 @@ namespace Demo {
 		demo.ScheduleInfoServices.AddScheduleInfo(schedule);
 	}
 
-	public void Start()
+	public override void Dispose()
 	{
-		string output = Path.Combine(Dir, "out.txt");
-		File.Delete(output);
-		ProcessStartInfo start = new ProcessStartInfo("/bin/sh", "-c 'exec mono LANSANIA.Server.Console.exe AIS /ES > out.txt 2>&1'");
-		start.WorkingDirectory = Dir;
-		start.UseShellExecute = false;
-		start.EnvironmentVariables["MONO_IOMAP"] = "all";
-		process = Process.Start(start);
-		for (int i = 0; i < 120 && !(File.Exists(output) && File.ReadAllText(output).Contains("started successfully")); i++)
-		{
-			Assert.False(process.HasExited, File.Exists(output) ? File.ReadAllText(output) : "server ended");
-			Thread.Sleep(250);
-		}
-		Service = (IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9412/Server.Configuration");
-	}
-
-	/// <summary>Stops the server through IServerConfigServices.Shutdown (SOAP on 9415).</summary>
-	public void Stop()
-	{
-		Hashtable properties = new Hashtable();
-		properties["name"] = "soap";
-		properties["priority"] = 100;
-		TcpClientChannel soap = new TcpClientChannel(properties, new SoapClientFormatterSinkProvider());
-		ChannelServices.RegisterChannel(soap, false);
-		try
-		{
-			((IServerConfigServices)Activator.GetObject(typeof(IServerConfigServices), "tcp://127.0.0.1:9415/Server.ConfigServices")).Shutdown();
-		}
-		finally
-		{
-			ChannelServices.UnregisterChannel(soap);
-		}
-		if (!process.WaitForExit(30000))
-			process.Kill();
-	}
-
-	public void Dispose()
-	{
-		Stop();
 		Environment.CurrentDirectory = Path.GetTempPath();
-		Directory.Delete(Dir, true);
+		base.Dispose();
 	}
 }
 

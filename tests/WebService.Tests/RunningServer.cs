@@ -1,50 +1,33 @@
 using System;
-using System.Collections;
-using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
-using System.Text;
-using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
-using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Web.WebServer.Server.AisServer;
 
 // The console program started from a copy of bin/ (beside it the shipped WebService/ folder), with the
 // collaboration "Shop" imported, and the web server hosting what the server reports for it.
-public class RunningServer : IDisposable
+public class RunningServer : ConsoleServer
 {
 	public const string ServerUrl = "tcp://127.0.0.1:9312/Server.Configuration";
-	public readonly string Root = Path.Combine(Path.GetTempPath(), "wss" + Guid.NewGuid().ToString("N"));
 	public readonly int Port = WebServiceTests.FreePort();
 	public readonly AisWebServerConfigurator Web = new AisWebServerConfigurator(ServerUrl);
-	readonly Process server;
-	readonly StringBuilder progress = new StringBuilder();
 
 	public RunningServer()
 	{
-		try { new TcpClient("127.0.0.1", 9315).Close(); throw new InvalidOperationException("Port 9315 is in use."); }
-		catch (SocketException) { }
-		Copy(Path.Combine(WebServiceTests.Root, "bin"), Path.Combine(Root, "bin"));
 		Copy(Path.Combine(WebServiceTests.Root, "WebService"), Path.Combine(Root, "WebService"));
 		foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(IdleProcess).Assembly.Location), "*.dll"))
-			if (!File.Exists(Path.Combine(Root, "bin", Path.GetFileName(file))))
-				File.Copy(file, Path.Combine(Root, "bin", Path.GetFileName(file)));
-		server = Process.Start(new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /M /ES")
-			{ WorkingDirectory = Path.Combine(Root, "bin"), UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-		server.ErrorDataReceived += (s, e) => { lock (progress) progress.AppendLine(e.Data); };
-		server.BeginErrorReadLine();
-		server.BeginOutputReadLine();
-		for (int i = 0; i < 600 && !server.HasExited && !progress.ToString().Contains(":STARTED"); i++)
-			Thread.Sleep(100);
+			if (!File.Exists(Path.Combine(Dir, Path.GetFileName(file))))
+				File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
+		Start();
 		ConfigServices().ImportCollaboration(Package(), "Shop", "Shop");
 		Web.Start();
-		foreach (WebServerCollaborationInfo info in Server().WebServerServices.GetCollaborations())
+		foreach (WebServerCollaborationInfo info in Service.WebServerServices.GetCollaborations())
 			Web.AddCollaboration(info.CollaborationName, new Uri(info.CollaborationUrl), info.WebServiceDirectory);
 	}
+
+	/// <summary>The folder of the copy of bin/ and of the WebService/ folder beside it.</summary>
+	public string Root { get { return Path.GetDirectoryName(Dir); } }
 
 	public string Url { get { return "http://127.0.0.1:" + Port + "/Shop/AisWebService.asmx"; } }
 
@@ -79,25 +62,9 @@ public class RunningServer : IDisposable
 		return dir + ".zip";
 	}
 
-	public static IServerConfigServices ConfigServices()
-	{
-		TcpClientChannel soap = new TcpClientChannel(new Hashtable { { "name", "soap" }, { "priority", 100 } }, new SoapClientFormatterSinkProvider());
-		ChannelServices.RegisterChannel(soap, false);
-		try { return (IServerConfigServices)Activator.GetObject(typeof(IServerConfigServices), "tcp://127.0.0.1:9315/Server.ConfigServices"); }
-		finally { ChannelServices.UnregisterChannel(soap); }
-	}
-
-	public static IServerService Server()
-	{
-		return (IServerService)Activator.GetObject(typeof(IServerService), ServerUrl);
-	}
-
-	public void Dispose()
+	public override void Dispose()
 	{
 		try { Web.Stop(); } catch { }
-		try { ConfigServices().Shutdown(); } catch { }
-		if (!server.WaitForExit(30000))
-			server.Kill();
-		try { Directory.Delete(Root, true); } catch { }
+		base.Dispose();
 	}
 }
