@@ -95,7 +95,7 @@ namespace AisControls.Helpers
 				object valueObject;
 				string message;
 				// check for identity parameters
-				if (aisParameterDefinitions[i].Type.ToString() == "AisIdentity")
+				if (aisParameterDefinitions[i].Type == AisParameterType.AisIdentity)
 				{
 					// if an identity parameter is requested, check if the attribute 'ParameterValueName' contains the application name
 					string[] identityArray = parameterNames[i].Split('.');
