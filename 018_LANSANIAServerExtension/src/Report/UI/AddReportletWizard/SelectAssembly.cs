@@ -241,7 +241,7 @@ namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard
         public override string OnWizardNext()
         {
             // Keys are removed before Add so Add never meets an existing key. This code assumes
-            // one row is selected, which Finish requires.
+            // one row is selected, which Next requires.
             Settings.Remove("IntegrationMethodName");
             Settings.Remove("CompositeReportlet");
             Settings.Remove("ReportletType");
@@ -332,8 +332,8 @@ namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard
 
 		private void SetButtons()
 		{
-            // Back is always enabled. Finish is enabled only while exactly one row is selected.
-            base.SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Finish : WizardButton.DisabledFinish));
+            // Back is always enabled. Next is enabled only while exactly one row is selected.
+            base.SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.Disabled));
         }
 
 		protected override bool CheckEnabled()
@@ -393,7 +393,7 @@ namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard
 
                 ListCompositeReportLets();
 
-                // If nothing matched, the first row is chosen so Finish can be enabled. The
+                // If nothing matched, the first row is chosen so Next can be enabled. The
                 // selection change also runs SetButtons.
                 if (lvReportlets.Items.Count > 0 && lvReportlets.SelectedItems.Count == 0)
                     lvReportlets.Items[0].Selected = true;
