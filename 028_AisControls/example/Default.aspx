@@ -1,17 +1,20 @@
 <%@ Page Language="C#" %>
 <%@ Register TagPrefix="ais" Namespace="AisControls" Assembly="AisControls" %>
 <%-- A report of a running server's collaboration (query string Collaboration and Report, by default the
-     report Sales of the collaboration Shop): its data in tables, and its Months' Amounts as a bar chart. --%>
+     report Orders of the collaboration Demo, set up as the README says) for the BackOffice customer 1, its
+     Identity parameter Customer: the customer's sales orders in tables, and their Amounts as a bar chart. --%>
 <html>
 <head><title>AisControls example</title></head>
 <body>
 <form runat="server">
 <ais:ReportControl id="Report" runat="server"
-	CollaborationName='<%# Request.QueryString["Collaboration"] ?? "Shop" %>'
-	ReportName='<%# Request.QueryString["Report"] ?? "Sales" %>' />
+	CollaborationName='<%# Request.QueryString["Collaboration"] ?? "Demo" %>'
+	ReportName='<%# Request.QueryString["Report"] ?? "Orders" %>'>
+	<ais:ReportControlParameter ParameterName="Customer" ParameterIdentity="BackOfficeAdapter.CustomerID" Value="1" />
+</ais:ReportControl>
 <ais:ReportViewer id="Viewer" runat="server" ReportControl="Report" />
-<ais:BarChart id="Chart" runat="server" ReportControl="Report" Property="Months" Key="Amount"
-	SigningProperty="Months" SigningKey="Name" Width="400" Height="300" />
+<ais:BarChart id="Chart" runat="server" ReportControl="Report" Property="SalesOrderHistory/SalesOrders" Key="Amount"
+	SigningProperty="SalesOrderHistory/SalesOrders" SigningKey="SalesOrderID" Width="400" Height="300" />
 </form>
 </body>
 </html>

@@ -68,6 +68,12 @@ namespace SnapInRules.Tests
 					method.IntegrationParameterInfos.Add(new IntegrationParameterInfo { Name = "ViewFinancialSummary", IsRetval = true, Position = -1 });
 					method.IntegrationParameterInfos.Add(new IntegrationParameterInfo { Name = "customerIdentity", IsIn = true, Position = 0 });
 					reportlets.IntegrationMethodInfos.Add(method);
+					// With its parameters' types, as the server lists the methods of an application added to it.
+					method = new IntegrationMethodInfo { Name = "ViewSalesOrderHistory", DisplayName = "ViewSalesOrderHistory" };
+					method.IntegrationParameterInfos.Add(new IntegrationParameterInfo { Name = "ViewSalesOrderHistory", IsRetval = true, Position = -1 });
+					method.IntegrationParameterInfos.Add(new IntegrationParameterInfo { Name = "customerIdentity", IsIn = true, Position = 0, TypeFullName = "LANSANIA.Adapter.Integration.Identity" });
+					method.IntegrationParameterInfos.Add(new IntegrationParameterInfo { Name = "since", IsIn = true, Position = 1, TypeFullName = "System.DateTime" });
+					reportlets.IntegrationMethodInfos.Add(method);
 					customers.ReportletInfos.Add(reportlets);
 					app.EntityInfos.Add(customers);
 					app.EntityInfos.Add(Info(new EntityInfo(), "SalesOrders", name + ".Adapter", name + ".Adapter.Entities.SalesOrder.SalesOrders", app.Name));

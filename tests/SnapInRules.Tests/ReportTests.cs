@@ -1,11 +1,17 @@
+using System;
+using System.Data.Odbc;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LANSANIA.MMC.Library.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Nodes;
 using LANSANIA.Server.Extension.Report.UI;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Web.WebService.Data;
+using LANSANIA.Web.WebServer.Server.AisServer;
 using Xunit;
 using NewReport = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewReport;
 using AddReportlet = LANSANIA.Server.Extension.Report.UI.AddReportletWizard;
@@ -18,6 +24,7 @@ namespace SnapInRules.Tests
 		readonly Server server;
 		public ReportTests(Server server) { this.server = server; }
 
+		// The report the README sets up for the AisControls example page, which then shows it.
 		[Fact]
 		public void NewReportWithParameterReportletAndLayoutRuns()
 		{
@@ -41,8 +48,8 @@ namespace SnapInRules.Tests
 					tabs.SelectedIndex = 1;
 					Server.WhenOpen<ReportParameter>(dialog =>
 					{
-						dialog.ParameterName = "Since";
-						dialog.ParameterType = "DateTime";
+						dialog.ParameterName = "Customer";
+						dialog.ParameterType = "Identity";
 						dialog.OnOkClicked(null, System.EventArgs.Empty);
 					});
 					Server.Find<Button>(sheet, "btnAddReportParameter").PerformClick();
@@ -54,9 +61,11 @@ namespace SnapInRules.Tests
 						ListBox entities2 = Server.On<ListBox>(wizard2);
 						entities2.SelectedIndex = entities2.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == "Customers");
 						wizard2.PressNext();
-						Server.On<ListView>(wizard2).Items[0].Selected = true;
+						Server.On<ListView>(wizard2).Items.Cast<ListViewItem>().Single(item => item.SubItems[2].Text == "ViewSalesOrderHistory").Selected = true;
 						Server.Shot("reportlet-select");
-						wizard2.PressNext();
+						// The button the page shows (Enter presses it) leads on to the name page.
+						((Button)wizard2.AcceptButton).PerformClick();
+						Assert.IsType<AddReportlet.NamePage>(wizard2.CurrentPage);
 						Server.Shot("reportlet-name");
 						wizard2.PressNext();
 						Server.Shot("reportlet-complete");
@@ -65,15 +74,20 @@ namespace SnapInRules.Tests
 							TabControl tabs2 = Server.All(reportletSheet).OfType<TabControl>().First();
 							tabs2.SelectedIndex = 1;
 							Server.Shot("reportlet-sheet");
-							Server.All(tabs2.TabPages[1]).OfType<ListView>().First().Items[0].Selected = true;
-							Server.WhenOpen<ReportletParameterAssignment>(assign =>
+							// customerIdentity takes the report's parameter Customer, since a constant date.
+							foreach (int i in new[] { 0, 1 })
 							{
-								Server.Find<RadioButton>(assign, "radioConst").Checked = true;
-								Server.Find<TextBox>(assign, "txtConstant").Text = "1";
-								Server.Shot("reportlet-assign");
-								Server.Find<Button>(assign, "btnOk").PerformClick();
-							});
-							Server.All(tabs2.TabPages[1]).OfType<Button>().First().PerformClick();
+								Server.All(tabs2.TabPages[1]).OfType<ListView>().First().Items[i].Selected = true;
+								Server.WhenOpen<ReportletParameterAssignment>(assign =>
+								{
+									Server.Find<RadioButton>(assign, i == 0 ? "radioParameter" : "radioConst").Checked = true;
+									if (i == 0) Server.Find<ComboBox>(assign, "cmbReportParameter").SelectedIndex = 0;
+									else Server.Find<TextBox>(assign, "txtConstant").Text = "2000-01-01";
+									Server.Shot("reportlet-assign" + i);
+									Server.Find<Button>(assign, "btnOk").PerformClick();
+								});
+								Server.All(tabs2.TabPages[1]).OfType<Button>().First().PerformClick();
+							}
 							Server.Shot("reportlet-assigned");
 							Server.Find<Button>(reportletSheet, "btnOk").PerformClick();
 						}, sheet);
@@ -91,12 +105,35 @@ namespace SnapInRules.Tests
 			Assert.Contains("<DisplayName>Orders</DisplayName>", saved);
 			IWebServices web = reports.Children.OfType<ReportNode>().Single().Model.CollaborationModel.CollaborationService.WebServices;
 			AisParameterList parameters = web.GetReportParameters(new GlobalReportName("Orders"));
-			Assert.Equal(new[] { "Since" }, parameters.Cast<AisParameterDefinition>().Select(p => p.Name));
-			// The report runs its reportlet with the assigned values: the constant can't become the Identity it takes.
-			AisParameterValue since = new AisParameterValue();
-			since.SetParameterValue(new System.DateTime(2000, 1, 1));
-			Assert.Equal("identity", Assert.Throws<System.ArgumentNullException>(() => web.GetReportInstanceAsXml(new GlobalReportName("Orders"), new[] { since })).ParamName);
-			Assert.Contains("<CustomerDocument", web.GetReportTemplateAsXml(new GlobalReportName("Orders")));
+			Assert.Equal(new[] { "Customer" }, parameters.Cast<AisParameterDefinition>().Select(p => p.Name));
+			// The example page (028) in the project's web server: customer 1's orders from the database (a second one
+			// added, as the charts draw from two values on) through the report's Identity parameter, and their chart.
+			using (OdbcConnection db = new OdbcConnection("Driver=SQLite3;Database=" + Path.Combine(server.Dir, "BackOffice.db")))
+			{
+				db.Open();
+				OdbcCommand insert = new OdbcCommand("INSERT INTO SalesOrder (CustomerID, DateOfEntry, Amount) VALUES (?, ?, ?)", db);
+				insert.Parameters.AddWithValue("c", 1);
+				insert.Parameters.AddWithValue("d", new DateTime(2024, 6, 12));
+				insert.Parameters.AddWithValue("a", 1230);
+				insert.ExecuteNonQuery();
+			}
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			Uri page = new Uri("http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/example/Default.aspx");
+			free.Stop();
+			AisWebServerConfigurator site = new AisWebServerConfigurator();
+			site.Start();
+			site.AddCollaboration("example", page, Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "../../../../028_AisControls/example")));
+			try {
+				string html = new WebClient().DownloadString(page);
+				Assert.Contains(">660.00<", html);
+				Assert.Contains(">1230.00<", html);
+				string src = Regex.Match(html, "src=\"([^\"]*ChartStreamer.ashx\\?UniqueID=[^\"]+)\"").Groups[1].Value;
+				Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new WebClient().DownloadData(new Uri(page, src)).Take(4));
+			}
+			finally {
+				site.Stop();
+			}
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -94,25 +93,6 @@ public class ServerWebServiceTests
 		}
 		finally {
 			server.Web.RemoveCollaboration("Nobody");
-		}
-	}
-
-	// The AisControls example (028) in the web server: the report's data, and its chart as a PNG.
-	[Fact]
-	public void ExamplePageShowsTheReportAndItsChart()
-	{
-		Uri page = new Uri("http://127.0.0.1:" + server.Port + "/example/Default.aspx");
-		server.Web.AddCollaboration("Example", page, Path.Combine(WebServiceTests.Root, "028_AisControls", "example"));
-		try {
-			string html = new WebClient().DownloadString(page);
-			Assert.Contains("February", html);
-			Assert.Contains("150", html);
-			string src = Regex.Match(html, "src=\"([^\"]*ChartStreamer.ashx\\?UniqueID=[^\"]+)\"").Groups[1].Value;
-			byte[] png = new WebClient().DownloadData(new Uri(page, src.Replace("&amp;", "&")));
-			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
-		}
-		finally {
-			server.Web.RemoveCollaboration("Example");
 		}
 	}
 }
