@@ -29,5 +29,6 @@ INSERT INTO Product (Name, UnitPrice, Status, ModifyDate, Unit, Description) VAL
 	('Chair', 80, 1, '2024-01-06 09:00:00.000', 'piece', 'Office chair'),
 	('Lamp', 35.5, 0, '2024-01-07 09:00:00.000', 'piece', 'Desk lamp (discontinued)');
 INSERT INTO SalesOrder (CustomerID, DateOfEntry, Amount, S_Street, S_Number, S_City, S_PostalCode, S_Country) VALUES
-	(1, '2024-05-02 11:00:00.000', 660, 'Main Street', '1', 'Springfield', '1000', 'USA');
-INSERT INTO SalesOrderLineItem (SalesOrderID, ProductID, NumberOfUnits, Price) VALUES (1, 1, 2, 250), (1, 2, 2, 80);
+	(1, '2024-05-02 11:00:00.000', 660, 'Main Street', '1', 'Springfield', '1000', 'USA'),
+	(1, '2024-06-12 10:00:00.000', 160, 'Main Street', '1', 'Springfield', '1000', 'USA');
+INSERT INTO SalesOrderLineItem (SalesOrderID, ProductID, NumberOfUnits, Price) VALUES (1, 1, 2, 250), (1, 2, 2, 80), (2, 2, 2, 80);

@@ -188,8 +188,8 @@ namespace SampleAdapters.Tests
 			Assert.Equal("3 ", Run("ProductImport"));
 			Assert.Equal(Query(boDb, "SELECT Name FROM Product ORDER BY Name"), Query(foDb, "SELECT Name FROM Product WHERE ProductID > " + products + " ORDER BY Name"));
 			Assert.Equal("3 ", Run("QuotationSubmit"));
-			Assert.Equal("2|1|1230.0", Query(boDb, "SELECT SalesOrderID, CustomerID, Amount FROM SalesOrder WHERE SalesOrderID > 1"));
-			Assert.Equal(Query(foDb, "SELECT ProductID, NumberOfUnits FROM QuotationLineItem"), Query(boDb, "SELECT ProductID, NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderID = 2"));
+			Assert.Equal("3|1|1230.0", Query(boDb, "SELECT SalesOrderID, CustomerID, Amount FROM SalesOrder WHERE SalesOrderID > 2"));
+			Assert.Equal(Query(foDb, "SELECT ProductID, NumberOfUnits FROM QuotationLineItem"), Query(boDb, "SELECT ProductID, NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderID = 3"));
 		}
 
 		[Fact]

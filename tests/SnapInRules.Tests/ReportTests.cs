@@ -1,5 +1,4 @@
 using System;
-using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -106,17 +105,8 @@ namespace SnapInRules.Tests
 			IWebServices web = reports.Children.OfType<ReportNode>().Single().Model.CollaborationModel.CollaborationService.WebServices;
 			AisParameterList parameters = web.GetReportParameters(new GlobalReportName("Orders"));
 			Assert.Equal(new[] { "Customer" }, parameters.Cast<AisParameterDefinition>().Select(p => p.Name));
-			// The example page (028) in the project's web server: customer 1's orders from the database (a second one
-			// added, as the charts draw from two values on) through the report's Identity parameter, and their chart.
-			using (OdbcConnection db = new OdbcConnection("Driver=SQLite3;Database=" + Path.Combine(server.Dir, "BackOffice.db")))
-			{
-				db.Open();
-				OdbcCommand insert = new OdbcCommand("INSERT INTO SalesOrder (CustomerID, DateOfEntry, Amount) VALUES (?, ?, ?)", db);
-				insert.Parameters.AddWithValue("c", 1);
-				insert.Parameters.AddWithValue("d", new DateTime(2024, 6, 12));
-				insert.Parameters.AddWithValue("a", 1230);
-				insert.ExecuteNonQuery();
-			}
+			// The example page (028) in the project's web server: customer 1's orders from the database through the
+			// report's Identity parameter, and their chart.
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			Uri page = new Uri("http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/example/Default.aspx");
@@ -127,7 +117,7 @@ namespace SnapInRules.Tests
 			try {
 				string html = new WebClient().DownloadString(page);
 				Assert.Contains(">660.00<", html);
-				Assert.Contains(">1230.00<", html);
+				Assert.Contains(">160.00<", html);
 				string src = Regex.Match(html, "src=\"([^\"]*ChartStreamer.ashx\\?UniqueID=[^\"]+)\"").Groups[1].Value;
 				Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new WebClient().DownloadData(new Uri(page, src)).Take(4));
 			}

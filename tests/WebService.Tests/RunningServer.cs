@@ -41,7 +41,7 @@ public class RunningServer : ConsoleServer
 	}
 
 	// The collaboration as the settings model writes it, zipped: its base component, an application, a
-	// process and a report (from this assembly), the web-service URL.
+	// process (from this assembly), the web-service URL.
 	string Package()
 	{
 		string dir = Path.Combine(Root, "export");
@@ -55,8 +55,6 @@ public class RunningServer : ConsoleServer
 		start.Name = "Start";
 		process.IntegrationMethodInfos.Add(start);
 		collaboration.ProcessInfos.Add(process);
-		collaboration.ReportInfos.Add(new ReportInfo { Name = "Sales", DisplayName = "Sales", HasReference = true, AssemblyType = "System",
-			AssemblyName = "WebService.Tests.dll", TypeFullName = "SalesReport", ComponentName = "SalesReport" });
 		collaboration.WriteXml(Path.Combine(dir, "Shop.xml"));
 		new FastZip().CreateZip(dir + ".zip", dir, true, "");
 		return dir + ".zip";
