@@ -191,6 +191,34 @@ namespace SampleAdapters.Tests
 			Assert.Equal(Query(foDb, "SELECT ProductID, NumberOfUnits FROM QuotationLineItem"), Query(boDb, "SELECT ProductID, NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderID = 2"));
 		}
 
+		[Fact]
+		public void CollaborationListsTheFunctoidGroupsWithTheirMethods()
+		{
+			Import();
+			FunctoidInfos functoids = ((IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration")).GetCollaboration("Sample").FunctoidInfoServices.GetFunctoidInfos();
+			Assert.NotNull(functoids["AISStringFunctions"].IntegrationMethodInfos["UpperCase"]);
+			Assert.NotNull(functoids["AISMiscellaneous"].IntegrationMethodInfos["IIf"]);
+		}
+
+		[Fact]
+		public void MappingThroughAFunctoidRunsInTheSpooler()
+		{
+			ApplicationInfo bo = Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
+			ApplicationInfo fo = Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
+			EntityInfo boProducts = Entity(bo, "Products", "BackOffice.Adapter.Entities.Product.Products"), foProducts = Entity(fo, "Products", "FrontOffice.Adapter.Entities.Product.Products");
+			boProducts.JournalInfos.Add(Method(Info(new JournalInfo(), "ProductJournals", "BackOffice.Adapter", "BackOffice.Adapter.Entities.Product.ProductJournals"), "ListModifiedSince", "sinceDateTimeToken"));
+			Transformation("Products", boProducts, foProducts, "Name=Name Status=Status Unit=Unit");
+			// Name (the first source) = UpperCase(Name): the functoid's group, method and arguments (#value, the property), Base64.
+			TransformationInfo t = collaboration.TransformationInfos["Products"];
+			t.TransformationXml = t.TransformationXml.Insert(t.TransformationXml.IndexOf("functoid=\"") + 10, "AISStringFunctions;UpperCase;I3ZhbHVl");
+			AddProcess("ProductImport", new ProductImportConfig { BackOfficeAdapterName = bo.Name, FrontOfficeAdapterName = fo.Name, Transformation = "Products", Correlation = "Products" });
+			string foDb = Path.Combine(db, "FrontOffice.db"), products = Query(foDb, "SELECT COUNT(*) FROM Product");
+			Import();
+
+			Assert.Equal("3 ", Run("ProductImport"));
+			Assert.Equal(Query(Path.Combine(db, "BackOffice.db"), "SELECT UPPER(Name) FROM Product ORDER BY Name"), Query(foDb, "SELECT Name FROM Product WHERE ProductID > " + products + " ORDER BY Name"));
+		}
+
 		// Imports the collaboration as the settings model writes it (its Sample.xml zipped).
 		void Import()
 		{

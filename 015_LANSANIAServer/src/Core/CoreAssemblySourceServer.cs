@@ -784,6 +784,7 @@ namespace LANSANIA.Server.Core
                 componentType == ComponentType.Iterator ||
                 componentType == ComponentType.Governance || 
                 componentType == ComponentType.ServiceInterface || 
+                componentType == ComponentType.Functoid || 
                 componentType == ComponentType.Custom)
             {
                 AssemblyComponentMethodInfos assemblyComponentMethodInfos =
@@ -1115,8 +1116,8 @@ namespace LANSANIA.Server.Core
                 (LANSANIA.Server.Definition.Services.ComponentType)
                 Enum.Parse(typeof(LANSANIA.Server.Definition.Services.ComponentType), assemblyComponentInfo.ComponentType, true);
                 
-            // No need for deeper validation of custom components.
-            if (componentType == ComponentType.Custom)
+            // No need for deeper validation of custom components and functoids.
+            if (componentType == ComponentType.Custom || componentType == ComponentType.Functoid)
             {
                 return true;
             }
@@ -1594,6 +1595,7 @@ namespace LANSANIA.Server.Core
                     case ComponentType.Form:
                     case ComponentType.AssemblySource:
                     case ComponentType.Transformation:
+                    case ComponentType.Functoid:
                     case ComponentType.Custom:
                         break;
                     default:
