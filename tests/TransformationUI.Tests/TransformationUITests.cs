@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -9,6 +11,8 @@ using LANSANIA.Adapter.Data.Definition;
 using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Functoids;
+using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Transformation;
 using LANSANIA.Transformation.Data;
 using LANSANIA.Transformation.UI;
@@ -137,13 +141,13 @@ namespace TransformationUI.Tests
 				Field(designer.Context.RightTree, target), Field(designer.Context.LeftTree, source));
 		}
 
-		static DesignerResult New(Action<DesignerForm> work, Action<Form> other)
+		static DesignerResult New(Action<DesignerForm> work, Action<Form> other, CollaborationBase collaboration = null)
 		{
 			DesignerResult result = null;
 			Drive(delegate
 			{
 				result = new Designer().NewTransformation(Person(), Contact(), TransformationLanguage.CSharp, new Assembly[0],
-					Stub.Collaboration(typeof(StringFunctions)), "Person to Contact", "Crm", "Erp", "Person", "Contact");
+					collaboration ?? Stub.Collaboration(typeof(StringFunctions)), "Person to Contact", "Crm", "Erp", "Person", "Contact");
 			}, delegate(Form form)
 			{
 				if (form is DesignerForm) { work((DesignerForm)form); form.Close(); }
@@ -185,6 +189,57 @@ namespace TransformationUI.Tests
 			Assert.True(result.BuildSucceeded);
 			Assert.Equal(2, result.XmlOutput.SelectNodes("/Transformation/Components/Component").Count);
 			Assert.Contains("UpperCase", result.XmlOutput.SelectSingleNode("/Transformation/Expressions").OuterXml);
+		}
+
+		/// <summary>
+		/// The designer on a collaboration of the server (bin/LANSANIA.Server.Console.exe in a copy of bin/, fixed ports
+		/// 9312-9315), passed as the snap-in passes it: Name = InlineIF(True, UpperCase("malta"), "unknown").
+		/// </summary>
+		[Fact]
+		public void DesignerOnAServersCollaborationUsesItsFunctoidsAndInlineIfOnConstants()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "designer-" + Guid.NewGuid().ToString("N")), file = Path.Combine(dir, "map.xml");
+			foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(Stub).Assembly.Location), "../../../../bin")))
+				if (!f.EndsWith(".xml")) File.Copy(f, Path.Combine(Directory.CreateDirectory(dir).FullName, Path.GetFileName(f)));
+			CollaborationInfo maps = new CollaborationInfo { Name = "Maps", DisplayName = "Maps", ComponentName = "Maps", AssemblyType = "System", AssemblyName = "LANSANIA.Adapter.dll", TypeFullName = typeof(CollaborationBase).FullName };
+			maps.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "Configuration/Collaborations/Maps")).FullName, "Maps.xml"));
+			Process server = Process.Start(new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /M /ES") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
+			for (string line = ""; line != null && !line.Contains(":STARTED") && !line.Contains(":ERROR"); line = server.StandardError.ReadLine()) { }
+			string[] constants = { "True", "malta", "unknown" };
+			int n = 0;
+			try
+			{
+				DesignerResult result = New(delegate(DesignerForm designer)
+				{
+					Map(designer, "Name", "Last").Select();
+					Menu(designer, "Mapping", "Functoid");
+					Menu(designer, "File", "Build");
+					Menu(designer, "File", "Save As");
+				}, delegate(Form form)
+				{
+					ExpressionDiagram diagram = Find<ExpressionDiagram>(form);
+					if (form is InputBox) { Find<TextBox>(form).Text = constants[n++]; form.AcceptButton.PerformClick(); return; }
+					if (diagram == null) { ChooseFile(form, file); return; }
+					diagram.SelectedPanel = (ExpressionPanel)diagram.ExpressionPanelsArea.Controls[0];
+					Menu(form, "Edit", "Assign Functoid", "Inline IF");
+					for (ExpressionPanel empty; (empty = diagram.ExpressionPanelsArea.Controls.Cast<ExpressionPanel>().FirstOrDefault(p => p.ExpressionParameterInfo?.IsEmpty == true)) != null; )
+					{
+						diagram.SelectedPanel = empty;
+						if (empty.ExpressionParameterInfo.Name == "statement1") Menu(form, "Edit", "Assign Functoid", "UpperCase");
+						else Menu(form, "Edit", "Assign Constant");
+					}
+					Menu(form, "File", "Close");
+				}, (CollaborationBase)((IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration")).GetCollaboration("Maps").CollaborationInfoServices.GetCollaborationInfo().Reference);
+				Assert.True(result.BuildSucceeded);
+				Assert.Contains("UpperCase", File.ReadAllText(file));
+				Assert.Contains("unknown", File.ReadAllText(file));
+			}
+			finally
+			{
+				server.Kill();
+				server.WaitForExit();
+				Directory.Delete(dir, true);
+			}
 		}
 
 		[Fact]

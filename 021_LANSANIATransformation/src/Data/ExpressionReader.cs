@@ -105,6 +105,8 @@ namespace LANSANIA.Transformation.Data
 			if (methodComponentName == "AISExpressionEditorInternal")
 			{
 				expressionFunctiodInfo = ExpressionInternalFunctoid.GetInteralFunctoid (methodContextName);
+				// Its untyped parameters (the statements of an inline if) take the type it was saved with.
+				expressionFunctiodInfo.SetType (Type.GetType (xmlNode.Attributes["TypeAssemblyQualifiedName"].Value));
 				for (int k=0; k<expressionFunctiodInfo.ExpressionParameterInfos.Count; k++)
 				{
 					ExpressionParameterInfo expPInfo = expressionFunctiodInfo.ExpressionParameterInfos[k];
