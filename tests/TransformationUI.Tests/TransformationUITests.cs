@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,7 +11,6 @@ using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Functoids;
 using LANSANIA.Server.Definition.Models;
-using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Transformation;
 using LANSANIA.Transformation.Data;
 using LANSANIA.Transformation.UI;
@@ -192,23 +190,20 @@ namespace TransformationUI.Tests
 		}
 
 		/// <summary>
-		/// The designer on a collaboration of the server (bin/LANSANIA.Server.Console.exe in a copy of bin/, fixed ports
-		/// 9312-9315), passed as the snap-in passes it: Name = InlineIF(True, UpperCase("malta"), "unknown").
+		/// The designer on a collaboration of the running server, passed as the snap-in passes it:
+		/// Name = InlineIF(True, UpperCase("malta"), "unknown").
 		/// </summary>
 		[Fact]
 		public void DesignerOnAServersCollaborationUsesItsFunctoidsAndInlineIfOnConstants()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "designer-" + Guid.NewGuid().ToString("N")), file = Path.Combine(dir, "map.xml");
-			foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(Stub).Assembly.Location), "../../../../bin")))
-				if (!f.EndsWith(".xml")) File.Copy(f, Path.Combine(Directory.CreateDirectory(dir).FullName, Path.GetFileName(f)));
-			CollaborationInfo maps = new CollaborationInfo { Name = "Maps", DisplayName = "Maps", ComponentName = "Maps", AssemblyType = "System", AssemblyName = "LANSANIA.Adapter.dll", TypeFullName = typeof(CollaborationBase).FullName };
-			maps.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "Configuration/Collaborations/Maps")).FullName, "Maps.xml"));
-			Process server = Process.Start(new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /M /ES") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-			for (string line = ""; line != null && !line.Contains(":STARTED") && !line.Contains(":ERROR"); line = server.StandardError.ReadLine()) { }
-			string[] constants = { "True", "malta", "unknown" };
-			int n = 0;
-			try
+			using (ConsoleServer server = new ConsoleServer())
 			{
+				string file = Path.Combine(server.Dir, "map.xml");
+				CollaborationInfo maps = new CollaborationInfo { Name = "Maps", DisplayName = "Maps", ComponentName = "Maps", AssemblyType = "System", AssemblyName = "LANSANIA.Adapter.dll", TypeFullName = typeof(CollaborationBase).FullName };
+				maps.WriteXml(Path.Combine(Directory.CreateDirectory(Path.Combine(server.Dir, "Configuration/Collaborations/Maps")).FullName, "Maps.xml"));
+				server.Start();
+				string[] constants = { "True", "malta", "unknown" };
+				int n = 0;
 				DesignerResult result = New(delegate(DesignerForm designer)
 				{
 					Map(designer, "Name", "Last").Select();
@@ -229,16 +224,10 @@ namespace TransformationUI.Tests
 						else Menu(form, "Edit", "Assign Constant");
 					}
 					Menu(form, "File", "Close");
-				}, (CollaborationBase)((IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration")).GetCollaboration("Maps").CollaborationInfoServices.GetCollaborationInfo().Reference);
+				}, (CollaborationBase)server.Service.GetCollaboration("Maps").CollaborationInfoServices.GetCollaborationInfo().Reference);
 				Assert.True(result.BuildSucceeded);
 				Assert.Contains("UpperCase", File.ReadAllText(file));
 				Assert.Contains("unknown", File.ReadAllText(file));
-			}
-			finally
-			{
-				server.Kill();
-				server.WaitForExit();
-				Directory.Delete(dir, true);
 			}
 		}
 
