@@ -72,6 +72,24 @@ namespace SnapInRules.Tests
 			Assert.DoesNotContain("<Name>Night</Name>", File.ReadAllText(Path.Combine(server.Dir, "Configuration/Collaborations/Demo/Demo.xml")));
 		}
 
+		/// <summary>A schedule of two processes that succeed, run from its node, counts 2 executed, 0 not executed, 0 failed.</summary>
+		[Fact]
+		public void ScheduleRunCountsItsProcesses()
+		{
+			CollaborationModel collaboration = Process("First", "IdleProcess").CollaborationModel;
+			Process("Second", "IdleProcess");
+			collaboration.SchedulesModel.AddNewSchedule("Pair", "", new System.Collections.ArrayList { "First", "Second" });
+			SchedulesNode schedules = server.Node<SchedulesNode>("Activities", "Schedules");
+			server.Snapin.Refresh(schedules.Cookie);
+			ScheduleNode schedule = schedules.Children.OfType<ScheduleNode>().Single(node => node.DisplayName == "Pair");
+			server.Command(schedule, "Execute now");
+			IScheduleInfoServices service = collaboration.CollaborationService.ScheduleInfoServices;
+			for (int i = 0; i < 50 && service.GetScheduleInfo("Pair").ExecutionResult == 0; i++, Thread.Sleep(100)) { }
+			var info = service.GetScheduleInfo("Pair");
+			server.Snapin.Delete(schedule.Cookie);
+			Assert.Equal(new[] { 2, 0, 0 }, new[] { info.ProcessesExecuted, info.ProcessesNotExecuted, info.ProcessesFailed });
+		}
+
 		static void Click(Control form, string handler)
 		{
 			form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, System.EventArgs.Empty });

@@ -369,19 +369,19 @@ namespace LANSANIA.Server.Services.Common
             int totalCount;
             int totalCountWithoutSkipped = finishedSpoolerUnit.ProcessesToExecute.Count;
             totalCount = finishedSpoolerUnit.ProcessesExecuted.Count;
-            int successfulCount = 0;
+            int failedCount = 0;
             foreach (SpoolerProcessInfo processInfo in finishedSpoolerUnit.ProcessesExecuted)
             {
-                // Counts every executed process whose result is not SucceededWithSkippedDocument.
-                if (processInfo.ExecutionResult != SpoolerProcessInfo.ExecutionResults.SucceededWithSkippedDocument)
+                // Counts every executed process that did not finish successfully.
+                if (processInfo.ExecutionResult != (int)LANSANIA.Server.Definition.ExecutionResult.FinishedSuccessfully)
                 {
-                    successfulCount++;
+                    failedCount++;
                 }
             }
             ScheduleInfo scheduleInfo;
             try
             {
-                scheduleInfo = coreCollaborationServer.ScheduleInfoServices.UpdateExecutionResults(scheduleName, lastExecution, executionResult, totalCount, totalCountWithoutSkipped, successfulCount);
+                scheduleInfo = coreCollaborationServer.ScheduleInfoServices.UpdateExecutionResults(scheduleName, lastExecution, executionResult, totalCount, totalCountWithoutSkipped, failedCount);
             }
             catch (Exception exception)
             {
