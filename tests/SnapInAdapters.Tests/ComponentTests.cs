@@ -59,6 +59,15 @@ namespace SnapInAdapters.Tests
 			return collection.Children.OfType<TI>().FirstOrDefault(node => node.DisplayName == name) ?? collection.Children.OfType<TI>().First();
 		}
 
+		/// <summary>The New Process wizard adds a process of an assembly beside the server (bin/).</summary>
+		[Fact]
+		public void ProcessOfAServerAssembly()
+		{
+			ProcessesNode processes = Child<ProcessesNode>(Child<RulesNode>(server.Collaboration));
+			Assert.Empty(server.New(processes, "New Process...", "ProductImport", "Import", Close));
+			Assert.Equal("FrontOffice.Processes.dll", server.Demo.ProcessInfoServices.GetProcessInfo("Import").AssemblyName);
+		}
+
 		[Fact]
 		public void Identity()
 		{

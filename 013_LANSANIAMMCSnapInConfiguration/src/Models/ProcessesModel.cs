@@ -143,11 +143,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             processInfo.DisplayName = displayName;
             processInfo.Description = description;
             processInfo.Category = categoryName;
-            // The process starts with an empty configuration and a static assembly type.
+            // The process starts with an empty configuration and the assembly type of the chosen assembly.
             processInfo.Configuration = "";
             processInfo.ComponentName = processAssemblyInfo.Name;
             processInfo.AssemblyName = processAssemblyInfo.AssemblyName;
-            processInfo.AssemblyType = AssemblyType.Static.ToString();
+            processInfo.AssemblyType = processAssemblyInfo.AssemblyProxy.AssemblyType;
 
             // create server-side content
             processInfo = CollaborationModel.CollaborationService.ProcessInfoServices.AddProcessInfo(processInfo);
