@@ -28,6 +28,7 @@ namespace LANSANIA.Server.Service
             this.ServiceName = "PRIDALIN2SrvSvc";
             this.CanShutdown = true;
             this.CanStop = true;
+            this.CanPauseAndContinue = true;
             // With AutoLog off, these entries are written only by WriteLogEntry.
             this.AutoLog = false;
 

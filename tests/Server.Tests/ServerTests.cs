@@ -158,9 +158,14 @@ public class ServerTests : IDisposable
 			try { new TcpClient("127.0.0.1", 9315).Close(); break; }
 			catch (SocketException) { if (i == 600) throw; Thread.Sleep(100); }
 		}
-		foreach (string signal in new[] { "USR1", "USR2" })
-			Process.Start("kill", "-" + signal + " " + server.Id).WaitForExit();
-		Assert.Equal(Cfg.Started, ConfigServices().ExecutionState);
+		// USR1 pauses the server, USR2 continues it.
+		foreach (var step in new[] { Tuple.Create("USR1", Cfg.Suspended), Tuple.Create("USR2", Cfg.Started) })
+		{
+			Process.Start("kill", "-" + step.Item1 + " " + server.Id).WaitForExit();
+			for (int i = 0; i < 50 && ConfigServices().ExecutionState != step.Item2; i++)
+				Thread.Sleep(100);
+			Assert.Equal(step.Item2, ConfigServices().ExecutionState);
+		}
 		Process.Start("kill", server.Id.ToString()).WaitForExit();
 		Assert.True(server.WaitForExit(60000));
 		Assert.Contains("<InstanceName>AIS</InstanceName>", File.ReadAllText(Path.Combine(bin, "AIS.xml")));

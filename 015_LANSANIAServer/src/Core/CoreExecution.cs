@@ -225,10 +225,12 @@ namespace LANSANIA.Server.Core
 
 		public void Suspend()
 		{
+			coreServer.Suspend();
 		}
 
 		public void Resume()
 		{
+			coreServer.Resume();
 		}
 
 		#endregion
