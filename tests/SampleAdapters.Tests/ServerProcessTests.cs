@@ -1,20 +1,15 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Xml.Serialization;
 using FrontOffice.Processes.Configuration;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
-using LANSANIA.Server.ConfigServices;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.SpoolerSource;
-using LANSANIA.Server.Definition.Services.Common;
 using Xunit;
 
 namespace SampleAdapters.Tests
@@ -23,37 +18,14 @@ namespace SampleAdapters.Tests
 	/// The processes of 031 in the server (bin/LANSANIA.Server.Console.exe in a copy of bin/, fixed ports
 	/// 9312-9315), in a collaboration over both sample databases, imported as the settings model writes it.
 	/// </summary>
-	public class ServerProcessTests : IDisposable
+	public class ServerProcessTests : ConsoleServer
 	{
-		static readonly string Bin = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Sample).Assembly.Location), "../../../../bin"));
-		readonly string dir = Path.Combine(Path.GetTempPath(), "e2e-" + Guid.NewGuid().ToString("N")), db = Sample.Databases();
-		readonly Process server;
+		readonly string db = Sample.Databases();
 		readonly CollaborationInfo collaboration = Info(new CollaborationInfo(), "Sample", "LANSANIA.Adapter", "LANSANIA.Adapter.Integration.CollaborationBase");
 
 		public ServerProcessTests()
 		{
-			Directory.CreateDirectory(dir);
-			foreach (string f in Directory.GetFiles(Bin))
-				if (!f.EndsWith(".xml")) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-			server = Process.Start(new ProcessStartInfo("mono", "LANSANIA.Server.Console.exe AIS /M /ES") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-			server.OutputDataReceived += (s, e) => { };
-			server.BeginOutputReadLine();
-			for (string line = ""; line != null && !line.Contains(":STARTED") && !line.Contains(":ERROR"); line = server.StandardError.ReadLine()) { }
-		}
-
-		public void Dispose()
-		{
-			try { ConfigServices().Shutdown(); } catch { }
-			if (!server.WaitForExit(30000)) server.Kill();
-			try { Directory.Delete(dir, true); } catch { }
-		}
-
-		static IServerConfigServices ConfigServices()
-		{
-			TcpClientChannel soap = new TcpClientChannel(new Hashtable { { "name", "soap" }, { "priority", 100 } }, new SoapClientFormatterSinkProvider());
-			ChannelServices.RegisterChannel(soap, false);
-			try { return (IServerConfigServices)Activator.GetObject(typeof(IServerConfigServices), "tcp://127.0.0.1:9315/Server.ConfigServices"); }
-			finally { ChannelServices.UnregisterChannel(soap); }
+			Start();
 		}
 
 		static T Info<T>(T info, string name, string assembly, string type) where T : DocumentBase
@@ -81,6 +53,16 @@ namespace SampleAdapters.Tests
 			collaboration.ApplicationInfos.Add(app);
 			((IConfiguration)Sample.Add(null, app, app.Name, () => adapter)).ApplyConfiguration(config);
 			return app;
+		}
+
+		ApplicationInfo BackOfficeAdapter()
+		{
+			return Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
+		}
+
+		ApplicationInfo FrontOfficeAdapter()
+		{
+			return Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
 		}
 
 		static EntityInfo Entity(ApplicationInfo app, string name, string type)
@@ -153,8 +135,7 @@ namespace SampleAdapters.Tests
 		[Fact]
 		public void ProcessesMoveAccountsProductsAndQuotationsBetweenTheAdapters()
 		{
-			ApplicationInfo bo = Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
-			ApplicationInfo fo = Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
+			ApplicationInfo bo = BackOfficeAdapter(), fo = FrontOfficeAdapter();
 			EntityInfo customers = Entity(bo, "Customers", "BackOffice.Adapter.Entities.Customer.Customers"), boProducts = Entity(bo, "Products", "BackOffice.Adapter.Entities.Product.Products");
 			EntityInfo salesOrders = Entity(bo, "SalesOrders", "BackOffice.Adapter.Entities.SalesOrder.SalesOrders");
 			boProducts.JournalInfos.Add(Method(Info(new JournalInfo(), "ProductJournals", "BackOffice.Adapter", "BackOffice.Adapter.Entities.Product.ProductJournals"), "ListModifiedSince", "sinceDateTimeToken"));
@@ -195,12 +176,10 @@ namespace SampleAdapters.Tests
 		[Fact]
 		public void ACorrelationsErrorReachesTheRemoteCaller()
 		{
-			ApplicationInfo bo = Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
-			ApplicationInfo fo = Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
+			ApplicationInfo bo = BackOfficeAdapter(), fo = FrontOfficeAdapter();
 			Transformation("Accounts2Customers", Entity(fo, "Accounts", "FrontOffice.Adapter.Entities.Account.Accounts"), Entity(bo, "Customers", "BackOffice.Adapter.Entities.Customer.Customers"), "Name=Name");
 			Import();
-			IServerService server = (IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration");
-			CorrelationBase correlation = server.GetCollaboration("Sample").CorrelationInfoServices.GetCorrelationInstance("Accounts2Customers");
+			CorrelationBase correlation = Service.GetCollaboration("Sample").CorrelationInfoServices.GetCorrelationInstance("Accounts2Customers");
 			CorrelationException error = Assert.Throws<CorrelationException>(() => correlation.Get(new Identity(correlation.TargetIdentityProvider, 1)));
 			Assert.Equal("Accounts2Customers", error.CorrelationName);
 			Assert.StartsWith("Invalid identity provided", error.Message);
@@ -210,7 +189,7 @@ namespace SampleAdapters.Tests
 		public void CollaborationListsTheFunctoidGroupsWithTheirMethods()
 		{
 			Import();
-			FunctoidInfos functoids = ((IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration")).GetCollaboration("Sample").FunctoidInfoServices.GetFunctoidInfos();
+			FunctoidInfos functoids = Service.GetCollaboration("Sample").FunctoidInfoServices.GetFunctoidInfos();
 			Assert.NotNull(functoids["AISStringFunctions"].IntegrationMethodInfos["UpperCase"]);
 			Assert.NotNull(functoids["AISMiscellaneous"].IntegrationMethodInfos["IIf"]);
 		}
@@ -218,8 +197,7 @@ namespace SampleAdapters.Tests
 		[Fact]
 		public void MappingThroughAFunctoidRunsInTheSpooler()
 		{
-			ApplicationInfo bo = Adapter(new BackOffice.Adapter.BackOfficeAdapter(new CollaborationBase()), "BackOffice.Adapter.BackOfficeAdapter", new BackOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "BackOffice.db") });
-			ApplicationInfo fo = Adapter(new FrontOffice.Adapter.FrontOfficeAdapter(new CollaborationBase()), "FrontOffice.Adapter.FrontOfficeAdapter", new FrontOffice.Adapter.AdapterConfig { MdbPath = Path.Combine(db, "FrontOffice.db") });
+			ApplicationInfo bo = BackOfficeAdapter(), fo = FrontOfficeAdapter();
 			EntityInfo boProducts = Entity(bo, "Products", "BackOffice.Adapter.Entities.Product.Products"), foProducts = Entity(fo, "Products", "FrontOffice.Adapter.Entities.Product.Products");
 			boProducts.JournalInfos.Add(Method(Info(new JournalInfo(), "ProductJournals", "BackOffice.Adapter", "BackOffice.Adapter.Entities.Product.ProductJournals"), "ListModifiedSince", "sinceDateTimeToken"));
 			Transformation("Products", boProducts, foProducts, "Name=Name Status=Status Unit=Unit");
@@ -237,7 +215,7 @@ namespace SampleAdapters.Tests
 		// Imports the collaboration as the settings model writes it (its Sample.xml zipped).
 		void Import()
 		{
-			string export = Path.Combine(dir, "export");
+			string export = Path.Combine(Dir, "export");
 			Directory.CreateDirectory(export);
 			collaboration.WriteXml(Path.Combine(export, "Sample.xml"));
 			ZipFile.CreateFromDirectory(export, export + ".zip");
@@ -245,10 +223,9 @@ namespace SampleAdapters.Tests
 		}
 
 		// Runs the process in the spooler; gives its result and error.
-		static string Run(string process)
+		string Run(string process)
 		{
-			IServerService server = (IServerService)Activator.GetObject(typeof(IServerService), "tcp://127.0.0.1:9312/Server.Configuration");
-			SpoolerProcessInfo info = server.GetCollaboration("Sample").SpoolerServices.ExecuteProcessSynch(process, "Start");
+			SpoolerProcessInfo info = Service.GetCollaboration("Sample").SpoolerServices.ExecuteProcessSynch(process, "Start");
 			return info.ExecutionResult + " " + info.ExecutionDescription;
 		}
 
