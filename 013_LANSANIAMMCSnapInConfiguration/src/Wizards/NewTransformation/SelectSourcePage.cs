@@ -9,6 +9,7 @@ using LANSANIA.MMC.SnapIn.Configuration.Models;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.Base;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
+using ApplicationItem = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation.ApplicationItem;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
 {

@@ -6,6 +6,7 @@ using LANSANIA.Server.Definition.Models;
 using LANSANIA.MMC.SnapIn.Configuration.Resources;
 
 using LANSANIA.MMC.SnapIn.Configuration.Models;
+using ApplicationItem = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation.ApplicationItem;
 
 namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
 {
