@@ -179,6 +179,7 @@ namespace LANSANIA.Adapter.Data.Helpers
                 isNil = true;
               }
             }
+            xmlReader.MoveToElement();
 
             if (isNil)
             {
@@ -414,6 +415,7 @@ namespace LANSANIA.Adapter.Data.Helpers
                 isNil = true;
               }
             }
+            xmlReader.MoveToElement();
 
             if (isNil)
             {
