@@ -320,6 +320,7 @@ namespace LANSANIA.Adapter.Data.Helpers
 			string propertyName;
 			bool isExcluded, isReadOnly, isNullable;
 			Type propertyInterface;
+			StringCollection handledPropertyNames = new StringCollection();
 
 			object[] attributes;
 
@@ -347,8 +348,9 @@ namespace LANSANIA.Adapter.Data.Helpers
 						if (!currentMethodInfo.Name.StartsWith("set_"))
 							throw new AisDataDefinitionException(string.Format(AisRes.GetString("AisReflectionHelper.PropertyAlreadyExists"), propertyName, aisDocumentType.Name));
 					}
-					else
+					else if (!handledPropertyNames.Contains(propertyName))
 					{
+						handledPropertyNames.Add(propertyName);
 						// The setter lookup uses default binding, public only. A property whose
 						// only setter is non-public is therefore marked read-only.
 						if(type.GetMethod("set_" + propertyName) == null)
