@@ -553,6 +553,9 @@ namespace LANSANIA.Adapter.Data.Helpers
 				aisPropertyType.Permanent = false;
 			}
 
+			//nillable
+			aisPropertyType.Nullable = xmlSchemaElement.IsNillable;
+
 			//default value (only for non complex types)
 			if (!(xmlSchemaElement.ElementType is XmlSchemaComplexType) && 
 				(xmlSchemaElement.DefaultValue != null && xmlSchemaElement.DefaultValue.Length > 0))
