@@ -706,10 +706,9 @@ namespace LANSANIA.Branding {
 				}
 				Object resourceObj = null;
 				resourceObj = Activator.CreateInstance(resourceType);
-				// GetMethod looks up "GetResource" by name alone. A type that declares more than
-				// one overload of it makes this call throw, and the catch below turns that into a
-				// null result.
-				System.Reflection.ParameterInfo[] parms = resourceType.GetMethod("GetResource").GetParameters();
+				// GetMethod looks up the parameterless "GetResource", which every resource class
+				// declares, so types that also declare other overloads of it still resolve.
+				System.Reflection.ParameterInfo[] parms = resourceType.GetMethod("GetResource", Type.EmptyTypes).GetParameters();
 				// Each argument slot is filled with the parameter's own name, so a one-parameter
 				// GetResource receives its parameter name as the value. A parameterless
 				// GetResource gets an empty array.
