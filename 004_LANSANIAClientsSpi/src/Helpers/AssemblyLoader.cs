@@ -73,7 +73,14 @@ namespace LANSANIA.Clients.Spi.Helpers
       }
 
       // Loading by name lets the resolve handler supply the file from the probe paths.
-      assembly = Assembly.Load(assemblyName);
+      try
+      {
+        assembly = Assembly.Load(assemblyName);
+      }
+      catch (FileNotFoundException)
+      {
+        assembly = null;
+      }
       if (assembly == null)
       {
         assembly = Assembly.LoadFile(assemblyFilePath);
@@ -110,7 +117,14 @@ namespace LANSANIA.Clients.Spi.Helpers
       else
       {
 
-        assembly = Assembly.Load(asmName);
+        try
+        {
+          assembly = Assembly.Load(asmName);
+        }
+        catch (FileNotFoundException)
+        {
+          assembly = null;
+        }
         if (assembly == null)
         {
           assembly = Assembly.LoadFile(assemblyFileName);
