@@ -79,9 +79,9 @@ namespace LANSANIA.Clients.Spi.Resources {
                 }
                 object instance = null;
                 instance = Activator.CreateInstance(type);
-                // GetMethod throws AmbiguousMatchException when GetResource is overloaded, as on
-                // the string resources; the catch then turns that into null.
-                System.Reflection.ParameterInfo[] parameters = type.GetMethod("GetResource").GetParameters();
+                // GetResource is overloaded on the string resources, so the parameterless
+                // overload, which every resource declares, is used.
+                System.Reflection.ParameterInfo[] parameters = type.GetMethod("GetResource", Type.EmptyTypes).GetParameters();
                 object[] invokeParams = new object[parameters.Length];
                 for (int i = 0; i < parameters.Length; i++) {
                     // Each argument passed is the parameter's own name string, so a formatted
