@@ -58,7 +58,7 @@ namespace LANSANIA.Diagnostics.CorePublishing
 		public object Configuration
 		{
 			// The getter never returns null, but the fallback object is not stored, and Start only
-			// reads the field, so a missing configuration still leaves the columns unset.
+			// reads the field, so a missing configuration still leaves the columns empty.
 			get {return (configuration != null) ? configuration:new ConsolePublisherConfig();}
 			// Anything that is not a ConsolePublisherConfig becomes null here rather than
 			// throwing.
@@ -104,10 +104,13 @@ namespace LANSANIA.Diagnostics.CorePublishing
 		/// </summary>
 		public void Start()
 		{
-			// With no configuration or an empty column list, columns stays null, and every later
-			// publish call fails when it enumerates it.
+			// With no configuration or an empty column list, columns stays empty, and every later
+			// publish call writes a line without any column values.
 			if(configuration == null || configuration.Columns.Equals(string.Empty))
+			{
+				columns = new string[0];
 				return;
+			}
 
 			// Example: "ID, SRC ,ENTRY" becomes "ID", "SRC", "ENTRY". Names are matched
 			// case-sensitively, and unknown names are silently skipped.
