@@ -29,7 +29,7 @@ namespace LANSANIA.Diagnostics.Helpers
 	{
 		/// <summary>
 		/// Static caches shared by the whole AppDomain. Hashtable allows several readers but only
-		/// one writer at a time, and nothing here locks.
+		/// one writer at a time, so writers lock on resolvedAssembliesByFileName.
 		/// </summary>
 		private static Hashtable resolvedAssembliesByFullName = new Hashtable();
 		/// <summary>
@@ -78,12 +78,15 @@ namespace LANSANIA.Diagnostics.Helpers
 			string fullName = assembly.FullName;
 			
 			// cache results
-			if (!resolvedAssembliesByFileName.ContainsKey(assemblyFileName))
-				resolvedAssembliesByFileName.Add(assemblyFileName, assembly);
-			// Both maps are filled so that later lookups by file path or by full name both hit the
-			// cache.
-			if (!resolvedAssembliesByFullName.ContainsKey(fullName))
-				resolvedAssembliesByFullName.Add(fullName, assembly);
+			lock (resolvedAssembliesByFileName)
+			{
+				if (!resolvedAssembliesByFileName.ContainsKey(assemblyFileName))
+					resolvedAssembliesByFileName.Add(assemblyFileName, assembly);
+				// Both maps are filled so that later lookups by file path or by full name both hit the
+				// cache.
+				if (!resolvedAssembliesByFullName.ContainsKey(fullName))
+					resolvedAssembliesByFullName.Add(fullName, assembly);
+			}
 
 			return assembly;
 		}
@@ -110,11 +113,14 @@ namespace LANSANIA.Diagnostics.Helpers
 			if (fileName.Length > 0 && !assembly.GlobalAssemblyCache)
 			{
 				// store the assembly to speed up resolving
-				if (!resolvedAssembliesByFileName.ContainsKey(fileName))
-					resolvedAssembliesByFileName.Add(fileName, assembly);
-				// GAC assemblies are skipped because the runtime already resolves them itself.
-				if (!resolvedAssembliesByFullName.ContainsKey(fullName))
-					resolvedAssembliesByFullName.Add(fullName, assembly);
+				lock (resolvedAssembliesByFileName)
+				{
+					if (!resolvedAssembliesByFileName.ContainsKey(fileName))
+						resolvedAssembliesByFileName.Add(fileName, assembly);
+					// GAC assemblies are skipped because the runtime already resolves them itself.
+					if (!resolvedAssembliesByFullName.ContainsKey(fullName))
+						resolvedAssembliesByFullName.Add(fullName, assembly);
+				}
 			}
 		}
 
@@ -158,7 +164,7 @@ namespace LANSANIA.Diagnostics.Helpers
 				try
 				{
 					// Only .dll files are searched, not .exe.
-					fileNames = Directory.GetFiles(path, parts[0] + ".dll");
+					fileNames = Directory.GetFiles(Path.Combine(appDomain.BaseDirectory, path), parts[0] + ".dll");
 				}
 				catch {}
 				
@@ -190,12 +196,15 @@ namespace LANSANIA.Diagnostics.Helpers
 			Assembly assembly = Assembly.LoadFrom(fileName);
 
 			// cache results
-			if (!resolvedAssembliesByFileName.ContainsKey(fileName))
-				resolvedAssembliesByFileName.Add(fileName, assembly);
-			// The requested name is cached as given, which may differ from the loaded assembly's
-			// FullName.
-			if (!resolvedAssembliesByFullName.ContainsKey(fullName))
-				resolvedAssembliesByFullName.Add(fullName, assembly);
+			lock (resolvedAssembliesByFileName)
+			{
+				if (!resolvedAssembliesByFileName.ContainsKey(fileName))
+					resolvedAssembliesByFileName.Add(fileName, assembly);
+				// The requested name is cached as given, which may differ from the loaded assembly's
+				// FullName.
+				if (!resolvedAssembliesByFullName.ContainsKey(fullName))
+					resolvedAssembliesByFullName.Add(fullName, assembly);
+			}
 
 			return assembly;
 		}
