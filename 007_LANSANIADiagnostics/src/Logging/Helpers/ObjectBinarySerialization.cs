@@ -24,7 +24,7 @@ namespace LANSANIA.Diagnostics.Logging.Helpers
                 
                 stream = new MemoryStream();
                 formatter.Serialize(stream, o);
-                byte[] streamBuffer = stream.GetBuffer();
+                byte[] streamBuffer = stream.ToArray();
 
                 buffer = new Byte[streamBuffer.Length];
                 streamBuffer.CopyTo(buffer, 0);
@@ -47,7 +47,7 @@ namespace LANSANIA.Diagnostics.Logging.Helpers
                 formatter = new EventLogBinaryFormatter(maxSize);
                 stream = new MemoryStream();
                 formatter.Serialize(stream, logEntry);
-                byte[] streamBuffer = stream.GetBuffer();
+                byte[] streamBuffer = stream.ToArray();
 
                 buffer = new Byte[streamBuffer.Length];
                 streamBuffer.CopyTo(buffer, 0);
