@@ -111,7 +111,7 @@ namespace LANSANIA.Diagnostics.Logging.Publishing
 
 			// The initial capacity comes from the flush threshold, with a growth factor of 1.
 			// Start returns early without a sender and a recipient, so the queue stays null and
-			// Publish fails on it.
+			// entries are dropped.
 			messageQueue = new System.Collections.Queue(configuration.FlushAfterEntries, 1);
 			sourceFilterEnabled = !string.IsNullOrEmpty(configuration.SourceFilter);
 			sourceFilters = new StringCollection();
@@ -188,7 +188,7 @@ namespace LANSANIA.Diagnostics.Logging.Publishing
 		public void Publish(DiagnosticsEntry diagnosticEntry)
 		{
 			//If the thread is stopped we don't need the next actions, the object will be removed from the collection.
-			if(publisherStopped)
+			if(publisherStopped || messageQueue == null)
 				return;
 
 			// Only LoggingEntry instances are mailed, and any other diagnostic entry is dropped.
@@ -244,7 +244,7 @@ namespace LANSANIA.Diagnostics.Logging.Publishing
 		private void SendMessages()
 		{
 			//If no entries we don't have to do anything.
-			if (this.messageQueue.Count == 0)
+			if (this.messageQueue == null || this.messageQueue.Count == 0)
 				return;
 			object[] tempList;
 			lock(messageQueue)
