@@ -105,8 +105,8 @@ namespace LANSANIA.Diagnostics.Logging.Publishing
             eventLog = new EventLog();
             eventLog.BeginInit();
             eventLog.Source = configuration.EventLogSource;
-            // Log can be set only if Event Log is created newly.
-            if (!existing)
+            // Log is set only if Event Log is created newly or the source is not yet registered.
+            if (!existing || !EventLog.SourceExists(configuration.EventLogSource))
                 eventLog.Log = configuration.EventLogName;
             eventLog.EndInit();
             // ClearAtStart wipes the whole named log, including entries written by other sources
