@@ -201,9 +201,11 @@ namespace LANSANIA.Diagnostics.Logging.Reader
                             LoggingEntry lg;
                             try
                             {
-                                long   actualPos = header.CurrentBlockPosition;
+                                bool   wrapped = header.Block_Counter >= header.MaxNoOfBlocks;
+                                long   actualPos = wrapped ? header.CurrentBlockPosition : header.GetBodyBeginPosition();
+                                long   blocks = wrapped ? header.MaxNoOfBlocks : header.Block_Counter;
 
-                                for (int i=0; i < header.MaxNoOfBlocks; i++)
+                                for (int i=0; i < blocks; i++)
                                 {
                                     fs.Position = actualPos;
                                     buff = reader.ReadBytes(header.Block_BufferLength);
