@@ -554,7 +554,10 @@ namespace LANSANIA.Diagnostics.Base
 										// counter and the last reason.
 										entry.Deactivate (e.Message) ;
 
-										Publish (e, String.Format(publisherfailed, entry.Identifier)) ;
+										if (!IsPublisherFailedReport (pEntry.BaseMessage))
+										{
+											Publish (e, String.Format(publisherfailed, entry.Identifier)) ;
+										}
 
 										entry.Activate () ;
 									}
@@ -597,6 +600,15 @@ namespace LANSANIA.Diagnostics.Base
 				// drain, even when the queue held nothing new.
 				shutdownWait.Set () ;
 			}
+		}
+
+		private static bool IsPublisherFailedReport (string message)
+		{
+			int index = publisherfailed.IndexOf ("{0}") ;
+
+			return (message != null)
+				&& message.StartsWith (publisherfailed.Substring (0, index), StringComparison.Ordinal)
+				&& message.EndsWith (publisherfailed.Substring (index + 3), StringComparison.Ordinal) ;
 		}
 		#endregion
 
