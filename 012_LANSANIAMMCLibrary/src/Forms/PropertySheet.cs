@@ -564,6 +564,12 @@ namespace LANSANIA.MMC.Library.Forms
 					if(btnApply.Enabled == true)
 					{
 						onApplyClick(o, e);       
+						// Apply stays enabled only when applying failed, so the dialog remains open.
+						if(btnApply.Enabled == true)
+						{
+							DialogResult = DialogResult.None;
+							return;
+						}
 					}
 					FakeClose();
 
@@ -766,7 +772,7 @@ namespace LANSANIA.MMC.Library.Forms
 				nameOfHelpFile = ((IHelpProvider)mainControl).GetHelpFile;
 				// If the page's help path does not exist, the same file name is looked up in the
 				// directory of the sheet's help file.
-				if(System.IO.File.Exists(nameOfHelpFile) == false)
+				if(System.IO.File.Exists(nameOfHelpFile) == false && String.IsNullOrEmpty(helpFile) == false)
 				{
 					nameOfHelpFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(helpFile), System.IO.Path.GetFileName(((IHelpProvider)mainControl).GetHelpFile));
 				}
