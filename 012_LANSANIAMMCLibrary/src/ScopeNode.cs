@@ -121,7 +121,9 @@ namespace LANSANIA.MMC.Library {
 
 			if (updateTransaction == 0) {
 				foreach (BaseNode node in childNodes) {
-					InsertItemIntoScopeView (node);
+					if (node.HScopeItem == IntPtr.Zero) {
+						InsertItemIntoScopeView (node);
+					}
 				}
 			}
 		}
