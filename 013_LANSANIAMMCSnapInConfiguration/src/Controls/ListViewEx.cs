@@ -299,7 +299,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Controls
 			if (this.SelectedItems.Count <= 0)
 				return false;
 			ListViewExItem item = this.SelectedItems[0] as ListViewExItem;
-			if (!item.IsEditable)
+			if (item == null || !item.IsEditable)
 				return true;
 			if (item.SubItems.Count <= subItemIndex)
 				return true;
