@@ -1160,6 +1160,12 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Forms
 					{
 						this.ShowServerMessage();
 					}
+					catch (Exception)
+					{
+						string description = Resource_ActivitiesForm_OperationFailed.GetString();
+						this.contextNode.Snapin.ShowMessageBox(description, Resource_Error.GetString(), 
+							MessageBoxButtons.OK, MessageBoxIcons.Error);
+					}
 				}
 			}
 		}
