@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Runtime.Remoting.Messaging;
+using System.Text.RegularExpressions;
 
 using LANSANIA.Diagnostics.Logging;
 using ICSharpCode.SharpZipLib.Core;
@@ -109,7 +110,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Misc
 			executeAndZipDelegate( zipFileNameFull );
 
 			// Create the ZIP file from tempfilepath
-			ZipFiles( folderName, zipFilePath, false, Path.GetFileName( zipFileNameFull ) );
+			ZipFiles( folderName, zipFilePath, false, Regex.Escape( Path.GetFileName( zipFileNameFull ) ) );
 
 			// Remove all generated xmlfile
 			Directory.Delete( folderName, true );
@@ -181,7 +182,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Misc
 			{
 				// log error and delete the target path.
 				logManager.Append( LogLevel.Warning, string.Format( "Failed to unzip the imported collaboration {0} with error {1}.", sourceZipFile, ex.Message ), "Collaboration Import/Export" );
-				Directory.Delete( targetPath );
+				Directory.Delete( targetPath, true );
 
 				return null;
 			}
