@@ -276,11 +276,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 // A parameter of type IJournalToken, or one implementing an interface with that
                 // name, is always left parameterized. It is never turned into a constant.
                 Type parametertype = Type.GetType(intPI.TypeAssemblyQualifiedName);
-                if (parametertype.Name == "IJournalToken")
+                if (parametertype != null && parametertype.Name == "IJournalToken")
                 {
                     newInvocationInfo.ConstValueActive = true;
                 }
-                else
+                else if (parametertype != null)
                 {
                     foreach (Type interf in parametertype.GetInterfaces())
                     {
