@@ -224,7 +224,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 // association.
                 try
                 {
-                    ret = ((IIdentityProvider)this.AssociationInfo.Reference).IdentityProviderName.ToString();
+                    object providerName = ((IIdentityProvider)this.AssociationInfo.Reference).IdentityProviderName;
+                    if (providerName != null)
+                        ret = providerName.ToString();
                 }
                 catch (OperationNotSupportedException)
                 {
