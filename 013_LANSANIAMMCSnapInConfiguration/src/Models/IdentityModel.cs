@@ -188,7 +188,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 {
                     // A null result or an OperationNotSupportedException from the provider both
                     // end in the OperationNotSupportedException thrown below.
-                    identityProviderName = (this.IdentityInfo.Reference as LANSANIA.Adapter.Integration.IIdentityProvider).IdentityProviderName.ToString();
+                    object providerName = (this.IdentityInfo.Reference as LANSANIA.Adapter.Integration.IIdentityProvider).IdentityProviderName;
+                    if (providerName != null)
+                        identityProviderName = providerName.ToString();
 
                 }
                 catch (LANSANIA.Adapter.Integration.Runtime.OperationNotSupportedException){}
