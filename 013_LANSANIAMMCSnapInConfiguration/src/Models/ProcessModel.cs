@@ -176,10 +176,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             }
             finally
             {
-                this.ProcessIntegrationMethodInfoChanged = false;
                 // When the update throws something other than a conflict, newIntegrationMethodInfo
-                // is still null and null is what gets added back.
-                this.ProcessInfo.IntegrationMethodInfos.Add(newIntegrationMethodInfo);
+                // is still null and the original entry is added back with the changed flag kept.
+                if (newIntegrationMethodInfo != null)
+                {
+                    this.ProcessIntegrationMethodInfoChanged = false;
+                    this.ProcessInfo.IntegrationMethodInfos.Add(newIntegrationMethodInfo);
+                }
+                else
+                {
+                    this.ProcessInfo.IntegrationMethodInfos.Add(tempIntegrationMethodInfo);
+                }
             }
         }
 
