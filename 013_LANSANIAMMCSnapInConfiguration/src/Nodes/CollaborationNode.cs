@@ -560,7 +560,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			if (!snapin.CheckOpenForms(this)) 
 				return;
 
-			
+			SetState();
+
 			if (collaborationModel.CollaborationInfo.IsConfigured)
 			{
 				// The flag is cleared so that AppendSubNodes rebuilds the children and does not
@@ -1132,7 +1133,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			else
 			{
 				// Activate the password form and provide it topmost on screen
-				passwordRequestForm.Invoke(new MethodInvoker(passwordRequestForm.Activate));
+				PasswordRequestForm form = passwordRequestForm;
+				if (form != null)
+				{
+					try
+					{
+						form.Invoke(new MethodInvoker(form.Activate));
+					}
+					catch (InvalidOperationException)
+					{
+						// The form has no window yet or is already closed.
+					}
+				}
 			}
 		}
 
