@@ -234,6 +234,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 				// Runs on success and on every failure, so the list is always refreshed after the
 				// wizard closes; that refresh then rebuilds the children, including the node
 				// inserted above.
+				this.wizard = null;
 				base.OnWizardPageClosed (sender, e);
 				this.OnRefresh();
 			}
