@@ -227,9 +227,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 return;
             }
 
-            // Clearing the flag before SetState makes a Running server rebuild its collaboration
-            // list on every expand, so the tree reflects the server's current list.
-            this.childsInitialized = false;
+            // SetState appends the collaborations only when they are not listed yet, so an expand after
+            // they were listed (e.g. on resume) does not list them twice. Deleting them here would
+            // make the console send the expand again when SetState selects the node.
             // Refreshes the model's state without raising the extra handling of the parameterless
             // check, so SetState below reads the current state.
             this.serverModel.CheckServer(false);
@@ -416,12 +416,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             StopIntegrationServices();
             
             // Blocks here, pumping console messages once a second, until the server stops
-            // answering; the DoEvents call keeps the console window responsive during the wait. If
-            // the server keeps answering, the loop does not end.
+            // answering; the DoEvents call keeps the console window responsive during the wait. The
+            // loop also ends once this machine's service is no longer stopping, or for a remote server.
             while (this.serverModel.CheckServer())
             {
                 snapin.DoEvents();
                 System.Threading.Thread.Sleep(1000);
+                this.serviceController.Refresh();
+                if (!LocalAIS || this.serviceController.Status != ServiceControllerStatus.StopPending) break;
             }
 
             RemoveSubNodes();
@@ -506,6 +508,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             {
                 snapin.DoEvents();
                 System.Threading.Thread.Sleep(5000);
+                // Waiting only goes on while this machine's service is starting or running.
+                this.serviceController.Refresh();
+                if (!LocalAIS || (this.serviceController.Status != ServiceControllerStatus.StartPending && this.serviceController.Status != ServiceControllerStatus.Running))
+                {
+                    SetState();
+                    return;
+                }
             }
 
             AssemblyLoader.AppendBasePath(serverModel.ServerInfo.BinaryRootPath);
@@ -1077,8 +1086,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                     {
                         this.serviceController.Start();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        snapin.LogManager.Append(LogLevel.Error, ex, "Error on starting the service", "Service");
                         // If starting fails, the controller is replaced with a new one for the
                         // same service name.
                         serviceController = new ServiceController("AIS2SrvSvc");
@@ -1103,8 +1113,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                     {
                         this.serviceController.Stop();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        snapin.LogManager.Append(LogLevel.Error, ex, "Error on stopping the service", "Service");
                         // If stopping fails, the controller is replaced with a new one for the
                         // same service name.
                         serviceController = new ServiceController("AIS2SrvSvc");
