@@ -116,9 +116,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Collaboration
 				tbWebServiceUrl.Text = collaborationModel.CollaborationInfo.WebServiceRootUrl;
 			}
 			
-			// Runs even when no model was found. Disabling the control disables every child
+			// The page is disabled when no model was found. Disabling the control disables every child
 			// control, so users without ApplicationUser rights see a read-only page.
-			this.Enabled = collaborationModel.AllowAction(ProtectionType.ApplicationUser);
+			this.Enabled = collaborationModel != null && collaborationModel.AllowAction(ProtectionType.ApplicationUser);
 		}
 
 		#endregion
