@@ -956,6 +956,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 			// Controls
 			this.txtSimpleValue.Text = string.Empty;
 			this.chkSimpleSetEmptyString.Visible = false;
+			this.chkSimpleSetEmptyString.Checked = false;
 
 			// Only the types listed in IsNullable offer the null option. For all others it is
 			// disabled and the set-value option is forced.
@@ -1292,9 +1293,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 					Type type = ((IIdentityProviderModel)this.cboIdentityProviders.SelectedItem).IdentityValueType;
 					if (type == typeof(string) || type == typeof(LANSANIA.Adapter.Data.Types.AisString))
 					{
-						// For string providers, having no selected list item and an empty text box
+						// For string providers, having no selected list item and no entered text
 						// is shown as the empty-string option.
-						if (this.cboIdentityValues.SelectedItem == null && this.txtIdentityValue.Text == string.Empty)
+						if (this.cboIdentityValues.SelectedItem == null && this.cboIdentityValues.Text == string.Empty && this.txtIdentityValue.Text == string.Empty)
 						{
 							this.chkIdentitySetEmptyString.Checked = true;
 							this.cboIdentityValues.Enabled = false;
