@@ -138,7 +138,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.Process {
                 this.chkExposeViaWebService.Checked = false;
                 this.grpWebService.Enabled = false;
                 this.grpMultiThreading.Visible = false;
+                this.grpMultiThreading.Enabled = false;
                 this.grpApartmentState.Visible = false;
+                this.grpApartmentState.Enabled = false;
             }
         }
         
