@@ -77,7 +77,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 				resource = Activator.CreateInstance(type);
 				// Each GetResource argument is the parameter's own name as a string, so the
 				// resource receives its parameter names as values.
-				ParameterInfo[] paramInfos = type.GetMethod("GetResource").GetParameters();
+				ParameterInfo[] paramInfos = type.GetMethod("GetResource", Type.EmptyTypes).GetParameters();
 				object[] paramValues = new object[paramInfos.Length];
 				for (int i = 0; i < paramInfos.Length; i++)
 				{
