@@ -81,15 +81,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportModel
 			}
 			catch(System.IO.IOException ex)
 			{
-				// Unlike the conflict and catch-all cases, these two handlers do not return false,
-				// so execution continues to base.OnWizardFinish after the message.
+				// Like the conflict and catch-all cases, these two handlers return false,
+				// so the wizard stays open after the message.
 				AppendEventLog ( LogEntryType.Error, Resource_FileAccessExceptionMessage_Long.GetString ( zipFileName , ex.Message ), ex );
 				MessageBox.Show(this, Resource_FileAccessExceptionMessage_Long.GetString ( zipFileName , ex.Message ), Resource_Wizard_ImportModel_ImportError.GetString (), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
 			}
 			catch(UnauthorizedAccessException ex)
 			{
 				AppendEventLog ( LogEntryType.Error, Resource_FileAccessExceptionMessage_Long.GetString ( zipFileName , ex.Message ), ex );
 				MessageBox.Show(this, Resource_FileAccessExceptionMessage_Long.GetString ( zipFileName , ex.Message ), Resource_Wizard_ImportModel_ImportError.GetString (), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
 			}
 			catch(Exception ex)
 			{
