@@ -243,6 +243,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewAdapterExtension
 			catch (Exception ex)
 			{
 				this.collaborationModel.LogManager.Append(ex);
+				if (ex is System.Net.Sockets.SocketException)
+				{
+					throw;
+				}
+				assemblies = new AssemblyComponentProxy[0];
 			}
 
 			// EndUpdate sits in finally so drawing resumes even when filling stops early.
