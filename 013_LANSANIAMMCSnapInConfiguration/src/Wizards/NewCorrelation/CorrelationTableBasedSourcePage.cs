@@ -331,7 +331,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 				Settings.Add("SourceCorrelationInputType", CorrelationInputType.ProvidedByAnAISComponent);
 
 				// Store public source application
-				Settings.Add("SourceApplication", ((ApplicationItem)cmbApplications.SelectedItem).ApplicationInfo);
+				if( cmbApplications.SelectedItem != null )
+					Settings.Add("SourceApplication", ((ApplicationItem)cmbApplications.SelectedItem).ApplicationInfo);
 
 				if( lbIdentities.SelectedItems.Count != 0 )
 				{
