@@ -27,12 +27,15 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 		}
 
 		/// <summary>
-		/// Shows the entity's display name, so an item built from identity or association info
-		/// throws here because entityInfo stays null.
+		/// Shows the entity's display name; an item built from identity or association info
+		/// shows that record's display name instead, because entityInfo stays null.
 		/// </summary>
 		public override string ToString()
 		{
-			return this.entityInfo.DisplayName;
+			if (this.entityInfo != null)
+				return this.entityInfo.DisplayName;
+			DocumentBase other = (DocumentBase)this.identityInfo ?? this.associationInfo;
+			return other != null ? other.DisplayName : this.typeName;
 		}
 
 		#region public properties
