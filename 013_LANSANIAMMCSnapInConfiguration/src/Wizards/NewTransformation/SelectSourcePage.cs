@@ -60,7 +60,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
                 ListApplications();
             }
             // This dialog has unique enable/disable conditions.
-            SetWizardButtons(WizardButton.Next | (CheckEnabled() ? WizardButton.Back : WizardButton.Cancel));
+            SetWizardButtons(CheckEnabled() ? WizardButton.Back | WizardButton.Next : WizardButton.Back);
             return true;
         }
 
@@ -71,7 +71,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
         protected override bool CheckEnabled()
         {
             // True only when exactly one entity is selected. OnSetActive and the entity handler
-            // use this to choose Back or Cancel, and Next is always offered.
+            // use this to decide whether Next is offered, and Back is always offered.
             return lbEntities.SelectedItems.Count.Equals(1);
         }
 
@@ -217,7 +217,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
         /// </summary>
         private void lbDocuments_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            SetWizardButtons(WizardButton.Next | (CheckEnabled() ? WizardButton.Back : WizardButton.Cancel));
+            SetWizardButtons(CheckEnabled() ? WizardButton.Back | WizardButton.Next : WizardButton.Back);
         }
 
 
