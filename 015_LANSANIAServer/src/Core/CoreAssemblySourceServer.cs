@@ -224,7 +224,8 @@ namespace LANSANIA.Server.Core
 
             AssemblyInfo assemblyInfo = this.ReflectAssembly(assemblyType, null, fileInfo, null);
             // ReflectAssembly can return null, for example for an assembly that is not a component
-            // assembly; this line then throws NullReferenceException.
+            // assembly; null is then returned to the caller.
+            if (assemblyInfo == null) return null;
             return assemblyInfo.Proxy as AssemblyProxy;
         }
         #endregion
@@ -376,12 +377,12 @@ namespace LANSANIA.Server.Core
                         existingFolderInfo);
                 if (existingFolderInfo == null)
                 {
-                    if (folderInfo.AssemblyInfos.Count > 0)
+                    if (folderInfo.AssemblyInfos != null && folderInfo.AssemblyInfos.Count > 0)
                     {
                         folderInfos.AddSorted(folderInfo, "Name");
                     }
                 }
-                else if (existingFolderInfo != null && folderInfo != null && folderInfo.AssemblyInfos.Count == 0)
+                else if (existingFolderInfo != null && folderInfo != null && (folderInfo.AssemblyInfos == null || folderInfo.AssemblyInfos.Count == 0))
                 {
                     folderInfos.Remove(existingFolderInfo);
                 }
@@ -489,8 +490,8 @@ namespace LANSANIA.Server.Core
                 assemblyMapIndex = assemblyMapIndex.ToLower();
 
                 // The map is written in both branches before the assembly is loaded. A later load
-                // or type failure therefore still records the new timestamp, and the file is
-                // skipped on later scans until its write time changes again.
+                // failure therefore still records the new timestamp, and the file is skipped on
+                // later scans until its write time changes again. A type failure drops the entry.
                 if (this.assembliesInfo.AssemblyList.ContainsKey(assemblyMapIndex))
                 {
                     DateTime assemblyListDate = DateTime.ParseExact((string)this.assembliesInfo.AssemblyList[assemblyMapIndex], "R", CultureInfo.InvariantCulture);
@@ -519,6 +520,20 @@ namespace LANSANIA.Server.Core
             // Check if this is an AIS component assembly anyway.
             if (assembly.GetCustomAttributes(typeof(AisAssemblyAttribute), true).Length <= 0) 
                 return null;
+
+            Type[] typeList;
+
+            // Request types.
+            try
+            {
+                typeList = assembly.GetTypes();
+            }
+            catch (Exception exception)
+            {
+                this.logManager.Append(exception, "Error requesting types for " + fileInfo.FullName);
+                if (folderInfo != null) this.assembliesInfo.AssemblyList.Remove(assemblyMapIndex);
+                return null;
+            }
 
             // Reset, but remembers old version.
             if (existingAssemblyInfo != null)
@@ -578,19 +593,7 @@ namespace LANSANIA.Server.Core
 
             // Sort components according to type.
             SortedList currentList = new SortedList();
-            Type[] typeList;
         
-            // Request types.
-            try
-            {
-                typeList = assembly.GetTypes();
-            }
-            catch (Exception exception)
-            {
-                this.logManager.Append(exception, "Error requesting types for " + fileInfo.FullName);
-                return null;
-            }
-
             foreach (Type type in typeList)
             {
                 try
@@ -1137,6 +1140,10 @@ namespace LANSANIA.Server.Core
                     assembly = assemblyInfo.Assembly;
                     parameterType = assembly.GetType(assemblyComponentParameterInfo.TypeFullName, true, true);
                 }
+                if (parameterType != null && parameterType.IsByRef)
+                {
+                    parameterType = parameterType.GetElementType();
+                }
 
                 // ** Validation of RETURN type **
                 if (assemblyComponentParameterInfo.Position < 0)
@@ -1408,6 +1415,7 @@ namespace LANSANIA.Server.Core
                                 assemblyInfo = folderInfo.AssemblyInfos[name];
                                 if (assemblyInfo != null)
                                 {
+                                    this.RemoveAssemblyIndexes(folderInfo, assemblyInfo);
                                     folderInfo.AssemblyInfos.Remove(assemblyInfo);
                                 }
                             }
@@ -1434,6 +1442,7 @@ namespace LANSANIA.Server.Core
                                 assemblyInfo = folderInfo.AssemblyInfos[name];
                                 if (assemblyInfo != null)
                                 {
+                                    this.RemoveAssemblyIndexes(folderInfo, assemblyInfo);
                                     folderInfo.AssemblyInfos.Remove(assemblyInfo);
                                 }
                             }
@@ -1459,6 +1468,7 @@ namespace LANSANIA.Server.Core
                                 assemblyInfo = folderInfo.AssemblyInfos[name];
                                 if (assemblyInfo != null)
                                 {
+                                    this.RemoveAssemblyIndexes(folderInfo, assemblyInfo);
                                     folderInfo.AssemblyInfos.Remove(assemblyInfo);
                                 }
                             }
@@ -1471,6 +1481,18 @@ namespace LANSANIA.Server.Core
             foreach (string key in removeIndexes)
             {
                 this.assembliesInfo.AssemblyList.Remove(key);
+            }
+        }
+
+        private void RemoveAssemblyIndexes(FolderInfo folderInfo, AssemblyInfo assemblyInfo)
+        {
+            for (int i = 0; i < assemblyInfo.ComponentList.Count; i++)
+            {
+                string indexName = ((string)assemblyInfo.ComponentList.GetKey(i) + "#" + folderInfo.Name).ToLower();
+                this.assembliesInfo.ComponentList.Remove(indexName);
+                folderInfo.ComponentList.Remove(indexName);
+                if (this.assembliesInfo.ApplicationAssembliesInfo != null)
+                    this.assembliesInfo.ApplicationAssembliesInfo.ComponentList.Remove(indexName);
             }
         }
 
