@@ -243,7 +243,7 @@ namespace LANSANIA.Server.Core
 
             lock (this)
             {
-                if (this.executionState != ExecutionState.Stopped)
+                if (this.executionState != ExecutionState.Stopped && this.executionState != ExecutionState.New)
                 {
                     this.executionState = ExecutionState.Stopping;
                     this.scheduleServices.Stop();
