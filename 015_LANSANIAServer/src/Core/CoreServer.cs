@@ -889,9 +889,15 @@ namespace LANSANIA.Server.Core
             // constructor of a collaboration server in another AppDomain.
             RemotingServices.Marshal(this, this.serverInfo.ServerURI);
 
-            string[] uris;
-            uris = this.tcpChannel.GetUrlsForUri(this.serverInfo.ServerURI);
-            this.aisServerUrl = uris[0];
+            IChannelReceiver receiver = this.tcpChannel != null
+                ? (IChannelReceiver)this.tcpChannel
+                : (this.pipeChannel as IChannelReceiver ?? ChannelServices.GetChannel("pipe") as IChannelReceiver);
+            if (receiver != null)
+            {
+                string[] uris;
+                uris = receiver.GetUrlsForUri(this.serverInfo.ServerURI);
+                this.aisServerUrl = uris[0];
+            }
         }
 
         private IAssemblySourceService CreateAssemblySourceServer(AssemblySourceReferenceInfo assemblySourceReferenceInfo)
