@@ -446,9 +446,9 @@ namespace LANSANIA.Server.Core.Execution
 				// interleave with a forced suspend.
 				lock(this)
 				{
-					// An exact match: a thread that is both suspended and in another state flag is
-					// not resumed here.
-					if (executionThread.ThreadState == ThreadState.Suspended)
+					// A flag test: a thread that is suspended is resumed even when other state
+					// flags are also set.
+					if ((executionThread.ThreadState & ThreadState.Suspended) != 0)
 					{
 						executionThread.Resume();
 					}
