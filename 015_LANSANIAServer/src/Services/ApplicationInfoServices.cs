@@ -506,8 +506,9 @@ namespace LANSANIA.Server.Services
 			}
 
 			//Ta bort alla relaterade transformationer
-			foreach (TransformationInfo transformationInfo in collaborationInfo.TransformationInfos)
+			for (int i=collaborationInfo.TransformationInfos.Count-1; i>=0; i--)
 			{
+				TransformationInfo transformationInfo = collaborationInfo.TransformationInfos[i];
 				if (transformationInfo.SourceApplication == documentBase.Name || transformationInfo.TargetApplication == documentBase.Name)
 				{
 					coreCollaborationServer.TransformationInfoServices.DeleteInfo(transformationInfo);
