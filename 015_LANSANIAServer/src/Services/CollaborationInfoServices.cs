@@ -134,7 +134,7 @@ namespace LANSANIA.Server.Services
             string path;
 
             // get collaboration instance
-            CollaborationBase collaborationBase;
+            CollaborationBase collaborationBase = null;
             ComponentConfigurator componentConfigurator;
 
             path = coreCollaborationServer.CoreContext.CollaborationExtensionPath(collaborationInfo.Name);
@@ -188,8 +188,13 @@ namespace LANSANIA.Server.Services
                 // configure base collaboration
                 componentConfigurator = new ComponentConfigurator(collaborationBase, coreCollaborationServer.CoreContext.DecryptConfiguration(collaborationInfo.Configuration), true);
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                LogException(exception, "Could not configure collaboration '" + collaborationInfo.Name + "'.");
+                if (collaborationBase != null)
+                {
+                    collaborationBase.Dispose();
+                }
                 collaborationInfo.Reference = null;
                 collaborationInfo.IsReferencing = false;
                 collaborationInfo.IsConfigured = false;
@@ -598,6 +603,7 @@ namespace LANSANIA.Server.Services
             FunctoidInfos functoidInfos = collaborationInfo.FunctoidInfos;
 
             // append application functoids
+            if (collaborationInfo.ApplicationInfos != null)
             foreach (ApplicationInfo applicationInfo in collaborationInfo.ApplicationInfos)
             {
                 AppendFunctoidsForAssemblyPath(functoidInfos, AssemblyType.Application, applicationInfo.AssemblyPath);
