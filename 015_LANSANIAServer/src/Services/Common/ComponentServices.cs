@@ -50,8 +50,8 @@ namespace LANSANIA.Server.Services.Common
 					"A collaboration with the name '" + collaborationName + "' already exists.");
 			}
 
-			// The copy happens before any XML is checked, so a failure below leaves the copied
-			// folder in place.
+			// The copy happens before any XML is checked; the copied folder is removed again
+			// when no collaboration loads from it.
 			ComponentServices.CopyDirectory(path, collaborationPath);
 
 			// The first XML file that loads as a collaboration wins; files that fail to load are
@@ -74,6 +74,7 @@ namespace LANSANIA.Server.Services.Common
 
 			if (imported == null)
 			{
+				Directory.Delete(collaborationPath, true);
 				throw new ApplicationException("No valid collaboration found.");
 			}
 
@@ -87,9 +88,9 @@ namespace LANSANIA.Server.Services.Common
 			xmlFilePath = Path.Combine(collaborationPath, collaborationName + ".xml");
 			imported.WriteXml(xmlFilePath);
 
-			// The source file is deleted only when its name differs; with the same name WriteXml
+			// The source file is deleted only when its file name differs; with the same name WriteXml
 			// already replaced it, and deleting would remove the new file.
-			if (origName != collaborationName)
+			if (!string.Equals(Path.GetFileName(origPath), Path.GetFileName(xmlFilePath), StringComparison.OrdinalIgnoreCase))
 			{
 				File.Delete(origPath);
 			}
@@ -104,7 +105,7 @@ namespace LANSANIA.Server.Services.Common
 			string collaborationPath = coreContext.CollaborationPath(collaborationName);
 
 			Directory.CreateDirectory(path);
-			// Any failure is logged and not rethrown, so callers get no error signal.
+			// Any failure is logged and then rethrown to the caller.
 			try
 			{
 				ComponentServices.CopyDirectory(collaborationPath, path);
@@ -122,6 +123,7 @@ namespace LANSANIA.Server.Services.Common
 			catch (Exception exception)
 			{
 				coreContext.LogManager.Append(exception);
+				throw;
 			}
 		}
 
