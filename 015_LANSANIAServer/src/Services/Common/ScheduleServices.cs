@@ -127,7 +127,7 @@ namespace LANSANIA.Server.Services.Common
                             );
                         }
                         this.CalcScheduleExecution(scheduleInfo);
-                        if (scheduleInfo.Enabled)
+                        if (scheduleInfo.Enabled && scheduleInfo.NextExecution != DateTime.MinValue)
                         {
                             scheduledItems.Add(scheduleInfo.Name, scheduleInfo);
 
@@ -449,8 +449,15 @@ namespace LANSANIA.Server.Services.Common
                         nextExecution = nextExecution.AddDays(1);
                     }
                     // Moves to the first enabled weekday on or after that date; with no weekday
-                    // enabled DaysToNextExecution returns -1 and the run moves one day back.
-                    nextExecution = nextExecution.AddDays(DaysToNextExecution(scheduleInfo, nextExecution));
+                    // enabled there is no next run, so both times are left undefined.
+                    int daysToNextExecution = DaysToNextExecution(scheduleInfo, nextExecution);
+                    if (daysToNextExecution < 0)
+                    {
+                        scheduleInfo.NextExecution = DateTime.MinValue;
+                        scheduleInfo.NextExecutionEnd = DateTime.MinValue;
+                        break;
+                    }
+                    nextExecution = nextExecution.AddDays(daysToNextExecution);
                     scheduleInfo.NextExecution = ToUniversalTime(nextExecution);
                     scheduleInfo.NextExecutionEnd = DateTime.MinValue;
                     break;
