@@ -542,6 +542,7 @@ namespace LANSANIA.Server.Services.Common
 						{
 							LogError(ex, "Error informing the scheduler about finished spooler unit '{0}'.", spoolerUnitInfo.DisplayName);
 						}
+						j--;
 						continue;
 					}
 					// Stopping counts as startable. A started unit that was suspended and then
@@ -549,7 +550,8 @@ namespace LANSANIA.Server.Services.Common
 					// abort (see StartNextSpoolerUnit).
 					if (spoolerUnitInfo.ExecutionState.Equals(ExecutionState.None)
 						|| spoolerUnitInfo.ExecutionState.Equals(ExecutionState.Resuming)
-						|| spoolerUnitInfo.ExecutionState.Equals(ExecutionState.Stopping))
+						|| (spoolerUnitInfo.ExecutionState.Equals(ExecutionState.Stopping)
+							&& executionInstances[spoolerUnitInfo.Name] == null))
 					{
 						if (spoolerUnitInfo.IsThreadsafe == false)
 						{
@@ -855,7 +857,7 @@ namespace LANSANIA.Server.Services.Common
 			{
 				foreach (SpoolerExecutionInstanceInfo spoolerUnitExecItem in executionInstances)
 				{
-					if (spoolerUnitExecItem.SpoolerUnit.IsThreadsafe == false)
+					if (spoolerUnitExecItem.SpoolerUnit != null && spoolerUnitExecItem.SpoolerUnit.IsThreadsafe == false)
 						return true;
 				}
 			}
@@ -885,8 +887,17 @@ namespace LANSANIA.Server.Services.Common
 				{
 					// The old state is kept before it is overwritten, to tell whether this unit
 					// was already being aborted while queued.
-					ExecutionState oldState = spoolerUnit.ExecutionState;
-					spoolerUnit.SetExecutionState(ExecutionState.Executing);
+					ExecutionState oldState;
+					lock (this)
+					{
+						oldState = spoolerUnit.ExecutionState;
+						if (!(oldState.Equals(ExecutionState.None)
+							|| oldState.Equals(ExecutionState.Resuming)
+							|| oldState.Equals(ExecutionState.Stopping))
+							|| executionInstances[spoolerUnit.Name] != null)
+							continue;
+						spoolerUnit.SetExecutionState(ExecutionState.Executing);
+					}
 					spoolerUnit.ExecutionResult = (int)LANSANIA.Server.Definition.ExecutionResult.Executing;
 
 					SpoolerExecutionInstanceInfo newSpoolerExecutionInstance = new SpoolerExecutionInstanceInfo(spoolerUnit);
@@ -971,7 +982,8 @@ namespace LANSANIA.Server.Services.Common
 
 				executionInstance.SpoolerUnit = null;
 				executionInstance.SpoolerProcess = null;
-				executionInstances.Remove(executionInstance);
+				lock (executionInstances)
+					executionInstances.Remove(executionInstance);
 			}
 			// Outside the lock, so the next start does not run inside this unit's critical
 			// section.
@@ -1078,7 +1090,8 @@ namespace LANSANIA.Server.Services.Common
 				executionInstance.SpoolerUnit = null;
 				executionInstance.SpoolerProcess = null;
 				executionInstance.ProcessServer = null;
-				executionInstances.Remove(executionInstance);
+				lock (executionInstances)
+					executionInstances.Remove(executionInstance);
 			}
 			StartNextSpoolerUnit();
 		}
