@@ -428,7 +428,7 @@ namespace LANSANIA.Server.Services.Config
                 // callers to the local machine. The real port can only be read afterwards, from
                 // the generated URL.
                 properties.Add("machineName", "localhost");
-                properties.Add("name", "CollaborationConfigServicesChannel");
+                properties.Add("name", "CollaborationConfigServicesChannel." + channelUri);
                 properties.Add("port", 0);
                 properties.Add("rejectRemoteRequests", true);
                 SoapClientFormatterSinkProvider clientSinkProvider = new SoapClientFormatterSinkProvider();
