@@ -73,9 +73,9 @@ namespace LANSANIA.Server.Services.Config
             }
             catch (Exception)
             {
-                // Directory.Delete without the recursive flag throws if extraction already left
-                // files behind, and that exception escapes this method.
-                Directory.Delete(targetPath);
+                // Directory.Delete with the recursive flag also removes any files extraction
+                // already left behind.
+                Directory.Delete(targetPath, true);
                 return false;
             }
 
