@@ -693,12 +693,12 @@ namespace LANSANIA.Server.Services
 					// both of its sides renamed.
 					TransformationInfo updatedTransformationInfo = transformationInfo.Clone();
 
-					if (transformationInfo.SourceEntity == entityInfo.Name)
+					if (transformationInfo.SourceApplication == applicationInfo.Name && transformationInfo.SourceEntity == entityInfo.Name)
 					{
 						updatedTransformationInfo.SourceEntity = newName;
 					}
 					
-					if (transformationInfo.TargetEntity == entityInfo.Name)
+					if (transformationInfo.TargetApplication == applicationInfo.Name && transformationInfo.TargetEntity == entityInfo.Name)
 					{
 						updatedTransformationInfo.TargetEntity = newName;
 					}
