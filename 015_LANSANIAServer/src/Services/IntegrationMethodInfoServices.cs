@@ -490,9 +490,16 @@ namespace LANSANIA.Server.Services
 
 			if (doBaseMethodCheck)
 			{
-				// The child needs one invocation info per base parameter entry, minus one. For
-				// example, a base with 4 parameter entries requires 3 invocation infos.
-				if (childMethod.InvocationInfos.Count != baseMethod.IntegrationParameterInfos.Count - 1)
+				// The child needs one invocation info per base parameter entry that is not the
+				// return value. For example, a base with 3 parameters and a return value requires
+				// 3 invocation infos.
+				int baseInvocationCount = 0;
+				foreach (IntegrationParameterInfo baseParameter in baseMethod.IntegrationParameterInfos)
+				{
+					if (!baseParameter.IsRetval)
+						baseInvocationCount++;
+				}
+				if (childMethod.InvocationInfos.Count != baseInvocationCount)
 				{
 					if (throwException)
 					{
@@ -792,7 +799,7 @@ namespace LANSANIA.Server.Services
 		/// <exception cref="System.ArgumentException">Thrown if the method does not exist.</exception>
 		protected IntegrationMethodInfo GetIntegrationMethod(IntegrationMethodInfos methods, string methodName, bool throwException)
 		{
-			IntegrationMethodInfo retVal = methods.FindDocumentWithName(methodName) as IntegrationMethodInfo;
+			IntegrationMethodInfo retVal = methods == null ? null : methods.FindDocumentWithName(methodName) as IntegrationMethodInfo;
 
 			if (retVal == null)
 			{
@@ -1464,6 +1471,7 @@ namespace LANSANIA.Server.Services
 					{
 						//delete integration parameter info, if literal should become from passthru
 						originalMethod.IntegrationParameterInfos.Remove(originalIntegrationParameter);
+						originalInvocationInfo.InvocationType = InvocationType.LiteralBased;
 					}
 
 					if (originalInvocationInfo.ConstValue != updatedInvocationInfo.ConstValue)
@@ -1608,7 +1616,7 @@ namespace LANSANIA.Server.Services
 		private void DeletePredefinedIntegrationMethodImp(DocumentBase parentDocument, string methodName)
 		{
 			//get document
-			IntegrationMethodInfo method = GetIntegrationMethod(parentDocument, methodName, true);
+			IntegrationMethodInfo method = GetPredefinedIntegrationMethod(parentDocument, methodName, true);
 			IntegrationMethodInfos methods = GetIntegrationMethods(parentDocument, true);
 
 			//remove document from method collection
