@@ -62,7 +62,12 @@ namespace LANSANIA.Server.Services
 		public override DocumentCollectionBase DeleteInfo(DocumentBase documentBase)
 		{
 			// Remove the schedule from the scheduler
-			coreCollaborationServer.ScheduleServices.RemoveSchedule((ScheduleInfo) documentBase);
+			try
+			{
+				coreCollaborationServer.ScheduleServices.RemoveSchedule((ScheduleInfo) documentBase);
+			}
+			// Thrown only while the schedule is spooled; the end of that run finds it changed or gone.
+			catch (ConfigurationException) {}
 			DocumentCollectionBase documentCollectionBase;
 			// Delete schedule info from schema
 			lock (this)
@@ -81,7 +86,12 @@ namespace LANSANIA.Server.Services
 		public override DocumentBase UpdateInfo(DocumentBase documentBase, DocumentBase updatedDocumentBase)
 		{
 			// Remove the current version of the schedule from the scheduler
-			coreCollaborationServer.ScheduleServices.RemoveSchedule((ScheduleInfo) documentBase);
+			try
+			{
+				coreCollaborationServer.ScheduleServices.RemoveSchedule((ScheduleInfo) documentBase);
+			}
+			// Thrown only while the schedule is spooled; the end of that run finds it changed or gone.
+			catch (ConfigurationException) {}
 			ScheduleInfo updatedScheduleInfo;
 			// Update schedule info in schema
 			lock (this)
