@@ -553,8 +553,10 @@ namespace LANSANIA.Server.Definition.Models.Base
 			{
 				return;
 			}
-			while (xmlReader.Read())
+			bool skipped = false;
+			while (skipped || xmlReader.Read())
 			{
+				skipped = false;
 				switch(xmlReader.NodeType)
 				{
 					case XmlNodeType.Element:
@@ -565,9 +567,10 @@ namespace LANSANIA.Server.Definition.Models.Base
 						// so extra content in the file is ignored instead of rejected.
 						if (!HasProperty(elementName) || !IsPropertyPermanent(elementName))
 						{
-							// Skip already moves past the element. Continue then calls Read again,
-							// so the node right after the skipped element is passed over.
+							// Skip already moves past the element. The loop then handles the node
+							// Skip landed on without calling Read again.
 							xmlReader.Skip();
+							skipped = true;
 							continue;
 						}
 
