@@ -22,10 +22,9 @@ public class ImportConfigurationModelException : ConfigurationModelException
     }
 
     /// <summary>
-    /// Constructors without a type leave this at its default, UnsupportedDocumentName, the first
-    /// member, not Unknown.
+    /// Constructors without a type leave this at Unknown.
     /// </summary>
-    private ExceptionType importExceptionType;
+    private ExceptionType importExceptionType = ExceptionType.Unknown;
 
     public ImportConfigurationModelException(string resKey, params object[] parameters)
         : base(resKey, parameters)
