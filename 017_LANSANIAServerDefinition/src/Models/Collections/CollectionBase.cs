@@ -106,6 +106,7 @@ namespace LANSANIA.Server.Definition.Models.Collections
 
 			public void Reset()
 			{
+				aisDocumentCollectionEnumerator = new Base.ConfigurationModelCollectionBase.ConfigurationModelCollectionEnumerator(documentCollectionBase);
 				index = -1;
 				count = collectionBase.Count;
 			}
