@@ -86,8 +86,8 @@ namespace LANSANIA.Server.Definition.Toolkit
             string constValue = invocationInfo.ConstValue;
 
             // Type.GetType returns null for a name it cannot resolve; the resulting exception
-            // inside the try is wrapped as ArgumentException by the catch, but the catch formats
-            // constType.FullName, so a null type escapes as a different exception.
+            // inside the try is wrapped as ArgumentException by the catch, which then reports the
+            // stored type name instead of constType.FullName.
             Type constType = Type.GetType(invocationInfo.ConstantType);
             try
             {
@@ -211,7 +211,7 @@ namespace LANSANIA.Server.Definition.Toolkit
                     throw;
                 }
 
-                throw new ArgumentException(string.Format("The value '{0}' cannot be converted to the type '{1}'", constValue, constType.FullName));
+                throw new ArgumentException(string.Format("The value '{0}' cannot be converted to the type '{1}'", constValue, constType != null ? constType.FullName : invocationInfo.ConstantType));
             }
         }
 
