@@ -285,7 +285,11 @@ namespace LANSANIA.Server.Extension.Correlation
 			}
 
 			RelationData[]	relationDatas	= GetRelationsWithTarget(targetIdentity);
-			// GetRelationsWithTarget can return null, and Length is read here without a check.
+			// GetRelationsWithTarget can return null, and null is then returned here too.
+			if (relationDatas == null)
+			{
+				return null;
+			}
 			Identity[]		identities		= new Identity[relationDatas.Length];
 			for (int i=0; i<relationDatas.Length; i++)
 			{
