@@ -765,9 +765,14 @@ namespace LANSANIA.Server.Extension.Report
 			}
 			catch(Exception ex)
 			{
-				// Any failure, including the type checks above, is logged and the assignment
-				// becomes null instead of being thrown to the caller.
+				// Any failure is logged. The type and correlation checks above are thrown to the
+				// caller; other failures make the assignment null.
 				AppendLogEntry(ex, Resources.Res.GetString("ErrorAssigningParameterValue"));
+
+				if (ex is ArgumentException || ex is ApplicationException)
+				{
+					throw;
+				}
 			}
 
 			return null;
