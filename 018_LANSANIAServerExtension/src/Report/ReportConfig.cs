@@ -465,7 +465,7 @@ namespace LANSANIA.Server.Extension.Report
 			Hashtable nameHash = new Hashtable();
 			// This entry stores a Type, not a string. The comparison below calls ToString, and
 			// Type.ToString gives the full name, so the entry still compares by name.
-			nameHash.Add(typeof(byte[]).FullName, typeof(AisByte));
+			nameHash.Add(typeof(byte[]).FullName, typeof(AisBinary));
 			nameHash.Add(typeof(bool).FullName, typeof(AisBoolean).FullName);
 			nameHash.Add(typeof(byte).FullName, typeof(AisByte).FullName);
 			nameHash.Add(typeof(DateTime).FullName, typeof(AisDateTime).FullName);
@@ -1016,6 +1016,14 @@ namespace LANSANIA.Server.Extension.Report
 			public void AddLayout(string pathName, string pathNameExternal, string pathTypeUnique, string displayName, string caption, int orderID, bool isChecked, string typeNameUnique)
 			{
 				Layout layoutItem = new Layout(pathName, pathNameExternal, pathTypeUnique, displayName, caption, orderID, isChecked, typeNameUnique);
+				if (layoutHT.Count == 0 &&  layoutAL.Count != 0)
+				{
+					CopyFromALToHT();
+				}
+				if (layoutHTExternal.Count == 0 &&  layoutAL.Count != 0)
+				{
+					CopyFromALToHTExternal();
+				}
 				// A duplicate internal path is ignored without any error. The external path is not
 				// checked first, so a new path with an existing external path throws when it is
 				// added to layoutHTExternal.
