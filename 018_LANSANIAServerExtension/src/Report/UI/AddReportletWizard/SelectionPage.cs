@@ -257,9 +257,9 @@ namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard
         #region button control methods
         private void SetButtons()
         {
-            // Next is offered only when exactly one entity is selected; otherwise Finish is shown
-            // instead.
-            SetWizardButtons(WizardButton.Back | (CheckEnabled() ? WizardButton.Next : WizardButton.Finish));
+            // Next is offered only when exactly one entity is selected; otherwise only Back is
+            // offered.
+            SetWizardButtons(CheckEnabled() ? WizardButton.Back | WizardButton.Next : WizardButton.Back);
         }
 
         protected override bool CheckEnabled()
