@@ -573,6 +573,7 @@ namespace LANSANIA.Server.Extension.Report.UI
             this.StartPosition = ((System.Windows.Forms.FormStartPosition)(resources.GetObject("$this.StartPosition")));
             this.Text = resources.GetString("$this.Text");
             this.Load += new System.EventHandler(this.ReportletParameterAssignment_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.OnDialogClosing);
             this.groupBox1.ResumeLayout(false);
             this.grpParameterAssigment.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -682,6 +683,17 @@ namespace LANSANIA.Server.Extension.Report.UI
             reportletItem.ExchangeParameterAssignment(parameterAssignment);
             DialogResult = DialogResult.Cancel;    // return Cancel on close.
             Close();    // close the Dialog.
+        }
+
+        private void OnDialogClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Any close that is not OK, including the window close box, restores the load-time
+            // snapshot.
+            if (DialogResult != DialogResult.OK && parameterAssignmentRollback != null)
+            {
+                parameterAssignment = (ReportConfig.ParameterAssignment)parameterAssignmentRollback.Clone();
+                reportletItem.ExchangeParameterAssignment(parameterAssignment);
+            }
         }
         #endregion                
 
@@ -944,7 +956,7 @@ namespace LANSANIA.Server.Extension.Report.UI
                 {
                     if (parameterAssignment.Type == typeof(System.Int32).FullName || parameterAssignment.Type == typeof(AisInt).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Int32).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Int32).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToInt32(txtConstant.Text);
                         }
@@ -952,7 +964,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Int64).FullName || parameterAssignment.Type == typeof(AisLong).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Int64).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Int64).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToInt64(txtConstant.Text);
                         }
@@ -960,7 +972,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.DateTime).FullName || parameterAssignment.Type == typeof(AisDateTime).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.DateTime).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.DateTime).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToDateTime(txtConstant.Text);
                         }
@@ -968,7 +980,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Boolean).FullName || parameterAssignment.Type == typeof(AisBoolean).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Boolean).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Boolean).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToBoolean(txtConstant.Text);
                         }
@@ -976,7 +988,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Byte).FullName || parameterAssignment.Type == typeof(AisByte).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Byte).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Byte).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToByte(txtConstant.Text);
                         }
@@ -984,7 +996,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Decimal).FullName || parameterAssignment.Type == typeof(AisDecimal).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Decimal).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Decimal).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToDecimal(txtConstant.Text);
                         }
@@ -992,7 +1004,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Double).FullName || parameterAssignment.Type == typeof(AisDouble).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Double).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Double).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToDouble(txtConstant.Text);
                         }
@@ -1000,7 +1012,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.String).FullName || parameterAssignment.Type == typeof(AisString).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.String).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.String).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToString(txtConstant.Text);
                         }
@@ -1008,7 +1020,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Single).FullName || parameterAssignment.Type == typeof(AisSingle).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Single).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Single).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToSingle(txtConstant.Text);
                         }
@@ -1016,7 +1028,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 
                     if (parameterAssignment.Type == typeof(System.Int16).FullName || parameterAssignment.Type == typeof(AisShort).FullName)
                     {
-                        if ((parameterAssignment.Type == typeof(System.Int16).FullName) || (txtConstant.Text == null) || (txtConstant.Text == string.Empty))
+                        if ((parameterAssignment.Type == typeof(System.Int16).FullName) || (txtConstant.Text != null && txtConstant.Text != string.Empty))
                         {
                             System.Convert.ToInt16(txtConstant.Text);
                         }
