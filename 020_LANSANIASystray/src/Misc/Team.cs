@@ -183,21 +183,21 @@ namespace LANSANIA.Systray.Misc
 			// height 650, that is 650 steps, about 11.7 s.
 			for (i=teamStart; i>-teamEnd; i--)							// First get every line out of the panel, moving it up from the initial starting position	
 			{
-				this.TeamBox.Location =	new System.Drawing.Point(teamX,i);	// Move the TeamBox up by setting the Point
+				this.Invoke((MethodInvoker)delegate { this.TeamBox.Location = new System.Drawing.Point(teamX,i); });	// Move the TeamBox up by setting the Point
 				System.Threading.Thread.Sleep(18);							// Time to sleep in ms
-				this.TeamBox.Refresh();										// Forces a repaint of the whole control,  works with rtfbox
+				this.Invoke((MethodInvoker)delegate { this.TeamBox.Refresh(); });	// Forces a repaint of the whole control,  works with rtfbox
 			}
 
 			// Restarts 10 px above the panel bottom, at 312 - 10 = 302, then rises 302 steps,
 			// about 5.4 s, back to Y 0. After that the scroll ends.
-			this.TeamBox.Location = new System.Drawing.Point(teamX, this.panel1.Height-10);		// Put the TeamBox just above the bottom edge of the panel	
-			this.TeamBox.Refresh();																// Forces a repaint of the whole control,  works with rtfbox
+			this.Invoke((MethodInvoker)delegate { this.TeamBox.Location = new System.Drawing.Point(teamX, this.panel1.Height-10); });		// Put the TeamBox just above the bottom edge of the panel	
+			this.Invoke((MethodInvoker)delegate { this.TeamBox.Refresh(); });					// Forces a repaint of the whole control,  works with rtfbox
 
 			for (x=this.TeamBox.Location.Y; x>0; x--)											// Move every line in the TeamBox into the panel, moving it up
 			{
-				this.TeamBox.Location =	new System.Drawing.Point(teamX,x);						// Move the TeamBox up by setting the Point
+				this.Invoke((MethodInvoker)delegate { this.TeamBox.Location = new System.Drawing.Point(teamX,x); });	// Move the TeamBox up by setting the Point
 				System.Threading.Thread.Sleep(18);												// Time to sleep in ms
-				this.TeamBox.Refresh();															// Forces a repaint of the whole control,  works with rtfbox
+				this.Invoke((MethodInvoker)delegate { this.TeamBox.Refresh(); });				// Forces a repaint of the whole control,  works with rtfbox
 			}
 		} // moveTeam
 
@@ -205,7 +205,8 @@ namespace LANSANIA.Systray.Misc
 		{
 			timer1.Stop();
 			
-			scroller = new Thread (new ThreadStart(moveTeam));   // Create a new instance
+			// Invoke throws once the window is closed during the scroll; the scroll then just ends.
+			scroller = new Thread (delegate() { try { moveTeam(); } catch (InvalidOperationException) { } });   // Create a new instance
 
 			scroller.IsBackground = true;
 			scroller.SetApartmentState(ApartmentState.STA);
