@@ -65,7 +65,14 @@ namespace LANSANIA.Systray
       //get the server info
       if (server != null)
       {
-        serverInfo = server.ServerInfoServices.GetServerInfo();
+        try
+        {
+          serverInfo = server.ServerInfoServices.GetServerInfo();
+        }
+        catch (Exception exc)
+        {
+          LogError(exc, EventLogEntryType.Error);
+        }
       }
 
       // External logging is optional; any failure while setting it up disables it and start-up
