@@ -41,6 +41,7 @@ namespace LANSANIA.Systray
 		private int backgoundThreadSleep = 10000;
 
 		private bool isRefreshing = false;
+		private SynchronizationContext uiContext = null;
 
 		private Hashtable processes = null;
 		private Hashtable schedules = null;
@@ -79,6 +80,7 @@ namespace LANSANIA.Systray
 
 			//Form		
 			form = new SystrayForm();
+			uiContext = SynchronizationContext.Current;
 		
 			//Serives
 			ServiceController[] allServices;
@@ -508,6 +510,11 @@ namespace LANSANIA.Systray
 		//Refresh
 		public void Refresh()
 		{
+			if (uiContext != null)
+			{
+				uiContext.Send(delegate { Refresh_Click(this, null); }, null);
+				return;
+			}
 			Refresh_Click(this, null);
 		}
 
@@ -798,7 +805,7 @@ namespace LANSANIA.Systray
 			try
 			{
 				// reading of refresh timeout
-				if (serverHandler.systrayConfig.RefreshTimeouts > 0)
+				if (serverHandler.systrayConfig != null && serverHandler.systrayConfig.RefreshTimeouts > 0)
 				{
 					backgoundThreadSleep = serverHandler.systrayConfig.RefreshTimeouts;
 				}
@@ -857,6 +864,7 @@ namespace LANSANIA.Systray
 						}
 						break;
 					case ServerState.Running:
+						isExit = false;
 						// The menu is rebuilt once when the server becomes running. Later polls
 						// only reset the icon.
 						if (old != ServerState.Running)
