@@ -345,7 +345,7 @@ namespace LANSANIA.Transformation.CodeGen
                     retVal = new CodeCastExpression(parameterType, new CodePrimitiveExpression(Convert.ToDouble(constant)));
                 }
 
-                if (parameterType.Equals(typeof(short)) || parameterType.Equals(typeof(AisSingle)))
+                if (parameterType.Equals(typeof(short)))
                 {
                     retVal = new CodeCastExpression(parameterType, new CodePrimitiveExpression(Convert.ToInt16(constant)));
                 }
@@ -359,7 +359,7 @@ namespace LANSANIA.Transformation.CodeGen
                 {
                     retVal = new CodeCastExpression(parameterType, new CodePrimitiveExpression(Convert.ToInt64(constant)));
                 }
-                if (parameterType.Equals(typeof(float)) || parameterType.Equals(typeof(AisInt)))
+                if (parameterType.Equals(typeof(float)) || parameterType.Equals(typeof(AisSingle)))
                 {
                     retVal = new CodeCastExpression(parameterType, new CodePrimitiveExpression(Convert.ToSingle(constant)));
                 }
