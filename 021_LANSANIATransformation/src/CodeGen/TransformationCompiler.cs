@@ -81,14 +81,14 @@ namespace LANSANIA.Transformation.CodeGen
 
 			// Field validation is off here, so only the code compiler's errors decide success.
 			results = CompileTransformation(sourceDocument.GetDocumentType(), targetDocument.GetDocumentType(), model, model.TransformationLanguage, false, filename, transformationXml, customAssemblies);
-			if (results.Errors.Count == 0)
+			if (!results.Errors.HasErrors)
 			{
 				// The mapping XML is stored next to the output only when compiling succeeds, so a
 				// failed build never writes the definition.
 				transformationXml.Save(System.IO.Path.ChangeExtension(filename, ".xml"));
 			}
 
-			return (results.Errors.Count == 0);
+			return (!results.Errors.HasErrors);
 		}
 
 		public static bool BuildTransformationAssembly(AisDocument sourceDocument, AisDocument targetDocument, string transformationXml, string filename, Assembly[] customAssemblies, CollaborationBase collaboration)
