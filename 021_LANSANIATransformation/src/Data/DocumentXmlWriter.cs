@@ -122,22 +122,26 @@ namespace LANSANIA.Transformation.Data
                 else if (property.ValueType.Equals(AisType.DocumentCollection))
                 {
                     AisDocumentCollection collection = property.Value as AisDocumentCollection;
-                    // aisNode is dereferenced without a null check, so a collection property whose
-                    // value is null throws here and aborts the save.
+                    // A collection property whose value is null gets no node flags, only the
+                    // property flags.
                     IAisNode aisNode = property.Value as IAisNode;
                     XmlElement colElem = xmlDoc.CreateElement(property.Name);
 
-                    XmlAttribute attribute = xmlDoc.CreateAttribute("Added");
-                    attribute.Value = aisNode.Added.ToString();
-                    colElem.Attributes.Append(attribute);
+                    XmlAttribute attribute;
+                    if (aisNode != null)
+                    {
+                        attribute = xmlDoc.CreateAttribute("Added");
+                        attribute.Value = aisNode.Added.ToString();
+                        colElem.Attributes.Append(attribute);
 
-                    attribute = xmlDoc.CreateAttribute("Updated");
-                    attribute.Value = aisNode.Updated.ToString();
-                    colElem.Attributes.Append(attribute);
+                        attribute = xmlDoc.CreateAttribute("Updated");
+                        attribute.Value = aisNode.Updated.ToString();
+                        colElem.Attributes.Append(attribute);
 
-                    attribute = xmlDoc.CreateAttribute("Deleted");
-                    attribute.Value = aisNode.Deleted.ToString();
-                    colElem.Attributes.Append(attribute);
+                        attribute = xmlDoc.CreateAttribute("Deleted");
+                        attribute.Value = aisNode.Deleted.ToString();
+                        colElem.Attributes.Append(attribute);
+                    }
 
                     attribute = xmlDoc.CreateAttribute("propertyAdded");
                     attribute.Value = property.GetIProperty().Added.ToString();
