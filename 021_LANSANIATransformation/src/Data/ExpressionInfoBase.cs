@@ -14,7 +14,7 @@ namespace LANSANIA.Transformation.Data {
     public ExpressionInfoBase() { typeAssemblyQualifiedName = string.Empty; }
     public ExpressionInfoBase(Type type) {
       typeAssemblyQualifiedName = string.Empty;
-      this.type = type;
+      SetType(type);
     }
     #endregion
 
