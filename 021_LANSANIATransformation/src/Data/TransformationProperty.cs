@@ -286,7 +286,7 @@ namespace LANSANIA.Transformation.Data
         /// </summary>
         public bool IsParentOf(TransformationProperty property)
         {
-            return (property != null && property.Path.StartsWith(Path));
+            return (property != null && (property.Path == Path || property.Path.StartsWith(Path + "/")));
         }
 
         /// <summary>
