@@ -110,6 +110,11 @@ namespace LANSANIA.Transformation
                         }
                     }
                 }
+
+                if (Array.IndexOf(sources, null) >= 0)
+                {
+                    return;
+                }
             }
 
             else
