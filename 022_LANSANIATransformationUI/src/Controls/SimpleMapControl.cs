@@ -1161,8 +1161,8 @@ namespace LANSANIA.Transformation.UI.Controls
 					value.GotFocus += new EventHandler(this.OnTargetItemGotFocus);
 					value.MouseUp += new MouseEventHandler(this.OnSimpleMapControlMouseUp);
 					value.ContextMenuDisabled = true;
+					value.Dock = DockStyle.Fill;
 				}
-				value.Dock = DockStyle.Fill;
 				UpdateControlItems();
 				PerformComponentChanged();
 			}
@@ -1741,7 +1741,7 @@ namespace LANSANIA.Transformation.UI.Controls
                 }
             }
 
-            if (TransformationType == LANSANIA.Transformation.Data.TransformationType.Correlation && HasCodeBlock)
+            if (TransformationType == LANSANIA.Transformation.Data.TransformationType.Correlation)
             {
                 if (!enableWarnings || MessageBox.Show(resources.GetString("Message_BeforeFunctoidReplaceCorrelation"),
                     resources.GetString("Message_BeforeFunctoidReplaceCorrelation_Title"),
@@ -1751,6 +1751,10 @@ namespace LANSANIA.Transformation.UI.Controls
                 {
                     TransformationType = LANSANIA.Transformation.Data.TransformationType.Expression;
                     context.CorrelationState.RemoveCorrelation(ComponentId);
+                }
+                else
+                {
+                    return;
                 }
 
             }
