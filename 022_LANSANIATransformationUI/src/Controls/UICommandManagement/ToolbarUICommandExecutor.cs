@@ -40,7 +40,6 @@ namespace LANSANIA.Transformation.UI.Controls.UICommandManagement
 		public override void Show(object item, bool bVisible)
 		{
 			ToolBarButton toolbarButton = (ToolBarButton) item;
-			toolbarButton.Style = ToolBarButtonStyle.ToggleButton;
 			toolbarButton.Visible = bVisible;
 		}
 
