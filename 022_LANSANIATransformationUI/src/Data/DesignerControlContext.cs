@@ -231,6 +231,7 @@ namespace LANSANIA.Transformation.UI.Data
             this.fieldMasks.Clear();
             this.correlations.Clear();
             this.expressions.Clear();
+            this.filterExpressions.Clear();
         }
 
         public object SelectedItem
