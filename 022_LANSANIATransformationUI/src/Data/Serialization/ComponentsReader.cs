@@ -274,7 +274,7 @@ namespace LANSANIA.Transformation.UI.Data.Serialization
 				// Tells the caller to store the switched transformation type on the control.
 				tType = TransformationType.XSLT_EXPRESSION;
 				ExpressionInfo exp = new ExpressionInfo();
-				exp.IsDefaultExpression = false;
+				exp.IsDefaultExpression = true;
 				exp.SetDefaultExpression(target, sources,context.Collaboration.Context.FunctoidContexts);
 				context.ExpressionState.RegisterExpression(componentId, exp);
 			}
