@@ -1078,7 +1078,7 @@ namespace LANSANIA.Transformation.UI
 			// transformationXml. Any textual difference in the XML counts as a change. After a
 			// failed load the snapshot is an empty XmlDocument, whose OuterXml is empty, so every
 			// later serialization counts as changed.
-			return transformationXml.OuterXml != xmlDoc.OuterXml;
+			return transformationXml == null || transformationXml.OuterXml != xmlDoc.OuterXml;
 		}
 		#endregion
 
