@@ -31,6 +31,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor {
 				ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor |
 				ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 			SetStyle(ControlStyles.Selectable, false);
+			InitializeComponent();
 			
 			this.Color = Color.FromArgb(98,111,181);
 
