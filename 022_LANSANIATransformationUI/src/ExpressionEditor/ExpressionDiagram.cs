@@ -203,6 +203,10 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 		/// </summary>
 		public void ClearDiagram()
 		{
+			foreach (List<ExpressionPanel> column in columns)
+				foreach (ExpressionPanel panel in column)
+					panel.Dispose();
+
 			columns.Clear();
 			ExpressionPanelsArea.Controls.Clear();
 		}
@@ -264,7 +268,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 		{
 			if (expressionUndoIndex < maxUndo - 1)
 			{
-				expressionUndoBuffer[++expressionUndoIndex] = expressionParameterInfo.Clone();
+				expressionUndoBuffer[++expressionUndoIndex] = expressionParameterInfo == null ? null : expressionParameterInfo.Clone();
 
 				// Nulling the next slot keeps redo from reaching snapshots left over from a branch
 				// that was undone.
@@ -279,7 +283,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 				for (int i = 0; i < maxUndo - 1; i++)
 					expressionUndoBuffer[i] = expressionUndoBuffer[i + 1];
 
-				expressionUndoBuffer[maxUndo - 1] = expressionParameterInfo.Clone();
+				expressionUndoBuffer[maxUndo - 1] = expressionParameterInfo == null ? null : expressionParameterInfo.Clone();
 				expressionUndoIndex = maxUndo - 1;
 			}
 		}
@@ -504,13 +508,16 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 			// the bottom panel of the rightmost column is selected.
 			if (emptyExpressionPanel != null)
 				SelectedPanel = emptyExpressionPanel;
-			else
+			else if (columns.Count > 0)
 			{
 				List<ExpressionPanel> column = columns[columns.Count - 1];
 				SelectedPanel = column[column.Count - 1];
 			}
+			else
+				SelectedPanel = null;
 
-			this.ScrollControlIntoView(SelectedPanel);
+			if (SelectedPanel != null)
+				this.ScrollControlIntoView(SelectedPanel);
 		}
 
 		/// <summary>
