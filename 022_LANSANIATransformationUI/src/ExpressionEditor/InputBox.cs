@@ -98,7 +98,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 			get { return queryValue; }
 			set
 			{
-				txtInput.Text = value;
+				lblQuery.Text = value;
 				queryValue = value;
 			}
 		}
