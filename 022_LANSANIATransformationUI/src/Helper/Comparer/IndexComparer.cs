@@ -10,23 +10,19 @@ namespace LANSANIA.Transformation.UI.Helper.Comparer {
         }
 
         protected override int Compare(CollectionControl controlA, CollectionControl controlB) {
-            return this.GetInt(controlA.TargetCollection.Index).CompareTo(
-                this.GetInt(controlB.TargetCollection.Index));
+            return this.CompareIndex(controlA.TargetCollection.Index, controlB.TargetCollection.Index);
         }
 
         protected override int Compare(CollectionControl controlA, SimpleMapControl controlB) {
-            return this.GetInt(controlA.TargetCollection.Index).CompareTo(
-                this.GetInt(controlB.TargetItem.Property.Index));
+            return this.CompareIndex(controlA.TargetCollection.Index, controlB.TargetItem.Property.Index);
         }
 
         protected override int Compare(SimpleMapControl controlA, CollectionControl controlB) {
-            return this.GetInt(controlA.TargetItem.Property.Index).CompareTo(
-                this.GetInt(controlB.TargetCollection.Index));
+            return this.CompareIndex(controlA.TargetItem.Property.Index, controlB.TargetCollection.Index);
         }
 
         protected override int Compare(SimpleMapControl controlA, SimpleMapControl controlB) {
-            return this.GetInt(controlA.TargetItem.Property.Index).CompareTo(
-                 this.GetInt(controlB.TargetItem.Property.Index));
+            return this.CompareIndex(controlA.TargetItem.Property.Index, controlB.TargetItem.Property.Index);
         }
 
         /// <summary>
@@ -36,6 +32,18 @@ namespace LANSANIA.Transformation.UI.Helper.Comparer {
         /// </summary>
         private int GetInt(string index) {
             return int.Parse(index.Replace(".", ""));
+        }
+
+        private int CompareIndex(string indexA, string indexB) {
+            string[] partsA = indexA.Split('.');
+            string[] partsB = indexB.Split('.');
+            for (int i = 0; i < partsA.Length && i < partsB.Length; i++) {
+                int result = this.GetInt(partsA[i]).CompareTo(this.GetInt(partsB[i]));
+                if (result != 0) {
+                    return result;
+                }
+            }
+            return partsA.Length.CompareTo(partsB.Length);
         }
     }
 }
