@@ -248,12 +248,15 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 						LogWarning(ex);
 						logWarning = true;
 					}
-					// On failure an empty list is processed, so every configured collaboration is
-					// removed as no longer published.
-					webServerCollaborations = new WebServerCollaborationInfo[0];
+					// On failure nothing is processed, so the configured collaborations are kept
+					// until the next successful poll.
+					webServerCollaborations = null;
 				}
 
-				ProcessCollaborations(webServerCollaborations);
+				if (webServerCollaborations != null)
+				{
+					ProcessCollaborations(webServerCollaborations);
+				}
 
 				webServerCollaborations = null; // give GC a chance
 				Thread.Sleep(pollDelay);
@@ -285,12 +288,24 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 				{
 					if (wsci.UseAisWebServer)
 					{
-						Uri currentUrl  = configurator.GetCollaborationUrl(wsci.CollaborationName);
-						string currentDir = configurator.GetCollaborationPhysicalDirectory(wsci.CollaborationName);
-						Uri newUrl = new Uri(wsci.CollaborationUrl);
+						Uri currentUrl = null;
+						string currentDir = null;
+						Uri newUrl = null;
+						try
+						{
+							currentUrl  = configurator.GetCollaborationUrl(wsci.CollaborationName);
+							currentDir = configurator.GetCollaborationPhysicalDirectory(wsci.CollaborationName);
+							newUrl = new Uri(wsci.CollaborationUrl);
+						}
+						catch (Exception ex)
+						{
+							LogError(ex);
+							LogError(string.Format("Problem reading the collaboration '{0}'.", wsci.CollaborationName));
+							continue;
+						}
 						// Updates only when the URL or physical directory differs; the directory
 						// comparison is case-sensitive.
-						if (!currentUrl.Equals(newUrl) || !currentDir.Equals(wsci.WebServiceDirectory))
+						if (!Equals(currentUrl, newUrl) || !string.Equals(currentDir, wsci.WebServiceDirectory))
 						{
 							try
 							{
@@ -329,11 +344,12 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 				{
 					if (wsci.UseAisWebServer)
 					{
-						// Built outside the try, so a malformed URL throws out of
-						// ProcessCollaborations and skips the remaining entries.
-						Uri newUrl = new Uri(wsci.CollaborationUrl);
+						// Built inside the try, so a malformed URL is logged and the remaining
+						// entries are still processed.
+						Uri newUrl = null;
 						try
 						{
+							newUrl = new Uri(wsci.CollaborationUrl);
 							configurator.AddCollaboration(wsci.CollaborationName, newUrl, wsci.WebServiceDirectory);
 							string msg = "Added the collaboration '{0}'  (URL='{1}' PhysDir='{2}') to AIS web server configuration.";
 							LogInformation(string.Format(msg, wsci.CollaborationName, newUrl, wsci.WebServiceDirectory));
