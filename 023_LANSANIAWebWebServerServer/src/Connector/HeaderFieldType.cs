@@ -23,7 +23,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 		internal static readonly HeaderFieldType		AcceptRanges = new HeaderFieldType("Accept-Ranges", HeaderFieldCategory.Response, true, multiParser);
         internal static readonly HeaderFieldType		Age = new HeaderFieldType("Age", HeaderFieldCategory.Response, false, singleParser);
         internal static readonly HeaderFieldType		Allow = new HeaderFieldType("Allow", HeaderFieldCategory.Entity, true, multiParser);
-        internal static readonly HeaderFieldType		Authorization = new HeaderFieldType("Authorization", HeaderFieldCategory.Request, true, multiParser);
+        internal static readonly HeaderFieldType		Authorization = new HeaderFieldType("Authorization", HeaderFieldCategory.Request, true, singleParser);
         internal static readonly HeaderFieldType		CacheControl = new HeaderFieldType("Cache-Control", HeaderFieldCategory.General, true, multiParser);
 		internal static readonly HeaderFieldType		Connection = new HeaderFieldType("Connection", HeaderFieldCategory.General, true, multiParser);
 		internal static readonly HeaderFieldType		ContentEncoding = new HeaderFieldType("Content-Encoding", HeaderFieldCategory.Entity, true, multiParser);
@@ -50,12 +50,12 @@ namespace LANSANIA.Web.WebServer.Server.Connector
         internal static readonly HeaderFieldType		MaxForwards = new HeaderFieldType("Max-Forwards", HeaderFieldCategory.Request, false, singleParser);
         internal static readonly HeaderFieldType		Pragma = new HeaderFieldType("Pragma", HeaderFieldCategory.General, true, multiParser);
         internal static readonly HeaderFieldType		ProxyAuthenticate = new HeaderFieldType("Proxy-Authenticate", HeaderFieldCategory.Response, true, multiParser);
-        internal static readonly HeaderFieldType		ProxyAuthorization = new HeaderFieldType("Proxy-Authorization", HeaderFieldCategory.Request, true, multiParser);
+        internal static readonly HeaderFieldType		ProxyAuthorization = new HeaderFieldType("Proxy-Authorization", HeaderFieldCategory.Request, true, singleParser);
         internal static readonly HeaderFieldType		Range = new HeaderFieldType("Range", HeaderFieldCategory.Request, true, multiParser);
         internal static readonly HeaderFieldType		Referer = new HeaderFieldType("Referer", HeaderFieldCategory.Request, false, singleParser);
         internal static readonly HeaderFieldType		RetryAfter = new HeaderFieldType("Retry-After", HeaderFieldCategory.Response, false, singleParser);
         internal static readonly HeaderFieldType		Server = new HeaderFieldType("Server", HeaderFieldCategory.Response, false, singleParser);
-        internal static readonly HeaderFieldType		SetCookie = new HeaderFieldType("Set-Cookie", HeaderFieldCategory.Response, true, multiParser);
+        internal static readonly HeaderFieldType		SetCookie = new HeaderFieldType("Set-Cookie", HeaderFieldCategory.Response, true, singleParser);
         internal static readonly HeaderFieldType		SetCookie2 = new HeaderFieldType("Set-Cookie2", HeaderFieldCategory.Response, true, multiParser);
         internal static readonly HeaderFieldType		SOAPAction = new HeaderFieldType("SOAPAction", HeaderFieldCategory.Request, false, singleParser);
         internal static readonly HeaderFieldType		TE = new HeaderFieldType("TE", HeaderFieldCategory.Request, true, multiParser);
