@@ -21,9 +21,9 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 		{
 			foreach (string key in headers)
 			{
-				// Stores the string[] from GetValues and not a HeaderFieldContent, so the
-				// GetContent casts throw InvalidCastException on a collection copied this way.
-				base.BaseAdd(key, headers.GetValues(key));
+				// Stores the HeaderFieldContent of the source collection, so the GetContent
+				// casts work on a collection copied this way.
+				base.BaseAdd(key, headers.GetContent(key));
 			}
 		}
 
