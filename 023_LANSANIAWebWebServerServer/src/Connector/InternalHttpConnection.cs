@@ -80,9 +80,9 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
 
             int keepAliveCount;
 
-            // Starts at 1, so each connection serves a single request no matter what
-            // maxKeepAliveRequests is set to.
-            keepAliveCount = 1;
+            // Starts at maxKeepAliveRequests, so each connection serves at most that many
+            // requests.
+            keepAliveCount = maxKeepAliveRequests;
 
 
             try {
@@ -228,7 +228,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
             System.String[] connectionValues = request.Headers.GetValues("Connection");
 
             // Before 1.1, headers named in Connection are removed as hop-by-hop, and the method
-            // reports no close. The connection still closes because of the keep-alive count.
+            // reports close: a 1.0 client may read the body up to the end of the connection.
             if (request.GetHttpVersion() < GlobalConstants.HttpVersion11) {
                 if (connectionValues != null) {
                     foreach(System.String connectionValue in connectionValues) {
@@ -237,7 +237,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector {
                         }
                     }
                 }
-                return false;
+                return true;
             }
 
             if (connectionValues != null) {
