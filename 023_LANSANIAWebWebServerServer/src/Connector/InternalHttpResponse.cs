@@ -292,9 +292,9 @@ namespace LANSANIA.Web.WebServer.Server.Connector
                 // write global headers
                 DateTime now = DateTime.UtcNow;
                 this.headers.Set("Date", FormatDate(now));
-                // A body length of zero sends no Content-Length, and neither does -1 (the case for
-                // Flush before End). Example: a body of 512 bytes gives "Content-Length: 512".
-                if (this.bodyLength > 0)
+                // A body length of zero sends "Content-Length:0", while -1 (the case for Flush
+                // before End) sends none. Example: a body of 512 bytes gives "Content-Length: 512".
+                if (this.bodyLength >= 0)
                 {
                     this.headers.Set("Content-Length", FormatPositiveInt(this.bodyLength));
                 }
