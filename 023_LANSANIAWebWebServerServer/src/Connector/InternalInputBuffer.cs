@@ -62,7 +62,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 			// Recycle must run before Fill: it moves leftover bytes of the previous request to
 			// offset 0, which frees the tail space that Fill reads into.
 			Recycle();
-			bool result = Fill();
+			bool result = (this.bytesInBuffer > 0) || Fill();
 			return result;
 		}
 
@@ -541,10 +541,22 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 					chunkBody = new byte[chunkLength];
 
 					// A short read means the peer closed or timed out in the middle of a chunk.
-					// The CRLF that ends each chunk's data is not consumed here, so the following
-					// ReadChunkLength sees it first.
+					// The CRLF that ends each chunk's data is consumed below, before the following
+					// ReadChunkLength.
 					read = ReadBodyBytes(chunkBody, 0, chunkLength);
 					if (read != chunkLength)
+					{
+						throw new BadRequestException();
+					}
+
+					EnsureByteAvailable();
+					byte chr = this.headerBuffer[pos++];
+					if (chr == '\r')
+					{
+						EnsureByteAvailable();
+						chr = this.headerBuffer[pos++];
+					}
+					if (chr != '\n')
 					{
 						throw new BadRequestException();
 					}
