@@ -60,9 +60,9 @@ namespace LANSANIA.Web.WebServer.Server.Core {
                 throw new InvalidComponentException();
 
             Type componentInterface = GetComponentInterface(component);
-            // Hashtable.Add throws if a default already exists for this interface; only one
-            // default per interface can be registered.
-            defaultComponents.Add(componentInterface, component);
+            // The indexer replaces any default already registered for this interface; only one
+            // default per interface is kept.
+            defaultComponents[componentInterface] = component;
             // The key is "<interface full name>/<name>", for example "Ns.IFoo/main". A duplicate
             // throws, and by then the default entry has already been added.
             components.Add(componentInterface.FullName + "/" + component.Name, component);
