@@ -17,9 +17,9 @@ namespace LANSANIA.Web.WebServer.Server.Internationalization {
         /// </summary>
         public L10nKey(System.String localName) {
             this.localName = localName;
-            // The full name starts out as the local name, so Name is non-null and
-            // InitializeLocalizationKeys leaves the key as it is.
-            name = localName;
+            // The full name starts out unset, so InitializeLocalizationKeys can build it
+            // from the type name and the local name.
+            name = null;
         }
 
         /// <summary>
