@@ -242,7 +242,7 @@ namespace LANSANIA.Web.WebServer.Server.Log
 		[Conditional("LOG_ALL")]
 		public void Leave(String method)
 		{
-			this.Log(LogCategory.Trace, String.Format(L10nKeyLeave.ToString(), method));
+			this.Log(LogCategory.Trace, String.Format(L10nKeyLeave.ToString(), method, this.source));
 		}
 
 		//----------------------------------------------------------
