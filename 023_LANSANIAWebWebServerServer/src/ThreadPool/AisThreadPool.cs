@@ -75,7 +75,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 				{
 					throw new InvalidOperationException();
 				}
-				if (0 <= value) 
+				if (value <= 0) 
 				{
 					throw new ArgumentOutOfRangeException("MinSpareThreads", value, "Must be greater than 0");
 				}
@@ -97,7 +97,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 				{
 					throw new InvalidOperationException();
 				}
-				if (0 <= value) 
+				if (value <= 0) 
 				{
 					throw new ArgumentOutOfRangeException("MaxSpareThreads", value, "Must be greater than 0");
 				}
@@ -119,7 +119,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 				{
 					throw new InvalidOperationException();
 				}
-				if (0 <= value) 
+				if (value <= 0) 
 				{
 					throw new ArgumentOutOfRangeException("MaxThreads", value, "Must be greater than 0");
 				}
@@ -164,11 +164,12 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 		}
 
 		/// <summary>
-		/// The queue is built before isRunning is set, so AddWorker during InitPool still sees
-		/// isRunning as false.
+		/// The queue is built before isRunning is set, so InitPool queues its spare workers
+		/// directly instead of through AddWorker.
 		/// </summary>
 		protected override void OnStart(State previousState)
 		{
+			shutDownHandle.Reset();
 			InitPool();
 			isRunning = true;
 		}
@@ -247,6 +248,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 			// ends.
 			if (!isRunning) 
 			{
+				ReleaseWorker(worker);
 				return false;
 			}
 
@@ -280,7 +282,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 			{
 				Worker worker = CreateWorker();
 				if (worker != null)
-					AddWorker(worker);
+					workers.Enqueue(worker);
 			}
 		}
 		
@@ -291,8 +293,8 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 		private Worker CreateWorker() 
 		{
 			Worker worker = null;
-			// The count is raised before the limit check. A worker that is not created leaves the
-			// count raised, so it is never decremented here.
+			// The count is raised before the limit check. A worker that is not created lowers the
+			// count again.
 			int newCount = Interlocked.Increment(ref nThreads);
 
 			if (newCount <= maxThreads) 
@@ -308,6 +310,10 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
                 // creates may record a slightly lower peak.
                 if (newCount > nThreadsHighWaterMark)
                     nThreadsHighWaterMark = newCount;
+			}
+			else
+			{
+				Interlocked.Decrement(ref nThreads);
 			}
 
 			return worker;
@@ -368,7 +374,7 @@ namespace LANSANIA.Web.WebServer.Server.ThreadPool
 				// Job and arguments are stored before Set so the worker thread sees them when it
 				// wakes.
 				this.workMethod = workMethod;
-				this.parameters = null;
+				this.parameters = new object[]{null};
 				this.workAvailable.Set();
 			}
 
