@@ -73,6 +73,7 @@ namespace LANSANIA.Web.WebService.Data
         public string IdentityName
         {
             get { return identityName; }
+            set { identityName = value; }
         }
 
         public override bool Equals(object obj)
