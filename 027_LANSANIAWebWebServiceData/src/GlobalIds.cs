@@ -46,11 +46,13 @@ namespace LANSANIA.Web.WebService.Data
         public GlobalIdentityName IdentityName
         {
             get { return identityName; }
+            set { identityName = value; }
         }
 
         public string Value
         {
             get { return idValue; }
+            set { idValue = value; }
         }
 
         public override bool Equals(object obj)
