@@ -91,7 +91,10 @@ namespace AisControls.Base
                 this.aisDocument = ((IReportControl) iReportControl).XmlAisDocument;	
                 //check whetger property exists
                 if (XmlHelper.ResolveDataMember(this.aisDocument, this._property, this._key) == null)
+                {
+                    ChildControlsCreated = false;
                     return;
+                }
                 // render controls
                 CreateControlHirarchy();
                 ChildControlsCreated = true;
