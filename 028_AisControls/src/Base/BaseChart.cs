@@ -243,7 +243,7 @@ namespace AisControls.Base
         {
             string result;
             string appPath = System.Configuration.ConfigurationSettings.AppSettings.Get("RelativeChartStreamerPath");
-            result = Page.Request.ApplicationPath + appPath;
+            result = (appPath != null && appPath.StartsWith("/") ? Page.Request.ApplicationPath.TrimEnd('/') : Page.Request.ApplicationPath) + appPath;
             return result;
         }
 
