@@ -26,7 +26,7 @@ namespace AisControls.Designer
 				// We have a Databinding for this control. 
 				PropertyGridItem defaultItem = new PropertyGridItem();
 
-				html = "<table id=\"" + ctrl.ID + ">";
+				html = "<table id=\"" + ctrl.ID + "\">";
 				html += "<colgroup>";
 				html += "<col id=\"col1\">";
 				html += "<col id=\"col1\">";
@@ -91,7 +91,7 @@ namespace AisControls.Designer
 			}
 
 			// Some Items are already defined and designed, so we serialize the defintion
-			html = "<table id=\"" + ctrl.ID + ">";
+			html = "<table id=\"" + ctrl.ID + "\">";
 			html += "<colgroup>";
 			html += "<col id=\"col1\">";
 			html += "<col id=\"col1\">";
