@@ -130,9 +130,9 @@ namespace AisControls.Helpers
                 if (Hex_Blue.Length == 1)
                     Hex_Blue = "0" + Hex_Blue;
 
-                //The colors in Windows are different, so there will be some conversion needed
-                //RGB is not the same as already known
-                HexValue = HexValue + Hex_Red + Hex_Blue + Hex_Green;
+                //The digits are written in RGB order,
+                //the same order HexToColor reads them in
+                HexValue = HexValue + Hex_Red + Hex_Green + Hex_Blue;
 
                 return HexValue;
             }
