@@ -342,7 +342,7 @@ namespace AisControls.Helpers {
                             XmlDataTable.Columns.Add(colA);
                         }
                         object colValue;
-                        if (value != null && value != "")
+                        if (value != null && value != "" && oValue != null)
                             colValue = oValue;
                         else
                             colValue = System.DBNull.Value;
