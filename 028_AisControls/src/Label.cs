@@ -124,8 +124,8 @@ namespace AisControls
 		}
 
 		/// <summary>
-		/// Only the first bind loads the document; later DataChanged events return early once
-		/// ChildControlsCreated is true.
+		/// Only the first bind clears the child controls; later DataChanged events only reload the
+		/// document once ChildControlsCreated is true.
 		/// </summary>
 		public override void DataBind()
 		{
@@ -133,6 +133,7 @@ namespace AisControls
 			// don't do any work if we don't have to
 			if (this.ChildControlsCreated)
 			{
+				_xmlAisDocument = this.iReportControl.XmlAisDocument;
 				return;
 			}
 
