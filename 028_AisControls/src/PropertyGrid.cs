@@ -95,12 +95,11 @@ namespace AisControls
 			if (propertyGridItems == null || propertyGridItems.Count == 0)
 			{
 				propertyGridItems = new PropertyGridItemCollection();
-				// Property is used as an XPath relative to the root element chosen in DataBind;
-				// its first match supplies the header and the child names.
-				XmlNodeList xmlNL = rootXmlElement.SelectNodes(this.Property);
+				// The root element chosen in DataBind supplies the header and the child names.
+				XmlNodeList xmlNL = rootXmlElement.SelectNodes(".");
 				PropertyGridItem propertyGridItem = new PropertyGridItem();
-				// Item(0) is null when the XPath matches nothing, so a Property with no match
-				// throws here.
+				// The root element is null when Property matches nothing, so a Property with no
+				// match throws here.
 				propertyGridItem.Header = xmlNL.Item(0).Name;
 				this.propertyGridItems.Add(propertyGridItem);
 				XmlNodeList children = xmlNL.Item(0).ChildNodes;
