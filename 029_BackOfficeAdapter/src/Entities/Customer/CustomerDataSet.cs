@@ -58,6 +58,7 @@ namespace BackOffice.Adapter.Entities.Customer
                 this.oleDbSelectCustomer.Connection = this._oleDbConnection;
                 this.oleDbSelectCustomerByCountry.Connection = this._oleDbConnection;
                 this.oleDbSelectCustomerStartingFrom.Connection = this._oleDbConnection;
+                this.oleDbSelectSingleCustomer.Connection = this._oleDbConnection;
                 this.oleDbSelectInsertedCustomer.Connection = this._oleDbConnection;
                 this.oleDbSelectInsertedCustomerByCountry.Connection = this._oleDbConnection;
                 this.oleDbSelectDeletedCustomer.Connection = this._oleDbConnection;
