@@ -289,9 +289,9 @@ namespace BackOffice.Adapter.Entities.Product
 			// get product by identity
 			ProductSchema.ProductRow productRow;
 
-            // This document is built directly rather than through GetDocumentTemplate, so the
-            // identity provider name is not set on its ProductID property type here.
-            ProductDocument productDocument = new ProductDocument();
+            // This document is built through GetDocumentTemplate, so the identity provider name
+            // is set on its ProductID property type.
+            ProductDocument productDocument = (ProductDocument)GetDocumentTemplate();
 			ProductDataSet productDataSet = new ProductDataSet();
 
 			productDataSet.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
