@@ -200,11 +200,11 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 						}
 					}
 
-					// An item with no SalesOrderID is taken as new. It is given this order's key
+					// An item with no SalesOrderLineItemID is taken as new. It is given this order's key
 					// and inserted, and its price times units is added to the total.
 					foreach (AisDocument salesOrderLineItem in salesOrderLineItems)
 					{
-						if (null == salesOrderLineItem["SalesOrderID"].Value)
+						if (null == salesOrderLineItem["SalesOrderLineItemID"].Value)
 						{
 							//item has been added
 							SalesOrderSchema.SalesOrderLineItemRow salesOrderLineItemRow = salesOrderLineItemTable.NewSalesOrderLineItemRow();
