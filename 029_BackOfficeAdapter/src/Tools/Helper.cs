@@ -134,7 +134,7 @@ namespace BackOffice.Adapter.Tools
 						}
 					}
 
-					if(prop.ValueType == AisType.Document)
+					if(prop.ValueType == AisType.Collection)
 					{
 						DataRelation rel = null;
 						
