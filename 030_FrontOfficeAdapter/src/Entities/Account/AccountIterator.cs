@@ -44,6 +44,8 @@ namespace FrontOffice.Adapter.Entities.Account
 				cn.Open();
 				oleDbDataAdapter.SelectCommand = accountDataSet.oleDbSelectAllAccountIDs;
 				oleDbDataAdapter.SelectCommand.Connection = cn;
+				if(accountDataSet.Tables.Contains("AllAccounts"))
+					accountDataSet.Tables["AllAccounts"].Clear();
 				oleDbDataAdapter.Fill(accountDataSet, "AllAccounts"); 
 			}
 
@@ -62,6 +64,8 @@ namespace FrontOffice.Adapter.Entities.Account
 				cn.Open();
 				oleDbDataAdapter.SelectCommand = accountDataSet.oleDbSelectDeletedAccountIDs;
 				oleDbDataAdapter.SelectCommand.Connection = cn;
+				if(accountDataSet.Tables.Contains("DeletedAccounts"))
+					accountDataSet.Tables["DeletedAccounts"].Clear();
 				oleDbDataAdapter.Fill(accountDataSet, "DeletedAccounts"); 
 			}
 
@@ -98,6 +102,8 @@ namespace FrontOffice.Adapter.Entities.Account
 				// the formatted text is written back onto the dataset's shared command.
 				oleDbDataAdapter.SelectCommand.CommandText = string.Format(oleDbDataAdapter.SelectCommand.CommandText, maxNumberOfIdentities.ToString());
 				oleDbDataAdapter.SelectCommand.Connection = cn;
+				if(accountDataSet.Tables.Contains("AllAccounts"))
+					accountDataSet.Tables["AllAccounts"].Clear();
 				oleDbDataAdapter.Fill(accountDataSet, "AllAccounts"); 
 			}
 
