@@ -169,13 +169,15 @@ namespace FrontOffice.Processes
 				AisDocument foProductDocument;
 				try 
 				{
-					// If the front-office product can't be fetched, its correlation is dropped and
+					// If the front-office product no longer exists, its correlation is dropped and
 					// the record skipped. The product is only added again on a later run's insert
 					// phase.
 					foProductDocument = foEntity.GetDocument (correlatedIdentity);
 				}
 				catch(Exception) 
 				{
+					if (correlatedIdentity != null && identityExists (foEntity, correlatedIdentity))
+						throw;
 					//Compensation for old delete corellataion beaviour
 					correlation.Delete(boIdentity);
 					continue;
@@ -209,6 +211,18 @@ namespace FrontOffice.Processes
 			processResult = string.Format (Res.Get("ProductProcessResult"),
 				base.DisplayName, nbUpdated, nbInserted, nbDeleted);
 			AppendLogEntry (LogEntryType.DetailedBusiness, processResult);
+		}
+
+		private bool identityExists (EntityBase entity, Identity identity)
+		{
+			string key = Convert.ToString(identity.Value);
+			IteratorBase identityIterator = entity.IdentityProvider.GetIdentityIterator();
+			while (identityIterator.Read())
+			{
+				if (Convert.ToString(identityIterator.Identity.Value) == key)
+					return true;
+			}
+			return false;
 		}
 
 		private Hashtable computeInsertedDeleted (CorrelationBase correlationBase, EntityBase foProduct, EntityBase boProduct)
