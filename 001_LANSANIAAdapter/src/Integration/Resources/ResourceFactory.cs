@@ -110,7 +110,7 @@ namespace LANSANIA.Adapter.Integration.Resources
 				resourceObj = System.Activator.CreateInstance(resourceType);
 				// Each parameter is given its own name as a string value, so GetResource must take
 				// only string parameters.
-				ParameterInfo[] parms = resourceType.GetMethod("GetResource").GetParameters();
+				ParameterInfo[] parms = resourceType.GetMethod("GetResource", System.Type.EmptyTypes).GetParameters();
 				object[] parmObj = new object[parms.Length];
 				for (int i=0; i<parms.Length; i++) {
 					parmObj[i] = parms[i].Name;
