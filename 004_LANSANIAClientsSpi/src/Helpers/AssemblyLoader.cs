@@ -353,9 +353,12 @@ namespace LANSANIA.Clients.Spi.Helpers
         return;
       }
 
-      if (!resolvedAssemblies.ContainsKey(parsedAssemblyName.FullName))
+      lock (resolvedAssemblies)
       {
-        resolvedAssemblies.Add(parsedAssemblyName.FullName, assembly);
+        if (!resolvedAssemblies.ContainsKey(parsedAssemblyName.FullName))
+        {
+          resolvedAssemblies.Add(parsedAssemblyName.FullName, assembly);
+        }
       }
     }
 
@@ -368,9 +371,12 @@ namespace LANSANIA.Clients.Spi.Helpers
 
     private static void AddUnresolvedAssemblyName(ParsedAssemblyName parsedAssemblyName)
     {
-      if (!unresolvedAssemblies.ContainsKey(parsedAssemblyName.FullName))
+      lock (unresolvedAssemblies)
       {
-        unresolvedAssemblies.Add(parsedAssemblyName.FullName, parsedAssemblyName.FullName);
+        if (!unresolvedAssemblies.ContainsKey(parsedAssemblyName.FullName))
+        {
+          unresolvedAssemblies.Add(parsedAssemblyName.FullName, parsedAssemblyName.FullName);
+        }
       }
     }
 
