@@ -16,6 +16,12 @@ namespace Adapter.Tests
 		public AisString Customer { get { return (AisString)this["Customer"]; } set { this["Customer"].Value = value; } }
 	}
 
+	public class Invoice : AisDocument
+	{
+		[AisNaming(Name = "Buyer")]
+		public AisString Customer { get { return (AisString)this["Buyer"]; } set { this["Buyer"].Value = value; } }
+	}
+
 	public class DataTests
 	{
 		static AisDocumentType CustomerType()
@@ -56,6 +62,22 @@ namespace Adapter.Tests
 		}
 
 		[Fact]
+		public void XmlWithPropertyAttributesReadsBack()
+		{
+			AisDocumentCollectionType listType = new AisDocumentCollectionType("Customers", CustomerType());
+			AisDocumentCollection list = new AisDocumentCollection(listType);
+			list.AddNewDocument()["Name"].Value = "A";
+			string xml = AisDocumentCollectionHelper.WriteXml(list, AisWriteAttributeFlags.Updated);
+
+			AisDocumentCollection read = new AisDocumentCollection(listType);
+			AisDocumentCollectionHelper.ReadXml(read, xml);
+			Assert.Equal("A", (string)(AisString)read[0]["Name"]);
+			AisDocumentCollection imported = new AisDocumentCollection(listType);
+			AisDocumentCollectionHelper.ImportXml(imported, xml);
+			Assert.Equal("A", (string)(AisString)imported[0]["Name"]);
+		}
+
+		[Fact]
 		public void DocumentRulesReject()
 		{
 			AisDocumentType type = CustomerType();
@@ -84,6 +106,16 @@ namespace Adapter.Tests
 		}
 
 		[Fact]
+		public void SchemaRoundTripKeepsNullability()
+		{
+			AisDocumentType customer = CustomerType();
+			customer["Id"].Nullable = false;
+			AisDocumentType type = AisXmlSchemaHelper.CreateAisDocument(AisXmlSchemaHelper.DeriveSchema(new AisDocument(customer))).GetDocumentType();
+			Assert.False(type["Id"].Nullable);
+			Assert.True(type["Name"].Nullable);
+		}
+
+		[Fact]
 		public void ReflectedDocumentType()
 		{
 			AisDocumentType type = (AisDocumentType)AisReflectionHelper.DeriveAisComplexType(typeof(Order));
@@ -94,6 +126,13 @@ namespace Adapter.Tests
 			order.Number = 5;
 			Assert.Equal(new AisInt(5), order.Number);
 			Assert.True(order.Customer.IsNull);
+		}
+
+		[Fact]
+		public void ReflectedRenamedPropertyWithSetter()
+		{
+			AisDocumentType type = (AisDocumentType)AisReflectionHelper.DeriveAisComplexType(typeof(Invoice));
+			Assert.Equal(AisType.AisString, type["Buyer"].ValueType);
 		}
 
 		[Fact]
