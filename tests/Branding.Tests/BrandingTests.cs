@@ -14,4 +14,12 @@ public class BrandingTests
 		Assert.NotNull(BrandingResource_FormView_Arrows.GetImage());
 		Assert.Equal(Color.White.ToArgb(), BrandingResource_ForeColor.GetColor().ToArgb());
 	}
+
+	[Fact]
+	public void ResourceFactoryReturnsTextResourcesAsObjects()
+	{
+		System.Type factory = typeof(BrandingAccessorFactory).Assembly.GetType("LANSANIA.Branding.ResourceFactory");
+		object text = factory.GetMethod("GetResourceAsObject").Invoke(null, new object[] { "MMC.RootForm.Title" });
+		Assert.False(string.IsNullOrEmpty(text as string));
+	}
 }
