@@ -145,6 +145,34 @@ public class DiagnosticsTests
 	}
 
 	[Fact]
+	public void TrimmedEntryLeavesTheNextBlockIntact()
+	{
+		string bin = Path.Combine(NewDir(), "f.bin");
+		EventFileBlockPublisher publisher = new EventFileBlockPublisher(new EventFilePublisherConfig { Url = bin, FlushAfterEntries = 1, BufferSize = 2 });
+		publisher.Start();
+		publisher.Publish(new LoggingEntry("S", LogLevel.Error, "a", null));
+		publisher.Publish(new LoggingEntry("S", LogLevel.Error, "b", null));
+		publisher.Publish(new LoggingEntry("S", LogLevel.Error, new string('m', 20000), null));
+		publisher.Stop();
+		EventFileBlockReader reader = new EventFileBlockReader(bin);
+		reader.Refresh();
+		Assert.Equal(2, reader.Count);
+		Assert.Equal("b", reader[0].Message);
+	}
+
+	[Fact]
+	public void ShrinkingTheFileKeepsTheNewestEntries()
+	{
+		string bin = WriteEntries(new LoggingEntry("S", LogLevel.Error, "a", null), new LoggingEntry("S", LogLevel.Error, "b", null), new LoggingEntry("S", LogLevel.Error, "c", null));
+		EventFileBlockReader reader = new EventFileBlockReader(bin);
+		reader.ChangeMaxNoOfEntries(2);
+		reader.Refresh();
+		Assert.Equal(2, reader.Count);
+		Assert.Equal("b", reader[0].Message);
+		Assert.Equal("c", reader[1].Message);
+	}
+
+	[Fact]
 	public void ReaderOfAFileWithABrokenHeaderYieldsNoEntries()
 	{
 		string bin = Path.Combine(NewDir(), "broken.bin");
