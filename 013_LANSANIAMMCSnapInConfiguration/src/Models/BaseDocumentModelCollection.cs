@@ -306,7 +306,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 ZipWrapper zipWrapper = new ZipWrapper(LogManager);
                 // Only the one exported file is zipped, from its own temporary directory, so the
                 // archive holds a single entry with no folder path.
-                zipWrapper.ZipFiles(Path.GetDirectoryName(fileName), exportOperationParameters.ZipFileName, false, Path.GetFileName(fileName));
+                zipWrapper.ZipFiles(Path.GetDirectoryName(fileName), exportOperationParameters.ZipFileName, false, System.Text.RegularExpressions.Regex.Escape(Path.GetFileName(fileName)));
             }
             finally
             {
