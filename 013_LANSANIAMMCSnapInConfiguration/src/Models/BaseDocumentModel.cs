@@ -118,7 +118,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 						exportOperationParameters.ExportServerMethodWith3Parameters(exportOperationParameters.ApplicationName, exportOperationParameters.EntityName, exportOperationParameters.AssociationName, exportOperationParameters.Name, fileName);
 						break;
 				}
-				new ZipWrapper(LogManager).ZipFiles(tempPath, exportOperationParameters.ZipFileName, false, Path.GetFileName(fileName));
+				new ZipWrapper(LogManager).ZipFiles(tempPath, exportOperationParameters.ZipFileName, false, System.Text.RegularExpressions.Regex.Escape(Path.GetFileName(fileName)));
 			}
 			finally
 			{
