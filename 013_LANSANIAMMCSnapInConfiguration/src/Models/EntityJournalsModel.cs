@@ -277,16 +277,16 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                 iInfo.CustomPosition = ipInfo.Position;
                 iInfo.ConstValueActive = false;
 
-                // Type.GetType returns null for a name it cannot resolve, so the parameter's
-                // assembly must be loadable in the console or this line throws
-                // NullReferenceException.
-                if (System.Type.GetType(ipInfo.TypeAssemblyQualifiedName).Name == "IJournalToken")
+                // Type.GetType returns null for a name it cannot resolve; such a parameter counts
+                // as no journal token.
+                Type parameterType = System.Type.GetType(ipInfo.TypeAssemblyQualifiedName);
+                if (parameterType != null && parameterType.Name == "IJournalToken")
                 {
                     iInfo.ConstValueActive = true;
                 }
-                else
+                else if (parameterType != null)
                 {
-                    foreach (Type t in System.Type.GetType(ipInfo.TypeAssemblyQualifiedName).GetInterfaces())
+                    foreach (Type t in parameterType.GetInterfaces())
                     {
                         // A parameter counts as a journal token when its type is IJournalToken by
                         // name or implements an interface with that name; matching is by simple
