@@ -266,7 +266,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
                     // A null result from the provider is treated the same as
                     // OperationNotSupportedException, so either case produces the rethrown error
                     // below.
-                    name = ((IIdentityProvider)EntityInfo.Reference).IdentityProviderName.ToString();
+                    object providerName = ((IIdentityProvider)EntityInfo.Reference).IdentityProviderName;
+                    if (providerName != null)
+                        name = providerName.ToString();
                 }
                 catch (OperationNotSupportedException)
                 {
