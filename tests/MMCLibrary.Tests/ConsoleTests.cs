@@ -106,6 +106,39 @@ namespace MMCLibrary.Tests
 			}
 		}
 
+		[Fact]
+		public void PropertySheetStaysOpenWhenOkFailsToApply()
+		{
+			TestSnapin snapin;
+			using (ConsoleForm form = Open(out snapin))
+			{
+				TestRootNode node = (TestRootNode) snapin.RootNode;
+				TestPage.Stored = null;
+				bool openAfterFailedOk = false;
+				During(delegate { snapin.ShowProperties(node.Cookie); }, delegate
+				{
+					TestPage page = (TestPage) node.Sheet.Pages[0].MainControl;
+					page.Box.Text = "fail";
+					// The failed apply's error message is answered with OK.
+					During(delegate { FindButton(node.Sheet, "btnOk").PerformClick(); }, delegate
+					{
+						foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+							if (open.Modal && open != node.Sheet) open.DialogResult = DialogResult.OK;
+					});
+					Application.DoEvents();
+					openAfterFailedOk = node.Sheet != null && node.Sheet.Visible && FindButton(node.Sheet, "btnApply").Enabled;
+					if (!openAfterFailedOk)
+						return;
+					page.Box.Text = "ok";
+					FindButton(node.Sheet, "btnOk").PerformClick();
+				});
+				Assert.True(openAfterFailedOk);
+				Assert.Equal("ok", TestPage.Stored);
+				Assert.Equal(1, node.Applied);
+				Assert.Null(node.Sheet);
+			}
+		}
+
 		private class Page : WizardPageInterior
 		{
 			private string next;

@@ -94,7 +94,7 @@ namespace MMCLibrary.Tests
 
 namespace MMCLibrary.Tests
 {
-	/// <summary>A page that is valid with a non-empty name and stores it on apply.</summary>
+	/// <summary>A page that is valid with a non-empty name and stores it on apply; the name "fail" fails to apply.</summary>
 	public class TestPage : UserControl, IPropertyPageContext
 	{
 		public static string Stored;
@@ -110,7 +110,7 @@ namespace MMCLibrary.Tests
 			{
 				page = value;
 				page.OnValidateEvent += delegate(object s, EventArgs e) { ((ValidateEventArgs) e).Valid = Box.Text.Length > 0; };
-				page.OnApplyEvent += delegate { Stored = Box.Text; };
+				page.OnApplyEvent += delegate { if (Box.Text == "fail") throw new InvalidOperationException("apply failed"); Stored = Box.Text; };
 				Box.TextChanged += delegate { page.ActivateApply(); };
 			}
 		}
