@@ -87,6 +87,41 @@ namespace SnapInServer.Tests
 			}
 		}
 
+		/// <summary>
+		/// Export to zip names with brackets, as a save dialog offers for a second copy: the collection's
+		/// zip and one schedule's zip each hold the exported file.
+		/// </summary>
+		[Fact]
+		public void ExportToNameWithBracketsHoldsTheExportedFile()
+		{
+			ServerNode root;
+			using (ConsoleForm form = ServerFixture.Connected(out root))
+			{
+				CollaborationNode demo = ServerFixture.Collaboration(root, "Demo");
+				demo.OnExpand();
+				ActivitiesNode activities = demo.Children.Cast<BaseNode>().OfType<ActivitiesNode>().Single();
+				SchedulesModel model = activities.ActivitiesModel.CollaborationModel.SchedulesModel;
+				ScheduleModel weekly = model.AddNewSchedule("Weekly", "", new ArrayList());
+				try
+				{
+					activities.OnExpand();
+					SchedulesNode schedules = activities.Children.Cast<BaseNode>().OfType<SchedulesNode>().Single();
+					schedules.OnExpand();
+					string all = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " (2).zip"), one = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " (3).zip");
+					Export(root, schedules, all);
+					Export(root, schedules.Children.Cast<BaseNode>().OfType<ScheduleNode>().Single(node => node.Model.Name == weekly.Name), one);
+					using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(all))
+						Assert.Equal(1, zip.Count);
+					using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(one))
+						Assert.Equal(1, zip.Count);
+				}
+				finally
+				{
+					model.CollaborationModel.CollaborationService.ScheduleInfoServices.DeleteScheduleInfo(weekly.Name);
+				}
+			}
+		}
+
 		private static string[] Names(SchedulesModel model)
 		{
 			return model.CollaborationModel.CollaborationService.ScheduleInfoServices.GetScheduleInfos().Cast<ScheduleInfo>().Select(info => info.DisplayName).OrderBy(name => name).ToArray();
