@@ -85,6 +85,21 @@ namespace SnapInServer.Tests
 			}
 		}
 
+		/// <summary>Expanding the connected root again lists each collaboration once.</summary>
+		[Fact]
+		public void ExpandingAgainListsEachCollaborationOnce()
+		{
+			ServerNode root;
+			using (ConsoleForm form = ServerFixture.Connected(out root))
+			{
+				root.OnExpand();
+				Application.DoEvents();
+				string[] names = root.Children.OfType<CollaborationNode>().Select(node => node.Name).ToArray();
+				Assert.Contains("Demo", names);
+				Assert.Equal(names.Distinct().Count(), names.Length);
+			}
+		}
+
 		/// <summary>The server's licence refuses a new collaboration: the wizard shows its message and stays open.</summary>
 		[Fact]
 		public void NewCollaborationShowsTheLicenceRefusal()
