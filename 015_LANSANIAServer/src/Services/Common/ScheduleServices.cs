@@ -494,7 +494,14 @@ namespace LANSANIA.Server.Services.Common
                             nextExecution = nextExecution.AddDays(1);
                         }
                     }
-                    nextExecution = nextExecution.AddDays(DaysToNextExecution(scheduleInfo, nextExecution));
+                    daysToNextExecution = DaysToNextExecution(scheduleInfo, nextExecution);
+                    if (daysToNextExecution < 0)
+                    {
+                        scheduleInfo.NextExecution = DateTime.MinValue;
+                        scheduleInfo.NextExecutionEnd = DateTime.MinValue;
+                        break;
+                    }
+                    nextExecution = nextExecution.AddDays(daysToNextExecution);
                     nextExecutionEnd = new DateTime(nextExecution.Year, nextExecution.Month, nextExecution.Day);
                     if (scheduleInfo.EndTime < scheduleInfo.StartTime)
                     {
