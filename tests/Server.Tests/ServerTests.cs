@@ -121,6 +121,62 @@ public class ServerTests : ConsoleServer
 		Assert.Equal(0, Stop());
 	}
 
+	// A package whose definition file is called file.xml and holds the collaboration given.
+	string Package(string file, CollaborationInfo collaboration)
+	{
+		string dir = Path.Combine(Path.GetDirectoryName(Dir), "export-" + file);
+		Directory.CreateDirectory(dir);
+		collaboration.WriteXml(Path.Combine(dir, file + ".xml"));
+		new FastZip().CreateZip(dir + ".zip", dir, true, "");
+		return dir + ".zip";
+	}
+
+	[Fact]
+	public void ImportKeepsADefinitionFileThatAlreadyHasTheNewName()
+	{
+		Start("AIS /M /ES");
+		CollaborationInfo orders = new CollaborationInfo { Name = "Orders", DisplayName = "Orders" };
+		orders.ApplicationInfos.Add(new ApplicationInfo { Name = "Sales", DisplayName = "Sales" });
+		ConfigServices().ImportCollaboration(Package("Counter", orders), "Counter", "Counter");
+		Assert.True(File.Exists(Path.Combine(Dir, "Configuration", "Collaborations", "Counter", "Counter.xml")));
+		Assert.Equal("Sales", Service.GetCollaboration("Counter").ApplicationInfoServices.GetApplicationInfos()[0].Name);
+		Assert.Equal(0, Stop());
+	}
+
+	[Fact]
+	public void ImportWithoutACollaborationLeavesTheNameFree()
+	{
+		Start("AIS /M /ES");
+		string notes = Path.Combine(Path.GetDirectoryName(Dir), "notes");
+		Directory.CreateDirectory(notes);
+		File.WriteAllText(Path.Combine(notes, "Notes.xml"), "<Notes />");
+		new FastZip().CreateZip(notes + ".zip", notes, true, "");
+		Assert.ThrowsAny<Exception>(() => ConfigServices().ImportCollaboration(notes + ".zip", "Till", "Till"));
+		Assert.False(Directory.Exists(Path.Combine(Dir, "Configuration", "Collaborations", "Till")));
+		ConfigServices().ImportCollaboration(Package("Till"), "Till", "Till");
+		Assert.Equal(new[] { "Till" }, Collaborations());
+		Assert.Equal(0, Stop());
+	}
+
+	[Fact]
+	public void DeletingAnApplicationDeletesEveryTransformationOfIt()
+	{
+		Start("AIS /M /ES");
+		CollaborationInfo hub = new CollaborationInfo { Name = "Hub", DisplayName = "Hub" };
+		foreach (string application in new[] { "Sales", "Stock" })
+			hub.ApplicationInfos.Add(new ApplicationInfo { Name = application, DisplayName = application });
+		foreach (string map in new[] { "SalesToStock", "StockToSales" })
+			hub.TransformationInfos.Add(new TransformationInfo { Name = map, DisplayName = map,
+				SourceApplication = map.StartsWith("Sales") ? "Sales" : "Stock", TargetApplication = map.StartsWith("Sales") ? "Stock" : "Sales" });
+		ConfigServices().ImportCollaboration(Package("Hub", hub), "Hub", "Hub");
+		ICollaborationService collaboration = Service.GetCollaboration("Hub");
+		Assert.Equal(2, collaboration.TransformationInfoServices.GetTransformationInfos().Count);
+		collaboration.ApplicationInfoServices.DeleteApplicationInfo("Sales");
+		Assert.Equal(0, collaboration.TransformationInfoServices.GetTransformationInfos().Count);
+		Assert.Equal("Stock", collaboration.ApplicationInfoServices.GetApplicationInfos()[0].Name);
+		Assert.Equal(0, Stop());
+	}
+
 	[Fact]
 	public void StoppedCollaborationStartsAgainWhenRequested()
 	{
