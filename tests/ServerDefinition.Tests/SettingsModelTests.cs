@@ -81,6 +81,22 @@ namespace ServerDefinition.Tests
 		}
 
 		[Fact]
+		public void ImportSkipsAnUnknownElementAndKeepsTheOneRightAfterIt()
+		{
+			ScheduleInfo schedule = new ScheduleInfo();
+			schedule.Name = "Nightly";
+			schedule.DisplayName = "Night";
+			schedule.StartTime = 7200;
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, Xml(schedule).Replace("<DisplayName>", "<Note>later</Note><DisplayName>"));
+			ScheduleInfo imported = new ScheduleInfo();
+			imported.ImportXml(file);
+			File.Delete(file);
+			Assert.Equal("Night", imported.DisplayName);
+			Assert.Equal(7200, imported.StartTime);
+		}
+
+		[Fact]
 		public void ImportRefusesAnotherModelsFile()
 		{
 			string file = Path.GetTempFileName();
