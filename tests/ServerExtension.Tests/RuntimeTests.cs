@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
+using System.IO;
+using System.Xml.Serialization;
 using LANSANIA.Server.Definition.Services;
 using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Types;
@@ -159,6 +161,23 @@ namespace ServerExtension.Tests
 			item.AddLayout(entry, entry, entry, "Entry", "LogEntryDocument", 0, true, caption + "Entry");
 			item.AddLayout(entry + "/Message", entry + "/Message", entry + "/Message", "Text", "Message", 0, true, "Message");
 			return item;
+		}
+
+		[Fact]
+		public void LayoutAddedAfterReloadingTheConfigurationKeepsTheEarlierItems()
+		{
+			ReportConfig config = new ReportConfig();
+			config.ReportLetList.Add(LogReportlet("All", "GetAllLogEntries"));
+			XmlSerializer serializer = new XmlSerializer(typeof(ReportConfig));
+			StringWriter text = new StringWriter();
+			serializer.Serialize(text, config);
+			ReportConfig.ReportletItem item = (ReportConfig.ReportletItem)((ReportConfig)serializer.Deserialize(new StringReader(text.ToString()))).ReportLetList[0];
+			string source = "/EventLoggingDocument/LogEntries/LogEntryDocument/Category";
+			item.AddLayout(source, source, source, "Category", "Category", 0, true, "Category");
+			item.AddLayout("/EventLoggingDocument", "/EventLoggingDocument", "/EventLoggingDocument", "All", "All", 0, true, "All");
+			Assert.Equal(5, item.LayoutAL.Count);
+			Assert.NotNull(item.GetLayout("/EventLoggingDocument/LogEntries"));
+			Assert.NotNull(item.GetLayoutExternal(source));
 		}
 
 		[Fact]
