@@ -132,6 +132,17 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void IntConstantPassedToAFunctoidKeepsItsValue()
+		{
+			string expression = "<Expressions><Expression ref=\"c1\" ExpressionType=\"Transformation\"><ExpressionParameter Name=\"Start here\" DisplayName=\"\" Description=\"\" TypeAssemblyQualifiedName=\""
+				+ typeof(AisString).AssemblyQualifiedName + "\"><ExpressionFunctiod Name=\"IntToString\" MethodComponentContextName=\"AISStringFunctions\">"
+				+ "<ExpressionParameter Name=\"integer\"><ConstantValue>&lt;int&gt;123456789&lt;/int&gt;</ConstantValue></ExpressionParameter></ExpressionFunctiod></ExpressionParameter></Expression></Expressions>";
+			AisDocument target = Merge(Build(Mapping(Component("c1", "/Contact/Name", "Expression") + "</Components>" + expression),
+				Person("Ada", "Lovelace"), Stub.Collaboration(typeof(LANSANIA.Functoids.StringFunctions))), Person("Ada", "Lovelace"));
+			Assert.Equal("123456789", (string)(AisString)target["Name"]);
+		}
+
+		[Fact]
 		public void FilterPicksTheSourceCollectionMember()
 		{
 			string filter = "<CodeBlocks><CodeBlock ref=\"c1\" property=\"/Person/Phones\" codeBlockType=\"FilterCriteria\"><![CDATA["
