@@ -174,6 +174,15 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void CompilerWarningsDoNotFailTheBuild()
+		{
+			AisDocument target = Merge(Build(Mapping(Component("c1", "/Contact/Name", "Default", "/Person/Last") + "</Components>"
+				+ "<CodeBlocks><CodeBlock ref=\"c1\" codeBlockType=\"Transformation\"><![CDATA[\n#warning kept\n]]></CodeBlock></CodeBlocks>"),
+				Person("Ada", "Lovelace"), new CollaborationBase()), Person("Ada", "Lovelace"));
+			Assert.Equal("Lovelace", (string)(AisString)target["Name"]);
+		}
+
+		[Fact]
 		public void FieldValidationReportsUnmappedRequiredAndMappedReadOnlyFields()
 		{
 			AisDocument target = Contact();
