@@ -157,6 +157,17 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void ExpressionFilterOverAnEmptyCollectionSkipsTheLink()
+		{
+			string filter = "<FilterExpressions><Expression ref=\"c1\" ExpressionType=\"FilterCriteria\"><ExpressionParameter Name=\"FilterCriteria\" DisplayName=\"\" Description=\"\" TypeAssemblyQualifiedName=\""
+				+ typeof(bool).AssemblyQualifiedName + "\"><ConstantValue>&lt;boolean&gt;true&lt;/boolean&gt;</ConstantValue></ExpressionParameter></Expression></FilterExpressions>";
+			TransformationBase transformation = Build(Mapping(Component("c1", "/Contact/Mobile", "Default", "/Person/Phones/Phone/Number") + "</Components>" + filter),
+				Person("Ada", "Lovelace"), new CollaborationBase());
+			Assert.Equal("111", (string)(AisString)Merge(transformation, Person("Ada", "Lovelace", "home", "111"))["Mobile"]);
+			Assert.Equal("none", (string)(AisString)Merge(transformation, Person("Ada", "Lovelace"))["Mobile"]);
+		}
+
+		[Fact]
 		public void CompileErrorsAreReportedInsteadOfAnAssembly()
 		{
 			string mapping = Mapping(Component("c1", "/Contact/Name", "Default", "/Person/Last") + "</Components>"
