@@ -26,6 +26,9 @@ public class WebServerTests
 		File.WriteAllText(Path.Combine(dir, "End.ashx"), "<%@ WebHandler Language=\"C#\" Class=\"End\" %>\n"
 			+ "public class End : System.Web.IHttpHandler { public bool IsReusable { get { return true; } }\n"
 			+ "public void ProcessRequest(System.Web.HttpContext c) { c.Response.Clear(); c.Response.Write(\"<a>1</a>\"); c.Response.Flush(); c.Response.End(); } }");
+		File.WriteAllText(Path.Combine(dir, "Empty.ashx"), "<%@ WebHandler Language=\"C#\" Class=\"Empty\" %>\n"
+			+ "public class Empty : System.Web.IHttpHandler { public bool IsReusable { get { return true; } }\n"
+			+ "public void ProcessRequest(System.Web.HttpContext c) { } }");
 		foreach (Type t in new[] { typeof(AspNetHost), typeof(AisWebServerConfigurator) })
 			File.Copy(t.Assembly.Location, Path.Combine(dir, "bin", Path.GetFileName(t.Assembly.Location)));
 		return dir;
@@ -75,6 +78,82 @@ public class WebServerTests
 		}
 	}
 
+	// A chunked request body reaches the page.
+	[Fact]
+	public void ChunkedPostReachesThePage()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			HttpWebRequest request = (HttpWebRequest) WebRequest.Create("http://127.0.0.1:" + port + "/c/Echo.ashx");
+			request.Method = "POST";
+			request.SendChunked = true;
+			request.ContentType = "application/x-www-form-urlencoded";
+			using (StreamWriter writer = new StreamWriter(request.GetRequestStream()))
+				writer.Write("x=b");
+			using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
+				Assert.StartsWith("POST b C", reader.ReadToEnd());
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// Requests sent one after the other on one connection are all answered; an empty body says
+	// its length.
+	[Fact]
+	public void KeepAliveAnswersEachRequestOnOneConnection()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			using (TcpClient client = new TcpClient("127.0.0.1", port)) {
+				NetworkStream stream = client.GetStream();
+				string host = "Host: 127.0.0.1:" + port + "\r\n";
+				byte[] requests = System.Text.Encoding.ASCII.GetBytes(
+					"GET /c/Empty.ashx HTTP/1.1\r\n" + host + "\r\n"
+					+ "GET /c/Echo.ashx?x=2 HTTP/1.1\r\n" + host + "Connection: close\r\n\r\n");
+				stream.Write(requests, 0, requests.Length);
+				string answer = new StreamReader(stream).ReadToEnd();
+				int second = answer.IndexOf("HTTP/1.1", 1);
+				Assert.True(second > 0, answer);
+				Assert.Contains("Content-Length:0", answer.Substring(0, second));
+				Assert.Contains("GET 2 C", answer.Substring(second));
+			}
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// An HTTP/1.0 request, whose client may read the body up to the end of the connection, closes it.
+	[Fact]
+	public void Http10RequestClosesConnection()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			using (TcpClient client = new TcpClient("127.0.0.1", port)) {
+				NetworkStream stream = client.GetStream();
+				byte[] request = System.Text.Encoding.ASCII.GetBytes(
+					"GET /c/End.ashx HTTP/1.0\r\nHost: 127.0.0.1:" + port + "\r\n\r\n");
+				stream.Write(request, 0, request.Length);
+				string answer = new StreamReader(stream).ReadToEnd();
+				Assert.Contains("Connection:close", answer);
+				Assert.EndsWith("<a>1</a>", answer);
+			}
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
 	// Two collaborations on one port share its service; removing one leaves the other served.
 	[Fact]
 	public void SecondCollaborationOnSamePort()
@@ -103,6 +182,27 @@ public class WebServerTests
 	{
 		WebServerServicesProxy proxy = new WebServerServicesProxy("tcp://127.0.0.1:" + FreePort() + "/Server.Configuration");
 		Assert.Throws<ApplicationException>(() => proxy.GetCollaborations());
+	}
+
+	// A poll that can't reach the integration server keeps the collaborations already configured.
+	[Fact]
+	public void FailedPollKeepsCollaborations()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		AisServerPollThread poll = new AisServerPollThread(configurator,
+			new WebServerServicesProxy("tcp://127.0.0.1:" + FreePort() + "/Server.Configuration"));
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			poll.Start();
+			Thread.Sleep(3000);
+			Assert.Equal(new[] { "C" }, configurator.GetAllCollaborations());
+		}
+		finally {
+			poll.Stop();
+			configurator.Stop();
+		}
 	}
 
 	// The service runs under mono-service, outlives polls of an integration server that isn't there,
