@@ -27,6 +27,7 @@ namespace BackOffice.Adapter.Tools
         /// </summary>
         public int CompareTo(object obj)
         {
+            if (obj is JournalToken) obj = ((JournalToken)obj).Value;
             IComparable objIComparable = obj as IComparable;
             if (null == objIComparable)
             {
