@@ -96,6 +96,19 @@ namespace SampleAdapters.Tests
 		}
 
 		[Fact]
+		public void SalesOrderUpdateChangesAStoredLineOnce()
+		{
+			// Order 2 holds line 3 (2 x 80.00); the document names the line by its ID only.
+			Identity id = new Identity(salesOrders, 2);
+			AisDocument order = salesOrders.GetDocument(id);
+			AisDocumentCollection lines = (AisDocumentCollection)order["SalesOrderLineItems"].Value;
+			Sample.Set(lines.AddNewDocument(), "SalesOrderLineItemID", 3, "ProductID", 2, "NumberOfUnits", 3, "Price", 80m);
+			salesOrders.Update(id, order);
+
+			Assert.Equal(240m, salesOrders.GetDocument(id)["Amount"].Value);
+		}
+
+		[Fact]
 		public void FinancialSummaryShowsTheCustomersCredit()
 		{
 			CustomerReportlets reportlets = Sample.Add(customerInfo.ReportletInfos, new ReportletInfo(), "CustomerReportlets", () => new CustomerReportlets(customers));
