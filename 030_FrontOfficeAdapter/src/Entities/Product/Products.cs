@@ -317,7 +317,7 @@ namespace FrontOffice.Adapter.Entities.Product
 				throw new ApplicationException("IdentityProvider not supported: " + identity.Provider.IdentityProviderName.ToString() );
 			}
 
-			ProductDocument document = new ProductDocument();
+			ProductDocument document = (ProductDocument)GetDocumentTemplate();
 
 			ProductDataSet objProductSelectSingleProduct = new ProductDataSet();
 			objProductSelectSingleProduct.oleDbSelectSingleProduct.Parameters["ProductID"].Value = Convert.ToInt32(identity.Value);
