@@ -212,7 +212,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             if (associationsModel.EntityModel.ApplicationModel.CollaborationModel.AllowAction(ProtectionType.AdminUser))
             {
                 // The wizard and its settings are created only once and reused until a cancel or a
-                // successful close sets the field back to null.
+                // close sets the field back to null.
                 if (this.wizard == null)
                 {
                     this.wizard = new WizardForm(AdapterExtensionType.AssociationNode);
@@ -294,11 +294,12 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                         node.StartConfiguration();
                     }
                     base.OnWizardPageClosed(sender, e);
-                    // Cleared last, so a failure above keeps the wizard for the next attempt.
+                    // Cleared here and in the catches below, so no finished wizard is reused.
                     this.wizard = null;
                 }
                 catch (System.Runtime.InteropServices.SEHException ex)
                 {
+                    this.wizard = null;
                     try
                     {
                         this.snapin.LogManager.Append(LogLevel.Error, ex, "Error in canceling the wizard", "Wizard");
@@ -308,6 +309,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 }
                 catch (Exception exc)
                 {
+                    this.wizard = null;
                     try
                     {
                         this.snapin.LogManager.Append(LogLevel.Error, exc, "", "SnapInBase");
