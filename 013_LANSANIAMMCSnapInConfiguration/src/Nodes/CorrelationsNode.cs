@@ -273,7 +273,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 CorrelationModel correlationModel = this.wizard.Settings["CorrelationModel"] as CorrelationModel;
                 CorrelationNode node;
                 // A missing "CallCorrelationeditor" setting makes this unboxing throw, which the
-                // catch below logs, leaving the wizard reference set and no node inserted.
+                // catch below logs and clears the wizard reference, with no node inserted.
                 bool showEditDialog = (bool)this.wizard.Settings["CallCorrelationeditor"];
 
                 bool buildCSharp = false;
@@ -310,13 +310,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                     node.StartConfiguration();
                 }
 
-                // The wizard reference is cleared only after a successful close, so the next "new"
+                // The wizard reference is cleared here and in the catches below, so the next "new"
                 // command builds a fresh form with fresh settings.
                 base.OnWizardPageClosed(sender, e);
                 this.wizard = null;
             }
             catch (System.Runtime.InteropServices.SEHException exception)
             {
+                this.wizard = null;
                 try
                 {
                     this.snapin.LogManager.Append(LogLevel.Debug, exception, "Error in canceling the wizard", "Wizard");
@@ -327,6 +328,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             catch (System.Exception exception)
             {
+                this.wizard = null;
                 try
                 {
                     this.snapin.LogManager.Append(LogLevel.Debug, exception, "", "SnapInBase");
