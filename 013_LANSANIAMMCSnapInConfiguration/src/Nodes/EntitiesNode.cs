@@ -282,6 +282,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             catch (System.Runtime.InteropServices.SEHException ex)
             {
+                wizard = null;
                 try
                 {
                     snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, ex, "Error in closing the wizard", "Wizard");
@@ -291,6 +292,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             catch (System.Exception ex1)
             {
+                wizard = null;
                 try
                 {
                     snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, ex1, "Error in closing the wizard", "Wizard");
