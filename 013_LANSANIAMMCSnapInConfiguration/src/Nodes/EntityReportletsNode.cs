@@ -139,7 +139,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
             }
 
             // The wizard and its settings are built once and reused across menu clicks until
-            // cancel or a successful close clears it.
+            // cancel or a close clears it.
             if (this.wizard == null) {
                 this.wizard = new WizardForm(AdapterExtensionType.EntityReportNode);
                 this.wizard.Settings.Add("Node", this);
@@ -180,8 +180,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
             
             try {
                 // Read with "as"; a missing or wrong-typed "Model" entry gives null, and the
-                // ReportletInfo access below then throws into the general catch, leaving the
-                // wizard set.
+                // ReportletInfo access below then throws into the general catch, which clears
+                // the wizard.
                 EntityReportletModel entityReportletModel = this.wizard.Settings["Model"] as EntityReportletModel;
 
                 EntityReportletNode entityReportletNode = new EntityReportletNode(base.Snapin, entityReportletModel);
@@ -196,14 +196,15 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
 
                 base.OnWizardPageClosed(sender, e);
 
-                // Cleared only after the base close succeeds; any exception above leaves the
-                // wizard for reuse.
+                // Cleared here and in the catches below, so no finished wizard is reused.
                 this.wizard = null;
             } catch(System.Runtime.InteropServices.SEHException seh_e) {
+                this.wizard = null;
                 try {
                     this.snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, seh_e, "Error in canceling the wizard", "Wizard");
                 } catch(System.Net.Sockets.SocketException){}
             } catch(System.Exception ex) {
+                this.wizard = null;
                 try {
                     this.snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, ex, "Error in canceling the wizard", "Wizard");
                 } catch(System.Net.Sockets.SocketException){}
