@@ -286,12 +286,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 }
 
 				base.OnWizardPageClosed(sender, e);
-				// Reset only on success; after an error the wizard is kept and reopened on the
-				// next add.
+				// Reset here and, after an error, in the catches below, so the next add builds a
+				// fresh wizard.
 				wizard	= null;
 			}
 			catch(System.Runtime.InteropServices.SEHException ex)
 			{
+				wizard	= null;
 				try
 				{
 					snapin.LogManager.Append(LogLevel.Error,ex,"Error in canceling the wizard","Wizard");
@@ -302,6 +303,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			}
 			catch(Exception ex)
 			{
+				wizard	= null;
 				try
 				{
 					snapin.LogManager.Append(LogLevel.Error,ex,"Error in canceling the wizard","Wizard");
