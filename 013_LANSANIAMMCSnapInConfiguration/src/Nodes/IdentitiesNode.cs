@@ -301,7 +301,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             {
                 // The wizard is expected to store the created model under "Model"; if it is
                 // missing, the null dereference below is caught and logged, and the wizard field
-                // stays set.
+                // is cleared.
                 IdentityModel       identityModel   = this.wizard.Settings["Model"] as IdentityModel;
                 IdentityNode        node            = new IdentityNode(this.Snapin, identityModel);
             
@@ -313,11 +313,12 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 				}
 
                 base.OnWizardPageClosed(sender, e);
-                // Cleared last so any failure above leaves the wizard in place and is only logged.
+                // Cleared here and in the catches below, so no finished wizard is reused.
                 this.wizard = null;
             }
             catch (System.Runtime.InteropServices.SEHException ex)
             {
+                this.wizard = null;
                 try
                 {
                     this.snapin.LogManager.Append(
@@ -329,6 +330,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             catch (System.Exception ex)
             {
+                this.wizard = null;
                 try
                 {
                     this.snapin.LogManager.Append(
