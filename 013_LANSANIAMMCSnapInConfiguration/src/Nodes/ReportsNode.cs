@@ -182,16 +182,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 				node.ShowPropertyPages();
 
 				base.OnWizardPageClosed (sender, e);
-				// Reset only on success; after an exception the wizard stays set and the next
-				// close again tries to insert a report.
+				// Reset here and, after an exception, in the catches below, so the next New
+				// builds a fresh wizard.
 				wizard = null;
 			}
 			catch (System.Runtime.InteropServices.SEHException exC)
 			{
+				wizard = null;
 				try{this.snapin.LogManager.Append(LANSANIA.Diagnostics.Logging.LogLevel.Exception, exC, "Error in canceling the wizard", "Wizard");} catch (System.Net.Sockets.SocketException) {}
 			}
 			catch(Exception ex)
 			{
+				wizard = null;
 				try{this.snapin.LogManager.Append(LANSANIA.Diagnostics.Logging.LogLevel.Exception, ex, "Error in canceling the wizard", "Wizard");} catch (System.Net.Sockets.SocketException) {}
 			}
 		}
