@@ -63,7 +63,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
             }
             
             // The wizard is kept between menu clicks and only cleared on cancel or after a
-            // successful close, so a second click reuses the same settings instead of building a
+            // close, so a second click reuses the same settings instead of building a
             // new form.
             if (this.wizard == null) {
                 this.wizard = new WizardForm();
@@ -115,14 +115,16 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
 
                 this.OnRefresh();
 
-                // Cleared last: if anything above throws, the wizard stays set and the next close
-                // or menu click still sees it.
+                // Cleared here and, if anything above throws, in the catches below, so the next
+                // menu click builds a fresh wizard.
                 this.wizard = null;
             } catch(System.Runtime.InteropServices.SEHException seh_e) {
+                this.wizard = null;
                 try {
                     this.snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, seh_e, "Error in canceling the wizard", "Wizard");
                 } catch(System.Net.Sockets.SocketException){}
             } catch(System.Exception ex) {
+                this.wizard = null;
                 try {
                     this.snapin.LogManager.Append(Diagnostics.Logging.LogLevel.Error, ex, "", "SnapInBase");
                 } catch(System.Net.Sockets.SocketException){}
