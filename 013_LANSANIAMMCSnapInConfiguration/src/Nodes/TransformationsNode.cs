@@ -315,12 +315,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                 this.InsertItem(transformationNode);
                 
                 base.OnWizardPageClosed(sender, e);
-                // The wizard is released only after a successful close; on an exception it stays
-                // set and the next menu command reopens it.
+                // The wizard is released here and, on an exception, in the catches below, so the
+                // next menu command builds a fresh one.
                 wizard = null;
             }
             catch (System.Runtime.InteropServices.SEHException exc)
             {
+                wizard = null;
                 try
                 {
                     snapin.LogManager.Append(LogLevel.Error, exc, "Error in canceling the wizard", "Wizard");
@@ -329,6 +330,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             catch (Exception exc)
             {
+                wizard = null;
                 try
                 {
                     snapin.LogManager.Append(LogLevel.Error, exc, "Error in canceling the wizard", "Wizard");
