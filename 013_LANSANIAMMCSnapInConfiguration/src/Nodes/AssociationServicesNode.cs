@@ -259,6 +259,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             // The wizard is expected to leave the created model under "Model"; if it is missing,
             // the property access on model throws.
             AssociationServiceModel model = wizard.Settings["Model"] as AssociationServiceModel;
+            // Cleared before the insert, so a throw below does not leave the finished wizard set.
+            this.wizard = null;
             AssociationServiceNode node = new AssociationServiceNode(Snapin, model);
             InsertItem(node);
 
@@ -270,8 +272,6 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
 
             base.OnWizardPageClosed(sender, e);
-            // The field is cleared after the base handler runs.
-            this.wizard = null;
         }
 
     }
