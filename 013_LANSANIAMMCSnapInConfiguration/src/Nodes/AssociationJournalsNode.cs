@@ -400,8 +400,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
                         node.StartConfiguration();
                     }
                 }
-                // Cleared only when every insert succeeded; if an exception is caught, both fields
-                // keep their wizards.
+                // Cleared here and again in finally, so a caught exception does not keep the
+                // finished wizards.
                 this.wizard             = null;
                 this.predefinedWizard   = null;
             }
@@ -431,6 +431,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             {
                 // Runs in every case, so the page is always closed and the list rebuilt from the
                 // server, replacing the nodes inserted above.
+                this.wizard             = null;
+                this.predefinedWizard   = null;
                 base.OnWizardPageClosed(sender, e);
                 this.OnRefresh();
             }
