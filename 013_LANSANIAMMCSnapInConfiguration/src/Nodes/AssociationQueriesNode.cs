@@ -424,6 +424,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
             }
             finally
             {
+                this.wizard = null;
+                this.predefinedWizard = null;
                 base.OnWizardPageClosed(sender, e);
 
                 // my be not the best way, but the only one that worked
