@@ -353,6 +353,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 				// Always runs, so the base close handling and a rebuild of the child list happen
 				// even after a logged failure; OnRefresh may still return early while forms are
 				// open.
+				this.wizard = null;
+				this.predefinedWizard = null;
 				base.OnWizardPageClosed (sender, e);
 				this.OnRefresh();
 			}
