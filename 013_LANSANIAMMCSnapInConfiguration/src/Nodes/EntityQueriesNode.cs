@@ -327,6 +327,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes {
                 catch (System.Net.Sockets.SocketException)
                 { }
             } finally {
+                wizard = null;
+                predefinedWizard = null;
                 base.OnWizardPageClosed(sender, e);
                 // The refresh always rebuilds the children from the server, so inserted nodes are
                 // replaced by server-loaded ones.
