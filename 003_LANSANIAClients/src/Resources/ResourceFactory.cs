@@ -94,9 +94,9 @@ namespace LANSANIA.Clients.Resources
 					inst = Activator.CreateInstance(providerType);
 
 
-					// GetMethod throws AmbiguousMatchException when GetResource is overloaded, as
-					// on every IStringResource provider; the catch then turns that into null.
-					ParameterInfo[] parameterInfos = providerType.GetMethod("GetResource").GetParameters();
+					// GetResource is overloaded on every IStringResource provider, so the
+					// parameterless overload, which every provider declares, is used.
+					ParameterInfo[] parameterInfos = providerType.GetMethod("GetResource", Type.EmptyTypes).GetParameters();
 					object[] parameters = new object[parameterInfos.Length];
 
 					for (int i = 0; i < parameterInfos.Length; i++)
