@@ -584,10 +584,11 @@ namespace LANSANIA.Server.Definition.Models.Base
 								nilVal = true;
 							}
 						}
+						xmlReader.MoveToElement();
 
 						if (nilVal)
 						{
-							// This leaves the reader on an attribute of the element. An element
+							// This leaves the reader on the element. An element
 							// written as <X xsi:nil="true"/> has no content or end tag, so the
 							// next Read continues with its sibling.
 							this[elementName] = null;
