@@ -147,8 +147,10 @@ namespace LANSANIA.Adapter.Data.Helpers
 
       // Each nested element's subtree is consumed by the recursive call. The first EndElement seen
       // here is therefore this document's own closing tag.
-      while (xmlReader.Read())
+      bool skipped = false;
+      while (skipped || xmlReader.Read())
       {
+        skipped = false;
         switch (xmlReader.NodeType)
         {
           case XmlNodeType.Element:
@@ -161,8 +163,10 @@ namespace LANSANIA.Adapter.Data.Helpers
             // taken as properties of this document.
             if (aisProperty == null)
             {
-              // Property not supported yet, skip element.
+              // Property not supported yet, skip element. The loop then handles the node Skip
+              // landed on without calling Read again.
               xmlReader.Skip();
+              skipped = true;
               continue;
             }
 
