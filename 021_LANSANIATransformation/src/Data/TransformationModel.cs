@@ -53,7 +53,7 @@ namespace LANSANIA.Transformation.Data {
             MemoryStream stream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(stream, this);
-            buffer = stream.GetBuffer();
+            buffer = stream.ToArray();
             stream.Close();
             return buffer;
         }
