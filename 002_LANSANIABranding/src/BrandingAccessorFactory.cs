@@ -16,11 +16,11 @@ namespace LANSANIA.Branding {
 
 		/// <summary>The branding icon of that name, or null where the branding has none.</summary>
 		public System.Drawing.Icon GetIcon(string name) {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon(name);
+			return ResourceFormatter.GetIcon(name);
 		}
 
 		public static void Initialize() {
-			_7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.ResourceManagerSingleton.Instance.GetResourceSet(System.Globalization.CultureInfo.CurrentUICulture, true, true);
+			ResourceFormatter.ResourceManagerSingleton.Instance.GetResourceSet(System.Globalization.CultureInfo.CurrentUICulture, true, true);
 		}
 
 		/// <summary>

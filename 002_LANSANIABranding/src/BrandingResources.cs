@@ -123,61 +123,61 @@ namespace LANSANIA.Branding {
 
 	public class BrandingResource_MMC_AIS_Application_Name {
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.AIS.Application.Name");
+			return ResourceFormatter.GetString("MMC.AIS.Application.Name");
 		}
 	}
 
 	public class BrandingResource_Icon_AIS_Small {
 		public static Icon GetIcon() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon("Icon_AIS_Small");
+			return ResourceFormatter.GetIcon("Icon_AIS_Small");
 		}
 	}
 
 	public class BrandingResource_Icon_AIS_Disabled_Small {
 		public static Icon GetIcon() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon("Icon_AIS_Disabled_Small");
+			return ResourceFormatter.GetIcon("Icon_AIS_Disabled_Small");
 		}
 	}
 
 	public class BrandingResource_Icon_AIS_Medium {
 		public static Icon GetIcon() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon("Icon_AIS_Medium");
+			return ResourceFormatter.GetIcon("Icon_AIS_Medium");
 		}
 	}
 
 	public class BrandingResource_Icon_App_Medium {
 		public static Icon GetIcon() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetIcon("Icon_App_Medium");
+			return ResourceFormatter.GetIcon("Icon_App_Medium");
 		}
 	}
 
 	public class BrandingResource_Image_AIS_Large {
 		public static Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("Image_AIS_Large");
+			return ResourceFormatter.GetImage("Image_AIS_Large");
 		}
 	}
 
 	public class BrandingResource_Image_AIS_Medium {
 		public static Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("Image_AIS_Medium");
+			return ResourceFormatter.GetImage("Image_AIS_Medium");
 		}
 	}
 
 	public class BrandingResource_Image_PRIDALIN_Large {
 		public static Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("Image_PRIDALIN_Large");
+			return ResourceFormatter.GetImage("Image_PRIDALIN_Large");
 		}
 	}
 
 	public class BrandingResource_FormView_AIS {
 		public static Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("FormView_AIS");
+			return ResourceFormatter.GetImage("FormView_AIS");
 		}
 	}
 
 	public class BrandingResource_FormView_Arrows {
 		public static Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("FormView_Arrows");
+			return ResourceFormatter.GetImage("FormView_Arrows");
 		}
 	}
 
@@ -190,7 +190,7 @@ namespace LANSANIA.Branding {
 
 	public class BrandingResource_BackgroundColor {
 		public static Color GetColor() {
-			return ColorTranslator.FromHtml(_7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("BackgroundColor"));
+			return ColorTranslator.FromHtml(ResourceFormatter.GetString("BackgroundColor"));
 		}
 	}
 }

@@ -18,10 +18,10 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_RootForm_Description : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Description");
+			return ResourceFormatter.GetString("MMC.RootForm.Description");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Description");
+			return ResourceFormatter.GetString("MMC.RootForm.Description");
 		}
 		/// <summary>
 		/// A null array, for example GetResource((object[])null), takes the unformatted path. A
@@ -29,9 +29,9 @@ namespace LANSANIA.Branding {
 		/// </summary>
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Description");
+				return ResourceFormatter.GetString("MMC.RootForm.Description");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Description", args);
+				return ResourceFormatter.GetString("MMC.RootForm.Description", args);
 			}
 		}
 	}
@@ -43,16 +43,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_RootForm_Title : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Title");
+			return ResourceFormatter.GetString("MMC.RootForm.Title");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Title");
+			return ResourceFormatter.GetString("MMC.RootForm.Title");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Title");
+				return ResourceFormatter.GetString("MMC.RootForm.Title");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.RootForm.Title", args);
+				return ResourceFormatter.GetString("MMC.RootForm.Title", args);
 			}
 		}
 	}
@@ -64,16 +64,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_SnapIn_About_Description : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.SnapIn.About.Description");
+			return ResourceFormatter.GetString("MMC.SnapIn.About.Description");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.SnapIn.About.Description");
+			return ResourceFormatter.GetString("MMC.SnapIn.About.Description");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.SnapIn.About.Description");
+				return ResourceFormatter.GetString("MMC.SnapIn.About.Description");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.SnapIn.About.Description", args);
+				return ResourceFormatter.GetString("MMC.SnapIn.About.Description", args);
 			}
 		}
 	}
@@ -89,16 +89,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Snapin_About_Name : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Snapin.About.Name");
+			return ResourceFormatter.GetString("MMC.Snapin.About.Name");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Snapin.About.Name");
+			return ResourceFormatter.GetString("MMC.Snapin.About.Name");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Snapin.About.Name");
+				return ResourceFormatter.GetString("MMC.Snapin.About.Name");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Snapin.About.Name", args);
+				return ResourceFormatter.GetString("MMC.Snapin.About.Name", args);
 			}
 		}
 	}
@@ -110,16 +110,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_AboutForm_Caption : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Caption");
+			return ResourceFormatter.GetString("Systray.AboutForm.Caption");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Caption");
+			return ResourceFormatter.GetString("Systray.AboutForm.Caption");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Caption");
+				return ResourceFormatter.GetString("Systray.AboutForm.Caption");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Caption", args);
+				return ResourceFormatter.GetString("Systray.AboutForm.Caption", args);
 			}
 		}
 	}
@@ -131,16 +131,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_AboutForm_Name : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Name");
+			return ResourceFormatter.GetString("Systray.AboutForm.Name");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Name");
+			return ResourceFormatter.GetString("Systray.AboutForm.Name");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Name");
+				return ResourceFormatter.GetString("Systray.AboutForm.Name");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AboutForm.Name", args);
+				return ResourceFormatter.GetString("Systray.AboutForm.Name", args);
 			}
 		}
 	}
@@ -152,16 +152,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_AlreadyRunning : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning");
+			return ResourceFormatter.GetString("Systray.AlreadyRunning");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning");
+			return ResourceFormatter.GetString("Systray.AlreadyRunning");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning");
+				return ResourceFormatter.GetString("Systray.AlreadyRunning");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning", args);
+				return ResourceFormatter.GetString("Systray.AlreadyRunning", args);
 			}
 		}
 	}
@@ -173,16 +173,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_AlreadyRunning_Caption : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
+			return ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
+			return ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
+				return ResourceFormatter.GetString("Systray.AlreadyRunning.Caption");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.AlreadyRunning.Caption", args);
+				return ResourceFormatter.GetString("Systray.AlreadyRunning.Caption", args);
 			}
 		}
 	}
@@ -194,16 +194,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_ServerHandler_RemoteObjectError_Caption : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
+			return ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
+			return ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
+				return ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption", args);
+				return ResourceFormatter.GetString("Systray.ServerHandler.RemoteObjectError.Caption", args);
 			}
 		}
 	}
@@ -215,16 +215,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayForm_AISServerError : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
+			return ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
+			return ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
+				return ResourceFormatter.GetString("Systray.SystrayForm.AISServerError");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.AISServerError", args);
+				return ResourceFormatter.GetString("Systray.SystrayForm.AISServerError", args);
 			}
 		}
 	}
@@ -236,16 +236,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayForm_Disconnected : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
+			return ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
+			return ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
+				return ResourceFormatter.GetString("Systray.SystrayForm.Disconnected");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Disconnected", args);
+				return ResourceFormatter.GetString("Systray.SystrayForm.Disconnected", args);
 			}
 		}
 	}
@@ -257,16 +257,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayForm_Text : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Text");
+			return ResourceFormatter.GetString("Systray.SystrayForm.Text");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Text");
+			return ResourceFormatter.GetString("Systray.SystrayForm.Text");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Text");
+				return ResourceFormatter.GetString("Systray.SystrayForm.Text");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayForm.Text", args);
+				return ResourceFormatter.GetString("Systray.SystrayForm.Text", args);
 			}
 		}
 	}
@@ -286,20 +286,20 @@ namespace LANSANIA.Branding {
 			 // The two values are passed in order, so arg0 fills the first placeholder and arg1
 			 // the second.
 			 object[] args = { arg0, arg1 }; 
-			 return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString(resourceName, args);
+			 return ResourceFormatter.GetString(resourceName, args);
 		}
 		/// <summary>
 		/// The interface overloads still allow this key to be fetched with no values or with any
 		/// number of them. The placeholder count is not checked here.
 		/// </summary>
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC");
+				return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC", args);
+				return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC", args);
 			}
 		}
 	}
@@ -315,16 +315,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayStarter_ErrorStartingMMC_caption : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
+				return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption", args);
+				return ResourceFormatter.GetString("Systray.SystrayStarter.ErrorStartingMMC.caption", args);
 			}
 		}
 	}
@@ -336,16 +336,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayStarter_IntegrationServiceAdministrator : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
+				return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator", args);
+				return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceAdministrator", args);
 			}
 		}
 	}
@@ -357,16 +357,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_SystrayStarter_IntegrationServiceManager : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
+			return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
+				return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager", args);
+				return ResourceFormatter.GetString("Systray.SystrayStarter.IntegrationServiceManager", args);
 			}
 		}
 	}
@@ -382,10 +382,10 @@ namespace LANSANIA.Branding {
 	internal class Resource_WizardLeftPaneImage : IImageResource {
 
 		public static System.Drawing.Image GetImage() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("WizardLeftPaneImage");
+			return ResourceFormatter.GetImage("WizardLeftPaneImage");
 		}
 		public System.Drawing.Image GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetImage("WizardLeftPaneImage");
+			return ResourceFormatter.GetImage("WizardLeftPaneImage");
 		}
 	}
 }
@@ -396,16 +396,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_StartService : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StartService");
+			return ResourceFormatter.GetString("Systray.StartService");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StartService");
+			return ResourceFormatter.GetString("Systray.StartService");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StartService");
+				return ResourceFormatter.GetString("Systray.StartService");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StartService", args);
+				return ResourceFormatter.GetString("Systray.StartService", args);
 			}
 		}
 	}
@@ -417,16 +417,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_Systray_StopService : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StopService");
+			return ResourceFormatter.GetString("Systray.StopService");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StopService");
+			return ResourceFormatter.GetString("Systray.StopService");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StopService");
+				return ResourceFormatter.GetString("Systray.StopService");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("Systray.StopService", args);
+				return ResourceFormatter.GetString("Systray.StopService", args);
 			}
 		}
 	}
@@ -438,16 +438,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_CompletionPage_DefaultSelected : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.DefaultSelected", args);
 			}
 		}
 	}
@@ -459,16 +459,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_CompletionPage_Title : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.CompletionPage.Title", args);
 			}
 		}
 	}
@@ -480,16 +480,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_ConnectionTypePage_RadioBtn2 : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.RadioBtn2", args);
 			}
 		}
 	}
@@ -501,16 +501,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_ConnectionTypePage_Title : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.ConnectionTypePage.Title", args);
 			}
 		}
 	}
@@ -522,16 +522,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_DetailPage_lblUri : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.DetailPage.lblUri", args);
 			}
 		}
 	}
@@ -543,16 +543,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_WelcomePage_Description : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Description", args);
 			}
 		}
 	}
@@ -564,16 +564,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_MMC_Wizard_NewServerRoot_WelcomePage_Title : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
+			return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title", args);
+				return ResourceFormatter.GetString("MMC.Wizard.NewServerRoot.WelcomePage.Title", args);
 			}
 		}
 	}
@@ -588,16 +588,16 @@ namespace LANSANIA.Branding {
 	internal class Resource_ForeColor : IStringResource {
 
 		public static string GetString() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("ForeColor");
+			return ResourceFormatter.GetString("ForeColor");
 		}
 		public string GetResource() {
-			return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("ForeColor");
+			return ResourceFormatter.GetString("ForeColor");
 		}
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("ForeColor");
+				return ResourceFormatter.GetString("ForeColor");
 			} else {
-				return _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter.GetString("ForeColor", args);
+				return ResourceFormatter.GetString("ForeColor", args);
 			}
 		}
 	}

@@ -8,22 +8,22 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationDown", arg0);
+			return ResourceFormatter.GetString("AisConnectException.CollaborationDown", arg0);
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationDown");
+			return ResourceFormatter.GetString("AisConnectException.CollaborationDown");
 		}
 		public string GetResource(params object[] args)
 		{
 			// A null args array returns the unformatted text instead of formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationDown");
+				return ResourceFormatter.GetString("AisConnectException.CollaborationDown");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationDown",args);
+				return ResourceFormatter.GetString("AisConnectException.CollaborationDown",args);
 			}
 		}
 	}

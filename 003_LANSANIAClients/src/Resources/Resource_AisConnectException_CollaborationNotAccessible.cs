@@ -8,11 +8,11 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible", arg0);
+			return ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible", arg0);
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible");
+			return ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible");
 		}
 		public string GetResource(params object[] args)
 		{
@@ -20,11 +20,11 @@ namespace LANSANIA.Clients.Resources
 			// formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible");
+				return ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible",args);
+				return ResourceFormatter.GetString("AisConnectException.CollaborationNotAccessible",args);
 			}
 		}
 	}

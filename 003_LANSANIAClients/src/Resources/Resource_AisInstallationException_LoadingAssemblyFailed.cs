@@ -8,22 +8,22 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed", arg0);
+			return ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed", arg0);
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed");
+			return ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed");
 		}
 		public string GetResource(params object[] args)
 		{
 			// A null args array returns the unformatted text instead of formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed");
+				return ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed",args);
+				return ResourceFormatter.GetString("AisInstallationException.LoadingAssemblyFailed",args);
 			}
 		}
 	}

@@ -8,22 +8,22 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisNtServiceException.StartingFailed", arg0);
+			return ResourceFormatter.GetString("AisNtServiceException.StartingFailed", arg0);
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisNtServiceException.StartingFailed");
+			return ResourceFormatter.GetString("AisNtServiceException.StartingFailed");
 		}
 		public string GetResource(params object[] args)
 		{
 			// A null args array returns the unformatted text instead of formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisNtServiceException.StartingFailed");
+				return ResourceFormatter.GetString("AisNtServiceException.StartingFailed");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisNtServiceException.StartingFailed",args);
+				return ResourceFormatter.GetString("AisNtServiceException.StartingFailed",args);
 			}
 		}
 	}

@@ -10,22 +10,22 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
+			return ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
+			return ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
 		}
 		public string GetResource(params object[] args)
 		{
 			// A null args array returns the unformatted text instead of formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
+				return ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName",args);
+				return ResourceFormatter.GetString("ArgumentOutOfRangeException.InvalidCollaborationName",args);
 			}
 		}
 	}

@@ -8,22 +8,22 @@ namespace LANSANIA.Clients.Resources
 	{
 		public static string GetString()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("DefaultCollaborationName");
+			return ResourceFormatter.GetString("DefaultCollaborationName");
 		}
 		public string GetResource()
 		{
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("DefaultCollaborationName");
+			return ResourceFormatter.GetString("DefaultCollaborationName");
 		}
 		public string GetResource(params object[] args)
 		{
 			// A null args array returns the unformatted text instead of formatting.
 			if(args==null)
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("DefaultCollaborationName");
+				return ResourceFormatter.GetString("DefaultCollaborationName");
 			}
 			else
 			{
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("DefaultCollaborationName",args);
+				return ResourceFormatter.GetString("DefaultCollaborationName",args);
 			}
 		}
 	}

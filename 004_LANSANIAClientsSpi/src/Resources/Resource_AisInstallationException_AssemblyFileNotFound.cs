@@ -5,11 +5,11 @@ namespace LANSANIA.Clients.Spi.Resources {
         {
             // The key string must match the resource's name exactly; a single argument is wrapped
             // in an array so it fills the first placeholder.
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound", new object[] { arg0 });
+            return ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound", new object[] { arg0 });
         }
 
         public string GetResource() {
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound");
+            return ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound");
         }
 
         public string GetResource(params object[] args)
@@ -18,10 +18,10 @@ namespace LANSANIA.Clients.Spi.Resources {
             // without any formatting arguments.
             if (args == null)
             {
-                return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound");
+                return ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound");
             }
 
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound", args);
+            return ResourceFormatter.GetString("AisInstallationException.AssemblyFileNotFound", args);
         }
     }
 

@@ -7,21 +7,21 @@ namespace LANSANIA.Clients.Spi.Resources {
 
         public static string GetString(object arg0)
         {
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblySecurity", new object[] { arg0 });
+            return ResourceFormatter.GetString("AisInstallationException.AssemblySecurity", new object[] { arg0 });
         }
 
         public string GetResource() {
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblySecurity");
+            return ResourceFormatter.GetString("AisInstallationException.AssemblySecurity");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblySecurity");
+                return ResourceFormatter.GetString("AisInstallationException.AssemblySecurity");
             }
 
-            return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.AssemblySecurity", args);
+            return ResourceFormatter.GetString("AisInstallationException.AssemblySecurity", args);
         }
     }
 

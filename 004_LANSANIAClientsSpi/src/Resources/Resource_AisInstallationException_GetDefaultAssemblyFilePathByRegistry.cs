@@ -7,13 +7,13 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0)
     {
-      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", new object[] {arg0});
+      string rFormatterResult = ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", new object[] {arg0});
       return rFormatterResult;
     }
 
     public string GetResource()
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
+      return ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
     }
 
     public string GetResource(params object[] args)
@@ -21,11 +21,11 @@ namespace LANSANIA.Clients.Spi.Resources
       // With null args the template is returned unformatted.
       if(args == null)
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
+        return ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry");
       }
       else
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", args);
+        return ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", args);
       }
     }
   

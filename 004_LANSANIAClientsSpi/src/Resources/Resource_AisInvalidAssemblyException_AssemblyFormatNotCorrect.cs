@@ -7,13 +7,13 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0)
     {
-      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", new object[] {arg0});
+      string rFormatterResult = ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", new object[] {arg0});
       return rFormatterResult;
     }
 
     public string GetResource()
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
+      return ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
     }
 
     public string GetResource(params object[] args)
@@ -21,11 +21,11 @@ namespace LANSANIA.Clients.Spi.Resources
       // With null args the template is returned unformatted.
       if(args == null)
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect");
       }
       else
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", args);
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.AssemblyFormatNotCorrect", args);
       }
     }
   

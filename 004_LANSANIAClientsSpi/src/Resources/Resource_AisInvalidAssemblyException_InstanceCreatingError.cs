@@ -7,13 +7,13 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0, object arg1)
     {
-      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", new object[] {arg0, arg1});
+      string rFormatterResult = ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", new object[] {arg0, arg1});
       return rFormatterResult;
     }
 
     public string GetResource()
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
+      return ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
     }
 
     public string GetResource(params object[] args)
@@ -21,11 +21,11 @@ namespace LANSANIA.Clients.Spi.Resources
       // With null args the template is returned unformatted.
       if(args == null)
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError");
       }
       else
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", args);
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", args);
       }
     }
   

@@ -7,13 +7,13 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0)
     {
-      string rFormatterResult = _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", new object[] {arg0});
+      string rFormatterResult = ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", new object[] {arg0});
       return rFormatterResult;
     }
 
     public string GetResource()
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
+      return ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
     }
 
     public string GetResource(params object[] args)
@@ -21,11 +21,11 @@ namespace LANSANIA.Clients.Spi.Resources
       // A null args array returns the raw template without formatting.
       if(args == null)
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting");
       }
       else
       {
-        return _d807e0978fe44998849447b5b4776549ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", args);
+        return ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", args);
       }
     }
   

@@ -10,11 +10,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_EventsNode_ColumnHeader_Date : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
         }
         
         /// <summary>
@@ -24,83 +24,83 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
+                return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Date");
             }
             // Arguments go to the formatter in the order given, so args[0] fills the first
             // placeholder of the text, args[1] the second, and so on.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Date", args);
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Date", args);
         }
     }
     
     internal class Resource_EventsNode_ColumnHeader_Description : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
+                return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Description");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Description", args);
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Description", args);
         }
     }
     
     internal class Resource_EventsNode_ColumnHeader_ProcessId : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
+                return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId", args);
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.ProcessId", args);
         }
     }
     
     internal class Resource_EventsNode_ColumnHeader_Type : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
+                return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Type");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.ColumnHeader.Type", args);
+            return CommonResourceFormatter.GetString("EventsNode.ColumnHeader.Type", args);
         }
     }
     
     internal class Resource_EventsNode_EventLog_Cleanup : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup", args);
         }
     }
     
@@ -111,36 +111,36 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_EventsNode_EventLog_Cleanup_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleanup.Caption", args);
         }
     }
     
     internal class Resource_EventsNode_EventLog_Clear : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear", args);
         }
     }
     
@@ -151,18 +151,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_EventsNode_EventLog_Clear_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Clear.Hint", args);
         }
     }
     
@@ -179,7 +179,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// pass { x }.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared", new object[] {
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared", new object[] {
                         arg0});
         }
         
@@ -188,7 +188,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// placeholder in it is left for the formatter to handle with no values supplied.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared");
         }
         
         /// <summary>
@@ -197,9 +197,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared", args);
         }
     }
     
@@ -210,54 +210,54 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_EventsNode_EventLog_Cleared_Category : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Cleared.Category", args);
         }
     }
     
     internal class Resource_EventsNode_EventLog_Export : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Export");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export", args);
         }
     }
     
     internal class Resource_EventsNode_EventLog_Export_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
+                return CommonResourceFormatter.GetString("EventsNode.EventLog.Export.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("EventsNode.EventLog.Export.Hint", args);
+            return CommonResourceFormatter.GetString("EventsNode.EventLog.Export.Hint", args);
         }
     }
     
@@ -268,72 +268,72 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Expired : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired");
+            return CommonResourceFormatter.GetString("Expired");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired");
+            return CommonResourceFormatter.GetString("Expired");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired");
+                return CommonResourceFormatter.GetString("Expired");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired", args);
+            return CommonResourceFormatter.GetString("Expired", args);
         }
     }
     
     internal class Resource_Expired_Postfix : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired.Postfix");
+            return CommonResourceFormatter.GetString("Expired.Postfix");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired.Postfix");
+            return CommonResourceFormatter.GetString("Expired.Postfix");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired.Postfix");
+                return CommonResourceFormatter.GetString("Expired.Postfix");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expired.Postfix", args);
+            return CommonResourceFormatter.GetString("Expired.Postfix", args);
         }
     }
     
     internal class Resource_Expires : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expires");
+            return CommonResourceFormatter.GetString("Expires");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expires");
+            return CommonResourceFormatter.GetString("Expires");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expires");
+                return CommonResourceFormatter.GetString("Expires");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Expires", args);
+            return CommonResourceFormatter.GetString("Expires", args);
         }
     }
     
     internal class Resource_Failed : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Failed");
+            return CommonResourceFormatter.GetString("Failed");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Failed");
+            return CommonResourceFormatter.GetString("Failed");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Failed");
+                return CommonResourceFormatter.GetString("Failed");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Failed", args);
+            return CommonResourceFormatter.GetString("Failed", args);
         }
     }
     
@@ -344,18 +344,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_False : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("False");
+            return CommonResourceFormatter.GetString("False");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("False");
+            return CommonResourceFormatter.GetString("False");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("False");
+                return CommonResourceFormatter.GetString("False");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("False", args);
+            return CommonResourceFormatter.GetString("False", args);
         }
     }
     
@@ -370,7 +370,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// stored text, so swapping them changes the message and is not checked here.
         /// </summary>
         public static string GetString(object arg0, object arg1) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage", new object[] {
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage", new object[] {
                         arg0,
                         arg1});
         }
@@ -380,14 +380,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// what GetString(arg0, arg1) returns.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage");
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage");
+                return CommonResourceFormatter.GetString("FileAccessExceptionMessage");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage", args);
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage", args);
         }
     }
     
@@ -403,110 +403,110 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// same meaning in both texts.
         /// </summary>
         public static string GetString(object arg0, object arg1) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage.Long", new object[] {
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage.Long", new object[] {
                         arg0,
                         arg1});
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage.Long");
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage.Long");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage.Long");
+                return CommonResourceFormatter.GetString("FileAccessExceptionMessage.Long");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileAccessExceptionMessage.Long", args);
+            return CommonResourceFormatter.GetString("FileAccessExceptionMessage.Long", args);
         }
     }
     
     internal class Resource_FileName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileName");
+            return CommonResourceFormatter.GetString("FileName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileName");
+            return CommonResourceFormatter.GetString("FileName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileName");
+                return CommonResourceFormatter.GetString("FileName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("FileName", args);
+            return CommonResourceFormatter.GetString("FileName", args);
         }
     }
     
     internal class Resource_GeneralNodeExistsException : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException");
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException");
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException");
+                return CommonResourceFormatter.GetString("GeneralNodeExistsException");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException", args);
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException", args);
         }
     }
     
     internal class Resource_GeneralNodeExistsException_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException.Caption");
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException.Caption");
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException.Caption");
+                return CommonResourceFormatter.GetString("GeneralNodeExistsException.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeExistsException.Caption", args);
+            return CommonResourceFormatter.GetString("GeneralNodeExistsException.Caption", args);
         }
     }
     
     internal class Resource_GeneralNodeShowPropertiesException : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException");
+                return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException", args);
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException", args);
         }
     }
     
     internal class Resource_GeneralNodeShowPropertiesException_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
+                return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption", args);
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesException.Caption", args);
         }
     }
     
@@ -517,54 +517,54 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_GeneralNodeShowPropertiesExceptionWithReferenceToEventNode : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
+                return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode", args);
+            return CommonResourceFormatter.GetString("GeneralNodeShowPropertiesExceptionWithReferenceToEventNode", args);
         }
     }
     
     internal class Resource_GeneralPropertyPageApplyException : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException");
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException");
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException");
+                return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException", args);
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException", args);
         }
     }
     
     internal class Resource_GeneralPropertyPageApplyException_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
+                return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption", args);
+            return CommonResourceFormatter.GetString("GeneralPropertyPageApplyException.Caption", args);
         }
     }
     
@@ -575,90 +575,90 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_GrantedRights_AdminUser : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.AdminUser");
+            return CommonResourceFormatter.GetString("GrantedRights.AdminUser");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.AdminUser");
+            return CommonResourceFormatter.GetString("GrantedRights.AdminUser");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.AdminUser");
+                return CommonResourceFormatter.GetString("GrantedRights.AdminUser");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.AdminUser", args);
+            return CommonResourceFormatter.GetString("GrantedRights.AdminUser", args);
         }
     }
     
     internal class Resource_GrantedRights_ApplicationUser : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.ApplicationUser");
+            return CommonResourceFormatter.GetString("GrantedRights.ApplicationUser");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.ApplicationUser");
+            return CommonResourceFormatter.GetString("GrantedRights.ApplicationUser");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.ApplicationUser");
+                return CommonResourceFormatter.GetString("GrantedRights.ApplicationUser");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.ApplicationUser", args);
+            return CommonResourceFormatter.GetString("GrantedRights.ApplicationUser", args);
         }
     }
     
     internal class Resource_GrantedRights_Insufficient : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient");
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient");
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient");
+                return CommonResourceFormatter.GetString("GrantedRights.Insufficient");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient", args);
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient", args);
         }
     }
     
     internal class Resource_GrantedRights_Insufficient_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
+                return CommonResourceFormatter.GetString("GrantedRights.Insufficient.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.Insufficient.Caption", args);
+            return CommonResourceFormatter.GetString("GrantedRights.Insufficient.Caption", args);
         }
     }
     
     internal class Resource_GrantedRights_NormalUser : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.NormalUser");
+            return CommonResourceFormatter.GetString("GrantedRights.NormalUser");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.NormalUser");
+            return CommonResourceFormatter.GetString("GrantedRights.NormalUser");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.NormalUser");
+                return CommonResourceFormatter.GetString("GrantedRights.NormalUser");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("GrantedRights.NormalUser", args);
+            return CommonResourceFormatter.GetString("GrantedRights.NormalUser", args);
         }
     }
     
@@ -669,54 +669,54 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HelpFile_ActivitiesNode : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ActivitiesNode");
+            return CommonResourceFormatter.GetString("HelpFile.ActivitiesNode");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ActivitiesNode");
+            return CommonResourceFormatter.GetString("HelpFile.ActivitiesNode");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ActivitiesNode");
+                return CommonResourceFormatter.GetString("HelpFile.ActivitiesNode");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ActivitiesNode", args);
+            return CommonResourceFormatter.GetString("HelpFile.ActivitiesNode", args);
         }
     }
     
     internal class Resource_HelpFile_ApplicationNode : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode");
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode");
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode");
+                return CommonResourceFormatter.GetString("HelpFile.ApplicationNode");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode", args);
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode", args);
         }
     }
     
     internal class Resource_HelpFile_ApplicationNode_PropertyPage : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
+                return CommonResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage", args);
+            return CommonResourceFormatter.GetString("HelpFile.ApplicationNode.PropertyPage", args);
         }
     }
     
@@ -727,72 +727,72 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HelpFile_AssociationJournalNode_PropertyPage : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
+                return CommonResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage", args);
+            return CommonResourceFormatter.GetString("HelpFile.AssociationJournalNode.PropertyPage", args);
         }
     }
     
     internal class Resource_HelpFile_AssociationNode : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode");
+                return CommonResourceFormatter.GetString("HelpFile.AssociationNode");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode", args);
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode", args);
         }
     }
     
     internal class Resource_HelpFile_AssociationNode_PropertyPage : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
+                return CommonResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage", args);
+            return CommonResourceFormatter.GetString("HelpFile.AssociationNode.PropertyPage", args);
         }
     }
     
     internal class Resource_HelpFile_AssociationQueryNode_PropertyPage : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
+            return CommonResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
+                return CommonResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage", args);
+            return CommonResourceFormatter.GetString("HelpFile.AssociationQueryNode.PropertyPage", args);
         }
     }
 }

@@ -4,19 +4,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_PredefinedMethods_CharacteristicsPage_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.CharacteristicsPage.Caption", args);
             }
         }
     }
@@ -24,19 +24,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_PredefinedMethods_PropertiesPage_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.PredefinedMethods.PropertiesPage.Caption", args);
             }
         }
     }
@@ -44,19 +44,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_Process_ExecutionSettingsPropertyPage_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.Process.ExecutionSettingsPropertyPage.Caption", args);
             }
         }
     }
@@ -64,19 +64,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_Processes_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Processes.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Processes.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Processes.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Processes.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Processes.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.Processes.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Processes.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.Processes.Caption", args);
             }
         }
     }
@@ -84,19 +84,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_Schedule_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Schedule.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Schedule.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Schedule.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Schedule.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Schedule.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.Schedule.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Schedule.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.Schedule.Caption", args);
             }
         }
     }
@@ -104,19 +104,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_EventAgent_ProcessesMissing : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
+                return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing", args);
+                return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing", args);
             }
         }
     }
@@ -124,19 +124,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_EventAgent_ProcessesMissing_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
+                return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPages.EventAgent.ProcessesMissing.Caption", args);
             }
         }
     }
@@ -147,19 +147,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             string i = "PropertyPages.PredefinedMethod.InvalidConstValues";
             object[] e = new object[] {
                     arg0};
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+            return CommonResourceFormatter.GetString(i, e);
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues", args);
             }
         }
     }
@@ -167,19 +167,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethod_InvalidConstValues_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.InvalidConstValues.Caption", args);
             }
         }
     }
@@ -187,19 +187,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethod_Token : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethod.Token", args);
             }
         }
     }
@@ -207,19 +207,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_CharacteristicsPage_MainDescription_Journal : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Journal", args);
             }
         }
     }
@@ -227,19 +227,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_CharacteristicsPage_MainDescription_Query : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.CharacteristicsPage.MainDescription.Query", args);
             }
         }
     }
@@ -247,19 +247,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_ConstValue_MessageBox_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Caption", args);
             }
         }
     }
@@ -270,19 +270,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             string i = "PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text";
             object[] e = new object[] {
                     arg0};
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+            return CommonResourceFormatter.GetString(i, e);
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ConstValue.MessageBox.Text", args);
             }
         }
     }
@@ -290,19 +290,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_Identity_IdentityCreationFailed : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityCreationFailed", args);
             }
         }
     }
@@ -310,19 +310,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_Identity_IdentityProviderNotSelected : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityProviderNotSelected", args);
             }
         }
     }
@@ -335,19 +335,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
                     arg0,
                     arg1,
                     arg2};
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+            return CommonResourceFormatter.GetString(i, e);
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueConvertFailed", args);
             }
         }
     }
@@ -355,19 +355,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_Identity_IdentityValueNotEntered : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotEntered", args);
             }
         }
     }
@@ -379,19 +379,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             object[] e = new object[] {
                     arg0,
                     arg1};
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+            return CommonResourceFormatter.GetString(i, e);
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotExisting", args);
             }
         }
     }
@@ -399,19 +399,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_Identity_IdentityValueNotSelected : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Identity.IdentityValueNotSelected", args);
             }
         }
     }
@@ -419,19 +419,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_ParametersNotConfigured : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.ParametersNotConfigured", args);
             }
         }
     }
@@ -444,19 +444,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
                     arg0,
                     arg1,
                     arg2};
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+            return CommonResourceFormatter.GetString(i, e);
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueConvertFailed", args);
             }
         }
     }
@@ -464,19 +464,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_PredefinedMethods_Validation_Simple_ConstantValueMissing : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing", args);
+                return CommonResourceFormatter.GetString("PropertyPages.PredefinedMethods.Validation.Simple.ConstantValueMissing", args);
             }
         }
     }
@@ -484,19 +484,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_Schedule_DaySelectionMissing : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing", args);
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing", args);
             }
         }
     }
@@ -504,19 +504,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_Schedule_DaySelectionMissing_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.DaySelectionMissing.Caption", args);
             }
         }
     }
@@ -524,19 +524,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_Schedule_ProcessesMissing : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing", args);
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing", args);
             }
         }
     }
@@ -544,19 +544,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPages_Schedule_ProcessesMissing_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
+            return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPages.Schedule.ProcessesMissing.Caption", args);
             }
         }
     }
@@ -564,19 +564,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Queries : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Queries");
+            return CommonResourceFormatter.GetString("Queries");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Queries");
+            return CommonResourceFormatter.GetString("Queries");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Queries");
+                return CommonResourceFormatter.GetString("Queries");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Queries", args);
+                return CommonResourceFormatter.GetString("Queries", args);
             }
         }
     }
@@ -584,19 +584,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_QueriesNode_ColumnHeader_IntegrationMethodConfigurable : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable", args);
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodConfigurable", args);
             }
         }
     }
@@ -604,19 +604,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_QueriesNode_ColumnHeader_IntegrationMethodDescription : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription", args);
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodDescription", args);
             }
         }
     }
@@ -624,19 +624,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_QueriesNode_ColumnHeader_IntegrationMethodName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName", args);
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodName", args);
             }
         }
     }
@@ -644,19 +644,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_QueriesNode_ColumnHeader_IntegrationMethodOrigin : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
+            return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin", args);
+                return CommonResourceFormatter.GetString("QueriesNode.ColumnHeader.IntegrationMethodOrigin", args);
             }
         }
     }

@@ -10,11 +10,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_ColumnHeader_Originator : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
         }
         
         /// <summary>
@@ -25,10 +25,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // The explicit null check routes a null array to the plain lookup instead of passing
             // null to the formatting overload.
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Originator", args);
             }
         }
     }
@@ -39,19 +39,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_ColumnHeader_ProcessId : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.ProcessId", args);
             }
         }
     }
@@ -63,19 +63,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_ColumnHeader_StartTime : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.StartTime", args);
             }
         }
     }
@@ -83,19 +83,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_ColumnHeader_Status : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
+            return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.ColumnHeader.Status", args);
             }
         }
     }
@@ -107,19 +107,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_DisplayName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.DisplayName");
+            return CommonResourceFormatter.GetString("HistoriesNode.DisplayName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.DisplayName");
+            return CommonResourceFormatter.GetString("HistoriesNode.DisplayName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.DisplayName");
+                return CommonResourceFormatter.GetString("HistoriesNode.DisplayName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.DisplayName", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.DisplayName", args);
             }
         }
     }
@@ -127,19 +127,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_NoHistoryNode_Text : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
+            return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
+            return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
+                return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Text", args);
             }
         }
     }
@@ -147,19 +147,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_NoHistoryNode_Title : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
+            return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
+            return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
+                return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.NoHistoryNode.Title", args);
             }
         }
     }
@@ -171,19 +171,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_Spooler_Cleanup : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup", args);
             }
         }
     }
@@ -191,19 +191,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_Spooler_Cleanup_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleanup.Caption", args);
             }
         }
     }
@@ -215,19 +215,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_Spooler_Clear : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear", args);
             }
         }
     }
@@ -235,19 +235,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_Spooler_Clear_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Clear.Hint", args);
             }
         }
     }
@@ -264,7 +264,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// one placeholder. Unlike most classes here, there is no parameterless static GetString.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared", new object[] {
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared", new object[] {
                         arg0});
         }
         
@@ -273,7 +273,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// left in place rather than a filled-in message.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared");
         }
         
         /// <summary>
@@ -282,10 +282,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared", args);
             }
         }
     }
@@ -297,19 +297,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoriesNode_Spooler_Cleared_Category : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
+            return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category", args);
+                return CommonResourceFormatter.GetString("HistoriesNode.Spooler.Cleared.Category", args);
             }
         }
     }
@@ -321,19 +321,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HistoryNode_Originator_StartedManually : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
+            return CommonResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
+            return CommonResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
+                return CommonResourceFormatter.GetString("HistoryNode.Originator.StartedManually");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HistoryNode.Originator.StartedManually", args);
+                return CommonResourceFormatter.GetString("HistoryNode.Originator.StartedManually", args);
             }
         }
     }
@@ -344,19 +344,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HostProcess : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcess");
+            return CommonResourceFormatter.GetString("HostProcess");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcess");
+            return CommonResourceFormatter.GetString("HostProcess");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcess");
+                return CommonResourceFormatter.GetString("HostProcess");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcess", args);
+                return CommonResourceFormatter.GetString("HostProcess", args);
             }
         }
     }
@@ -364,19 +364,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_HostProcesses : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcesses");
+            return CommonResourceFormatter.GetString("HostProcesses");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcesses");
+            return CommonResourceFormatter.GetString("HostProcesses");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcesses");
+                return CommonResourceFormatter.GetString("HostProcesses");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("HostProcesses", args);
+                return CommonResourceFormatter.GetString("HostProcesses", args);
             }
         }
     }
@@ -388,19 +388,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Identities : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identities");
+            return CommonResourceFormatter.GetString("Identities");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identities");
+            return CommonResourceFormatter.GetString("Identities");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identities");
+                return CommonResourceFormatter.GetString("Identities");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identities", args);
+                return CommonResourceFormatter.GetString("Identities", args);
             }
         }
     }
@@ -412,19 +412,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_SourceApplication : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceApplication", args);
             }
         }
     }
@@ -432,19 +432,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_SourceEntity : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceEntity", args);
             }
         }
     }
@@ -452,19 +452,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_SourceField : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.SourceField", args);
             }
         }
     }
@@ -472,19 +472,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_TargetApplication : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetApplication", args);
             }
         }
     }
@@ -492,19 +492,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_TargetEntity : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetEntity", args);
             }
         }
     }
@@ -512,19 +512,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_ColumnHeader_TargetField : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
+            return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.ColumnHeader.TargetField", args);
             }
         }
     }
@@ -532,19 +532,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_DisplayName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.DisplayName");
+            return CommonResourceFormatter.GetString("IdentitiesNode.DisplayName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.DisplayName");
+            return CommonResourceFormatter.GetString("IdentitiesNode.DisplayName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.DisplayName");
+                return CommonResourceFormatter.GetString("IdentitiesNode.DisplayName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.DisplayName", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.DisplayName", args);
             }
         }
     }
@@ -556,19 +556,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_New : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New");
+            return CommonResourceFormatter.GetString("IdentitiesNode.New");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New");
+            return CommonResourceFormatter.GetString("IdentitiesNode.New");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New");
+                return CommonResourceFormatter.GetString("IdentitiesNode.New");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.New", args);
             }
         }
     }
@@ -576,19 +576,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentitiesNode_New_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New.Hint");
+            return CommonResourceFormatter.GetString("IdentitiesNode.New.Hint");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New.Hint");
+            return CommonResourceFormatter.GetString("IdentitiesNode.New.Hint");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New.Hint");
+                return CommonResourceFormatter.GetString("IdentitiesNode.New.Hint");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentitiesNode.New.Hint", args);
+                return CommonResourceFormatter.GetString("IdentitiesNode.New.Hint", args);
             }
         }
     }
@@ -596,19 +596,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Identity : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identity");
+            return CommonResourceFormatter.GetString("Identity");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identity");
+            return CommonResourceFormatter.GetString("Identity");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identity");
+                return CommonResourceFormatter.GetString("Identity");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Identity", args);
+                return CommonResourceFormatter.GetString("Identity", args);
             }
         }
     }
@@ -620,19 +620,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentityNode_Delete_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("IdentityNode.Delete.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("IdentityNode.Delete.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Caption");
+                return CommonResourceFormatter.GetString("IdentityNode.Delete.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Caption", args);
+                return CommonResourceFormatter.GetString("IdentityNode.Delete.Caption", args);
             }
         }
     }
@@ -645,7 +645,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// static entry point for this key.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Query", new object[] {
+            return CommonResourceFormatter.GetString("IdentityNode.Delete.Query", new object[] {
                         arg0});
         }
         
@@ -654,7 +654,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// would supply.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Query");
+            return CommonResourceFormatter.GetString("IdentityNode.Delete.Query");
         }
         
         /// <summary>
@@ -663,10 +663,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Query");
+                return CommonResourceFormatter.GetString("IdentityNode.Delete.Query");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.Delete.Query", args);
+                return CommonResourceFormatter.GetString("IdentityNode.Delete.Query", args);
             }
         }
     }
@@ -678,7 +678,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// caption text for "IdentityNode.PropertySheet.Caption" expects a single value.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.PropertySheet.Caption", new object[] {
+            return CommonResourceFormatter.GetString("IdentityNode.PropertySheet.Caption", new object[] {
                         arg0});
         }
         
@@ -686,7 +686,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// This gives the caption text unformatted, placeholder included.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.PropertySheet.Caption");
+            return CommonResourceFormatter.GetString("IdentityNode.PropertySheet.Caption");
         }
         
         /// <summary>
@@ -695,10 +695,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.PropertySheet.Caption");
+                return CommonResourceFormatter.GetString("IdentityNode.PropertySheet.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityNode.PropertySheet.Caption", args);
+                return CommonResourceFormatter.GetString("IdentityNode.PropertySheet.Caption", args);
             }
         }
     }
@@ -710,19 +710,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentityProviderNode_ColumnHeader_Description : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description", args);
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Description", args);
             }
         }
     }
@@ -733,19 +733,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentityProviderNode_ColumnHeader_IdentityProviderName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName", args);
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.IdentityProviderName", args);
             }
         }
     }
@@ -753,19 +753,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentityProviderNode_ColumnHeader_Name : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name", args);
+                return CommonResourceFormatter.GetString("IdentityProviderNode.ColumnHeader.Name", args);
             }
         }
     }
@@ -773,19 +773,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_IdentityProvidersNode_DisplayName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
+            return CommonResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
+            return CommonResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
+                return CommonResourceFormatter.GetString("IdentityProvidersNode.DisplayName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("IdentityProvidersNode.DisplayName", args);
+                return CommonResourceFormatter.GetString("IdentityProvidersNode.DisplayName", args);
             }
         }
     }
@@ -796,19 +796,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Information : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Information");
+            return CommonResourceFormatter.GetString("Information");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Information");
+            return CommonResourceFormatter.GetString("Information");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Information");
+                return CommonResourceFormatter.GetString("Information");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Information", args);
+                return CommonResourceFormatter.GetString("Information", args);
             }
         }
     }
@@ -820,19 +820,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_JournalNode_Delete_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("JournalNode.Delete.Caption");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("JournalNode.Delete.Caption");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Caption");
+                return CommonResourceFormatter.GetString("JournalNode.Delete.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Caption", args);
+                return CommonResourceFormatter.GetString("JournalNode.Delete.Caption", args);
             }
         }
     }
@@ -844,7 +844,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// as a one-placeholder format.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Question", new object[] {
+            return CommonResourceFormatter.GetString("JournalNode.Delete.Question", new object[] {
                         arg0});
         }
         
@@ -852,7 +852,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// This returns the question text without the value filled in.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Question");
+            return CommonResourceFormatter.GetString("JournalNode.Delete.Question");
         }
         
         /// <summary>
@@ -861,10 +861,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Question");
+                return CommonResourceFormatter.GetString("JournalNode.Delete.Question");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("JournalNode.Delete.Question", args);
+                return CommonResourceFormatter.GetString("JournalNode.Delete.Question", args);
             }
         }
     }
@@ -872,19 +872,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Journals : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals");
+            return CommonResourceFormatter.GetString("Journals");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals");
+            return CommonResourceFormatter.GetString("Journals");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals");
+                return CommonResourceFormatter.GetString("Journals");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals", args);
+                return CommonResourceFormatter.GetString("Journals", args);
             }
         }
     }
@@ -897,19 +897,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Journals_Open : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals_Open");
+            return CommonResourceFormatter.GetString("Journals_Open");
         }
         
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals_Open");
+            return CommonResourceFormatter.GetString("Journals_Open");
         }
         
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals_Open");
+                return CommonResourceFormatter.GetString("Journals_Open");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Journals_Open", args);
+                return CommonResourceFormatter.GetString("Journals_Open", args);
             }
         }
     }

@@ -22,14 +22,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // an element and is never taken as a null array.
             object[] args = new object[1];
             args[0] = arg0;
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(key, args);
+            return CommonResourceFormatter.GetString(key, args);
         }
         /// <summary>
         /// Returns the entry without substituting anything. For entries with placeholders, the
         /// placeholder markers reach the caller unfilled.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PredefinedMethod.Delete.Question");
+            return CommonResourceFormatter.GetString("PredefinedMethod.Delete.Question");
         }
         /// <summary>
         /// A null args array returns the raw entry without formatting. Any non-null array is passed
@@ -40,10 +40,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // This null check is what separates a caller asking for raw text from a caller passing
             // zero values. An empty params array is not null, so it takes the else branch.
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PredefinedMethod.Delete.Question");
+                return CommonResourceFormatter.GetString("PredefinedMethod.Delete.Question");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PredefinedMethod.Delete.Question", args);
+                return CommonResourceFormatter.GetString("PredefinedMethod.Delete.Question", args);
             }
         }
     }
@@ -56,10 +56,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Process : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Process");
+            return CommonResourceFormatter.GetString("Process");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Process");
+            return CommonResourceFormatter.GetString("Process");
         }
         /// <summary>
         /// A null args array and an omitted argument list are different cases. GetResource()
@@ -68,10 +68,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Process");
+                return CommonResourceFormatter.GetString("Process");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Process", args);
+                return CommonResourceFormatter.GetString("Process", args);
             }
         }
     }
@@ -79,10 +79,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Processes : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Processes");
+            return CommonResourceFormatter.GetString("Processes");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Processes");
+            return CommonResourceFormatter.GetString("Processes");
         }
         /// <summary>
         /// The branch chooses between the unformatted and the formatted formatter overloads, so
@@ -90,10 +90,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Processes");
+                return CommonResourceFormatter.GetString("Processes");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Processes", args);
+                return CommonResourceFormatter.GetString("Processes", args);
             }
         }
     }
@@ -101,17 +101,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_Description : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Description", args);
             }
         }
     }
@@ -119,17 +119,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_ExposeViaWebService : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.ExposeViaWebService", args);
             }
         }
     }
@@ -137,17 +137,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_LastRun : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRun", args);
             }
         }
     }
@@ -155,17 +155,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_LastRunState : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.LastRunState", args);
             }
         }
     }
@@ -173,17 +173,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_Name : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Name", args);
             }
         }
     }
@@ -191,17 +191,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_Status : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.Status", args);
             }
         }
     }
@@ -209,17 +209,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_ColumnHeader_StatusDetail : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
+            return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.ColumnHeader.StatusDetail", args);
             }
         }
     }
@@ -227,17 +227,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_DisplayName : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.DisplayName");
+            return CommonResourceFormatter.GetString("ProcessesNode.DisplayName");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.DisplayName");
+            return CommonResourceFormatter.GetString("ProcessesNode.DisplayName");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.DisplayName");
+                return CommonResourceFormatter.GetString("ProcessesNode.DisplayName");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.DisplayName", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.DisplayName", args);
             }
         }
     }
@@ -249,17 +249,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_New_Process : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process");
+            return CommonResourceFormatter.GetString("ProcessesNode.New.Process");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process");
+            return CommonResourceFormatter.GetString("ProcessesNode.New.Process");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process");
+                return CommonResourceFormatter.GetString("ProcessesNode.New.Process");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.New.Process", args);
             }
         }
     }
@@ -270,17 +270,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessesNode_New_Process_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
+            return CommonResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
+            return CommonResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
+                return CommonResourceFormatter.GetString("ProcessesNode.New.Process.Hint");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessesNode.New.Process.Hint", args);
+                return CommonResourceFormatter.GetString("ProcessesNode.New.Process.Hint", args);
             }
         }
     }
@@ -294,17 +294,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         public static string GetString() {
             // The literal must match the resource entry character for character. Renaming the
             // class leaves the lookup unchanged.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
+            return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
+            return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
+                return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning", args);
+                return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunning", args);
             }
         }
     }
@@ -316,17 +316,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessModel_ProcessAlredyRunningCaption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
+            return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
+            return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
+                return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption", args);
+                return CommonResourceFormatter.GetString("ProcessModel.ProcessAlredyRunningCaption", args);
             }
         }
     }
@@ -334,17 +334,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessNode_Delete_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("ProcessNode.Delete.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("ProcessNode.Delete.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Caption");
+                return CommonResourceFormatter.GetString("ProcessNode.Delete.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Caption", args);
+                return CommonResourceFormatter.GetString("ProcessNode.Delete.Caption", args);
             }
         }
     }
@@ -363,21 +363,21 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             string key = "ProcessNode.Delete.Question";
             object[] args = new object[1];
             args[0] = arg0;
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(key, args);
+            return CommonResourceFormatter.GetString(key, args);
         }
         /// <summary>
         /// Through the interface with no arguments, the prompt comes back with its placeholder
         /// unfilled.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Question");
+            return CommonResourceFormatter.GetString("ProcessNode.Delete.Question");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Question");
+                return CommonResourceFormatter.GetString("ProcessNode.Delete.Question");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.Delete.Question", args);
+                return CommonResourceFormatter.GetString("ProcessNode.Delete.Question", args);
             }
         }
     }
@@ -385,17 +385,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessNode_ExecuteProcess : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess");
+            return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess");
+            return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess");
+                return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess", args);
+                return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess", args);
             }
         }
     }
@@ -403,17 +403,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessNode_ExecuteProcess_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
+            return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
+            return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
+                return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint", args);
+                return CommonResourceFormatter.GetString("ProcessNode.ExecuteProcess.Hint", args);
             }
         }
     }
@@ -425,17 +425,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessNode_NoProcesses_Text : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
+            return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
+            return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
+                return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Text");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Text", args);
+                return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Text", args);
             }
         }
     }
@@ -443,17 +443,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_ProcessNode_NoProcesses_Title : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
+            return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
+            return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
+                return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Title");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.NoProcesses.Title", args);
+                return CommonResourceFormatter.GetString("ProcessNode.NoProcesses.Title", args);
             }
         }
     }
@@ -471,20 +471,20 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             string key = "ProcessNode.PropertySheet.Caption";
             object[] args = new object[1];
             args[0] = arg0;
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(key, args);
+            return CommonResourceFormatter.GetString(key, args);
         }
         /// <summary>
         /// With no arguments, the caption's placeholder text is returned unformatted.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.PropertySheet.Caption");
+            return CommonResourceFormatter.GetString("ProcessNode.PropertySheet.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.PropertySheet.Caption");
+                return CommonResourceFormatter.GetString("ProcessNode.PropertySheet.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ProcessNode.PropertySheet.Caption", args);
+                return CommonResourceFormatter.GetString("ProcessNode.PropertySheet.Caption", args);
             }
         }
     }
@@ -492,17 +492,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Properties : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties");
+            return CommonResourceFormatter.GetString("Properties");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties");
+            return CommonResourceFormatter.GetString("Properties");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties");
+                return CommonResourceFormatter.GetString("Properties");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties", args);
+                return CommonResourceFormatter.GetString("Properties", args);
             }
         }
     }
@@ -510,17 +510,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Properties_Hint : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties.Hint");
+            return CommonResourceFormatter.GetString("Properties.Hint");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties.Hint");
+            return CommonResourceFormatter.GetString("Properties.Hint");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties.Hint");
+                return CommonResourceFormatter.GetString("Properties.Hint");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Properties.Hint", args);
+                return CommonResourceFormatter.GetString("Properties.Hint", args);
             }
         }
     }
@@ -528,17 +528,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_Details_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Details.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Details.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Details.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Details.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Details.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.Details.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Details.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.Details.Caption", args);
             }
         }
     }
@@ -546,17 +546,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_Document_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Document.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Document.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Document.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.Document.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Document.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.Document.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.Document.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.Document.Caption", args);
             }
         }
     }
@@ -568,17 +568,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_EntityReport_PredefinedMethodPage_Journals_GroupDescription : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
+            return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
+            return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
+                return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription", args);
+                return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Journals.GroupDescription", args);
             }
         }
     }
@@ -590,17 +590,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_EntityReport_PredefinedMethodPage_Queries_GroupDescription : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
+            return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
+            return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
+                return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription", args);
+                return CommonResourceFormatter.GetString("PropertyPage.EntityReport.PredefinedMethodPage.Queries.GroupDescription", args);
             }
         }
     }
@@ -608,17 +608,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_EventAgent_Process_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.EventAgent.Process.Caption", args);
             }
         }
     }
@@ -626,17 +626,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_General_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.General.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.General.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.General.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.General.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.General.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.General.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.General.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.General.Caption", args);
             }
         }
     }
@@ -644,17 +644,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_Caption : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Caption", args);
             }
         }
     }
@@ -666,17 +666,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_In : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.In", args);
             }
         }
     }
@@ -684,17 +684,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_Name : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Name", args);
             }
         }
     }
@@ -706,17 +706,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_No : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.No", args);
             }
         }
     }
@@ -724,17 +724,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_Out : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Out", args);
             }
         }
     }
@@ -742,17 +742,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_ReturnValue : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.ReturnValue", args);
             }
         }
     }
@@ -760,17 +760,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_Type : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Type", args);
             }
         }
     }
@@ -781,17 +781,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_PropertyPage_IntegrationMethodPage_Yes : IStringResource {
         
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
         }
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
+            return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
         }
         public string GetResource(params object[] args) {
             if ((args == null)) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes");
             }
             else {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes", args);
+                return CommonResourceFormatter.GetString("PropertyPage.IntegrationMethodPage.Yes", args);
             }
         }
     }

@@ -11,12 +11,12 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
 		}
 
 		/// <summary>
@@ -27,8 +27,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		public string GetResource(params object[] args)
 		{
 			// The null case reuses the argument-free lookup that GetResource() performs.
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.L2", args);
 		}
 
 	}
@@ -37,18 +37,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Identity.WelcomePage.Title", args);
 		}
 
 	}
@@ -61,18 +61,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L1", args);
 		}
 
 	}
@@ -81,18 +81,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.JournalPackage.WelcomePage.L2", args);
 		}
 
 	}
@@ -107,18 +107,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		{
 			// Same literal as in the two instance members. Any edit to the key has to be made in
 			// all three places.
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
+			return CommonResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
+			return CommonResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription");
+			return CommonResourceFormatter.GetString("Wizard.Transformation.WelcomePage.Desription", args);
 		}
 
 	}
@@ -127,18 +127,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Title", args);
 		}
 
 	}
@@ -147,18 +147,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Description", args);
 		}
 
 	}
@@ -167,18 +167,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L1", args);
 		}
 
 	}
@@ -187,18 +187,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L2", args);
 		}
 
 	}
@@ -207,18 +207,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.L3", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.L3", args);
 		}
 
 	}
@@ -227,18 +227,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Application.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Application.WelcomePage.Title", args);
 		}
 
 	}
@@ -247,18 +247,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Description", args);
 		}
 
 	}
@@ -267,18 +267,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L1", args);
 		}
 
 	}
@@ -287,18 +287,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.L2", args);
 		}
 
 	}
@@ -323,7 +323,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 			string i = "Wizard.ExportModel.WelcomePage.Title";
 			object[] e = new object[1];
 			e[0] = arg0;
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString(i, e);
+			return CommonResourceFormatter.GetString(i, e);
 		}
 
 		/// <summary>
@@ -333,7 +333,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		/// </summary>
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title");
 		}
 
 		/// <summary>
@@ -344,8 +344,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		/// </summary>
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ExportModel.WelcomePage.Title", args);
 		}
 
 	}
@@ -354,18 +354,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Description", args);
 		}
 
 	}
@@ -374,18 +374,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L1", args);
 		}
 
 	}
@@ -394,18 +394,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L2", args);
 		}
 
 	}
@@ -418,18 +418,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.L3", args);
 		}
 
 	}
@@ -438,18 +438,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ImportModel.WelcomePage.Title", args);
 		}
 
 	}
@@ -462,18 +462,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Title", args);
 		}
 
 	}
@@ -482,18 +482,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.Description", args);
 		}
 
 	}
@@ -502,18 +502,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L1", args);
 		}
 
 	}
@@ -522,18 +522,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L2", args);
 		}
 
 	}
@@ -542,18 +542,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.EventAgent.WelcomePage.L3", args);
 		}
 
 	}
@@ -562,18 +562,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Title", args);
 		}
 
 	}
@@ -582,18 +582,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.Description", args);
 		}
 
 	}
@@ -602,18 +602,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L1", args);
 		}
 
 	}
@@ -622,18 +622,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Reportlet.WelcomePage.L2", args);
 		}
 
 	}
@@ -642,18 +642,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Title", args);
 		}
 
 	}
@@ -662,18 +662,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.Description", args);
 		}
 
 	}
@@ -686,18 +686,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Service.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Service.WelcomePage.L1", args);
 		}
 
 	}
@@ -710,18 +710,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Title", args);
 		}
 
 	}
@@ -730,18 +730,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.Description", args);
 		}
 
 	}
@@ -750,18 +750,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L1", args);
 		}
 
 	}
@@ -770,18 +770,18 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static string GetString()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
 		}
 
 		public string GetResource()
 		{
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
 		}
 
 		public string GetResource(params object[] args)
 		{
-			if (args==null) return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2", args);
+			if (args==null) return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Journal.WelcomePage.L2", args);
 		}
 
 	}

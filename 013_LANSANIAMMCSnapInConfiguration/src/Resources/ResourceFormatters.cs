@@ -112,7 +112,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	/// Reads the icons and images of the Resource_Icon_* and Resource_Image_* classes from the
 	/// embedded Images.resx.
 	/// </summary>
-	internal class _2197ba61bbe34db782cb0130546cbc07ResourceFormatter
+	internal class ImageResourceFormatter
 	{
 		private static ResourceManager instance;
 
@@ -120,7 +120,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		{
 			get
 			{
-				lock (typeof(_2197ba61bbe34db782cb0130546cbc07ResourceFormatter))
+				lock (typeof(ImageResourceFormatter))
 				{
 					if (instance == null)
 					{

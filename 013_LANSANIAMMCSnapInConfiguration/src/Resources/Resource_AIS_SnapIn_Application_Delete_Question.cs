@@ -12,23 +12,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     {
         public static string GetString(object arg0)
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question", arg0);
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question", arg0);
         }
 
         #region IStringResource Members
 
         public string GetResource()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question");
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question");
+                return CommonResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question", args);
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.Delete.Question", args);
         }
 
         #endregion

@@ -12,23 +12,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     {
         public static string GetString(object arg0)
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption", arg0);
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption", arg0);
         }
 
         #region IStringResource Members
 
         public string GetResource()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption");
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption");
+                return CommonResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption", args);
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Application.PropertySheetCaption", args);
         }
 
         #endregion

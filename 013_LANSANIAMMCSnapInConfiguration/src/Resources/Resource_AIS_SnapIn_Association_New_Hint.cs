@@ -12,23 +12,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     {
         public static string GetString()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
         }
 
         #region IStringResource Members
 
         public string GetResource()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
+                return CommonResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint", args);
+            return CommonResourceFormatter.GetString("AIS.SnapIn.Association.New.Hint", args);
         }
 
         #endregion

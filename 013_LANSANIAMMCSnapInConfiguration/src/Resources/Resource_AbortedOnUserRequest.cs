@@ -12,23 +12,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     {
         public static string GetString()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AbortedOnUserRequest");
+            return CommonResourceFormatter.GetString("AbortedOnUserRequest");
         }
 
         #region IStringResource Members
 
         public string GetResource()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AbortedOnUserRequest");
+            return CommonResourceFormatter.GetString("AbortedOnUserRequest");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AbortedOnUserRequest");
+                return CommonResourceFormatter.GetString("AbortedOnUserRequest");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AbortedOnUserRequest", args);
+            return CommonResourceFormatter.GetString("AbortedOnUserRequest", args);
         }
 
         #endregion

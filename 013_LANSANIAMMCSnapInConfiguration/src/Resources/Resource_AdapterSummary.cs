@@ -12,23 +12,23 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     {
         public static string GetString()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AdapterSummary");
+            return CommonResourceFormatter.GetString("AdapterSummary");
         }
 
         #region IStringResource Members
 
         public string GetResource()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AdapterSummary");
+            return CommonResourceFormatter.GetString("AdapterSummary");
         }
 
         public string GetResource(params object[] args)
         {
             if (args == null)
             {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AdapterSummary");
+                return CommonResourceFormatter.GetString("AdapterSummary");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("AdapterSummary", args);
+            return CommonResourceFormatter.GetString("AdapterSummary", args);
         }
 
         #endregion

@@ -14,25 +14,25 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		{
 			// The key must match the resource name exactly as embedded; a renamed or misspelled
 			// key is not checked here, so the mismatch only surfaces when the image is requested.
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Journal_Medium");
+			return ImageResourceFormatter.GetImage("Image_Journal_Medium");
 		}
 		/// <summary>
 		/// Interface entry point; keep its key identical to the static GetImage above.
 		/// </summary>
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Journal_Medium");
+			return ImageResourceFormatter.GetImage("Image_Journal_Medium");
 		}
 	}
 	internal class Resource_Image_Method_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Method_Medium");
+			return ImageResourceFormatter.GetImage("Image_Method_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Method_Medium");
+			return ImageResourceFormatter.GetImage("Image_Method_Medium");
 		}
 	}
 	/// <summary>
@@ -43,22 +43,22 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_PredefinedMethod_Large");
+			return ImageResourceFormatter.GetImage("Image_PredefinedMethod_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_PredefinedMethod_Large");
+			return ImageResourceFormatter.GetImage("Image_PredefinedMethod_Large");
 		}
 	}
 	internal class Resource_Image_PredefinedMethod_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_PredefinedMethod_Medium");
+			return ImageResourceFormatter.GetImage("Image_PredefinedMethod_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_PredefinedMethod_Medium");
+			return ImageResourceFormatter.GetImage("Image_PredefinedMethod_Medium");
 		}
 	}
 	/// <summary>
@@ -69,22 +69,22 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Process_Large");
+			return ImageResourceFormatter.GetImage("Image_Process_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Process_Large");
+			return ImageResourceFormatter.GetImage("Image_Process_Large");
 		}
 	}
 	internal class Resource_Image_Process_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Process_Medium");
+			return ImageResourceFormatter.GetImage("Image_Process_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Process_Medium");
+			return ImageResourceFormatter.GetImage("Image_Process_Medium");
 		}
 	}
 	/// <summary>
@@ -95,110 +95,110 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Query_Large");
+			return ImageResourceFormatter.GetImage("Image_Query_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Query_Large");
+			return ImageResourceFormatter.GetImage("Image_Query_Large");
 		}
 	}
 	internal class Resource_Image_Query_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Query_Medium");
+			return ImageResourceFormatter.GetImage("Image_Query_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Query_Medium");
+			return ImageResourceFormatter.GetImage("Image_Query_Medium");
 		}
 	}
 	internal class Resource_Image_Report_Large : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Report_Large");
+			return ImageResourceFormatter.GetImage("Image_Report_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Report_Large");
+			return ImageResourceFormatter.GetImage("Image_Report_Large");
 		}
 	}
 	internal class Resource_Image_Report_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Report_Medium");
+			return ImageResourceFormatter.GetImage("Image_Report_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Report_Medium");
+			return ImageResourceFormatter.GetImage("Image_Report_Medium");
 		}
 	}
 	internal class Resource_Image_Schedule_Large : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Schedule_Large");
+			return ImageResourceFormatter.GetImage("Image_Schedule_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Schedule_Large");
+			return ImageResourceFormatter.GetImage("Image_Schedule_Large");
 		}
 	}
 	internal class Resource_Image_Schedule_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Schedule_Medium");
+			return ImageResourceFormatter.GetImage("Image_Schedule_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Schedule_Medium");
+			return ImageResourceFormatter.GetImage("Image_Schedule_Medium");
 		}
 	}
 	internal class Resource_Image_Service_Large : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Service_Large");
+			return ImageResourceFormatter.GetImage("Image_Service_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Service_Large");
+			return ImageResourceFormatter.GetImage("Image_Service_Large");
 		}
 	}
 	internal class Resource_Image_Service_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Service_Medium");
+			return ImageResourceFormatter.GetImage("Image_Service_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Service_Medium");
+			return ImageResourceFormatter.GetImage("Image_Service_Medium");
 		}
 	}
 	internal class Resource_Image_Transformation_Large : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Transformation_Large");
+			return ImageResourceFormatter.GetImage("Image_Transformation_Large");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Transformation_Large");
+			return ImageResourceFormatter.GetImage("Image_Transformation_Large");
 		}
 	}
 	internal class Resource_Image_Transformation_Medium : IImageResource
 	{
 		public static System.Drawing.Image GetImage()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Transformation_Medium");
+			return ImageResourceFormatter.GetImage("Image_Transformation_Medium");
 		}
 		public System.Drawing.Image GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetImage("Image_Transformation_Medium");
+			return ImageResourceFormatter.GetImage("Image_Transformation_Medium");
 		}
 	}
 	/// <summary>
@@ -212,11 +212,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		{
 			// The folder keys carry no "Image_" prefix, unlike the image keys, and must be kept in
 			// that form to find the embedded icon.
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("ReportsFolder_Medium");
+			return ImageResourceFormatter.GetIcon("ReportsFolder_Medium");
 		}
 		public System.Drawing.Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("ReportsFolder_Medium");
+			return ImageResourceFormatter.GetIcon("ReportsFolder_Medium");
 		}
 	}
 	/// <summary>
@@ -227,14 +227,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static System.Drawing.Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("ReportsFolder_Small");
+			return ImageResourceFormatter.GetIcon("ReportsFolder_Small");
 		}
 		/// <summary>
 		/// Interface entry point; keep its key identical to the static GetIcon above.
 		/// </summary>
 		public System.Drawing.Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("ReportsFolder_Small");
+			return ImageResourceFormatter.GetIcon("ReportsFolder_Small");
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         {
             // The key must match the resource entry character for character, including its
             // spelling. Renaming it here alone would make this lookup miss.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
         }
         /// <summary>
         /// Instance form of the same lookup, so this entry can be handed around as an
@@ -24,7 +24,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
         }
 
         /// <summary>
@@ -36,10 +36,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // A null array means "no formatting requested". This avoids handing a null argument
             // list to the formatting overload.
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
+                return CommonResourceFormatter.GetString ("ConigurationReportsNode.DisplayName");
             }
             // Any non-null array, even an empty one, goes through the formatting overload.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("ConigurationReportsNode.DisplayName", args);
+            return CommonResourceFormatter.GetString ("ConigurationReportsNode.DisplayName", args);
         }
     }
 
@@ -52,11 +52,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Bidirectional");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Bidirectional");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Bidirectional");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Bidirectional");
         }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Bidirectional");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Bidirectional");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Bidirectional", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Bidirectional", args);
         }
     }
 
@@ -81,19 +81,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Caption", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Caption", args);
         }
     }
 
@@ -113,7 +113,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // the text means adding a second parameter here.
             object[] __args = new object[1];
             __args [0] = arg0;
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString (key, __args);
+            return CommonResourceFormatter.GetString (key, __args);
         }
         /// <summary>
         /// Returns the text with its placeholder unfilled. Callers that need the finished sentence
@@ -121,7 +121,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Question");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Question");
         }
 
         /// <summary>
@@ -134,11 +134,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // A null array means "no formatting". The text comes back exactly as stored,
             // placeholders included.
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Question");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Question");
             }
             // Each element of args fills the placeholder with the same index. For example, args =
             // { "Orders" } puts "Orders" into {0}.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Delete.Question", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Delete.Question", args);
         }
     }
 
@@ -148,19 +148,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationNode_EditCorrelation : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
+                return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation", args);
         }
     }
 
@@ -173,19 +173,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
+                return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.EditCorrelation.Hint", args);
         }
     }
 
@@ -195,19 +195,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationNode_Number : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Number");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Number");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Number");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Number");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Number");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Number");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Number", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Number", args);
         }
     }
 
@@ -227,14 +227,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
             // the stored text must change together.
             object[] __args = new object[1];
             __args [0] = arg0;
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString (key, __args);
+            return CommonResourceFormatter.GetString (key, __args);
         }
         /// <summary>
         /// Gives the raw caption with its placeholder still in it.
         /// </summary>
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption");
+            return CommonResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption");
         }
 
         /// <summary>
@@ -245,9 +245,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         {
             // A null array skips formatting and returns the stored text unchanged.
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption");
+                return CommonResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.PropertySheet.Caption", args);
         }
     }
 
@@ -257,19 +257,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationNode_Text : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Text");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Text");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Text");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Text");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Text");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Text");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Text", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Text", args);
         }
     }
 
@@ -283,19 +283,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Unidirectional");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Unidirectional");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Unidirectional");
+            return CommonResourceFormatter.GetString ("CorrelationNode.Unidirectional");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Unidirectional");
+                return CommonResourceFormatter.GetString ("CorrelationNode.Unidirectional");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationNode.Unidirectional", args);
+            return CommonResourceFormatter.GetString ("CorrelationNode.Unidirectional", args);
         }
     }
 
@@ -305,19 +305,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Correlations : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Correlations");
+            return CommonResourceFormatter.GetString ("Correlations");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Correlations");
+            return CommonResourceFormatter.GetString ("Correlations");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Correlations");
+                return CommonResourceFormatter.GetString ("Correlations");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Correlations", args);
+            return CommonResourceFormatter.GetString ("Correlations", args);
         }
     }
 
@@ -331,11 +331,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
         }
 
         /// <summary>
@@ -345,9 +345,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.CorrelationType", args);
         }
     }
 
@@ -357,19 +357,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_Description : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Description", args);
         }
     }
 
@@ -379,19 +379,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_Direction : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Direction", args);
         }
     }
 
@@ -401,19 +401,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_Name : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.Name", args);
         }
     }
 
@@ -423,19 +423,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_SourceApplication : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceApplication", args);
         }
     }
 
@@ -445,19 +445,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_SourceEntity : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceEntity", args);
         }
     }
 
@@ -467,19 +467,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_SourceField : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceField", args);
         }
     }
 
@@ -493,19 +493,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.SourceIdentityProviderName", args);
         }
     }
 
@@ -515,19 +515,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_TargetApplication : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetApplication", args);
         }
     }
 
@@ -537,19 +537,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_TargetEntity : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetEntity", args);
         }
     }
 
@@ -559,19 +559,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_ColumnHeader_TargetField : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetField", args);
         }
     }
 
@@ -585,19 +585,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.ColumnHeader.TargetIdentityProviderName", args);
         }
     }
 
@@ -607,19 +607,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_DisplayName : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.DisplayName");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.DisplayName");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.DisplayName");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.DisplayName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.DisplayName", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.DisplayName", args);
         }
     }
 
@@ -629,19 +629,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_CorrelationsNode_NewMenu_NewCorrelation : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation", args);
         }
     }
 
@@ -655,19 +655,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NewMenu.NewCorrelation.Hint", args);
         }
     }
 
@@ -681,19 +681,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Text", args);
         }
     }
 
@@ -706,19 +706,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
+                return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title", args);
+            return CommonResourceFormatter.GetString ("CorrelationsNode.NoCorrelation.Title", args);
         }
     }
 
@@ -731,19 +731,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.ExpressionBased");
+            return CommonResourceFormatter.GetString ("CorrelationType.ExpressionBased");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.ExpressionBased");
+            return CommonResourceFormatter.GetString ("CorrelationType.ExpressionBased");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.ExpressionBased");
+                return CommonResourceFormatter.GetString ("CorrelationType.ExpressionBased");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.ExpressionBased", args);
+            return CommonResourceFormatter.GetString ("CorrelationType.ExpressionBased", args);
         }
     }
 
@@ -757,19 +757,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.TableBased");
+            return CommonResourceFormatter.GetString ("CorrelationType.TableBased");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.TableBased");
+            return CommonResourceFormatter.GetString ("CorrelationType.TableBased");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.TableBased");
+                return CommonResourceFormatter.GetString ("CorrelationType.TableBased");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("CorrelationType.TableBased", args);
+            return CommonResourceFormatter.GetString ("CorrelationType.TableBased", args);
         }
     }
 
@@ -779,19 +779,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Created : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Created");
+            return CommonResourceFormatter.GetString ("Created");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Created");
+            return CommonResourceFormatter.GetString ("Created");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Created");
+                return CommonResourceFormatter.GetString ("Created");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Created", args);
+            return CommonResourceFormatter.GetString ("Created", args);
         }
     }
 
@@ -801,19 +801,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_DashboardsNode_DisplayName : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DashboardsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("DashboardsNode.DisplayName");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DashboardsNode.DisplayName");
+            return CommonResourceFormatter.GetString ("DashboardsNode.DisplayName");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DashboardsNode.DisplayName");
+                return CommonResourceFormatter.GetString ("DashboardsNode.DisplayName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DashboardsNode.DisplayName", args);
+            return CommonResourceFormatter.GetString ("DashboardsNode.DisplayName", args);
         }
     }
 
@@ -826,19 +826,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Delete");
+            return CommonResourceFormatter.GetString ("Delete");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Delete");
+            return CommonResourceFormatter.GetString ("Delete");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Delete");
+                return CommonResourceFormatter.GetString ("Delete");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Delete", args);
+            return CommonResourceFormatter.GetString ("Delete", args);
         }
     }
 
@@ -848,19 +848,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     internal class Resource_Description : IStringResource {
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Description");
+            return CommonResourceFormatter.GetString ("Description");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Description");
+            return CommonResourceFormatter.GetString ("Description");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Description");
+                return CommonResourceFormatter.GetString ("Description");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Description", args);
+            return CommonResourceFormatter.GetString ("Description", args);
         }
     }
 
@@ -874,19 +874,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty");
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty");
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty");
+                return CommonResourceFormatter.GetString ("DisplayNameEmpty");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty", args);
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty", args);
         }
     }
 
@@ -899,19 +899,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty.Caption");
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty.Caption");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty.Caption");
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty.Caption");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty.Caption");
+                return CommonResourceFormatter.GetString ("DisplayNameEmpty.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("DisplayNameEmpty.Caption", args);
+            return CommonResourceFormatter.GetString ("DisplayNameEmpty.Caption", args);
         }
     }
 
@@ -924,19 +924,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Document");
+            return CommonResourceFormatter.GetString ("Document");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Document");
+            return CommonResourceFormatter.GetString ("Document");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Document");
+                return CommonResourceFormatter.GetString ("Document");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Document", args);
+            return CommonResourceFormatter.GetString ("Document", args);
         }
     }
 
@@ -949,19 +949,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Documents");
+            return CommonResourceFormatter.GetString ("Documents");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Documents");
+            return CommonResourceFormatter.GetString ("Documents");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Documents");
+                return CommonResourceFormatter.GetString ("Documents");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Documents", args);
+            return CommonResourceFormatter.GetString ("Documents", args);
         }
     }
 
@@ -975,19 +975,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public static string GetString ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Edit");
+            return CommonResourceFormatter.GetString ("Edit");
         }
         public string GetResource ()
         {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Edit");
+            return CommonResourceFormatter.GetString ("Edit");
         }
 
         public string GetResource (params object[] args)
         {
             if (args == null) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Edit");
+                return CommonResourceFormatter.GetString ("Edit");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString ("Edit", args);
+            return CommonResourceFormatter.GetString ("Edit", args);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// text can be reached through IStringResource by code that holds only the interface.
         /// </summary>
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Pause.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Pause.Hint");
         }
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// key.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Pause.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Pause.Hint");
         }
         /// <summary>
         /// Passing null explicitly, as in GetResource((object[])null), lands here rather than in
@@ -33,9 +33,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Pause.Hint");
+                return CommonResourceFormatter.GetString("ServerNode.Pause.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Pause.Hint", args);
+            return CommonResourceFormatter.GetString("ServerNode.Pause.Hint", args);
         }
     }
 
@@ -45,17 +45,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_ServerNode_Paused_Caption: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Caption");
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Caption");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Caption");
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Caption");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Caption");
+                return CommonResourceFormatter.GetString("ServerNode.Paused.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Caption", args);
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Caption", args);
         }
     }
 
@@ -65,17 +65,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_ServerNode_Paused_Message: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Message");
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Message");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Message");
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Message");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Message");
+                return CommonResourceFormatter.GetString("ServerNode.Paused.Message");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Paused.Message", args);
+            return CommonResourceFormatter.GetString("ServerNode.Paused.Message", args);
         }
     }
 
@@ -89,7 +89,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// arguments. A null arg0 still travels as one null element, not as a null array.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.PropertySheet.Caption", new object[] {
+            return CommonResourceFormatter.GetString("ServerNode.PropertySheet.Caption", new object[] {
                         arg0});
         }
 
@@ -99,7 +99,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// pass the argument.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.PropertySheet.Caption");
+            return CommonResourceFormatter.GetString("ServerNode.PropertySheet.Caption");
         }
         /// <summary>
         /// A null array returns the raw template, the same as the parameterless form. Any other
@@ -108,137 +108,137 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.PropertySheet.Caption");
+                return CommonResourceFormatter.GetString("ServerNode.PropertySheet.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.PropertySheet.Caption", args);
+            return CommonResourceFormatter.GetString("ServerNode.PropertySheet.Caption", args);
         }
     }
 
     internal class Resource_ServerNode_Resume: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume");
+            return CommonResourceFormatter.GetString("ServerNode.Resume");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume");
+            return CommonResourceFormatter.GetString("ServerNode.Resume");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume");
+                return CommonResourceFormatter.GetString("ServerNode.Resume");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume", args);
+            return CommonResourceFormatter.GetString("ServerNode.Resume", args);
         }
     }
 
     internal class Resource_ServerNode_Resume_Hint: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Resume.Hint");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Resume.Hint");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume.Hint");
+                return CommonResourceFormatter.GetString("ServerNode.Resume.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Resume.Hint", args);
+            return CommonResourceFormatter.GetString("ServerNode.Resume.Hint", args);
         }
     }
 
     internal class Resource_ServerNode_Start: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start");
+            return CommonResourceFormatter.GetString("ServerNode.Start");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start");
+            return CommonResourceFormatter.GetString("ServerNode.Start");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start");
+                return CommonResourceFormatter.GetString("ServerNode.Start");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start", args);
+            return CommonResourceFormatter.GetString("ServerNode.Start", args);
         }
     }
 
     internal class Resource_ServerNode_Start_Hint: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Start.Hint");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Start.Hint");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start.Hint");
+                return CommonResourceFormatter.GetString("ServerNode.Start.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Start.Hint", args);
+            return CommonResourceFormatter.GetString("ServerNode.Start.Hint", args);
         }
     }
 
     internal class Resource_ServerNode_Stop: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop");
+            return CommonResourceFormatter.GetString("ServerNode.Stop");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop");
+            return CommonResourceFormatter.GetString("ServerNode.Stop");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop");
+                return CommonResourceFormatter.GetString("ServerNode.Stop");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop", args);
+            return CommonResourceFormatter.GetString("ServerNode.Stop", args);
         }
     }
 
     internal class Resource_ServerNode_Stop_Hint: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Stop.Hint");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop.Hint");
+            return CommonResourceFormatter.GetString("ServerNode.Stop.Hint");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop.Hint");
+                return CommonResourceFormatter.GetString("ServerNode.Stop.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stop.Hint", args);
+            return CommonResourceFormatter.GetString("ServerNode.Stop.Hint", args);
         }
     }
 
     internal class Resource_ServerNode_Stopped_Caption: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Caption");
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Caption");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Caption");
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Caption");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Caption");
+                return CommonResourceFormatter.GetString("ServerNode.Stopped.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Caption", args);
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Caption", args);
         }
     }
 
     internal class Resource_ServerNode_Stopped_Message: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Message");
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Message");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Message");
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Message");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Message");
+                return CommonResourceFormatter.GetString("ServerNode.Stopped.Message");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServerNode.Stopped.Message", args);
+            return CommonResourceFormatter.GetString("ServerNode.Stopped.Message", args);
         }
     }
 
@@ -248,33 +248,33 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Service: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Service");
+            return CommonResourceFormatter.GetString("Service");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Service");
+            return CommonResourceFormatter.GetString("Service");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Service");
+                return CommonResourceFormatter.GetString("Service");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Service", args);
+            return CommonResourceFormatter.GetString("Service", args);
         }
     }
 
     internal class Resource_ServiceNode_Delete_Caption: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Caption");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Caption");
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Caption");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Caption");
+                return CommonResourceFormatter.GetString("ServiceNode.Delete.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Caption", args);
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Caption", args);
         }
     }
 
@@ -288,7 +288,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// the formatter always receives an array of length one.
         /// </summary>
         public static string GetString(object arg0) {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Question", new object[] {
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Question", new object[] {
                         arg0});
         }
 
@@ -297,7 +297,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// wanted.
         /// </summary>
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Question");
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Question");
         }
         /// <summary>
         /// Only a null array falls back to the unformatted text. An empty array is still passed on
@@ -305,25 +305,25 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         /// </summary>
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Question");
+                return CommonResourceFormatter.GetString("ServiceNode.Delete.Question");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServiceNode.Delete.Question", args);
+            return CommonResourceFormatter.GetString("ServiceNode.Delete.Question", args);
         }
     }
 
     internal class Resource_Services: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Services");
+            return CommonResourceFormatter.GetString("Services");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Services");
+            return CommonResourceFormatter.GetString("Services");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Services");
+                return CommonResourceFormatter.GetString("Services");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Services", args);
+            return CommonResourceFormatter.GetString("Services", args);
         }
     }
 
@@ -333,81 +333,81 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_ServicesNode_ColumnHeader_ServiceConfigurable: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
+                return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable", args);
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceConfigurable", args);
         }
     }
 
     internal class Resource_ServicesNode_ColumnHeader_ServiceDescription: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
+                return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription", args);
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceDescription", args);
         }
     }
 
     internal class Resource_ServicesNode_ColumnHeader_ServiceName: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
+                return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName", args);
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceName", args);
         }
     }
 
     internal class Resource_ServicesNode_ColumnHeader_ServiceOrigin: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
+                return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin", args);
+            return CommonResourceFormatter.GetString("ServicesNode.ColumnHeader.ServiceOrigin", args);
         }
     }
 
     internal class Resource_ServicesNode_DisplayName: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.DisplayName");
+            return CommonResourceFormatter.GetString("ServicesNode.DisplayName");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.DisplayName");
+            return CommonResourceFormatter.GetString("ServicesNode.DisplayName");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.DisplayName");
+                return CommonResourceFormatter.GetString("ServicesNode.DisplayName");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.DisplayName", args);
+            return CommonResourceFormatter.GetString("ServicesNode.DisplayName", args);
         }
     }
 
@@ -417,49 +417,49 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_ServicesNode_New_Service: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service");
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service");
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service");
+                return CommonResourceFormatter.GetString("ServicesNode.New.Service");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service", args);
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service", args);
         }
     }
 
     internal class Resource_ServicesNode_New_Service_Hint: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service.Hint");
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service.Hint");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service.Hint");
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service.Hint");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service.Hint");
+                return CommonResourceFormatter.GetString("ServicesNode.New.Service.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ServicesNode.New.Service.Hint", args);
+            return CommonResourceFormatter.GetString("ServicesNode.New.Service.Hint", args);
         }
     }
 
     internal class Resource_Shutdown: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Shutdown");
+            return CommonResourceFormatter.GetString("Shutdown");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Shutdown");
+            return CommonResourceFormatter.GetString("Shutdown");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Shutdown");
+                return CommonResourceFormatter.GetString("Shutdown");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Shutdown", args);
+            return CommonResourceFormatter.GetString("Shutdown", args);
         }
     }
 
@@ -468,17 +468,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_SnapIn_About_Description: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SnapIn.About.Description");
+            return CommonResourceFormatter.GetString("SnapIn.About.Description");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SnapIn.About.Description");
+            return CommonResourceFormatter.GetString("SnapIn.About.Description");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SnapIn.About.Description");
+                return CommonResourceFormatter.GetString("SnapIn.About.Description");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SnapIn.About.Description", args);
+            return CommonResourceFormatter.GetString("SnapIn.About.Description", args);
         }
     }
 
@@ -491,17 +491,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
         public static string GetString() {
             // Spelling of this key must match its resource entry exactly. It is not derived from
             // the class name.
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Name");
+            return CommonResourceFormatter.GetString("Snapin.About.Name");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Name");
+            return CommonResourceFormatter.GetString("Snapin.About.Name");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Name");
+                return CommonResourceFormatter.GetString("Snapin.About.Name");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Name", args);
+            return CommonResourceFormatter.GetString("Snapin.About.Name", args);
         }
     }
 
@@ -511,17 +511,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Snapin_About_Provider: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Provider");
+            return CommonResourceFormatter.GetString("Snapin.About.Provider");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Provider");
+            return CommonResourceFormatter.GetString("Snapin.About.Provider");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Provider");
+                return CommonResourceFormatter.GetString("Snapin.About.Provider");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Provider", args);
+            return CommonResourceFormatter.GetString("Snapin.About.Provider", args);
         }
     }
 
@@ -531,17 +531,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Snapin_About_Version: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Version");
+            return CommonResourceFormatter.GetString("Snapin.About.Version");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Version");
+            return CommonResourceFormatter.GetString("Snapin.About.Version");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Version");
+                return CommonResourceFormatter.GetString("Snapin.About.Version");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Snapin.About.Version", args);
+            return CommonResourceFormatter.GetString("Snapin.About.Version", args);
         }
     }
 
@@ -551,33 +551,33 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Start: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start");
+            return CommonResourceFormatter.GetString("Start");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start");
+            return CommonResourceFormatter.GetString("Start");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start");
+                return CommonResourceFormatter.GetString("Start");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start", args);
+            return CommonResourceFormatter.GetString("Start", args);
         }
     }
 
     internal class Resource_Start_Hint: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start.Hint");
+            return CommonResourceFormatter.GetString("Start.Hint");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start.Hint");
+            return CommonResourceFormatter.GetString("Start.Hint");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start.Hint");
+                return CommonResourceFormatter.GetString("Start.Hint");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Start.Hint", args);
+            return CommonResourceFormatter.GetString("Start.Hint", args);
         }
     }
 
@@ -587,49 +587,49 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Started_Postfix: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Started.Postfix");
+            return CommonResourceFormatter.GetString("Started.Postfix");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Started.Postfix");
+            return CommonResourceFormatter.GetString("Started.Postfix");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Started.Postfix");
+                return CommonResourceFormatter.GetString("Started.Postfix");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Started.Postfix", args);
+            return CommonResourceFormatter.GetString("Started.Postfix", args);
         }
     }
 
     internal class Resource_Status: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Status");
+            return CommonResourceFormatter.GetString("Status");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Status");
+            return CommonResourceFormatter.GetString("Status");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Status");
+                return CommonResourceFormatter.GetString("Status");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Status", args);
+            return CommonResourceFormatter.GetString("Status", args);
         }
     }
 
     internal class Resource_Stop: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stop");
+            return CommonResourceFormatter.GetString("Stop");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stop");
+            return CommonResourceFormatter.GetString("Stop");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stop");
+                return CommonResourceFormatter.GetString("Stop");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stop", args);
+            return CommonResourceFormatter.GetString("Stop", args);
         }
     }
 
@@ -638,65 +638,65 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_Stopped_Postfix: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stopped.Postfix");
+            return CommonResourceFormatter.GetString("Stopped.Postfix");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stopped.Postfix");
+            return CommonResourceFormatter.GetString("Stopped.Postfix");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stopped.Postfix");
+                return CommonResourceFormatter.GetString("Stopped.Postfix");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Stopped.Postfix", args);
+            return CommonResourceFormatter.GetString("Stopped.Postfix", args);
         }
     }
 
     internal class Resource_Success: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Success");
+            return CommonResourceFormatter.GetString("Success");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Success");
+            return CommonResourceFormatter.GetString("Success");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Success");
+                return CommonResourceFormatter.GetString("Success");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Success", args);
+            return CommonResourceFormatter.GetString("Success", args);
         }
     }
 
     internal class Resource_Summary: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Summary");
+            return CommonResourceFormatter.GetString("Summary");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Summary");
+            return CommonResourceFormatter.GetString("Summary");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Summary");
+                return CommonResourceFormatter.GetString("Summary");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Summary", args);
+            return CommonResourceFormatter.GetString("Summary", args);
         }
     }
 
     internal class Resource_Suspended: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Suspended");
+            return CommonResourceFormatter.GetString("Suspended");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Suspended");
+            return CommonResourceFormatter.GetString("Suspended");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Suspended");
+                return CommonResourceFormatter.GetString("Suspended");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Suspended", args);
+            return CommonResourceFormatter.GetString("Suspended", args);
         }
     }
 
@@ -706,17 +706,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_SuspendRequested: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SuspendRequested");
+            return CommonResourceFormatter.GetString("SuspendRequested");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SuspendRequested");
+            return CommonResourceFormatter.GetString("SuspendRequested");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SuspendRequested");
+                return CommonResourceFormatter.GetString("SuspendRequested");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SuspendRequested", args);
+            return CommonResourceFormatter.GetString("SuspendRequested", args);
         }
     }
 
@@ -726,33 +726,33 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_SyncConflictException: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException");
+            return CommonResourceFormatter.GetString("SyncConflictException");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException");
+            return CommonResourceFormatter.GetString("SyncConflictException");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException");
+                return CommonResourceFormatter.GetString("SyncConflictException");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException", args);
+            return CommonResourceFormatter.GetString("SyncConflictException", args);
         }
     }
 
     internal class Resource_SyncConflictException_Caption: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException.Caption");
+            return CommonResourceFormatter.GetString("SyncConflictException.Caption");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException.Caption");
+            return CommonResourceFormatter.GetString("SyncConflictException.Caption");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException.Caption");
+                return CommonResourceFormatter.GetString("SyncConflictException.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("SyncConflictException.Caption", args);
+            return CommonResourceFormatter.GetString("SyncConflictException.Caption", args);
         }
     }
 
@@ -761,17 +761,17 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_TimeOut: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TimeOut");
+            return CommonResourceFormatter.GetString("TimeOut");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TimeOut");
+            return CommonResourceFormatter.GetString("TimeOut");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TimeOut");
+                return CommonResourceFormatter.GetString("TimeOut");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TimeOut", args);
+            return CommonResourceFormatter.GetString("TimeOut", args);
         }
     }
 
@@ -780,33 +780,33 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
     /// </summary>
     internal class Resource_TransformationApplicationError: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError");
+            return CommonResourceFormatter.GetString("TransformationApplicationError");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError");
+            return CommonResourceFormatter.GetString("TransformationApplicationError");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError");
+                return CommonResourceFormatter.GetString("TransformationApplicationError");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError", args);
+            return CommonResourceFormatter.GetString("TransformationApplicationError", args);
         }
     }
 
     internal class Resource_TransformationApplicationError_Caption: IStringResource {
         public static string GetString() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError.Caption");
+            return CommonResourceFormatter.GetString("TransformationApplicationError.Caption");
         }
 
         public string GetResource() {
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError.Caption");
+            return CommonResourceFormatter.GetString("TransformationApplicationError.Caption");
         }
         public string GetResource(params object[] args) {
             if (((args) == (null))) {
-                return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError.Caption");
+                return CommonResourceFormatter.GetString("TransformationApplicationError.Caption");
             }
-            return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("TransformationApplicationError.Caption", args);
+            return CommonResourceFormatter.GetString("TransformationApplicationError.Caption", args);
         }
     }
 }

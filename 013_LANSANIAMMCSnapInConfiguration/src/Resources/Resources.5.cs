@@ -12,7 +12,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 		/// GetResource() for the same key.
 		/// </summary>
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
 		}
 		
 		/// <summary>
@@ -20,7 +20,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 		/// methods of a class, or the static and instance paths will return different texts.
 		/// </summary>
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
 		}
 		
 		/// <summary>
@@ -33,13 +33,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 			// list. An empty array, new object[0], is not null and still goes through the
 			// formatting overload.
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description");
 			}
 			else {
 				// Arguments go into the text's placeholders, so their number and order must match
 				// what the stored text expects. For example, a text holding one placeholder needs
 				// at least one argument.
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.Description", args);
 			}
 		}
 	}
@@ -50,11 +50,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_PredefinedMethod_WelcomePage_L1 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
 		}
 		
 		/// <summary>
@@ -63,10 +63,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 		/// </summary>
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L1", args);
 			}
 		}
 	}
@@ -76,19 +76,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_PredefinedMethod_WelcomePage_L2 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethod.WelcomePage.L2", args);
 			}
 		}
 	}
@@ -99,19 +99,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_PredefinedMethods_WelcomePage_Title : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.WelcomePage.Title", args);
 			}
 		}
 	}
@@ -122,19 +122,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_Collaboration_WelcomePage_Description : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description", args);
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Description", args);
 			}
 		}
 	}
@@ -144,19 +144,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_Collaboration_WelcomePage_L1 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1", args);
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L1", args);
 			}
 		}
 	}
@@ -166,19 +166,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_Collaboration_WelcomePage_L2 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2", args);
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.L2", args);
 			}
 		}
 	}
@@ -188,19 +188,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_Collaboration_WelcomePage_Title : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title", args);
+				return CommonResourceFormatter.GetString("Wizard.Collaboration.WelcomePage.Title", args);
 			}
 		}
 	}
@@ -211,19 +211,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ImportCollaboration_WelcomePage_Description : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description", args);
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Description", args);
 			}
 		}
 	}
@@ -233,19 +233,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ImportCollaboration_WelcomePage_L1 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1", args);
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L1", args);
 			}
 		}
 	}
@@ -255,19 +255,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ImportCollaboration_WelcomePage_L2 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2", args);
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.L2", args);
 			}
 		}
 	}
@@ -277,19 +277,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ImportCollaboration_WelcomePage_Title : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title", args);
+				return CommonResourceFormatter.GetString("Wizard.ImportCollaboration.WelcomePage.Title", args);
 			}
 		}
 	}
@@ -300,19 +300,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ExportCollaboration_WelcomePage_Description : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description", args);
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Description", args);
 			}
 		}
 	}
@@ -322,19 +322,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ExportCollaboration_WelcomePage_L1 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1", args);
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L1", args);
 			}
 		}
 	}
@@ -344,19 +344,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ExportCollaboration_WelcomePage_L2 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2", args);
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L2", args);
 			}
 		}
 	}
@@ -367,19 +367,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ExportCollaboration_WelcomePage_L3 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3", args);
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.L3", args);
 			}
 		}
 	}
@@ -389,19 +389,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_ExportCollaboration_WelcomePage_Title : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
+			return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title", args);
+				return CommonResourceFormatter.GetString("Wizard.ExportCollaboration.WelcomePage.Title", args);
 			}
 		}
 	}
@@ -412,11 +412,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_ActivitiesForm_OperationFailed : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ActivitiesForm.OperationFailed");
+			return CommonResourceFormatter.GetString("ActivitiesForm.OperationFailed");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ActivitiesForm.OperationFailed");
+			return CommonResourceFormatter.GetString("ActivitiesForm.OperationFailed");
 		}
 		
 		/// <summary>
@@ -425,10 +425,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 		/// </summary>
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ActivitiesForm.OperationFailed");
+				return CommonResourceFormatter.GetString("ActivitiesForm.OperationFailed");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("ActivitiesForm.OperationFailed", args);
+				return CommonResourceFormatter.GetString("ActivitiesForm.OperationFailed", args);
 			}
 		}
 	}
@@ -439,19 +439,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_Query_WelcomePage_L2 : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
+			return CommonResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
+				return CommonResourceFormatter.GetString("Wizard.Query.WelcomePage.L2");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.Query.WelcomePage.L2", args);
+				return CommonResourceFormatter.GetString("Wizard.Query.WelcomePage.L2", args);
 			}
 		}
 	}
@@ -463,19 +463,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Association_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Association.Caption", args);
 			}
 		}
 	}
@@ -485,19 +485,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Entity_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Entity.Caption", args);
 			}
 		}
 	}
@@ -507,19 +507,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_EventAgent_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.EventAgent.Caption", args);
 			}
 		}
 	}
@@ -529,19 +529,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Identity_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Identity.Caption", args);
 			}
 		}
 	}
@@ -551,19 +551,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Journal_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Journal.Caption", args);
 			}
 		}
 	}
@@ -573,19 +573,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Query_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Query.Caption", args);
 			}
 		}
 	}
@@ -595,19 +595,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Report_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Report.Caption", args);
 			}
 		}
 	}
@@ -617,19 +617,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_AdapterExtension_New_Service_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
+			return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.AdapterExtension.New.Service.Caption", args);
 			}
 		}
 	}
@@ -640,19 +640,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_PredefinedMethods_New_JournalMethod_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.JournalMethod.Caption", args);
 			}
 		}
 	}
@@ -663,19 +663,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources {
 	/// </summary>
 	internal class Resource_Wizard_PredefinedMethods_New_QueryMethod_Caption : IStringResource {
 		public static string GetString() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
 		}
 		
 		public string GetResource() {
-			return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
+			return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
 		}
 		
 		public string GetResource(params object[] args) {
 			if ((args == null)) {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption");
 			}
 			else {
-				return _b34d62c32c4b402b814c2186211a0b03ResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption", args);
+				return CommonResourceFormatter.GetString("Wizard.PredefinedMethods.New.QueryMethod.Caption", args);
 			}
 		}
 	}

@@ -49,7 +49,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		/// </summary>
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Method_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
@@ -59,7 +59,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 		/// </summary>
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Method_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -67,13 +67,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Method_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Method_Open_Medium");
 		}
 		#endregion
 	}
@@ -81,13 +81,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Method_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Method_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Method_Open_Small");
 		}
 		#endregion
 	}
@@ -95,13 +95,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Medium");
 		}
 		#endregion
 	}
@@ -109,13 +109,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Closed_Small");
 		}
 		#endregion
 	}
@@ -123,13 +123,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Medium");
 		}
 		#endregion
 	}
@@ -137,13 +137,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Disabled_Small");
 		}
 		#endregion
 	}
@@ -151,13 +151,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Medium");
 		}
 		#endregion
 	}
@@ -165,13 +165,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -179,13 +179,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Medium");
 		}
 		#endregion
 	}
@@ -193,13 +193,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_PredefinedMethod_Open_Small");
 		}
 		#endregion
 	}
@@ -207,13 +207,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Closed_Medium");
 		}
 		#endregion
 	}
@@ -221,13 +221,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Closed_Small");
 		}
 		#endregion
 	}
@@ -235,13 +235,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Disabled_Medium");
 		}
 		#endregion
 	}
@@ -249,13 +249,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Disabled_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Disabled_Small");
 		}
 		#endregion
 	}
@@ -268,13 +268,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Medium");
 		}
 		#endregion
 	}
@@ -282,13 +282,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_NotConfigured_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_NotConfigured_Medium");
 		}
 		#endregion
 	}
@@ -296,13 +296,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -310,13 +310,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Open_Medium");
 		}
 		#endregion
 	}
@@ -324,13 +324,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Open_Small");
 		}
 		#endregion
 	}
@@ -338,13 +338,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Process_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Process_Small");
 		}
 		#endregion
 	}
@@ -352,13 +352,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ProcessFolder_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_ProcessFolder_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ProcessFolder_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_ProcessFolder_Medium");
 		}
 		#endregion
 	}
@@ -366,13 +366,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ProcessFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_ProcessFolder_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ProcessFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_ProcessFolder_Small");
 		}
 		#endregion
 	}
@@ -380,13 +380,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Closed_Medium");
 		}
 		#endregion
 	}
@@ -394,13 +394,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Closed_Small");
 		}
 		#endregion
 	}
@@ -408,13 +408,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Disabled_Medium");
 		}
 		#endregion
 	}
@@ -422,13 +422,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Disabled_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Disabled_Small");
 		}
 		#endregion
 	}
@@ -436,13 +436,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Medium");
 		}
 		#endregion
 	}
@@ -450,13 +450,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Medium");
 		}
 		#endregion
 	}
@@ -464,13 +464,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -478,13 +478,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Open_Medium");
 		}
 		#endregion
 	}
@@ -492,13 +492,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Open_Small");
 		}
 		#endregion
 	}
@@ -506,13 +506,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Queries_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Queries_Small");
 		}
 		#endregion
 	}
@@ -520,13 +520,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_QueriesFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_QueriesFolder_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_QueriesFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_QueriesFolder_Small");
 		}
 		#endregion
 	}
@@ -534,13 +534,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Closed_Medium");
 		}
 		#endregion
 	}
@@ -548,13 +548,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Closed_Small");
 		}
 		#endregion
 	}
@@ -562,13 +562,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Disabled_Medium");
 		}
 		#endregion
 	}
@@ -576,13 +576,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Disabled_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Disabled_Small");
 		}
 		#endregion
 	}
@@ -590,13 +590,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Medium");
 		}
 		#endregion
 	}
@@ -604,13 +604,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Medium");
 		}
 		#endregion
 	}
@@ -618,13 +618,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -632,13 +632,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Open_Medium");
 		}
 		#endregion
 	}
@@ -646,13 +646,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Open_Small");
 		}
 		#endregion
 	}
@@ -660,13 +660,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Reports_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Reports_Small");
 		}
 		#endregion
 	}
@@ -674,13 +674,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ReportsFolder_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_ReportsFolder_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ReportsFolder_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_ReportsFolder_Medium");
 		}
 		#endregion
 	}
@@ -688,13 +688,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ReportsFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_ReportsFolder_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_ReportsFolder_Small");
+			return ImageResourceFormatter.GetIcon("Icon_ReportsFolder_Small");
 		}
 		#endregion
 	}
@@ -702,13 +702,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Closed_Medium");
 		}
 		#endregion
 	}
@@ -716,13 +716,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Closed_Small");
 		}
 		#endregion
 	}
@@ -730,13 +730,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Disabled_Medium");
 		}
 		#endregion
 	}
@@ -744,13 +744,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Disabled_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Disabled_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Disabled_Small");
 		}
 		#endregion
 	}
@@ -758,13 +758,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Medium");
 		}
 		#endregion
 	}
@@ -772,13 +772,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Medium");
 		}
 		#endregion
 	}
@@ -786,13 +786,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_NotConfigured_Small");
 		}
 		#endregion
 	}
@@ -800,13 +800,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Open_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Open_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Open_Medium");
 		}
 		#endregion
 	}
@@ -814,13 +814,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Open_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Open_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Open_Small");
 		}
 		#endregion
 	}
@@ -828,13 +828,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Rules_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Rules_Small");
 		}
 		#endregion
 	}
@@ -842,13 +842,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Save_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Save_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Save_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Save_Small");
 		}
 		#endregion
 	}
@@ -856,13 +856,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Closed_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Closed_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Closed_Medium");
 		}
 		#endregion
 	}
@@ -870,13 +870,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Closed_Small");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Closed_Small");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Closed_Small");
 		}
 		#endregion
 	}
@@ -888,13 +888,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Disabled_Large");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Disabled_Large");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Disabled_Large");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Disabled_Large");
 		}
 		#endregion
 	}
@@ -902,13 +902,13 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
 	{
 		public static Icon GetIcon()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Disabled_Medium");
 		}
 
 		#region IIconResource Members
 		public Icon GetResource()
 		{
-			return _2197ba61bbe34db782cb0130546cbc07ResourceFormatter.GetIcon("Icon_Schedules_Disabled_Medium");
+			return ImageResourceFormatter.GetIcon("Icon_Schedules_Disabled_Medium");
 		}
 		#endregion
 	}

@@ -11,7 +11,7 @@ namespace LANSANIA.Clients.Resources {
 	/// use one ResourceManager over the "LANSANIA.Clients.Resources.Local" resources, with the current
 	/// UI culture.
 	/// </summary>
-	internal class _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter {
+	internal class ResourceFormatter {
 		public static string GetString(string resourceId) {
 			return ResourceManagerSingleton.Instance.GetString(resourceId);
 		}
@@ -77,10 +77,10 @@ namespace LANSANIA.Clients.Resources {
 	/// </summary>
 	internal class Resource_InvalidServerSettingsException_XMLFileNotValid : IStringResource {
 		public static string GetString(object arg0) {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid", new object [] { arg0 });
+			return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid", new object [] { arg0 });
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid");
+			return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid");
 		}
 		/// <summary>
 		/// A null args array falls back to the raw, unformatted text rather than calling
@@ -88,9 +88,9 @@ namespace LANSANIA.Clients.Resources {
 		/// </summary>
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid");
+				return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid", args );
+				return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotValid", args );
 			}
 		}
 	}
@@ -100,16 +100,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_InvalidServerSettingsException_XMLFileNotExisting
 	internal class Resource_InvalidServerSettingsException_XMLFileNotExisting : IStringResource {
 		public static string GetString(object arg0) {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting", new object [] { arg0 });
+			return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting", new object [] { arg0 });
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting");
+			return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting");
+				return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting", args );
+				return ResourceFormatter.GetString("InvalidServerSettingsException.XMLFileNotExisting", args );
 			}
 		}
 	}
@@ -119,16 +119,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisConnectException_ServerSuspended
 	internal class Resource_AisConnectException_ServerSuspended : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerSuspended");
+			return ResourceFormatter.GetString("AisConnectException.ServerSuspended");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerSuspended");
+			return ResourceFormatter.GetString("AisConnectException.ServerSuspended");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerSuspended");
+				return ResourceFormatter.GetString("AisConnectException.ServerSuspended");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerSuspended", args );
+				return ResourceFormatter.GetString("AisConnectException.ServerSuspended", args );
 			}
 		}
 	}
@@ -138,16 +138,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisConnectException_ServerStopped
 	internal class Resource_AisConnectException_ServerStopped : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerStopped");
+			return ResourceFormatter.GetString("AisConnectException.ServerStopped");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerStopped");
+			return ResourceFormatter.GetString("AisConnectException.ServerStopped");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerStopped");
+				return ResourceFormatter.GetString("AisConnectException.ServerStopped");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerStopped", args );
+				return ResourceFormatter.GetString("AisConnectException.ServerStopped", args );
 			}
 		}
 	}
@@ -157,16 +157,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisConnectException_ServerUnstarted
 	internal class Resource_AisConnectException_ServerUnstarted : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
+			return ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
+			return ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
+				return ResourceFormatter.GetString("AisConnectException.ServerUnstarted");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerUnstarted", args );
+				return ResourceFormatter.GetString("AisConnectException.ServerUnstarted", args );
 			}
 		}
 	}
@@ -176,16 +176,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisConnectException_ServerDown
 	internal class Resource_AisConnectException_ServerDown : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerDown");
+			return ResourceFormatter.GetString("AisConnectException.ServerDown");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerDown");
+			return ResourceFormatter.GetString("AisConnectException.ServerDown");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerDown");
+				return ResourceFormatter.GetString("AisConnectException.ServerDown");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisConnectException.ServerDown", args );
+				return ResourceFormatter.GetString("AisConnectException.ServerDown", args );
 			}
 		}
 	}
@@ -195,16 +195,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisException_CollaborationInfoNotExisting
 	internal class Resource_AisException_CollaborationInfoNotExisting : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
+			return ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
+			return ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
+				return ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting", args );
+				return ResourceFormatter.GetString("AisException.CollaborationInfoNotExisting", args );
 			}
 		}
 	}
@@ -214,16 +214,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisPasswordException_NotCorrect
 	internal class Resource_AisPasswordException_NotCorrect : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisPasswordException.NotCorrect");
+			return ResourceFormatter.GetString("AisPasswordException.NotCorrect");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisPasswordException.NotCorrect");
+			return ResourceFormatter.GetString("AisPasswordException.NotCorrect");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisPasswordException.NotCorrect");
+				return ResourceFormatter.GetString("AisPasswordException.NotCorrect");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisPasswordException.NotCorrect", args );
+				return ResourceFormatter.GetString("AisPasswordException.NotCorrect", args );
 			}
 		}
 	}
@@ -233,16 +233,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisException_CollaborationInfoServiceNotExisting
 	internal class Resource_AisException_CollaborationInfoServiceNotExisting : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
+			return ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
+			return ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
+				return ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting", args );
+				return ResourceFormatter.GetString("AisException.CollaborationInfoServiceNotExisting", args );
 			}
 		}
 	}
@@ -256,16 +256,16 @@ namespace LANSANIA.Clients.Resources {
 	/// </summary>
 	internal class Resource_ArgumentException_TargetComponentPath : IStringResource {
 		public static string GetString(object arg0) {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentException.TargetComponentPath", new object [] { arg0 });
+			return ResourceFormatter.GetString("ArgumentException.TargetComponentPath", new object [] { arg0 });
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentException.TargetComponentPath");
+			return ResourceFormatter.GetString("ArgumentException.TargetComponentPath");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentException.TargetComponentPath");
+				return ResourceFormatter.GetString("ArgumentException.TargetComponentPath");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("ArgumentException.TargetComponentPath", args );
+				return ResourceFormatter.GetString("ArgumentException.TargetComponentPath", args );
 			}
 		}
 	}
@@ -278,16 +278,16 @@ namespace LANSANIA.Clients.Resources {
 	/// </summary>
 	internal class Resource_AisException_AisServer_ClientsAssemblyVersion : IStringResource {
 		public static string GetString() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
+			return ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
+			return ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
+				return ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion", args );
+				return ResourceFormatter.GetString("AisException.AisServer.ClientsAssemblyVersion", args );
 			}
 		}
 	}
@@ -297,16 +297,16 @@ namespace LANSANIA.Clients.Resources {
 	#region Resource_AisComponentNotExistingException_Collaboration
 	internal class Resource_AisComponentNotExistingException_Collaboration : IStringResource {
 		public static string GetString(object arg0) {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration", new object [] { arg0 });
+			return ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration", new object [] { arg0 });
 		}
 		public string GetResource() {
-			return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration");
+			return ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration");
 		}
 		public string GetResource(params object[] args) {
 			if(args == null) {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration");
+				return ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration");
 			} else {
-				return _a21f1677208d4da18f3234c9e0622fc0ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration", args );
+				return ResourceFormatter.GetString("AisComponentNotExistingException.Collaboration", args );
 			}
 		}
 	}

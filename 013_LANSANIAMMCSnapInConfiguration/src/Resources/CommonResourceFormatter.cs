@@ -14,7 +14,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Resources
     /// Tool generated, please do not edit or check-in.
     /// Stores references to resources referred in source code.
     /// </summary>
-    internal class _b34d62c32c4b402b814c2186211a0b03ResourceFormatter
+    internal class CommonResourceFormatter
     {
         private class ResourceManagerSingleton
         {

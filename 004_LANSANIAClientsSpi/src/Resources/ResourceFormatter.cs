@@ -8,7 +8,7 @@ namespace LANSANIA.Clients.Spi.Resources
   /// <summary>
   /// Lazily shares one ResourceManager over the "Local" resources of this assembly.
   /// </summary>
-  internal class _d807e0978fe44998849447b5b4776549ResourceFormatter
+  internal class ResourceFormatter
   {
     class ResourceManagerSingleton
     {
@@ -40,12 +40,12 @@ namespace LANSANIA.Clients.Spi.Resources
       }
     }
 
-    public _d807e0978fe44998849447b5b4776549ResourceFormatter()
+    public ResourceFormatter()
     {}
 
     public static string GetString(string resourceId)
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.ResourceManagerSingleton.Instance.GetString(resourceId);
+      return ResourceFormatter.ResourceManagerSingleton.Instance.GetString(resourceId);
     }
 
     /// <summary>
@@ -54,13 +54,13 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(string resourceId, params object[] objects)
     {
-      string template = _d807e0978fe44998849447b5b4776549ResourceFormatter.ResourceManagerSingleton.Instance.GetString(resourceId);
+      string template = ResourceFormatter.ResourceManagerSingleton.Instance.GetString(resourceId);
       return String.Format(template, objects);
     }
 
     public static object GetObject(string resourceId)
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId);
+      return ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId);
     }
 
     /// <summary>
@@ -68,12 +68,12 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static System.Drawing.Image GetImage(string resourceId)
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Image;
+      return ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Image;
     }
 
     public static System.Drawing.Icon GetIcon(string resourceId)
     {
-      return _d807e0978fe44998849447b5b4776549ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Icon;
+      return ResourceFormatter.ResourceManagerSingleton.Instance.GetObject(resourceId) as System.Drawing.Icon;
     }
   }
 }

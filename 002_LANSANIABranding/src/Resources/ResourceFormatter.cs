@@ -10,7 +10,7 @@ namespace LANSANIA.Branding {
 	/// ResourceManager over the "LANSANIA.Branding.Resources.Local" resources, with the current UI
 	/// culture.
 	/// </summary>
-	internal class _7f901d1452424ca4bc6823c99d5b6f93ResourceFormatter {
+	internal class ResourceFormatter {
 		public static string GetString(string resourceId) {
 			return ResourceManagerSingleton.Instance.GetString(resourceId);
 		}
