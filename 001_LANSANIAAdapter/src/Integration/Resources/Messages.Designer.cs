@@ -78,14 +78,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.NotRegistered", arg0, arg1);
+			text = ResourceFormatter.GetString("RegstrationException.NotRegistered", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.NotRegistered");
+			text = ResourceFormatter.GetString("RegstrationException.NotRegistered");
 			return text;
 		}
 
@@ -94,11 +94,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.NotRegistered");
+				text = ResourceFormatter.GetString("RegstrationException.NotRegistered");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.NotRegistered", args);
+				text = ResourceFormatter.GetString("RegstrationException.NotRegistered", args);
 			}
 			return text;
 		}
@@ -109,14 +109,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass", arg0);
+			text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass");
+			text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass");
 			return text;
 		}
 
@@ -125,11 +125,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass");
+				text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.InvalidBaseclass", args);
+				text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass", args);
 			}
 			return text;
 		}
@@ -140,14 +140,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered", arg0, arg1);
+			text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered");
+			text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered");
 			return text;
 		}
 
@@ -156,11 +156,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered");
+				text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "RegstrationException.AlreadyRegistered", args);
+				text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered", args);
 			}
 			return text;
 		}
@@ -171,14 +171,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported", arg0, arg1);
+			text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported");
+			text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported");
 			return text;
 		}
 
@@ -187,11 +187,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported");
+				text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "OperationNotSupportedException.NotSupported", args);
+				text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported", args);
 			}
 			return text;
 		}
@@ -202,14 +202,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ContextNotSet", arg0);
+			text = ResourceFormatter.GetString("ContextNotSet", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ContextNotSet");
+			text = ResourceFormatter.GetString("ContextNotSet");
 			return text;
 		}
 
@@ -218,11 +218,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ContextNotSet");
+				text = ResourceFormatter.GetString("ContextNotSet");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ContextNotSet", args);
+				text = ResourceFormatter.GetString("ContextNotSet", args);
 			}
 			return text;
 		}
@@ -233,14 +233,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod", arg0, arg1);
+			text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod");
+			text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod");
 			return text;
 		}
 
@@ -249,11 +249,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod");
+				text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "OperationNotSupportedException.IntegrationMethod", args);
+				text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod", args);
 			}
 			return text;
 		}
@@ -264,14 +264,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IdentityProviderNameNull");
+			text = ResourceFormatter.GetString("IdentityProviderNameNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IdentityProviderNameNull");
+			text = ResourceFormatter.GetString("IdentityProviderNameNull");
 			return text;
 		}
 
@@ -280,11 +280,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "IdentityProviderNameNull");
+				text = ResourceFormatter.GetString("IdentityProviderNameNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "IdentityProviderNameNull", args);
+				text = ResourceFormatter.GetString("IdentityProviderNameNull", args);
 			}
 			return text;
 		}
@@ -295,14 +295,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+			text = ResourceFormatter.GetString("IdentityProviderTypeNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+			text = ResourceFormatter.GetString("IdentityProviderTypeNull");
 			return text;
 		}
 
@@ -311,11 +311,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "IdentityProviderTypeNull");
+				text = ResourceFormatter.GetString("IdentityProviderTypeNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "IdentityProviderTypeNull", args);
+				text = ResourceFormatter.GetString("IdentityProviderTypeNull", args);
 			}
 			return text;
 		}
@@ -326,14 +326,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IncompatibleIdentityValueType", arg0, arg1);
+			text = ResourceFormatter.GetString("IncompatibleIdentityValueType", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "IncompatibleIdentityValueType");
+			text = ResourceFormatter.GetString("IncompatibleIdentityValueType");
 			return text;
 		}
 
@@ -342,11 +342,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "IncompatibleIdentityValueType");
+				text = ResourceFormatter.GetString("IncompatibleIdentityValueType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "IncompatibleIdentityValueType", args);
+				text = ResourceFormatter.GetString("IncompatibleIdentityValueType", args);
 			}
 			return text;
 		}
@@ -357,14 +357,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0, object arg1)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "UnsupportedIdentityValueType", arg0, arg1);
+			text = ResourceFormatter.GetString("UnsupportedIdentityValueType", arg0, arg1);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "UnsupportedIdentityValueType");
+			text = ResourceFormatter.GetString("UnsupportedIdentityValueType");
 			return text;
 		}
 
@@ -373,11 +373,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "UnsupportedIdentityValueType");
+				text = ResourceFormatter.GetString("UnsupportedIdentityValueType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "UnsupportedIdentityValueType", args);
+				text = ResourceFormatter.GetString("UnsupportedIdentityValueType", args);
 			}
 			return text;
 		}
@@ -388,14 +388,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "Exception.IncompatibleControlType", arg0);
+			text = ResourceFormatter.GetString("Exception.IncompatibleControlType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "Exception.IncompatibleControlType");
+			text = ResourceFormatter.GetString("Exception.IncompatibleControlType");
 			return text;
 		}
 
@@ -404,11 +404,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "Exception.IncompatibleControlType");
+				text = ResourceFormatter.GetString("Exception.IncompatibleControlType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "Exception.IncompatibleControlType", args);
+				text = ResourceFormatter.GetString("Exception.IncompatibleControlType", args);
 			}
 			return text;
 		}
@@ -419,14 +419,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
 			return text;
 		}
 
@@ -435,11 +435,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -450,14 +450,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
 			return text;
 		}
 
@@ -466,11 +466,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull", args);
 			}
 			return text;
 		}
@@ -481,14 +481,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType");
 			return text;
 		}
 
@@ -497,11 +497,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -512,14 +512,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType");
 			return text;
 		}
 
@@ -528,11 +528,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Attributes.Condition2WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType", args);
 			}
 			return text;
 		}
@@ -543,14 +543,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
 			return text;
 		}
 
@@ -559,11 +559,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -574,14 +574,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType");
 			return text;
 		}
 
@@ -590,11 +590,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Category.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -605,14 +605,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
 			return text;
 		}
 
@@ -621,11 +621,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -636,14 +636,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType");
 			return text;
 		}
 
@@ -652,11 +652,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.LogEntryType.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -667,14 +667,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
 			return text;
 		}
 
@@ -683,11 +683,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -698,14 +698,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType");
 			return text;
 		}
 
@@ -714,11 +714,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ProcessId.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -729,14 +729,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
 			return text;
 		}
 
@@ -745,11 +745,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -760,14 +760,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
 			return text;
 		}
 
@@ -776,11 +776,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull", args);
 			}
 			return text;
 		}
@@ -791,14 +791,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType");
 			return text;
 		}
 
@@ -807,11 +807,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -822,14 +822,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType");
 			return text;
 		}
 
@@ -838,11 +838,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.CreationDate.Condition2WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType", args);
 			}
 			return text;
 		}
@@ -853,14 +853,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
 			return text;
 		}
 
@@ -869,11 +869,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -884,14 +884,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType");
 			return text;
 		}
 
@@ -900,11 +900,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorMsg.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -915,14 +915,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
 			return text;
 		}
 
@@ -931,11 +931,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -946,14 +946,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
 			return text;
 		}
 
@@ -962,11 +962,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -977,14 +977,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
 			return text;
 		}
 
@@ -993,11 +993,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -1008,14 +1008,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType");
 			return text;
 		}
 
@@ -1024,11 +1024,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.MachineName.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -1039,14 +1039,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
 			return text;
 		}
 
@@ -1055,11 +1055,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -1070,14 +1070,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType");
 			return text;
 		}
 
@@ -1086,11 +1086,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.Message.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType", args);
 			}
 			return text;
 		}
@@ -1101,14 +1101,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
 			return text;
 		}
 
@@ -1117,11 +1117,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1IsNull", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull", args);
 			}
 			return text;
 		}
@@ -1132,14 +1132,14 @@ namespace LANSANIA.Adapter.Integration.Resources
 		public static string GetString(object arg0)
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType", arg0);
+			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType", arg0);
 			return text;
 		}
 
 		public string GetResource()
 		{
 			string text;
-			text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType");
+			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType");
 			return text;
 		}
 
@@ -1148,11 +1148,11 @@ namespace LANSANIA.Adapter.Integration.Resources
 			string text;
 			if (args == null)
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType");
+				text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType");
 			}
 			else
 			{
-				text = ResourceFormatter.GetString((string) "ArgumentException.Condition.UserName.Condition1WrongType", args);
+				text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType", args);
 			}
 			return text;
 		}
