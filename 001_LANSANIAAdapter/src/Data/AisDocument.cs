@@ -64,7 +64,7 @@ namespace LANSANIA.Adapter.Data
 		private void Initialize(AisDocumentType aisDocumentType) {
 			// The document works on a clone of the type, so later changes to the caller's type
 			// object do not reach this document.
-			this.aisDocumentType = (AisDocumentType) aisDocumentType.Clone();
+			this.aisDocumentType = aisDocumentType.Clone();
 			this.aisDataSet = new AisDataSet(this.aisDocumentType.TypeSet);
 			// The document indexes itself in its own data set, by ID, before any property is
 			// created.

@@ -170,7 +170,7 @@ namespace LANSANIA.Adapter.Data
 						// example an int is rejected by a long property.
 						if (actualValueType != (AisValueType) this.aisPropertyType.ValueType)
 						{
-							throw new AisDataException(string.Format(AisRes.GetString("AisProperty.InvalidValueType"), ((AisType)this.aisPropertyType.ValueType).ToString(), ((AisValueType)actualValueType).ToString()));
+							throw new AisDataException(string.Format(AisRes.GetString("AisProperty.InvalidValueType"), this.aisPropertyType.ValueType.ToString(), actualValueType.ToString()));
 						}
 
 						// Values that wrap a system value are unwrapped, so the raw system value
@@ -450,7 +450,7 @@ namespace LANSANIA.Adapter.Data
 					throw new AisDataDefinitionException(AisRes.GetString("AisPropertyType.InvalidComplexTypeAsIdentity"));
 				}
 
-				string[] splitString = ((string) value).Split('.');
+				string[] splitString = value.Split('.');
 				if ((splitString.Length != 2) || !CodeGenerator.IsValidLanguageIndependentIdentifier(splitString[0])
 					|| !CodeGenerator.IsValidLanguageIndependentIdentifier(splitString[1]))
 				{
@@ -464,7 +464,7 @@ namespace LANSANIA.Adapter.Data
 					throw new AisDataDefinitionException(AisRes.GetString("AisPropertyType.PropertyIsNoIdentity"));
 				}
 
-                this.identityProviderName = (string) value;
+                this.identityProviderName = value;
 			}
 		}
 		#endregion

@@ -556,7 +556,7 @@ namespace LANSANIA.Adapter.Data.Definition
 
 				// The provider name must have exactly two identifier parts separated by a dot,
 				// such as "Providers.Counter"; "a.b.c" and "Counter" are rejected.
-				string[] splitString = ((string) value).Split('.');
+				string[] splitString = value.Split('.');
 				if ((splitString.Length != 2) || !CodeGenerator.IsValidLanguageIndependentIdentifier(splitString[0])
 					|| !CodeGenerator.IsValidLanguageIndependentIdentifier(splitString[1]))
 				{
@@ -566,7 +566,7 @@ namespace LANSANIA.Adapter.Data.Definition
 				// Setting a provider name makes the property an identity; this goes through the
 				// Identity setter, which also raises the change event.
 				this.Identity = true;
-                this.identityProviderName = (string) value;
+                this.identityProviderName = value;
 
 				// set hasChanges of DataSet
 				this.aisDocumentType.OnDocumentTypeChanged(AisDataAction.Update, this);
@@ -822,7 +822,7 @@ namespace LANSANIA.Adapter.Data.Definition
 			this.description = (string)info.GetValue("Description", typeof(string));
 			this.complexTypeName = (string)info.GetValue("ComplexTypeName", typeof(string));
 			this.aisType = (AisType)info.GetValue("AisType", typeof(AisType));
-			this.defaultValue = (object)info.GetValue("DefaultValue", typeof(object));
+			this.defaultValue = info.GetValue("DefaultValue", typeof(object));
 			this.aisDefaultValueType = (AisDefaultValueType)info.GetValue("AisDefaultValueType", typeof(AisDefaultValueType));
 			this.isPermanent = (bool)info.GetValue("IsPermanent", typeof(bool));
 			this.isNullable = (bool)info.GetValue("IsNullable", typeof(bool));

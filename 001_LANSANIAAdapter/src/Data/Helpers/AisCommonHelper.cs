@@ -976,7 +976,7 @@ namespace LANSANIA.Adapter.Data.Helpers
           // AisGuid never return equal results.
           return Guid.NewGuid();
         case AisType.AisShort:
-          return (short)short.MinValue;
+          return short.MinValue;
         case AisType.AisInt:
           return int.MinValue;
         case AisType.AisLong:

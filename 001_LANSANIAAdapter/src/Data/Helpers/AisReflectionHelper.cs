@@ -149,7 +149,7 @@ namespace LANSANIA.Adapter.Data.Helpers
 				&& !type.BaseType.Equals(typeof(Object)))
 			{
 			    aisDocumentType = DeriveAisDocumentType(type.BaseType, aisTypeSet, typeList, resourceManager);
-				typeList.Remove(((AisDocumentType)aisDocumentType).SystemType.FullName);
+				typeList.Remove(aisDocumentType.SystemType.FullName);
 				aisDocumentType.SetName(aisTypeName);
 				aisDocumentType.SetSystemType(type);
 			}

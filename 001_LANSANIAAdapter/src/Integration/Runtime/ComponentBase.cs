@@ -150,9 +150,8 @@ namespace LANSANIA.Adapter.Integration.Runtime
 		{
 			get
 			{
-				// The field is already typed ComponentBase, so this cast never changes the result.
 				// Parent is null only when the constructor received null.
-				return parentComponent as ComponentBase;
+				return parentComponent;
 			}
 		}
 		#endregion

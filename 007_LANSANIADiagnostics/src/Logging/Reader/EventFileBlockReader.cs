@@ -26,7 +26,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
         #region public member
         public LoggingEntry this[int index]
         {
-            get { return (LoggingEntry)entriesList[index]; }
+            get { return entriesList[index]; }
         }
 
         public int Count
