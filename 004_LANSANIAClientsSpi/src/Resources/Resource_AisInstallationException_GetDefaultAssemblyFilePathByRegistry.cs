@@ -7,8 +7,7 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0)
     {
-      string rFormatterResult = ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", new object[] {arg0});
-      return rFormatterResult;
+      return ResourceFormatter.GetString("AisInstallationException.GetDefaultAssemblyFilePathByRegistry", new object[] {arg0});
     }
 
     public string GetResource()

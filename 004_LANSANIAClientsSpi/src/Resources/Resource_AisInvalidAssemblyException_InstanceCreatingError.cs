@@ -7,8 +7,7 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0, object arg1)
     {
-      string rFormatterResult = ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", new object[] {arg0, arg1});
-      return rFormatterResult;
+      return ResourceFormatter.GetString("AisInvalidAssemblyException.InstanceCreatingError", new object[] {arg0, arg1});
     }
 
     public string GetResource()

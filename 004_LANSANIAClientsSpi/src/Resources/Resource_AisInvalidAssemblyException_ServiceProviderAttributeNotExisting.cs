@@ -7,8 +7,7 @@ namespace LANSANIA.Clients.Spi.Resources
     /// </summary>
     public static string GetString(object arg0)
     {
-      string rFormatterResult = ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", new object[] {arg0});
-      return rFormatterResult;
+      return ResourceFormatter.GetString("AisInvalidAssemblyException.ServiceProviderAttributeNotExisting", new object[] {arg0});
     }
 
     public string GetResource()

@@ -60,7 +60,6 @@ namespace LANSANIA.Command.Resources
 		/// </summary>
 		public static string GetString(string name, object caller, ResourceType resourceType)
 		{
-			string val = "";
 			if (caller != null)
 			{
 				string output = caller.GetType().ToString();
@@ -70,8 +69,7 @@ namespace LANSANIA.Command.Resources
 				name = output + "." + name;
 			}
 
-			val = GetLocalString(name);
-			return val;
+			return GetLocalString(name);
 		}
 		public static object GetObject(string name)
 		{
@@ -79,9 +77,7 @@ namespace LANSANIA.Command.Resources
 		}
 		public static object GetObject(string name, ResourceType resourceType)
 		{
-			object val = null;
-			val = GetLocalObject(name);
-			return val;
+			return GetLocalObject(name);
 		}
 		/// <summary>
 		/// Missing keys and lookup failures both yield an empty string, never null.

@@ -77,16 +77,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.NotRegistered", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.NotRegistered", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.NotRegistered");
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.NotRegistered");
 		}
 
 		public string GetResource(params object[] args)
@@ -108,16 +104,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass", arg0);
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.InvalidBaseclass", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.InvalidBaseclass");
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.InvalidBaseclass");
 		}
 
 		public string GetResource(params object[] args)
@@ -139,16 +131,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.AlreadyRegistered", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("RegstrationException.AlreadyRegistered");
-			return text;
+			return ResourceFormatter.GetString("RegstrationException.AlreadyRegistered");
 		}
 
 		public string GetResource(params object[] args)
@@ -170,16 +158,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("OperationNotSupportedException.NotSupported", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("OperationNotSupportedException.NotSupported");
-			return text;
+			return ResourceFormatter.GetString("OperationNotSupportedException.NotSupported");
 		}
 
 		public string GetResource(params object[] args)
@@ -201,16 +185,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ContextNotSet", arg0);
-			return text;
+			return ResourceFormatter.GetString("ContextNotSet", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ContextNotSet");
-			return text;
+			return ResourceFormatter.GetString("ContextNotSet");
 		}
 
 		public string GetResource(params object[] args)
@@ -232,16 +212,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod");
-			return text;
+			return ResourceFormatter.GetString("OperationNotSupportedException.IntegrationMethod");
 		}
 
 		public string GetResource(params object[] args)
@@ -263,16 +239,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("IdentityProviderNameNull");
-			return text;
+			return ResourceFormatter.GetString("IdentityProviderNameNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("IdentityProviderNameNull");
-			return text;
+			return ResourceFormatter.GetString("IdentityProviderNameNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -294,16 +266,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("IdentityProviderTypeNull");
-			return text;
+			return ResourceFormatter.GetString("IdentityProviderTypeNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("IdentityProviderTypeNull");
-			return text;
+			return ResourceFormatter.GetString("IdentityProviderTypeNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -325,16 +293,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("IncompatibleIdentityValueType", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("IncompatibleIdentityValueType", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("IncompatibleIdentityValueType");
-			return text;
+			return ResourceFormatter.GetString("IncompatibleIdentityValueType");
 		}
 
 		public string GetResource(params object[] args)
@@ -356,16 +320,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0, object arg1)
 		{
-			string text;
-			text = ResourceFormatter.GetString("UnsupportedIdentityValueType", arg0, arg1);
-			return text;
+			return ResourceFormatter.GetString("UnsupportedIdentityValueType", arg0, arg1);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("UnsupportedIdentityValueType");
-			return text;
+			return ResourceFormatter.GetString("UnsupportedIdentityValueType");
 		}
 
 		public string GetResource(params object[] args)
@@ -387,16 +347,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("Exception.IncompatibleControlType", arg0);
-			return text;
+			return ResourceFormatter.GetString("Exception.IncompatibleControlType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("Exception.IncompatibleControlType");
-			return text;
+			return ResourceFormatter.GetString("Exception.IncompatibleControlType");
 		}
 
 		public string GetResource(params object[] args)
@@ -418,16 +374,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -449,16 +401,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -480,16 +428,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -511,16 +455,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Attributes.Condition2WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -542,16 +482,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -573,16 +509,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Category.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -604,16 +536,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -635,16 +563,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.LogEntryType.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -666,16 +590,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -697,16 +617,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ProcessId.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -728,16 +644,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -759,16 +671,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -790,16 +698,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -821,16 +725,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.CreationDate.Condition2WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -852,16 +752,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -883,16 +779,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorMsg.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -914,16 +806,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -945,16 +833,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.ErrorStackTrace.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -976,16 +860,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -1007,16 +887,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.MachineName.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -1038,16 +914,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -1069,16 +941,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.Message.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
@@ -1100,16 +968,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1IsNull");
 		}
 
 		public string GetResource(params object[] args)
@@ -1131,16 +995,12 @@ namespace LANSANIA.Adapter.Integration.Resources
 	{
 		public static string GetString(object arg0)
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType", arg0);
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType", arg0);
 		}
 
 		public string GetResource()
 		{
-			string text;
-			text = ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType");
-			return text;
+			return ResourceFormatter.GetString("ArgumentException.Condition.UserName.Condition1WrongType");
 		}
 
 		public string GetResource(params object[] args)
