@@ -58,7 +58,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
                     //  Open Filestream
                     fs = new FileStream(this.fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 
-                    if (fs.Length < 512)
+                    if (fs.Length < EventFileBlockHeader.BUFFERLENGTH)
                     {
                         fs.Close();
                         return;
@@ -74,7 +74,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
                     //  Read Block Header
                     try
                     {
-                        byte[] buff = reader.ReadBytes(512);
+                        byte[] buff = reader.ReadBytes(EventFileBlockHeader.BUFFERLENGTH);
                         header = (EventFileBlockHeader) ObjectBinarySerialization.DeserializeByteArray(buff);
                     }
                     catch (Exception e)
@@ -163,7 +163,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
                     //  Open Filestream
                     fs = new FileStream(this.fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
 
-                    if (fs.Length < 512)
+                    if (fs.Length < EventFileBlockHeader.BUFFERLENGTH)
                     {
                         fs.Close();
                         return;
@@ -177,7 +177,7 @@ namespace LANSANIA.Diagnostics.Logging.Reader
                     //  Read Block Header
                     try
                     {
-                        byte[] buff2 = reader.ReadBytes(512);
+                        byte[] buff2 = reader.ReadBytes(EventFileBlockHeader.BUFFERLENGTH);
                         header = (EventFileBlockHeader) ObjectBinarySerialization.DeserializeByteArray(buff2);
                     }
                     catch (Exception e)
