@@ -245,10 +245,10 @@ namespace LANSANIA.Clients
                                 destinationCollaborationName, destinationCorrelationName);
         }
 
-        void IConfigAisServer.CopyTransformationSyncLogData(string sourceCollaborationName, string sourceTranformationName,
+        void IConfigAisServer.CopyTransformationSyncLogData(string sourceCollaborationName, string sourceTransformationName,
             string destinationCollaborationName, string destinationTransformationName)
         {
-            CopyTransformationSyncLogData(sourceCollaborationName, sourceTranformationName,
+            CopyTransformationSyncLogData(sourceCollaborationName, sourceTransformationName,
                                           destinationCollaborationName, destinationTransformationName);
         }
 

@@ -13,7 +13,7 @@ namespace LANSANIA.Command
             Arguments CommandLine = new Arguments(args);
 
             //Variablen instanziieren
-            String ipAdress = String.Empty;
+            String ipAddress = String.Empty;
             String nameIS = String.Empty;
             String port = String.Empty;
             String serverURI = String.Empty;
@@ -46,7 +46,7 @@ namespace LANSANIA.Command
             //Arguments werden ausgelesen
             if (CommandLine["hostname"] != null && !String.Empty.Equals(CommandLine["hostname"].Trim()))
             {
-                ipAdress = CommandLine["hostname"]; //ipAddress
+                ipAddress = CommandLine["hostname"]; //ipAddress
             }
             if (CommandLine["instancename"] != null && !String.Empty.Equals(CommandLine["instancename"].Trim()))
             {
@@ -64,7 +64,7 @@ namespace LANSANIA.Command
             }
             // Empty strings here make ServerHandler fall back to the configuration file unless all
             // four values were given.
-            ServerHandler sh = new ServerHandler(ipAdress, nameIS, port, serverURI); //Serverdaten klasse wird vorbereitet
+            ServerHandler sh = new ServerHandler(ipAddress, nameIS, port, serverURI); //Serverdaten klasse wird vorbereitet
 
             // This writes the file only when it does not exist yet, so an existing file is never
             // overwritten here.

@@ -42,9 +42,7 @@ namespace LANSANIA.Clients.Proxies {
             // getter are not retried here.
             ICollaborationConfigServices collaborationService = CollaborationService;
             try {
-                // "Confguration" is the name the subclasses override, so renaming it means
-                // changing them too.
-                return DoHasConfguration(collaborationService, targetComponentPath);
+                return DoHasConfiguration(collaborationService, targetComponentPath);
             } catch(AisConnectException) {
                 if(retry) {
                     return HasConfiguration(targetComponentPath, false);
@@ -52,7 +50,7 @@ namespace LANSANIA.Clients.Proxies {
                 throw;
             }
         }
-        protected abstract bool DoHasConfguration(ICollaborationConfigServices collaborationService, string targetComponentPath);
+        protected abstract bool DoHasConfiguration(ICollaborationConfigServices collaborationService, string targetComponentPath);
         internal string GetConfiguration(string targetComponentPath) {
             return GetConfiguration(targetComponentPath, true);
         }

@@ -57,7 +57,7 @@ namespace LANSANIA.Clients.Proxies
 		/// <returns>
 		/// True if the collaboration has configuration, otherwise false.
 		/// </returns>
-		protected override bool DoHasConfguration(ICollaborationConfigServices collaborationService, string targetComponentPath)
+		protected override bool DoHasConfiguration(ICollaborationConfigServices collaborationService, string targetComponentPath)
 		{
 			// Only SocketException is translated; any other exception from the service, such as a
 			// server-side rejection, passes through unchanged to the base class.
