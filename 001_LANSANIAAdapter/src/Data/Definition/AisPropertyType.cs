@@ -760,46 +760,46 @@ namespace LANSANIA.Adapter.Data.Definition
             }
 
 			// They can be the same AisPropertyType only
-			AisPropertyType tmpAisDataRow = (AisPropertyType)obj;
+			AisPropertyType otherPropertyType = (AisPropertyType)obj;
 
 			// Equals also compares the flags and MaxLength but not the caption, description,
 			// default value, identity or document type.
-			if (!this.name.Equals(tmpAisDataRow.name))
+			if (!this.name.Equals(otherPropertyType.name))
 			{
 				return false;
 			}
 
-			if (!this.complexTypeName.Equals(tmpAisDataRow.complexTypeName))
+			if (!this.complexTypeName.Equals(otherPropertyType.complexTypeName))
 			{
 				return false;
 			}
 
-			if (!this.aisType.Equals(tmpAisDataRow.aisType))
+			if (!this.aisType.Equals(otherPropertyType.aisType))
 			{
 				return false;
 			}
 
-			if (!this.isPermanent.Equals(tmpAisDataRow.isPermanent))
+			if (!this.isPermanent.Equals(otherPropertyType.isPermanent))
 			{
 				return false;
 			}
 
-			if (!this.isNullable.Equals(tmpAisDataRow.isNullable))
+			if (!this.isNullable.Equals(otherPropertyType.isNullable))
 			{
 				return false;
 			}
 
-			if (!this.isReadOnly.Equals(tmpAisDataRow.isReadOnly))
+			if (!this.isReadOnly.Equals(otherPropertyType.isReadOnly))
 			{
 				return false;
 			}
 
-			if (!this.isRequired.Equals(tmpAisDataRow.isRequired))
+			if (!this.isRequired.Equals(otherPropertyType.isRequired))
 			{
 				return false;
 			}
 
-			if (!this.maxLength.Equals(tmpAisDataRow.maxLength))
+			if (!this.maxLength.Equals(otherPropertyType.maxLength))
 			{
 				return false;
 			}
