@@ -175,11 +175,11 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
             // The display name is filtered into an identifier, then made unique among the entity's
             // journals; "Journal" is passed to CreateCaption as the base word.
-            string indentifier = CommonHelpers.FilterIdentifier(displayName);
-            indentifier = CommonHelpers.CreateCaption(EntityJournalInfos, "Journal", indentifier);
+            string identifier = CommonHelpers.FilterIdentifier(displayName);
+            identifier = CommonHelpers.CreateCaption(EntityJournalInfos, "Journal", identifier);
 
             newJournalInfo = new JournalInfo();
-            newJournalInfo.Name = indentifier;
+            newJournalInfo.Name = identifier;
             newJournalInfo.DisplayName = displayName;
             newJournalInfo.Description = description;
             newJournalInfo.Configuration = "";
@@ -235,10 +235,10 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             EntityJournalModel journalModel = null;
 
             // clone backend info from the described in integrationMethodModel.
-            string indentifier = CommonHelpers.FilterIdentifier(displayName);
+            string identifier = CommonHelpers.FilterIdentifier(displayName);
             // CreateCaption receives the journal's existing methods, so the new name is made
             // unique among them and not across the entity.
-            indentifier = CommonHelpers.CreateCaption(journalInfo.IntegrationMethodInfos, "PredefinedMethod", indentifier);
+            identifier = CommonHelpers.CreateCaption(journalInfo.IntegrationMethodInfos, "PredefinedMethod", identifier);
 
             IIntegrationMethodInfoServices integrationMethodInfoService = 
                 this.entityModel.CollaborationModel.CollaborationService.IntegrationMethodInfoServices;
@@ -247,7 +247,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             // The clone records the method it came from by its original Name, taken before Name is
             // overwritten below; swapping these two lines would make the method refer to itself.
             newIntegrationMethodInfo.BaseDocumentName = integrationMethodInfo.Name;
-            newIntegrationMethodInfo.Name = indentifier;
+            newIntegrationMethodInfo.Name = identifier;
             newIntegrationMethodInfo.DisplayName = displayName;
             newIntegrationMethodInfo.Description = description;
             newIntegrationMethodInfo.OperationSemantics = operationSemantics;

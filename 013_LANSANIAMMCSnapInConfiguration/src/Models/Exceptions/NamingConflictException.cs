@@ -123,16 +123,16 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models.Exceptions
 			{
 				var message = base.Message;
 
-				var hasadditionalInformation = true;
+				var hasAdditionalInformation = true;
 
 				if( this.Name != string.Empty )
 				{
 					message += Environment.NewLine + "Additional Information:";
-					hasadditionalInformation = false;
+					hasAdditionalInformation = false;
 					message += Environment.NewLine + "Name that created the conflict: " + this.Name;
 				}
 
-				if( hasadditionalInformation )
+				if( hasAdditionalInformation )
 				{
 					message += Environment.NewLine + "Additional Information:";
 				}

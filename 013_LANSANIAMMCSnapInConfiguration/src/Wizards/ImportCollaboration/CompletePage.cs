@@ -72,7 +72,7 @@ public class CompletePage : WizardPageExterior
 	{
 		((WizardForm) this.Parent).Cursor = Cursors.WaitCursor;
 
-		string tempFolderNName = (string) this.Settings["TempFolderName"];
+		string tempFolderName = (string) this.Settings["TempFolderName"];
 		string collaborationName = (string) this.Settings["CollaborationName"];
 		string fileName = (string) this.Settings["ImportFile"];
 		bool isClearLogs = (bool) this.Settings["ClearLogs"];
@@ -82,14 +82,14 @@ public class CompletePage : WizardPageExterior
 			// An existing temporary folder is used as it stands, and the archive is unpacked only
 			// when it is absent. The finally block deletes the folder, so a second Finish after a
 			// failure unpacks it again.
-			if (!Directory.Exists(tempFolderNName))
+			if (!Directory.Exists(tempFolderName))
 			{
 				ZipWrapper zipWrapper = new ZipWrapper(this.serverModel.LogManager);
-				zipWrapper.Unzip (fileName, tempFolderNName);
+				zipWrapper.Unzip (fileName, tempFolderName);
 			}
 
 			CollaborationModel collaborationModel = this.serverModel.CollaborationsModel.
-				ImportNewCollaboration (collaborationName, tempFolderNName, isClearLogs);
+				ImportNewCollaboration (collaborationName, tempFolderName, isClearLogs);
 
 			((WizardFormBase) this.Parent).Settings.Add ("CollaborationModel", collaborationModel);
 		}
@@ -117,8 +117,8 @@ public class CompletePage : WizardPageExterior
 		finally
 		{
 			// Удаление временных данных 
-			if (Directory.Exists(tempFolderNName))
-				Directory.Delete (tempFolderNName, true);
+			if (Directory.Exists(tempFolderName))
+				Directory.Delete (tempFolderName, true);
 
 			((WizardForm) this.Parent).Cursor = Cursors.Default;
 		}

@@ -252,35 +252,35 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewPredefinedMethod
             // Starting from zero means a box the user cleared drops its bit, and with no box
             // checked the flags stay zero.
             this.integrationMethodInfo.OperationSemantics = (OperationSemanticsFlag)(0);
-            bool isOpearationSemanticsInitialized = false;
+            bool isOperationSemanticsInitialized = false;
             if (chkAdd.Checked == true)
             {
                 this.integrationMethodInfo.OperationSemantics = OperationSemanticsFlag.ADD;
-                isOpearationSemanticsInitialized = true;
+                isOperationSemanticsInitialized = true;
             }
             if (chkUpdate.Checked == true)
             {
-                if (isOpearationSemanticsInitialized)
+                if (isOperationSemanticsInitialized)
                     this.integrationMethodInfo.OperationSemantics |= OperationSemanticsFlag.UPDATE;
                 else
                     this.integrationMethodInfo.OperationSemantics = OperationSemanticsFlag.UPDATE;
-                isOpearationSemanticsInitialized = true;
+                isOperationSemanticsInitialized = true;
             }
             if (chkDelete.Checked == true)
             {
-                if (isOpearationSemanticsInitialized)
+                if (isOperationSemanticsInitialized)
                     this.integrationMethodInfo.OperationSemantics |= OperationSemanticsFlag.DELETE;
                 else
                     this.integrationMethodInfo.OperationSemantics = OperationSemanticsFlag.DELETE;
-                isOpearationSemanticsInitialized = true;
+                isOperationSemanticsInitialized = true;
             }
             if (chkOther.Checked == true)
             {
-                if (isOpearationSemanticsInitialized)
+                if (isOperationSemanticsInitialized)
                     this.integrationMethodInfo.OperationSemantics |= OperationSemanticsFlag.OTHER;
                 else
                     this.integrationMethodInfo.OperationSemantics = OperationSemanticsFlag.OTHER;
-                isOpearationSemanticsInitialized = true;
+                isOperationSemanticsInitialized = true;
             }    
         }
         #region UI Method
