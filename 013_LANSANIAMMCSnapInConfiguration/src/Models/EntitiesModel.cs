@@ -154,9 +154,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
         /// </summary>
         protected override DocumentBase AddChildInfoService(DocumentBase documentBase)
         {
-            DocumentBase retDocument = null;
-
-            retDocument = this.CollaborationModel.CollaborationService.EntityInfoServices.AddEntityInfo(this.applicationModel.ApplicationInfo.Name, (EntityInfo)documentBase);
+            DocumentBase retDocument = this.CollaborationModel.CollaborationService.EntityInfoServices.AddEntityInfo(this.applicationModel.ApplicationInfo.Name, (EntityInfo)documentBase);
 
             return retDocument;
         }

@@ -89,8 +89,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             // server uses it to detect concurrent changes.
             Document.DateModified = contextBase.DateModified;
 
-            IQueryInfoServices queryInfoServices = null;
-            queryInfoServices = QueryInfo.Service as IQueryInfoServices;
+            IQueryInfoServices queryInfoServices = QueryInfo.Service as IQueryInfoServices;
 
             try
             {

@@ -134,8 +134,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models {
             return new TransformationInfos();
         }
         protected override DocumentBase CreateChildInfo() {
-            TransformationInfo childDocumentBase = new TransformationInfo();
-            return childDocumentBase;
+            return new TransformationInfo();
         }
         protected override DocumentBase AddChildInfoService(DocumentBase documentBase) {
             DocumentBase addedDocumentBase = CollaborationModel.CollaborationService.TransformationInfoServices.AddTransformationInfo((TransformationInfo)documentBase);

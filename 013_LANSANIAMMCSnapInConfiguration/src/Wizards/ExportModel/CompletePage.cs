@@ -184,8 +184,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ExportModel
         private void CompletePage_Load(object sender, System.EventArgs e)
         {
             // Set Subheader to the Name from the Export Action
-            string exportType = string.Empty;
-            exportType = (string)Settings["ComponentTypeDescription"];
+            string exportType = (string)Settings["ComponentTypeDescription"];
             // The title resource key is built from the export type, e.g.
             // "Wizard.ExportModel.CompletePage.Titel." followed by the ComponentTypeDescription
             // value.

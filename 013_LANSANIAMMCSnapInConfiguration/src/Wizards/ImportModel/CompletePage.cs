@@ -165,9 +165,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.ImportModel
 
 		private void CompletePage_Load(object sender, System.EventArgs e)
 		{
-			string strTypeDescription = string.Empty;
-
-			strTypeDescription = (string)Settings["ComponentTypeDescription"];
+			string strTypeDescription = (string)Settings["ComponentTypeDescription"];
 
 			// A description "X" gives the key "Wizard.ImportModel.CompletePage.Titel.X"; a null
 			// description gives the key ending in "Titel.".
