@@ -120,7 +120,7 @@ namespace LANSANIA.Functoids
 
 			// Both casts to decimal keep full precision; no double step, so 0.1m and 0.2m compare
 			// exactly.
-			return (LANSANIA.Adapter.Data.Types.AisDecimal)(decimal)Math.Max((decimal)val1, (decimal)val2);
+			return (LANSANIA.Adapter.Data.Types.AisDecimal)Math.Max((decimal)val1, (decimal)val2);
 		}
 
 		[IntegrationMethod]
