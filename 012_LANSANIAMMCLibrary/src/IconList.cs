@@ -141,7 +141,7 @@ namespace LANSANIA.MMC.Library
 		public void Add (CombinedIcon icon) {
 			// Get icon from AdditionalIconDll registered in LANSANIA.BrandingAssemblies
 			// additional icons from a different assembly overwrite stock icons
-			icon.SmallIcon = GetBrandingIcon(icon.SmallIconName) as Icon;
+			icon.SmallIcon = GetBrandingIcon(icon.SmallIconName);
 
 			// call framework to supply a default icon
 			if (icon.SmallIcon == null) {

@@ -34,7 +34,7 @@ namespace LANSANIA.MMC.Library {
 
 		protected override void RefreshItem () {
 			if (HScopeItem != IntPtr.Zero) {
-				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace as IConsoleNameSpace2;
+				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace;
 				SCOPEDATAITEM sdi = scopeDataItem;
 				sdi.ID = HScopeItem;
 				sdi.mask |= 0x4E;
@@ -78,7 +78,7 @@ namespace LANSANIA.MMC.Library {
 			
 			if (HScopeItem != IntPtr.Zero) {
 
-				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace as IConsoleNameSpace2;
+				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace;
 				
 				sdi.mask = LANSANIA.MMC.Library.Snapin.SDI_STATE;
 				sdi.ID = HScopeItem;
@@ -100,7 +100,7 @@ namespace LANSANIA.MMC.Library {
 		private void InsertItemIntoScopeView (BaseNode node) {
 			// Only scope nodes go into the tree; other nodes appear through UpdateResultView.
 			if (node is ScopeNode) {
-				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace as IConsoleNameSpace2;
+				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace;
 
 				SCOPEDATAITEM sdi = node.scopeDataItem;
 				sdi.mask |= LANSANIA.MMC.Library.Snapin.SDI_CHILDREN;
@@ -176,7 +176,7 @@ namespace LANSANIA.MMC.Library {
 			childNodes.Clear ();
 
 			{
-				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace as IConsoleNameSpace2;
+				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace;
 				// FALSE removes the children of this item from the tree but keeps the item itself.
 				scopeView.DeleteItem (HScopeItem, FALSE);
 			}
@@ -188,7 +188,7 @@ namespace LANSANIA.MMC.Library {
 		public void DeleteSubItem(BaseNode node) {
 			childNodes.Remove (node);
 			if (node is ScopeNode) {
-				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace as IConsoleNameSpace2;
+				IConsoleNameSpace2 scopeView = Snapin.ConsoleNameSpace;
 				// TRUE removes the child's tree item together with its own children.
 				scopeView.DeleteItem (node.HScopeItem, TRUE);
 			}
