@@ -127,7 +127,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
 		public DateTime ExpirationDate
 		{
-			get { return ((CollaborationReferenceInfo)collaborationReferenceInfo).ExpirationDate; }
+			get { return collaborationReferenceInfo.ExpirationDate; }
 		}
 
 		public ServerModel ServerModel
@@ -152,7 +152,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
 		public ICollaborationService CollaborationService
 		{
-			get { return ((CollaborationReferenceInfo)collaborationReferenceInfo).Service as ICollaborationService; }
+			get { return collaborationReferenceInfo.Service as ICollaborationService; }
 		}
 
 		public SchedulesModel SchedulesModel

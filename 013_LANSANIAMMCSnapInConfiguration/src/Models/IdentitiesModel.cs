@@ -182,7 +182,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
 
       // The server's returned copy replaces the local one, so the model and list hold the server's
       // version.
-      identityInfo = (IdentityInfo)this.CollaborationModel.CollaborationService.IdentityInfoServices.AddIdentityInfo(this.applicationModel.ApplicationInfo.Name, identityInfo);
+      identityInfo = this.CollaborationModel.CollaborationService.IdentityInfoServices.AddIdentityInfo(this.applicationModel.ApplicationInfo.Name, identityInfo);
 
       IdentityModel identityModel = new IdentityModel(LogManager, applicationModel, this.applicationModel.IdentitiesModel, identityInfo);
 

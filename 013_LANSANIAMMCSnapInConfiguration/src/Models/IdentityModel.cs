@@ -276,7 +276,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Models
             while (iterator.Read())
                 retval.Add(iterator.Identity.Value.Value);
 
-            return (object[])retval.ToArray();
+            return retval.ToArray();
         }
 
         /// <summary>Gets number of identity values.</summary>

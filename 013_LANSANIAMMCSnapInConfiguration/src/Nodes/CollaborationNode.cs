@@ -470,7 +470,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 				return;
 			}
 
-			DialogResult dlgResult = (DialogResult) snapin.ShowMessageBox(Resource_CollaborationNode_Delete_Question.GetString(collaborationModel.CollaborationInfo.Name), 
+			DialogResult dlgResult = snapin.ShowMessageBox(Resource_CollaborationNode_Delete_Question.GetString(collaborationModel.CollaborationInfo.Name), 
 				Resource_CollaborationNode_Delete_Caption.GetString(), 
 				MessageBoxButtons.YesNo, MessageBoxIcons.MMC_MB_EXCLAMATION);
 

@@ -226,7 +226,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 
                     // aktualisiere Korrelationsknoten (wg. abhängiger Korrelationen)
                     if (((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode != null)
-                        ((CorrelationsNode)((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode).OnRefresh();
+                        ((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode.OnRefresh();
                     
                     // Removes this node from the tree. This happens only after a confirmed and
                     // successful delete.
@@ -612,7 +612,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 
                 // aktualisiere Korrelationsknoten
                 if (((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode != null)
-                    ((CorrelationsNode)((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode).OnRefresh();
+                    ((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode.OnRefresh();
             }
             catch (SynchronizationConflictException)
             {

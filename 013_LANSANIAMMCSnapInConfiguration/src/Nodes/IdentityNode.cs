@@ -136,8 +136,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 					Model.DeleteIdentityInfo();
 					// The cast chain assumes this node sits exactly four levels below a
 					// CollaborationNode. Moving the node in the tree makes these casts throw.
-					if (((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
-						((CorrelationsNode)((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
+					if (((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode != null) {
+						((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode.OnRefresh();
 					}
 					// The item is removed only after DeleteIdentityInfo returns. If that call
 					// throws, the node stays in the list.
@@ -396,8 +396,8 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Nodes
 			}
 			try {
 				Model.UpdateIdentityInfo();
-				if (((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode != null) {
-					((CorrelationsNode)((CollaborationNode)((BaseNode)ParentNode.ParentNode.ParentNode.ParentNode)).RulesNode.CorrelationsNode).OnRefresh();
+				if (((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode != null) {
+					((CollaborationNode)ParentNode.ParentNode.ParentNode.ParentNode).RulesNode.CorrelationsNode.OnRefresh();
 				}
 			}
 			catch (SynchronizationConflictException) {

@@ -812,7 +812,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 				InvocationValueTypes invocationValueType;
 				InvocationInfo selectedInvocationInfo;
 
-				ListViewItem lvItem = (ListViewItem)lsvParameters.SelectedItems[0];
+				ListViewItem lvItem = lsvParameters.SelectedItems[0];
 				selectedInvocationInfo = (InvocationInfo)lvItem.Tag;
 
 				invocationValueType = GetInvocationValueType(selectedInvocationInfo);
@@ -858,7 +858,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 			if (this.lsvParameters.SelectedItems.Count > 0)
 			{
 				InvocationInfo selectedInvocationInfo;
-				ListViewItem lvItem = (ListViewItem)lsvParameters.SelectedItems[0];
+				ListViewItem lvItem = lsvParameters.SelectedItems[0];
 
 				selectedInvocationInfo = (InvocationInfo)lvItem.Tag;
 
@@ -1604,7 +1604,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 
 			if (this.lsvParameters.SelectedItems.Count > 0)
 			{
-				ListViewItem lsvI = (ListViewItem)lsvParameters.SelectedItems[0];
+				ListViewItem lsvI = lsvParameters.SelectedItems[0];
 				lastSelectedInvocationInfo = (InvocationInfo)lsvI.Tag;
 
 				vEvent.Valid = ValidateEntries(lastSelectedInvocationInfo);

@@ -281,19 +281,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Entity.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Entity);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as EntityInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as EntityInfo).IdentityProviderName);
 					}
 						
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Identity.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Identity);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as IdentityInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as IdentityInfo).IdentityProviderName);
 					}
 
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Association.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Association);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as AssociationInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as AssociationInfo).IdentityProviderName);
 					}
 				}
 				
@@ -328,19 +328,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Entity.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Entity);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as EntityInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as EntityInfo).IdentityProviderName);
 					}
 						
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Identity.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Identity);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as IdentityInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as IdentityInfo).IdentityProviderName);
 					}
 
 					if( lbIdentities.SelectedItems[0].SubItems[2].Text == IdentityProviderType.Association.ToString())
 					{
 						Settings.Add("TargetIdentityProviderType", IdentityProviderType.Association);
-						Settings.Add("TargetIdentityProviderName", (string)(lbIdentities.SelectedItems[0].Tag as AssociationInfo).IdentityProviderName);
+						Settings.Add("TargetIdentityProviderName", (lbIdentities.SelectedItems[0].Tag as AssociationInfo).IdentityProviderName);
 					}
 				}
 			}
