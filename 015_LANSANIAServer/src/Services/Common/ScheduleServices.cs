@@ -514,7 +514,7 @@ namespace LANSANIA.Server.Services.Common
                     // PauseBetween am ende addieren
                     // Falls lastexec + pausebetween>nextExec, dann anlastexec
                     if (ToLocalTime(scheduleInfo.LastExecution).AddSeconds(scheduleInfo.PauseBetween) > nextExecution ||
-                        ToLocalTime(scheduleInfo.LastExecution) > nextExecution) { //Bug 5050 gefixt
+                        ToLocalTime(scheduleInfo.LastExecution) > nextExecution) {
                         nextExecution = ToLocalTime(scheduleInfo.LastExecution).AddSeconds(scheduleInfo.PauseBetween);
                     }
 
