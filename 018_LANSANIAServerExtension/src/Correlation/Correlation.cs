@@ -259,12 +259,12 @@ namespace LANSANIA.Server.Extension.Correlation
 		public override RelationData[]		GetRelationsWithTarget(Identity targetIdentity)
 		{
 			RelationData[]	relationDatas	= null;
-			IteratorBaseCorrelation refationIterator = GetCorrelationIteratorImp(targetIdentity, true);
-			if (refationIterator == null)
+			IteratorBaseCorrelation relationIterator = GetCorrelationIteratorImp(targetIdentity, true);
+			if (relationIterator == null)
 			{
 				return null;
 			}
-			RelationIteratorBase	iterator		= new RelationIteratorBaseWrapper(refationIterator, true);
+			RelationIteratorBase	iterator		= new RelationIteratorBaseWrapper(relationIterator, true);
 
 			ArrayList	datas	= new ArrayList();
 			while (iterator.Read())

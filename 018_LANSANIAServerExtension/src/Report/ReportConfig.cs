@@ -121,8 +121,8 @@ namespace LANSANIA.Server.Extension.Report
 		public int AddParameter (string name, string type)
 		{
 			Parameter param = new Parameter (name, ConvertToReportAisParameterType(type));
-			int idexOf = parameterList.Add (param);
-			return idexOf;
+			int index = parameterList.Add (param);
+			return index;
 		}
 	
 		/// <summary>

@@ -43,7 +43,7 @@ namespace LANSANIA.Server.Definition.Models.Contexts
       {
         // The handler receives a new instance built from the caller's values, together with this
         // context's Name.
-        ProcessExecutionProgress newProcessExecutionProgess = new ProcessExecutionProgress(
+        ProcessExecutionProgress newProcessExecutionProgress = new ProcessExecutionProgress(
           processExecutionProgress.CurrentItem,
           processExecutionProgress.TotalItems,
           processExecutionProgress.CurrentStep,
@@ -51,7 +51,7 @@ namespace LANSANIA.Server.Definition.Models.Contexts
           processExecutionProgress.ItemDescription,
           processExecutionProgress.StepDescription);
 
-        processInfo.progressChanged(Name, newProcessExecutionProgess);
+        processInfo.progressChanged(Name, newProcessExecutionProgress);
       }
     }
     /// <summary>

@@ -1809,9 +1809,9 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
 
             // CreateNew throws if the file was created between the Exists check and this line,
             // rather than overwriting it.
-            using (FileStream outFileStrem = new FileStream(pathFileName, FileMode.CreateNew))
+            using (FileStream outFileStream = new FileStream(pathFileName, FileMode.CreateNew))
             {
-              using (BinaryWriter binaryWriter = new BinaryWriter(outFileStrem))
+              using (BinaryWriter binaryWriter = new BinaryWriter(outFileStream))
               {
                 binaryWriter.Write(buffer, 0, buffer.Length);
                 binaryWriter.Flush();

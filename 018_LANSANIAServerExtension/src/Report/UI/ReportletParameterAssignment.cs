@@ -622,8 +622,8 @@ namespace LANSANIA.Server.Extension.Report.UI
         {
             // The other radio buttons' handlers enable or disable their own controls, so
             // txtConstant follows only this button.
-            bool cecked = radioConst.Checked;
-            txtConstant.Enabled = cecked;
+            bool isChecked = radioConst.Checked;
+            txtConstant.Enabled = isChecked;
             if (radioConst.Checked)
             {
                 parameterAssignment.AssignmentType = ReportConfig.AssignmentType.Constant;
