@@ -382,7 +382,7 @@ namespace LANSANIA.Server.Services.Common
             coreProcessState = this.coreCollaborationServer.SpoolerServices.GetProcessState(coreProcessId, out coreExecutionProgress);
 
             ExecutionProcessState webProcessState = ConvertProcessState(coreProcessState);
-            GlobalExecutionProgress webExecutionProgress = ConverExecutionProgress(coreExecutionProgress);
+            GlobalExecutionProgress webExecutionProgress = ConvertExecutionProgress(coreExecutionProgress);
 
             return new GlobalProcessState(webProcessState, webExecutionProgress);
         }
@@ -755,7 +755,7 @@ namespace LANSANIA.Server.Services.Common
         /// </summary>
         /// <param name="coreExecutionProgress">The object in core format. Cannot be null</param>
         /// <returns>The object in web format. Cannot be null</returns>
-        private GlobalExecutionProgress ConverExecutionProgress(ProcessExecutionProgress coreExecutionProgress)
+        private GlobalExecutionProgress ConvertExecutionProgress(ProcessExecutionProgress coreExecutionProgress)
         {
             return new GlobalExecutionProgress(coreExecutionProgress.CurrentItem,
                 coreExecutionProgress.TotalItems,

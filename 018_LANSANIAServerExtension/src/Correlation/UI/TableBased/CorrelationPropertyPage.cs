@@ -96,8 +96,8 @@ namespace LANSANIA.Server.Extension.Correlation.UI.TableBased
 			while (iterator != null && iterator.Read())
 			{
 				ListViewItem item = new ListViewItem(new string[] {
-					Tools.GetStringFromCorelationValue(iterator.SourceCorrelatedValue),
-					Tools.GetStringFromCorelationValue(iterator.TargetCorrelatedValue) });
+					Tools.GetStringFromCorrelationValue(iterator.SourceCorrelatedValue),
+					Tools.GetStringFromCorrelationValue(iterator.TargetCorrelatedValue) });
 				item.Tag = iterator.SourceCorrelatedValue;
 				lvCorrelations.Items.Add(item);
 			}

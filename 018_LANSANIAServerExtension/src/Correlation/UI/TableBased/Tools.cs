@@ -26,7 +26,7 @@ namespace LANSANIA.Server.Extension.Correlation.UI.TableBased
         /// Converts an int, a string, or an Identity holding an int or string to text. Any other
         /// type returns null, and a null argument throws.
         /// </summary>
-        internal static string GetStringFromCorelationValue(object correlationValue)
+        internal static string GetStringFromCorrelationValue(object correlationValue)
         {
             if (correlationValue.GetType().Equals(typeof(int)))
             {
