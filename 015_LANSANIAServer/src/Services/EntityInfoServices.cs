@@ -907,12 +907,12 @@ namespace LANSANIA.Server.Services
 
 		EntityInfo IEntityInfoServices.GetEntityInfo(string applicationName, string name)
 		{
-			return (EntityInfo) GetEntityInfo(applicationName, name).Clone();
+			return GetEntityInfo(applicationName, name).Clone();
 		}
 
 		EntityInfos IEntityInfoServices.GetEntityInfos(string applicationName)
 		{
-			return (EntityInfos) GetEntityInfos(applicationName).Clone();
+			return GetEntityInfos(applicationName).Clone();
 		}
 
 		EntityInfo IEntityInfoServices.UnloadEntityInfo(string applicationName, string name)

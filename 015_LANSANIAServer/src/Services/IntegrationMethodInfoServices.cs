@@ -1219,12 +1219,12 @@ namespace LANSANIA.Server.Services
 
 		private IntegrationMethodInfos ReloadIntegrationMethodInfosImp(DocumentBase parentDocument)
 		{
-			return (IntegrationMethodInfos)ReloadInfos(parentDocument);
+			return ReloadInfos(parentDocument);
 		}
 
 		private IntegrationMethodInfo GetIntegrationMethodImp(DocumentBase parentDocument, string methodName)
 		{
-			return (IntegrationMethodInfo)GetIntegrationMethod(parentDocument, methodName, false);
+			return GetIntegrationMethod(parentDocument, methodName, false);
 		}
 
 		/// <summary>
@@ -1281,7 +1281,7 @@ namespace LANSANIA.Server.Services
 			//check for exsting method display name
 			if (childMethod.DisplayName != null && childMethod.DisplayName.Length > 0)
 			{
-				IntegrationMethodInfo methodWithSameDisplayName  = (IntegrationMethodInfo) methods.FindDocumentWithDisplayName(childMethod.DisplayName);
+				IntegrationMethodInfo methodWithSameDisplayName  = methods.FindDocumentWithDisplayName(childMethod.DisplayName);
 				if (methodWithSameDisplayName != null && methodWithSameDisplayName.Name != childMethod.Name)
 				{
 					string displayNameExceptionMessage = String.Format( AisRes.GetString("Exception.PredefinedIntegrationMethod.MethodExistsWithDisplayName"), displayName);
@@ -1411,7 +1411,7 @@ namespace LANSANIA.Server.Services
 			//check for exsting method display name
 			if (updatedMethod.DisplayName.Length > 0)
 			{
-				IntegrationMethodInfo methodWithSameDisplayName = (IntegrationMethodInfo)methods.FindDocumentWithDisplayName(updatedMethod.DisplayName);
+				IntegrationMethodInfo methodWithSameDisplayName = methods.FindDocumentWithDisplayName(updatedMethod.DisplayName);
 				if (methodWithSameDisplayName != null && methodWithSameDisplayName.Name != updatedMethod.Name)
 				{
 					string displayNameExceptionMessage = String.Format(AisRes.GetString("Exception.PredefinedIntegrationMethod.MethodExistsWithDisplayName"), updatedMethod.DisplayName);

@@ -60,7 +60,7 @@ namespace LANSANIA.Server.Definition.Models
 			}
 			set
 			{
-				associationInfos = (AssociationInfos)(ConfigurationModelBase)Intern(value);
+				associationInfos = (AssociationInfos)Intern(value);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace LANSANIA.Server.Definition.Models
 			}
 			set
 			{
-				journalInfos = (JournalInfos)(ConfigurationModelBase)Intern(value);
+				journalInfos = (JournalInfos)Intern(value);
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace LANSANIA.Server.Definition.Models
 			}
 			set
 			{
-				reportletInfos = (ReportletInfos)(ConfigurationModelBase)Intern(value);
+				reportletInfos = (ReportletInfos)Intern(value);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace LANSANIA.Server.Definition.Models
 			}
 			set
 			{
-				queryInfos = (QueryInfos)(ConfigurationModelBase)Intern(value);
+				queryInfos = (QueryInfos)Intern(value);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace LANSANIA.Server.Definition.Models
 			}
 			set
 			{
-				serviceInfos = (ServiceInfos)(ConfigurationModelBase)Intern(value);
+				serviceInfos = (ServiceInfos)Intern(value);
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace LANSANIA.Server.Definition.Toolkit
 
 			for (int counter = 0; counter < processInfo.IntegrationMethodInfos.Count; counter++)
 			{
-				ProcessIntegrationMethodInfo integrationMethodInfo = (ProcessIntegrationMethodInfo)processInfo.IntegrationMethodInfos[counter];
+				ProcessIntegrationMethodInfo integrationMethodInfo = processInfo.IntegrationMethodInfos[counter];
 				if ( integrationMethodInfo.Name.Equals("Start"))
 				{
 					// The first method named "Start" decides the result; any later ones are
@@ -94,7 +94,7 @@ namespace LANSANIA.Server.Definition.Toolkit
 
 			for (int counter = 0; counter < processInfo.IntegrationMethodInfos.Count; counter++)
 			{
-				ProcessIntegrationMethodInfo integrationMethodInfo = (ProcessIntegrationMethodInfo)processInfo.IntegrationMethodInfos[counter];
+				ProcessIntegrationMethodInfo integrationMethodInfo = processInfo.IntegrationMethodInfos[counter];
 				if ( integrationMethodInfo.Name.Equals("Start"))
 				{
 					return IsExecutableViaWebService(integrationMethodInfo);

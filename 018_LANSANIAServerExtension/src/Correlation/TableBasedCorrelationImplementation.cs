@@ -176,7 +176,7 @@ namespace LANSANIA.Server.Extension.Correlation
             {
                 // Any lookup failure is wrapped in an ApplicationException naming the store and
                 // the correlation table.
-                correlationStore = (CorrelationStoreBase)this.collaboration.Context.CorrelationStores[storeName];
+                correlationStore = this.collaboration.Context.CorrelationStores[storeName];
             }
             catch (Exception exception)
             {

@@ -256,7 +256,7 @@ namespace LANSANIA.Server.Definition.Models.AssemblySource
 			}
 			set
 			{
-				assemblyComponentMethodInfos = (AssemblyComponentMethodInfos)(ConfigurationModelBase)Intern(value);
+				assemblyComponentMethodInfos = (AssemblyComponentMethodInfos)Intern(value);
 			}
 		}
 
@@ -270,7 +270,7 @@ namespace LANSANIA.Server.Definition.Models.AssemblySource
 			}
 			set
 			{
-				assemblyComponentInfos = (AssemblyComponentInfos)(ConfigurationModelBase)Intern(value);
+				assemblyComponentInfos = (AssemblyComponentInfos)Intern(value);
 			}
 		}
 

@@ -108,10 +108,10 @@ namespace LANSANIA.Server.Definition.Models.Contexts
 				CollaborationInfo currentCollaborationInfo = (CollaborationInfo)reportInfo.GetParent(typeof(CollaborationInfo));
 				// Returns null when the environment application or entity is not found, or when
 				// the entity is not both referencing and configured.
-				ApplicationInfo applicationInfo = currentCollaborationInfo.ApplicationInfos[reportInfo.EnvironmentApplicationName] as ApplicationInfo;
+				ApplicationInfo applicationInfo = currentCollaborationInfo.ApplicationInfos[reportInfo.EnvironmentApplicationName];
 				if (applicationInfo == null)
 					return null;
-				EntityInfo entityInfo = applicationInfo.EntityInfos[reportInfo.EnvironmentEntityName] as EntityInfo;
+				EntityInfo entityInfo = applicationInfo.EntityInfos[reportInfo.EnvironmentEntityName];
 				if (entityInfo == null)
 					return null;
 				if (entityInfo.IsReferencing && entityInfo.IsConfigured)

@@ -270,7 +270,7 @@ namespace LANSANIA.Server.Definition.Models.SpoolerSource
 		//-------------------------------------------------
 		public SpoolerUnitInfo GetSpoolerUnit(int index)
 		{
-			return (SpoolerUnitInfo)spoolerUnitInfos[index];
+			return spoolerUnitInfos[index];
 		}
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace LANSANIA.Server.Definition.Models.SpoolerSource
 		//---------------------------------------------
 		public SpoolerUnitInfo GetSpoolerUnit(string name)
 		{
-			return (SpoolerUnitInfo)spoolerUnitInfos[name];
+			return spoolerUnitInfos[name];
 		}
 		
 		/// <summary>

@@ -533,7 +533,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 				{
 					try
 					{
-						reportletInfo = (ReportletInfo)reportModel.GetReportletInfo(reportletItem.ApplicationName, reportletItem.EntityName, reportletItem.ReportletCaption);
+						reportletInfo = reportModel.GetReportletInfo(reportletItem.ApplicationName, reportletItem.EntityName, reportletItem.ReportletCaption);
 
 						reportletBase = (ReportletBase)reportletInfo.Reference;
 						document = reportletBase.GetReportletTemplate(reportletItem.IntegrationMethodName);

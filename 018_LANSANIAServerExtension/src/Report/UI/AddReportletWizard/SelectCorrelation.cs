@@ -184,15 +184,15 @@ namespace LANSANIA.Server.Extension.Report.UI.AddReportletWizard
                             // A Reference that is not a CorrelationBase, a null entity or any
                             // other failure in this block drops the correlation from the list with
                             // no message.
-                            CorrelationBase correlationBase = (CorrelationBase)(object)correlation.Reference;
+                            CorrelationBase correlationBase = (CorrelationBase)correlation.Reference;
                             sourceIdentityProvider = correlationBase.SourceIdentityProvider;
                             targetIdentityProvider = correlationBase.TargetIdentityProvider;
                             if (sourceIdentityProvider != null && targetIdentityProvider != null)
                             {
                                 // A correlation is listed when either its source or its target
                                 // uses the same identity provider name as the chosen entity.
-                                if (sourceIdentityProvider.IdentityProviderName.Equals(((EntityBase)(object)entity.Reference).IdentityProvider.IdentityProviderName) ||
-                                   targetIdentityProvider.IdentityProviderName.Equals(((EntityBase)(object)entity.Reference).IdentityProvider.IdentityProviderName))
+                                if (sourceIdentityProvider.IdentityProviderName.Equals(((EntityBase)entity.Reference).IdentityProvider.IdentityProviderName) ||
+                                   targetIdentityProvider.IdentityProviderName.Equals(((EntityBase)entity.Reference).IdentityProvider.IdentityProviderName))
                                 {
                                     int index = lstCorrelations.Items.Add(correlation.DisplayName);
                                     if (correlation.DisplayName.Equals(selectedCorrelationProvider))
