@@ -802,9 +802,7 @@ namespace LANSANIA.Server.Core
             // Reflect process methods.
             if (componentType == ComponentType.Process)
             {
-                AssemblyComponentMethodInfo assemblyComponentMethodInfo = null;
-
-                assemblyComponentMethodInfo = 
+                AssemblyComponentMethodInfo assemblyComponentMethodInfo = 
                     ReflectProcessMembers(assemblyInfo, assemblyComponentInfo, componentType, type);
 
                 if (assemblyComponentMethodInfo != null)

@@ -1637,47 +1637,42 @@ namespace LANSANIA.Server.Services
 
 		IntegrationMethodInfos IIntegrationMethodInfoServices.ReloadIntegrationMethodInfos(string applicationName, string entityName, string parentName, ComponentType parentComponentType)
 		{
-			IntegrationMethodInfos methods = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, parentName);
 
 			//reload methods and save them to a document
-			methods = ReloadIntegrationMethodInfosImp(parentDocument);
+			IntegrationMethodInfos methods = ReloadIntegrationMethodInfosImp(parentDocument);
 
 			return methods;
 		}//IIntegrationMethodInfoServices.ReloadIntegrationMethodInfos
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.GetIntegrationMethod(string applicationName, string entityName, string parentName, ComponentType parentComponentType, string methodName)
 		{
-			IntegrationMethodInfo method = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, parentName);
-			method = GetIntegrationMethodImp(parentDocument, methodName);
+			IntegrationMethodInfo method = GetIntegrationMethodImp(parentDocument, methodName);
 
 			return method;
 		}//IIntegrationMethodInfoServices.GetIntegrationMethod
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.AddPredefinedIntegrationMethod(string applicationName, string entityName, string parentName, ComponentType parentComponentType, IntegrationMethodInfo method)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, parentName);
-			methodCreated = AddPredefinedIntegrationMethodImp(parentDocument, method);
+			IntegrationMethodInfo methodCreated = AddPredefinedIntegrationMethodImp(parentDocument, method);
 
 			return methodCreated;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.UpdatePredefinedIntegrationMethod(string applicationName, string entityName, string parentName, ComponentType parentComponentType, IntegrationMethodInfo updatedMethod)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, parentName);
-			methodCreated = UpdatePredefinedIntegrationMethodImp(parentDocument, updatedMethod);
+			IntegrationMethodInfo methodCreated = UpdatePredefinedIntegrationMethodImp(parentDocument, updatedMethod);
 
 			return methodCreated;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.RenamePredefinedIntegrationMethod(string applicationName, string entityName, string parentName, ComponentType parentComponentType, string oldMethodName, string newMethodName)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, parentName);
-			methodCreated = RenamePredefinedIntegrationMethodImp(parentDocument, oldMethodName, newMethodName);
+			IntegrationMethodInfo methodCreated = RenamePredefinedIntegrationMethodImp(parentDocument, oldMethodName, newMethodName);
 
 			return methodCreated;
 		}
@@ -1694,47 +1689,42 @@ namespace LANSANIA.Server.Services
 
 		IntegrationMethodInfos IIntegrationMethodInfoServices.ReloadIntegrationMethodInfos(string applicationName, string entityName, string associationName, string parentName, ComponentType parentComponentType)
 		{
-			IntegrationMethodInfos methods = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, associationName, parentName);
 
 			//reload methods and save them to a document
-			methods = ReloadIntegrationMethodInfosImp(parentDocument);
+			IntegrationMethodInfos methods = ReloadIntegrationMethodInfosImp(parentDocument);
 
 			return methods;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.GetIntegrationMethod(string applicationName, string entityName, string associationName, string parentName, ComponentType parentComponentType, string methodName)
 		{
-			IntegrationMethodInfo method = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, associationName, parentName);
-			method = GetIntegrationMethodImp(parentDocument, methodName);
+			IntegrationMethodInfo method = GetIntegrationMethodImp(parentDocument, methodName);
 
 			return method;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.AddPredefinedIntegrationMethod(string applicationName, string entityName, string associationName, string parentName, ComponentType parentComponentType, IntegrationMethodInfo method)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, associationName, parentName);
-			methodCreated = AddPredefinedIntegrationMethodImp(parentDocument, method);
+			IntegrationMethodInfo methodCreated = AddPredefinedIntegrationMethodImp(parentDocument, method);
 
 			return methodCreated;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.UpdatePredefinedIntegrationMethod(string applicationName, string entityName, string associationName, string parentName, ComponentType parentComponentType, IntegrationMethodInfo updatedMethod)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, associationName, parentName);
-			methodCreated = UpdatePredefinedIntegrationMethodImp(parentDocument, updatedMethod);
+			IntegrationMethodInfo methodCreated = UpdatePredefinedIntegrationMethodImp(parentDocument, updatedMethod);
 
 			return methodCreated;
 		}
 
 		IntegrationMethodInfo IIntegrationMethodInfoServices.RenamePredefinedIntegrationMethod(string applicationName, string entityName, string associationName, string parentName, ComponentType parentComponentType, string oldMethodName, string newMethodName)
 		{
-			IntegrationMethodInfo methodCreated = null;
 			DocumentBase parentDocument = GetParentDocument(parentComponentType, applicationName, entityName, associationName, parentName);
-			methodCreated = RenamePredefinedIntegrationMethodImp(parentDocument, oldMethodName, newMethodName);
+			IntegrationMethodInfo methodCreated = RenamePredefinedIntegrationMethodImp(parentDocument, oldMethodName, newMethodName);
 
 			return methodCreated;
 		}
