@@ -30,7 +30,7 @@ namespace LANSANIA.Systray
 		/// Pause between background refreshes in ms. 30000 ms is 30 s, and the loop sleeps first,
 		/// so the first refresh comes 30 s after the thread starts.
 		/// </summary>
-		private int backgoundThreadSleep = 30000;
+		private int backgroundThreadSleep = 30000;
 
 		// Methods
 		public SystrayForm()
@@ -172,7 +172,7 @@ namespace LANSANIA.Systray
 			// backgroundProcessEnabled is true and refreshes only visible collaboration tabs.
 			// Errors are logged and the loop goes on.
 			try
-			{	this.backgroundProcess = new Thread(new ThreadStart(this.threadBackgroundProcessCall));				this.backgroundProcess.Name = "SytrayFormBackgroundThread";				this.backgroundProcess.IsBackground = true;				this.backgroundProcess.Start();			}			catch (Exception exception)			{				this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);				MessageBox.Show(exception.Message, Res.GetString("BackgroundProcess", this), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);			}		}		private void threadBackgroundProcessCall()		{			string errorMessage = "";			while (this.backgroundProcessEnabled)			{				Thread.Sleep(this.backgoundThreadSleep);				try				{					try					{						this.Cursor = Cursors.WaitCursor;						if (this.systrayStarter.ServerHandler.CheckServer(false, errorMessage))						{							foreach (TabPage tabPage in this.tabControl.TabPages)							{								if (tabPage.Visible)								{									foreach (Control control in tabPage.Controls)									{										if (control.GetType().FullName == typeof(CollaborationControl).FullName)										{	control.Invoke((MethodInvoker)control.Refresh);	}									}								}							}						}					}					catch (Exception exception)					{						this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					}				}				finally				{	this.Cursor = Cursors.Default;	}			}		}
+			{	this.backgroundProcess = new Thread(new ThreadStart(this.threadBackgroundProcessCall));				this.backgroundProcess.Name = "SytrayFormBackgroundThread";				this.backgroundProcess.IsBackground = true;				this.backgroundProcess.Start();			}			catch (Exception exception)			{				this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);				MessageBox.Show(exception.Message, Res.GetString("BackgroundProcess", this), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);			}		}		private void threadBackgroundProcessCall()		{			string errorMessage = "";			while (this.backgroundProcessEnabled)			{				Thread.Sleep(this.backgroundThreadSleep);				try				{					try					{						this.Cursor = Cursors.WaitCursor;						if (this.systrayStarter.ServerHandler.CheckServer(false, errorMessage))						{							foreach (TabPage tabPage in this.tabControl.TabPages)							{								if (tabPage.Visible)								{									foreach (Control control in tabPage.Controls)									{										if (control.GetType().FullName == typeof(CollaborationControl).FullName)										{	control.Invoke((MethodInvoker)control.Refresh);	}									}								}							}						}					}					catch (Exception exception)					{						this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					}				}				finally				{	this.Cursor = Cursors.Default;	}			}		}
 
 		private void SystrayForm_Load(object sender, EventArgs e)
 		{            Text = BrandingResource_Systray_SystrayForm_Text.GetString();            labelNoAISServer.Text = BrandingResource_Systray_SystrayForm_Disconnected.GetString();            Icon = BrandingResource_Icon_App_Medium.GetIcon();         }

@@ -38,7 +38,7 @@ namespace LANSANIA.Systray
 
 		internal Thread backgroundProcess = null;
 		private bool backgroundProcessEnabled = true;
-		private int backgoundThreadSleep = 10000;
+		private int backgroundThreadSleep = 10000;
 
 		private bool isRefreshing = false;
 		private SynchronizationContext uiContext = null;
@@ -807,7 +807,7 @@ namespace LANSANIA.Systray
 				// reading of refresh timeout
 				if (serverHandler.systrayConfig != null && serverHandler.systrayConfig.RefreshTimeouts > 0)
 				{
-					backgoundThreadSleep = serverHandler.systrayConfig.RefreshTimeouts;
+					backgroundThreadSleep = serverHandler.systrayConfig.RefreshTimeouts;
 				}
 				backgroundProcess = new Thread(new ThreadStart(threadBackgroundProcessCall));
                 backgroundProcess.Name = "SystrayStarterBackgroundThread";
@@ -829,7 +829,7 @@ namespace LANSANIA.Systray
 			while(backgroundProcessEnabled)
 			{
 				// The thread sleeps first, so the first poll happens one interval after start.
-				Thread.Sleep(backgoundThreadSleep);
+				Thread.Sleep(backgroundThreadSleep);
 				// A new handler is created when the previous one has no server service.
 				if (serverHandler.ServerService == null)
 				{

@@ -370,9 +370,9 @@ namespace LANSANIA.Server.Extension.Report
 		/// Parses a member name such as "Int" or "String". Text that does not match a member throws
 		/// from the enum converter.
 		/// </summary>
-		public ReportAisParameterType ConvertToReportAisParameterType (string reportAisParamter) 
+		public ReportAisParameterType ConvertToReportAisParameterType (string reportAisParameter) 
 		{
-			ReportAisParameterType type = (ReportAisParameterType) TypeDescriptor.GetConverter (typeof(ReportAisParameterType)).ConvertFromString(reportAisParamter);
+			ReportAisParameterType type = (ReportAisParameterType) TypeDescriptor.GetConverter (typeof(ReportAisParameterType)).ConvertFromString(reportAisParameter);
 			return type;
 		}
 

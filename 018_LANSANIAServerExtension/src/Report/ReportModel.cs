@@ -67,13 +67,13 @@ namespace LANSANIA.Server.Extension.Report
 			// The stored DisplayName keeps the report prefix and the raw text. Only Name is
 			// filtered and made unique, so two reportlets can share a DisplayName.
 			displayName = reportName + "_" + displayName;
-			string filterdCaption = CommonHelpers.FilterIdentifier(displayName);
+			string filteredCaption = CommonHelpers.FilterIdentifier(displayName);
 			// Uniqueness is checked against the local copy of CompositeReportletInfos, so that
 			// collection must be current before this call to avoid a name clash on the server.
-			filterdCaption = CreateCaption(collaborationInfo.CompositeReportletInfos, "CompositeReportletInfo", filterdCaption);
+			filteredCaption = CreateCaption(collaborationInfo.CompositeReportletInfos, "CompositeReportletInfo", filteredCaption);
 
 			CompositeReportletInfo compositeReportletInfo = new CompositeReportletInfo();
-			compositeReportletInfo.Name = filterdCaption;
+			compositeReportletInfo.Name = filteredCaption;
 			compositeReportletInfo.DisplayName = displayName;
 			compositeReportletInfo.Description = description;
 
@@ -127,14 +127,14 @@ namespace LANSANIA.Server.Extension.Report
 		/// <summary>
 		/// update the composite reportlet on the server
 		/// </summary>
-		/// <param name="compositreportlet">the composite reportlet which will be updated</param>
-		public CompositeReportletInfo UpdateCompositeReportletInfo(CompositeReportletInfo compositreportlet)
+		/// <param name="compositeReportlet">the composite reportlet which will be updated</param>
+		public CompositeReportletInfo UpdateCompositeReportletInfo(CompositeReportletInfo compositeReportlet)
 		{
 			// get the designer service to interact with the server.
 			ICollaborationService collaborationService = collaborationReferenceInfo.Service as ICollaborationService;
 
 			// update the composite reportlet on the server
-			CompositeReportletInfo updateCompositeReportletInfo = collaborationService.CompositeReportletInfoServices.UpdateCompositeReportletInfo(compositreportlet.Name, compositreportlet);
+			CompositeReportletInfo updateCompositeReportletInfo = collaborationService.CompositeReportletInfoServices.UpdateCompositeReportletInfo(compositeReportlet.Name, compositeReportlet);
 
 			return updateCompositeReportletInfo;
 
@@ -143,29 +143,29 @@ namespace LANSANIA.Server.Extension.Report
 		/// <summary>
 		/// get the composite reportlet from the server
 		/// </summary>
-		/// <param name="compositreportletCaption">the composite reportlet caption</param>
-		public CompositeReportletInfo GetCompositeReportletInfo(string compositreportletCaption)
+		/// <param name="compositeReportletCaption">the composite reportlet caption</param>
+		public CompositeReportletInfo GetCompositeReportletInfo(string compositeReportletCaption)
 		{
 			// get the designer service to interact with the server.
 			ICollaborationService collaborationService = collaborationReferenceInfo.Service as ICollaborationService;
 
 			// get the composite reportlet from the designer service
-			CompositeReportletInfo compositeReportletInfo = collaborationService.CompositeReportletInfoServices.GetCompositeReportletInfo(compositreportletCaption);
+			CompositeReportletInfo compositeReportletInfo = collaborationService.CompositeReportletInfoServices.GetCompositeReportletInfo(compositeReportletCaption);
 			return compositeReportletInfo;
 		}
 
 		/// <summary>
 		/// 取得報表化組件物件定義內容
 		/// </summary>
-		/// <param name="compositreportletCaption">報表化組件物件名稱</param>
+		/// <param name="compositeReportletCaption">報表化組件物件名稱</param>
 		/// <returns>報表化組件物件定義內容</returns>
-		public string GetCompositeReportletConfiguration(string compositreportletCaption)
+		public string GetCompositeReportletConfiguration(string compositeReportletCaption)
 		{
 			// The configuration is addressed by a path made from the reportlet name under this
 			// fixed folder, so the caption must be the stored Name, not the DisplayName.
 			string componentRelativePath = "CompositeReportletInfos/{0}";
 
-			string componentPath = string.Format(componentRelativePath, compositreportletCaption);
+			string componentPath = string.Format(componentRelativePath, compositeReportletCaption);
 
 			// get the designer service to interact with the server.
 			ICollaborationService collaborationService = collaborationReferenceInfo.Service as ICollaborationService;
@@ -178,8 +178,8 @@ namespace LANSANIA.Server.Extension.Report
 		/// <summary>
 		/// delete the composite reportlet from the server
 		/// </summary>
-		/// <param name="compositreportletCaption">the composite reportlet which will be deleted</param>
-		public void RemoveCompositeReportletInfo(string compositreportletCaption)
+		/// <param name="compositeReportletCaption">the composite reportlet which will be deleted</param>
+		public void RemoveCompositeReportletInfo(string compositeReportletCaption)
 		{
 			// get the designer service to interact with the server.
 			ICollaborationService collaborationService = collaborationReferenceInfo.Service as ICollaborationService;
@@ -188,7 +188,7 @@ namespace LANSANIA.Server.Extension.Report
 			try
 			{
 				// delete the composite reportlet from the server
-				collaborationService.CompositeReportletInfoServices.DeleteCompositeReportletInfo(compositreportletCaption);
+				collaborationService.CompositeReportletInfoServices.DeleteCompositeReportletInfo(compositeReportletCaption);
 			}
 			catch (Exception)
 			{

@@ -483,11 +483,11 @@ namespace LANSANIA.Server.Definition.Models.Base
 				switch(GetPropertyValueType(key))
 				{
 					case AisType.aisTypeObject:
-						ConfigurationModelPropertyBase propery = (ConfigurationModelPropertyBase)this[key];
+						ConfigurationModelPropertyBase property = (ConfigurationModelPropertyBase)this[key];
 						// Nested models and collections are cloned through their own Clone, which
 						// gives the deep copy. The clone's setter then decides whether the new
 						// child gets a parent.
-						clone[key] = propery.Clone(); 
+						clone[key] = property.Clone(); 
 						break;
 					case AisType.aisTypeCollection:
 						ConfigurationModelCollectionBase collection = (ConfigurationModelCollectionBase)this[key];
@@ -601,8 +601,8 @@ namespace LANSANIA.Server.Definition.Models.Base
 								// Nested objects are imported into the existing instance. If the
 								// property is null at that point, this throws
 								// NullReferenceException.
-								ConfigurationModelPropertyBase propery = (ConfigurationModelPropertyBase)this[elementName];
-								propery.DoImportXml(xmlReader);
+								ConfigurationModelPropertyBase property = (ConfigurationModelPropertyBase)this[elementName];
+								property.DoImportXml(xmlReader);
 								break;
 							case AisType.aisTypeCollection:
 								ConfigurationModelCollectionBase collection = (ConfigurationModelCollectionBase)this[elementName];
