@@ -19,12 +19,12 @@ namespace LANSANIA.Transformation.Data
         public string Application;
         public string Entity;
 
-        public TransformationCorrelationInfo(string name, RelationType relationType, string applictaion, string entity, string sourceProperty, string targetProperty, string componentId, bool inverted)
+        public TransformationCorrelationInfo(string name, RelationType relationType, string application, string entity, string sourceProperty, string targetProperty, string componentId, bool inverted)
         {
             Name = name;
             Type = relationType;
             Entity = entity;
-            Application = applictaion;
+            Application = application;
             SourceProperty = sourceProperty;
             TargetProperty = targetProperty;
             ComponentId = componentId;
