@@ -15,7 +15,7 @@ namespace LANSANIA.Web.WebServer.Service.Resources {
         /// both resource base names below are built from it.
         /// </summary>
         private static String currentAssemblyName = "";
-        private static String commonRessources = String.Empty;
+        private static String commonResources = String.Empty;
         private static String commonGraphics = String.Empty;
 
         /// <summary>
@@ -35,19 +35,19 @@ namespace LANSANIA.Web.WebServer.Service.Resources {
             // retrieve assembly name
 
             Assembly a = Assembly.GetExecutingAssembly();
-            string fullyQualifiedAssemlyName = a.FullName;
+            string fullyQualifiedAssemblyName = a.FullName;
 
-            string[] assemblyParts = fullyQualifiedAssemlyName.Split(',');
+            string[] assemblyParts = fullyQualifiedAssemblyName.Split(',');
 
             currentAssemblyName = assemblyParts[0];
 
-            commonRessources = currentAssemblyName + ".Resources.Common";
+            commonResources = currentAssemblyName + ".Resources.Common";
             commonGraphics = currentAssemblyName + ".Resources.CommonGraphics";
 
             // Any failure here is swallowed so that loading this class never fails; lookups report
             // the problem later instead.
             try {
-                resCommon = new ResourceManager(commonRessources, a);
+                resCommon = new ResourceManager(commonResources, a);
                 resCommonGraphics = new ResourceManager(commonGraphics, a);
             }
             catch {
