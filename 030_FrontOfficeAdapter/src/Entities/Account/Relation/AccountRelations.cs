@@ -248,7 +248,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
             datarow.IdentityValue = targetIdentity.Value.ToString();
             // An empty or unknown classifier is stored as ID 0. ExistsClassifier accepts an empty
             // classifier, so a classifier-less link is stored with 0.
-            datarow.RelationClassifierID = GetClassiferID(classifier);
+            datarow.RelationClassifierID = GetClassifierID(classifier);
 
 
             accountReferenceTable.AddAccountReferenceRow(datarow);
@@ -496,7 +496,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
         /// validate the classifier first, so in practice 0 stands for the empty classifier. When
         /// names repeat, the first returned row wins.
         /// </summary>
-        private int GetClassiferID(string classifier)
+        private int GetClassifierID(string classifier)
         {
             if (classifier == null || classifier == "")
                 return 0;
@@ -958,7 +958,7 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 
             int classifierID;
 
-            classifierID = GetClassiferID(classifier);
+            classifierID = GetClassifierID(classifier);
 
 
             AccountRelationDataSet accountReferenceDataSet;
