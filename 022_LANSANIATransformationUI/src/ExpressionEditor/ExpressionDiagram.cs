@@ -251,7 +251,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 			else
 				afterFirstRedraw = true;
 
-			ConnetionLines();
+			ConnectionLines();
 
 			// Undo and redo pass false so that walking the buffer does not record a new snapshot
 			// and cut off the redo chain.
@@ -460,7 +460,7 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 		/// <summary>
 		/// Generates lines to connect panels.
 		/// </summary>
-		private void ConnetionLines()
+		private void ConnectionLines()
 		{
 			ExpressionPanel emptyExpressionPanel = null;
 
