@@ -220,7 +220,7 @@ namespace LANSANIA.Transformation.CodeGen
             }
             else if (expressionParameterInfo.ConstantValue != null)
             {
-                cast = FunctoidPropertyTransformationAddConstatnt(expressionParameterInfo.ConstantValue, parameterType);
+                cast = FunctoidPropertyTransformationAddConstant(expressionParameterInfo.ConstantValue, parameterType);
                 codeAssignStatement = new CodeAssignStatement(localVar, cast);
             }
             else
@@ -303,7 +303,7 @@ namespace LANSANIA.Transformation.CodeGen
             return cast;
         }
 
-        private CodeCastExpression FunctoidPropertyTransformationAddConstatnt(object constant, Type parameterType)
+        private CodeCastExpression FunctoidPropertyTransformationAddConstant(object constant, Type parameterType)
         {
             // Starts as a cast of the raw constant. A later matching type check replaces it with a
             // converted literal.
@@ -1048,12 +1048,12 @@ namespace LANSANIA.Transformation.CodeGen
             customNamespace.Types.Add(customClass);
 
 
-            CodeConstructor consructor = new CodeConstructor();
-            consructor.Attributes = MemberAttributes.Public;
-            consructor.Parameters.Add(new CodeParameterDeclarationExpression(typeof(CollaborationBase), "parent"));
-            consructor.BaseConstructorArgs.Add(new CodeVariableReferenceExpression("parent"));
+            CodeConstructor constructor = new CodeConstructor();
+            constructor.Attributes = MemberAttributes.Public;
+            constructor.Parameters.Add(new CodeParameterDeclarationExpression(typeof(CollaborationBase), "parent"));
+            constructor.BaseConstructorArgs.Add(new CodeVariableReferenceExpression("parent"));
 
-            customClass.Members.Add(consructor);
+            customClass.Members.Add(constructor);
 
             CodeMemberProperty serializedModel = new CodeMemberProperty();
             serializedModel.Type = new CodeTypeReference(typeof(Stream));
