@@ -328,7 +328,7 @@ namespace LANSANIA.Web.WebServer.Server.Host
 				this.isRunning = false;
 				ILifeCycle application;
 
-				bool isFaild = false;
+				bool isFailed = false;
 				string failedAppNames = String.Empty;
 				// Stopping continues past failures, so one failing application does not leave the
 				// others running.
@@ -345,7 +345,7 @@ namespace LANSANIA.Web.WebServer.Server.Host
 					}
 					catch
 					{
-						isFaild = true;
+						isFailed = true;
 						// Each failure adds a leading ", ". Example: ", 'a', 'b'" becomes "'a',
 						// 'b'" after Substring(2). This runs only when at least one name was
 						// added.
@@ -356,7 +356,7 @@ namespace LANSANIA.Web.WebServer.Server.Host
 				// リクエストの封止が必要
 				this.virtualDirectoryTable = null;
 
-				if( isFaild )
+				if( isFailed )
 				{
 					string exceptionMessage = Res.GetMessage( L10nKeyErrorStoppingComponents, failedAppNames.Substring(2) );
 					throw new LifeCycleException( exceptionMessage );
