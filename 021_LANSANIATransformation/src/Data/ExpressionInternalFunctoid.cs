@@ -18,17 +18,17 @@ namespace LANSANIA.Transformation.Data
         {
             // The array size must match the number of entries assigned below, and this order is
             // the order callers receive.
-            ExpressionFunctiodInfo[] plInternalFunctidoInfos = new ExpressionFunctiodInfo[6];
-            plInternalFunctidoInfos[0] = GetInteralFunctoid(ExpressionInternalFunctoids.InlineIF);
-            plInternalFunctidoInfos[1] = GetInteralFunctoid(ExpressionInternalFunctoids.TryBooleanStatement);
-            plInternalFunctidoInfos[2] = GetInteralFunctoid(ExpressionInternalFunctoids.TryDateTimeStatement);
-            plInternalFunctidoInfos[3] = GetInteralFunctoid(ExpressionInternalFunctoids.TryDoubleStatement);
-            plInternalFunctidoInfos[4] = GetInteralFunctoid(ExpressionInternalFunctoids.TryIntegerStatement);
-            plInternalFunctidoInfos[5] = GetInteralFunctoid(ExpressionInternalFunctoids.TryStringStatement);
+            ExpressionFunctiodInfo[] plInternalFunctoidInfos = new ExpressionFunctiodInfo[6];
+            plInternalFunctoidInfos[0] = GetInteralFunctoid(ExpressionInternalFunctoids.InlineIF);
+            plInternalFunctoidInfos[1] = GetInteralFunctoid(ExpressionInternalFunctoids.TryBooleanStatement);
+            plInternalFunctoidInfos[2] = GetInteralFunctoid(ExpressionInternalFunctoids.TryDateTimeStatement);
+            plInternalFunctoidInfos[3] = GetInteralFunctoid(ExpressionInternalFunctoids.TryDoubleStatement);
+            plInternalFunctoidInfos[4] = GetInteralFunctoid(ExpressionInternalFunctoids.TryIntegerStatement);
+            plInternalFunctoidInfos[5] = GetInteralFunctoid(ExpressionInternalFunctoids.TryStringStatement);
 
             
 
-            return plInternalFunctidoInfos;
+            return plInternalFunctoidInfos;
         }
 
         //-------------------------------------------------------------
