@@ -644,9 +644,9 @@ namespace LANSANIA.Transformation.Data
 		/// True in case the specified parameter can be added.
 		/// </summary>
 		/// <returns>Returns true when both share the same base type.</returns>
-		private bool CanAddConstant(ExpressionParameterInfo expressionParamterInfo)
+		private bool CanAddConstant(ExpressionParameterInfo expressionParameterInfo)
 		{
-			if (this.BaseTypeFullName == expressionParamterInfo.BaseTypeFullName)
+			if (this.BaseTypeFullName == expressionParameterInfo.BaseTypeFullName)
 			{
 				return(true);
 			}
