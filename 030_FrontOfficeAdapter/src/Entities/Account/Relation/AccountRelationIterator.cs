@@ -19,9 +19,9 @@ namespace FrontOffice.Adapter.Entities.Account.Relation
 		private int currentRelation;
 		private string connectionString;
 
-		public AccountRelationIterator (IIdentityProvider sourceIdentityProvider, IIdentityProvider targetIdentityProivider, string connectionString) {
+		public AccountRelationIterator (IIdentityProvider sourceIdentityProvider, IIdentityProvider targetIdentityProvider, string connectionString) {
 			this.sourceIdentityProvider = sourceIdentityProvider;
-			this.targetIdentityProvider = targetIdentityProivider;
+			this.targetIdentityProvider = targetIdentityProvider;
 			this.connectionString = connectionString;
 			currentRelation = -1;
 		}
