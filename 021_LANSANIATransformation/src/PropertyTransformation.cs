@@ -44,11 +44,11 @@ namespace LANSANIA.Transformation
 
             // A depth above 0 means the target sits inside a collection, so it is resolved against
             // the current targetDocument rather than the context's root target document.
-            int destProppDepth = targetProperty.CollectionDepth;
+            int destPropDepth = targetProperty.CollectionDepth;
 
             AisProperty[] sources = new AisProperty[sourceProperties.Length];
 
-            if (destProppDepth > 0)
+            if (destPropDepth > 0)
             {
                 target = targetProperty.GetValueFromCollection(targetDocument, true) as AisProperty;
             }
@@ -134,7 +134,7 @@ namespace LANSANIA.Transformation
 
                         filter = this.TransformationContext.CreateFilterCriteriaInstance(this.ComponentId, sourceProperties[i].ParentCollection.Path);
 
-                        if (destProppDepth > 0)
+                        if (destPropDepth > 0)
                         {
 
                             if (filter != null)
@@ -233,13 +233,13 @@ namespace LANSANIA.Transformation
         protected virtual void ProcessTransformation(AisProperty target, AisProperty[] sources)
         {
             object destProperty = GetInstanceFromProperty(target);
-            object[] propertes = new object[sources.Length];
-            for (int i = 0; i < propertes.Length; i++)
+            object[] properties = new object[sources.Length];
+            for (int i = 0; i < properties.Length; i++)
             {
-                propertes[i] = GetInstanceFromProperty(sources[i]);
+                properties[i] = GetInstanceFromProperty(sources[i]);
             }
 
-            target.Value = TransformProperty(propertes);
+            target.Value = TransformProperty(properties);
             target.Updated = true;
         }
 
