@@ -69,9 +69,9 @@ namespace LANSANIA.Transformation.Data {
     /// The parameter list is cloned so the copy and the original do not share it.
     /// </summary>
     public new ExpressionFunctiodInfo Clone() {
-      ExpressionFunctiodInfo returnValu = (ExpressionFunctiodInfo)base.Clone();
-      returnValu.expressionParameterInfos = this.expressionParameterInfos.Clone();
-      return returnValu;
+      ExpressionFunctiodInfo returnValue = (ExpressionFunctiodInfo)base.Clone();
+      returnValue.expressionParameterInfos = this.expressionParameterInfos.Clone();
+      return returnValue;
     }
 
   }

@@ -253,9 +253,9 @@ namespace LANSANIA.Transformation.Data {
     /// strings.
     /// </summary>
     public ExpressionInfoBase Clone() {
-      ExpressionInfoBase returnValu = (ExpressionInfoBase)base.Clone();
-      returnValu.SetType(type);
-      return returnValu;
+      ExpressionInfoBase returnValue = (ExpressionInfoBase)base.Clone();
+      returnValue.SetType(type);
+      return returnValue;
     }
   }
 }
