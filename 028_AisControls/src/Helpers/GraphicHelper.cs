@@ -36,15 +36,15 @@ namespace AisControls.Helpers
                     // Entries are separated by semicolons, one brush per entry; "Red;#00FF00"
                     // gives two brushes.
                     string[] cArr = BasicHelper.Split(LineColors, ';');
-                    SolidBrush[] xx = new SolidBrush[cArr.Length ];
-                    for (int i = 0; i < xx.Length; i++)
+                    SolidBrush[] brushes = new SolidBrush[cArr.Length ];
+                    for (int i = 0; i < brushes.Length; i++)
                     {
                         // An unknown name gives Color.Empty, so a brush is still made for that
                         // entry.
                         color = StringToColor(cArr[i]);
-                        xx[i] = new SolidBrush(color);
+                        brushes[i] = new SolidBrush(color);
                     }
-                    return xx;
+                    return brushes;
                 }
             }
             // Null, empty or whitespace-only input gives null, not an empty array.
