@@ -119,7 +119,7 @@ namespace BackOffice.Adapter.Entities.Customer
 		/// <code>
 		///	CustomerSchema.CustomerDataTable customerTable = (CustomerSchema.CustomerDataTable)customerDataSet.Customer;
 		///	CustomerSchema.CustomerRow customerRow = customerTable.NewCustomerRow();
-		///	Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
+		///	Helper.CopyValuesFromAisDocument2DataRow(document, customerRow);
 		///
 		///	customerRow["CreateDate"] = DateTime.Now;
 		///	customerTable.AddCustomerRow(customerRow);
@@ -152,7 +152,7 @@ namespace BackOffice.Adapter.Entities.Customer
 			CustomerSchema.CustomerRow customerRow = customerTable.NewCustomerRow();
 			// The document values are copied into a detached row first, so a failing copy leaves
 			// the table unchanged.
-			Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
+			Helper.CopyValuesFromAisDocument2DataRow(document, customerRow);
 
 			// CreateDate is stamped here with local server time; the inserted-customers journal
 			// filters on this column, so a row without it would not be reported as added.
@@ -193,7 +193,7 @@ namespace BackOffice.Adapter.Entities.Customer
 		/// <code>
 		///	CustomerSchema.CustomerDataTable customerTable = (CustomerSchema.CustomerDataTable)customerDataSet.Customer;
 		///	CustomerSchema.CustomerRow customerRow = customerTable[0];
-		///	Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
+		///	Helper.CopyValuesFromAisDocument2DataRow(document, customerRow);
 		///
 		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
@@ -245,7 +245,7 @@ namespace BackOffice.Adapter.Entities.Customer
 			CustomerSchema.CustomerRow customerRow = customerTable[0];
 			// Overwriting the loaded row marks it Modified, which makes adapter.Update below use
 			// the update command.
-			Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, customerRow);
+			Helper.CopyValuesFromAisDocument2DataRow(document, customerRow);
 
             // A new connection is needed because the read connection was disposed after Fill.
             using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
@@ -424,7 +424,7 @@ namespace BackOffice.Adapter.Entities.Customer
 			// add Entity identity
 			// set identity provider name
 			AisDocumentType documentType = document.GetDocumentType();
-			AisPropertyType property = (AisPropertyType)documentType["CustomerID"];
+			AisPropertyType property = documentType["CustomerID"];
 			property.IdentityProviderName = IdentityProviderName.ToString();
 			
 			return document;

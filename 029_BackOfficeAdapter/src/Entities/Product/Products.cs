@@ -126,7 +126,7 @@ namespace BackOffice.Adapter.Entities.Product
 		/// <code>
 		///	ProductSchema.ProductDataTable productTable = (ProductSchema.ProductDataTable)productDataSet.Product;
 		///	ProductSchema.ProductRow productRow = productTable[0];
-		///	Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, productRow);
+		///	Helper.CopyValuesFromAisDocument2DataRow(document, productRow);
 		///
 		///	using (OdbcConnection oleDbConnection = new OdbcConnection(adapterConfig.ConnectionString))
 		///	{
@@ -182,7 +182,7 @@ namespace BackOffice.Adapter.Entities.Product
 			ProductSchema.ProductRow productRow = productTable[0];
 			// The document values overwrite the loaded row, which marks it Modified so that
 			// adapter.Update below sends it through the update command.
-			Helper.CopyValuesFromAisDocument2DataRow((AisDocument)document, productRow);
+			Helper.CopyValuesFromAisDocument2DataRow(document, productRow);
 
             // A second connection is opened because the one used for reading was already disposed
             // after Fill.
@@ -370,7 +370,7 @@ namespace BackOffice.Adapter.Entities.Product
 			// add Entity identity
 			// set identity provider name
 			AisDocumentType documentType = document.GetDocumentType();
-			AisPropertyType property = (AisPropertyType)documentType["ProductID"];
+			AisPropertyType property = documentType["ProductID"];
 			// The ProductID property is tagged with this provider's name so the server can resolve
 			// product links to this component.
 			property.IdentityProviderName = IdentityProviderName.ToString();

@@ -84,7 +84,7 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 				foreach (AisDocument salesOrderLineItem in salesOrderLineItems)
 				{
 					SalesOrderSchema.SalesOrderLineItemRow salesOrderLineItemRow = salesOrderLineItemTable.NewSalesOrderLineItemRow();
-					Helper.CopyValuesFromAisDocument2DataRow((AisDocument) salesOrderLineItem, salesOrderLineItemRow);
+					Helper.CopyValuesFromAisDocument2DataRow(salesOrderLineItem, salesOrderLineItemRow);
 					salesOrderLineItemTable.AddSalesOrderLineItemRow(salesOrderLineItemRow);
 					amount = amount + salesOrderLineItemRow.Price * salesOrderLineItemRow.NumberOfUnits;
 				}
@@ -189,7 +189,7 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 								if (salesOrderLineItemRow.SalesOrderLineItemID == salesOrderLineItemId)
 								{
 									foundMatch = true;
-									Helper.CopyValuesFromAisDocument2DataRow((AisDocument) salesOrderLineItem, salesOrderLineItemRow);
+									Helper.CopyValuesFromAisDocument2DataRow(salesOrderLineItem, salesOrderLineItemRow);
 									amount = amount + salesOrderLineItemRow.Price * salesOrderLineItemRow.NumberOfUnits;
 								}
 								// The search stops at the first incoming item with a matching ID,
