@@ -113,7 +113,7 @@ namespace AisControls
             try
             {
                 //get data
-                postArray = XmlHelper.ResolveDataMember(aisDocument, this._property, (string) this._key);
+                postArray = XmlHelper.ResolveDataMember(aisDocument, this._property, this._key);
 
                 //convert to double
                 values = DataHelpers.ConvertToDoubleArray(postArray);
@@ -121,16 +121,16 @@ namespace AisControls
             catch { throw new ErrorHandling.ChartConfigurationExeption("An Exception occured while trying to convert the data. Check your DataSource, DataMember and DataKeyMember - Values"); }
             
             // Labels come from SigningX or from SigningKey, never from both.
-            if (this.SigningX != null && (String) _signingKey != null) throw new Exception("An Exception occured while trying to evaluate your data definitions. You defined dublicate data-sources for one property");
+            if (this.SigningX != null && _signingKey != null) throw new Exception("An Exception occured while trying to evaluate your data definitions. You defined dublicate data-sources for one property");
             try
             {
                 //xSigning
                 if (this.SigningX != null)
                     signing = BasicHelper.Split(this.SigningX, ';');
 
-                if ((string) _signingKey != null)
+                if (_signingKey != null)
                 {
-                    postArray = XmlHelper.ResolveDataMember(aisDocument, this._signingProperty, (string) this._signingKey);
+                    postArray = XmlHelper.ResolveDataMember(aisDocument, this._signingProperty, this._signingKey);
                     signing = DataHelpers.ConvertToStringArray(postArray);
                 }
             }

@@ -141,7 +141,7 @@ namespace AisControls
             // Clear any existing controls
             this.Controls.Clear();		
             //get AisDocument from iReportControl
-            aisDocument = ((IReportControl) iReportControl).XmlAisDocument;	
+            aisDocument = iReportControl.XmlAisDocument;	
             //check whetger property exists
             if (XmlHelper.ResolveDataMember(this.aisDocument, this._property, this._key) == null)
                 return;
