@@ -165,7 +165,7 @@ namespace LANSANIA.Web.WebServer.Server.Server {
             if (stopFailed) {
                 // Substring(2) drops the first ", " so the message reads "'a', 'b'"; this is only
                 // reached when at least one name was added.
-                System.String message = Res.GetMessage(L10nKeyErrorStoppingServices, (String)stoppedServices.Substring(2));
+                System.String message = Res.GetMessage(L10nKeyErrorStoppingServices, stoppedServices.Substring(2));
                 throw new LifeCycleException(message);
             }
         }
