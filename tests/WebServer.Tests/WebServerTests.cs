@@ -43,6 +43,32 @@ public class WebServerTests
 		return port;
 	}
 
+	// Serves MakeApp's application as collaboration "C" under /c/ on a free port while the test runs.
+	static void ServeApp(Action<int> test)
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+			test(port);
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
+	// Writes the raw requests on one connection and reads everything up to its close.
+	static string Exchange(int port, string requests)
+	{
+		using (TcpClient client = new TcpClient("127.0.0.1", port)) {
+			NetworkStream stream = client.GetStream();
+			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(requests);
+			stream.Write(bytes, 0, bytes.Length);
+			return new StreamReader(stream).ReadToEnd();
+		}
+	}
+
 	[Fact]
 	public void HostsAspNetApplicationForGetAndPost()
 	{
@@ -66,27 +92,14 @@ public class WebServerTests
 	[Fact]
 	public void FlushThenEndSendsWholeBody()
 	{
-		int port = FreePort();
-		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
-		configurator.Start();
-		try {
-			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
-			Assert.Equal("<a>1</a>", new WebClient().DownloadString("http://127.0.0.1:" + port + "/c/End.ashx"));
-		}
-		finally {
-			configurator.Stop();
-		}
+		ServeApp(port => Assert.Equal("<a>1</a>", new WebClient().DownloadString("http://127.0.0.1:" + port + "/c/End.ashx")));
 	}
 
 	// A chunked request body reaches the page.
 	[Fact]
 	public void ChunkedPostReachesThePage()
 	{
-		int port = FreePort();
-		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
-		configurator.Start();
-		try {
-			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
+		ServeApp(port => {
 			HttpWebRequest request = (HttpWebRequest) WebRequest.Create("http://127.0.0.1:" + port + "/c/Echo.ashx");
 			request.Method = "POST";
 			request.SendChunked = true;
@@ -95,10 +108,7 @@ public class WebServerTests
 				writer.Write("x=b");
 			using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
 				Assert.StartsWith("POST b C", reader.ReadToEnd());
-		}
-		finally {
-			configurator.Stop();
-		}
+		});
 	}
 
 	// Requests sent one after the other on one connection are all answered; an empty body says
@@ -106,52 +116,26 @@ public class WebServerTests
 	[Fact]
 	public void KeepAliveAnswersEachRequestOnOneConnection()
 	{
-		int port = FreePort();
-		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
-		configurator.Start();
-		try {
-			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
-			using (TcpClient client = new TcpClient("127.0.0.1", port)) {
-				NetworkStream stream = client.GetStream();
-				string host = "Host: 127.0.0.1:" + port + "\r\n";
-				byte[] requests = System.Text.Encoding.ASCII.GetBytes(
-					"GET /c/Empty.ashx HTTP/1.1\r\n" + host + "\r\n"
-					+ "GET /c/Echo.ashx?x=2 HTTP/1.1\r\n" + host + "Connection: close\r\n\r\n");
-				stream.Write(requests, 0, requests.Length);
-				string answer = new StreamReader(stream).ReadToEnd();
-				int second = answer.IndexOf("HTTP/1.1", 1);
-				Assert.True(second > 0, answer);
-				Assert.Contains("Content-Length:0", answer.Substring(0, second));
-				Assert.Contains("GET 2 C", answer.Substring(second));
-			}
-		}
-		finally {
-			configurator.Stop();
-		}
+		ServeApp(port => {
+			string host = "Host: 127.0.0.1:" + port + "\r\n";
+			string answer = Exchange(port, "GET /c/Empty.ashx HTTP/1.1\r\n" + host + "\r\n"
+				+ "GET /c/Echo.ashx?x=2 HTTP/1.1\r\n" + host + "Connection: close\r\n\r\n");
+			int second = answer.IndexOf("HTTP/1.1", 1);
+			Assert.True(second > 0, answer);
+			Assert.Contains("Content-Length:0", answer.Substring(0, second));
+			Assert.Contains("GET 2 C", answer.Substring(second));
+		});
 	}
 
 	// An HTTP/1.0 request, whose client may read the body up to the end of the connection, closes it.
 	[Fact]
 	public void Http10RequestClosesConnection()
 	{
-		int port = FreePort();
-		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
-		configurator.Start();
-		try {
-			configurator.AddCollaboration("C", new Uri("http://127.0.0.1:" + port + "/c/svc"), MakeApp());
-			using (TcpClient client = new TcpClient("127.0.0.1", port)) {
-				NetworkStream stream = client.GetStream();
-				byte[] request = System.Text.Encoding.ASCII.GetBytes(
-					"GET /c/End.ashx HTTP/1.0\r\nHost: 127.0.0.1:" + port + "\r\n\r\n");
-				stream.Write(request, 0, request.Length);
-				string answer = new StreamReader(stream).ReadToEnd();
-				Assert.Contains("Connection:close", answer);
-				Assert.EndsWith("<a>1</a>", answer);
-			}
-		}
-		finally {
-			configurator.Stop();
-		}
+		ServeApp(port => {
+			string answer = Exchange(port, "GET /c/End.ashx HTTP/1.0\r\nHost: 127.0.0.1:" + port + "\r\n\r\n");
+			Assert.Contains("Connection:close", answer);
+			Assert.EndsWith("<a>1</a>", answer);
+		});
 	}
 
 	// Two collaborations on one port share its service; removing one leaves the other served.
