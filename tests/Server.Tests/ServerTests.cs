@@ -24,15 +24,10 @@ public class ServerTests : ConsoleServer
 	// A collaboration package as the settings model writes it: <Name>.xml zipped.
 	string Package(string name, params string[] applications)
 	{
-		string dir = Path.Combine(Path.GetDirectoryName(Dir), "export");
-		Directory.CreateDirectory(dir);
 		CollaborationInfo collaboration = new CollaborationInfo { Name = name, DisplayName = name };
 		foreach (string application in applications)
 			collaboration.ApplicationInfos.Add(new ApplicationInfo { Name = application, DisplayName = application });
-		collaboration.WriteXml(Path.Combine(dir, name + ".xml"));
-		string zip = dir + ".zip";
-		new FastZip().CreateZip(zip, dir, true, "");
-		return zip;
+		return Package(name, collaboration);
 	}
 
 	string[] Collaborations()
