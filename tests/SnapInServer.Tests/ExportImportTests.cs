@@ -57,7 +57,8 @@ namespace SnapInServer.Tests
 
 		/// <summary>
 		/// Demo's schedules through the task menus: the collection's export wizard zips them and the import
-		/// wizard adds the zip back, the clashing name renamed; one schedule's export zips it alone.
+		/// wizard adds the zip back, the clashing name renamed; one schedule's export zips it alone. The zip
+		/// names hold brackets, as a save dialog offers them for a second copy.
 		/// </summary>
 		[Fact]
 		public void SchedulesExportAndImportBack()
@@ -73,7 +74,7 @@ namespace SnapInServer.Tests
 				activities.OnExpand();
 				SchedulesNode schedules = activities.Children.Cast<BaseNode>().OfType<SchedulesNode>().Single();
 				schedules.OnExpand();
-				string zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".zip"), one = zip + ".one.zip";
+				string zip = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " (2).zip"), one = zip + " (3).zip";
 				Export(root, schedules, zip);
 				Assert.Empty(Import(root, schedules, zip, "Nightly copy"));
 				Assert.Equal(new[] { "Nightly", "Nightly copy" }, Names(model));
@@ -84,41 +85,6 @@ namespace SnapInServer.Tests
 				Assert.Equal("Import error: An item named 'Nightly' already exists.", Import(root, schedules, one, null)[0]);
 				Assert.Empty(Import(root, schedules, one, "Nightly single"));
 				Assert.Equal(new[] { "Nightly", "Nightly copy", "Nightly single" }, Names(model));
-			}
-		}
-
-		/// <summary>
-		/// Export to zip names with brackets, as a save dialog offers for a second copy: the collection's
-		/// zip and one schedule's zip each hold the exported file.
-		/// </summary>
-		[Fact]
-		public void ExportToNameWithBracketsHoldsTheExportedFile()
-		{
-			ServerNode root;
-			using (ConsoleForm form = ServerFixture.Connected(out root))
-			{
-				CollaborationNode demo = ServerFixture.Collaboration(root, "Demo");
-				demo.OnExpand();
-				ActivitiesNode activities = demo.Children.Cast<BaseNode>().OfType<ActivitiesNode>().Single();
-				SchedulesModel model = activities.ActivitiesModel.CollaborationModel.SchedulesModel;
-				ScheduleModel weekly = model.AddNewSchedule("Weekly", "", new ArrayList());
-				try
-				{
-					activities.OnExpand();
-					SchedulesNode schedules = activities.Children.Cast<BaseNode>().OfType<SchedulesNode>().Single();
-					schedules.OnExpand();
-					string all = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " (2).zip"), one = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " (3).zip");
-					Export(root, schedules, all);
-					Export(root, schedules.Children.Cast<BaseNode>().OfType<ScheduleNode>().Single(node => node.Model.Name == weekly.Name), one);
-					using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(all))
-						Assert.Equal(1, zip.Count);
-					using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(one))
-						Assert.Equal(1, zip.Count);
-				}
-				finally
-				{
-					model.CollaborationModel.CollaborationService.ScheduleInfoServices.DeleteScheduleInfo(weekly.Name);
-				}
 			}
 		}
 
