@@ -129,34 +129,62 @@ namespace SnapInAdapters.Tests
 					() => server.Info("FrontOffice").EntityInfos["Accounts"].AssociationInfos["AccountAssociations"].QueryInfos["AccountAssociationQueries"]));
 		}
 
-		/// <summary>A predefined journal method on the journal's method, with the token passed through.</summary>
-		[Fact]
-		public void PredefinedJournalMethod()
+		/// <summary>
+		/// The predefined journal method of that name on the customers' journal method, with the token passed
+		/// through; the further steps work the windows that follow (its property sheet).
+		/// </summary>
+		EntityJournalNode NewPredefinedJournalMethod(string baseMethod, string name, params Action<Form>[] then)
 		{
 			EntityNode products = Entity("BackOffice", "Customers");
 			EntityJournalsNode journals = Child<EntityJournalsNode>(products);
 			journals.OnExpand();
 			if (journals.Children.Count == 0)
 				server.New(journals, "New Journal...", "CustomerJournals", "CustomerJournals");
-			Assert.Empty(Modal(() => server.Menu(Child<EntityJournalsNode>(products), "New Predefined Journal Method..."), form =>
+			Assert.Empty(Modal(() => server.Menu(Child<EntityJournalsNode>(products), "New Predefined Journal Method..."), new Action<Form>[] { form =>
 			{
 				WizardFormBase wizard = (WizardFormBase) form;
 				wizard.PressNext();
-				Pick(wizard, "ListInsertedCustomers");
+				Pick(wizard, baseMethod);
 				wizard.PressNext();
 				Pick(wizard, "sinceDateTime");
 				wizard.PressNext();
 				wizard.PressNext();
-				Type(wizard, "NewCustomers", "Customers inserted since the token");
+				Type(wizard, name, "Customers inserted since the token");
 				wizard.PressNext();
 				wizard.PressFinish();
-			}));
-			IntegrationMethodInfo method = (IntegrationMethodInfo) server.Info("BackOffice").EntityInfos["Customers"].JournalInfos["CustomerJournals"].IntegrationMethodInfos["NewCustomers"];
+			} }.Concat(then).ToArray()));
+			return Child<EntityJournalNode>(Child<EntityJournalsNode>(products), name);
+		}
+
+		IntegrationMethodInfo Method(string name)
+		{
+			return (IntegrationMethodInfo) server.Info("BackOffice").EntityInfos["Customers"].JournalInfos["CustomerJournals"].IntegrationMethodInfos[name];
+		}
+
+		[Fact]
+		public void PredefinedJournalMethod()
+		{
+			EntityJournalNode node = NewPredefinedJournalMethod("ListInsertedCustomers", "NewCustomers");
+			IntegrationMethodInfo method = Method("NewCustomers");
 			Assert.Equal(new object[] { true, "ListInsertedCustomers", true }, new object[] { method.IsPredefined, method.BaseDocumentName, method.IsConfigured });
-			EntityJournalNode node = Child<EntityJournalNode>(Child<EntityJournalsNode>(products), "NewCustomers");
 			string[] tabs = null;
 			Modal(() => node.Snapin.ShowProperties(node.Cookie), sheet => { tabs = Tabs(sheet); Press(sheet, "btnOk"); });
 			Assert.Equal(new[] { "General", "Parameters", "Characteristics", "Details" }, tabs);
+		}
+
+		/// <summary>The property sheet that opens for the method's filled-in parameter keeps the constant entered, and the method counts as configured.</summary>
+		[Fact]
+		public void PredefinedMethodParameterTakesTheEnteredConstant()
+		{
+			NewPredefinedJournalMethod("ListInsertedCustomersByCountry", "CustomersByCountry", sheet =>
+			{
+				sheet.Controls.Find("rbtSimpleSetValues", true).OfType<RadioButton>().First().Checked = true;
+				Set(sheet, "txtSimpleValue", "DE");
+				Press(sheet, "btnOk");
+			});
+			IntegrationMethodInfo method = Method("CustomersByCountry");
+			InvocationInfo country = (InvocationInfo) method.InvocationInfos["Country"];
+			Assert.Equal(new object[] { "DE", true, true }, new object[] { country.ConstValue, country.ConstValueActive, method.IsConfigured });
 		}
 	}
 }

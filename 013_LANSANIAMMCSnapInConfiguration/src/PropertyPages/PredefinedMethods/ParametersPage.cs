@@ -1780,13 +1780,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.PropertyPages.PredefinedMethods
 				return false;
 			}
 
-			// Only parameters of this invocation type take the entered value here. For the others,
-			// ConstValueActive and ConstValue are left unchanged on success.
-			if (invocationInfo.InvocationType == InvocationType.DependsOnPreviousEntries)
-			{
-				invocationInfo.ConstValueActive = true;
-				invocationInfo.ConstValue = constantValue;
-			}
+			// Every parameter takes the validated value and counts as configured.
+			invocationInfo.ConstValueActive = true;
+			invocationInfo.ConstValue = constantValue;
 
 			return true;
 		}
