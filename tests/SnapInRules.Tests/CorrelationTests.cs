@@ -24,12 +24,7 @@ namespace SnapInRules.Tests
 			CorrelationsNode correlations = server.Node<CorrelationsNode>("Rules", "Correlations");
 			Server.WhenOpen<NewCorrelation.WizardForm>(wizard =>
 			{
-				wizard.PressNext();
-				wizard.PressNext();
-				ComboBox applications = Server.On<ComboBox>(wizard);
-				applications.SelectedIndex = applications.FindStringExact("FrontOfficeAdapter");
-				Server.On<ListView>(wizard).Items[0].Selected = true;
-				wizard.PressNext();
+				ToCharacteristics(wizard);
 				Server.Find<RadioButton>(wizard, kind).Checked = true;
 				wizard.PressNext();
 				Server.On<TextBox>(wizard).Text = name;
@@ -41,6 +36,35 @@ namespace SnapInRules.Tests
 			});
 			server.Command(correlations, "New Correlation...");
 			Assert.Contains("<Name>" + name + "</Name>", File.ReadAllText(Path.Combine(server.Dir, "Configuration/Collaborations/Demo/Demo.xml")));
+		}
+
+		/// <summary>The wizard's start and source pages, from the front office's products, up to the characteristics page.</summary>
+		static void ToCharacteristics(NewCorrelation.WizardForm wizard)
+		{
+			wizard.PressNext();
+			wizard.PressNext();
+			ComboBox applications = Server.On<ComboBox>(wizard);
+			applications.SelectedIndex = applications.FindStringExact("FrontOfficeAdapter");
+			Server.On<ListView>(wizard).Items[0].Selected = true;
+			wizard.PressNext();
+		}
+
+		/// <summary>Back from the name page, the characteristics page still shows expression-driven matching.</summary>
+		[Fact]
+		public void CharacteristicsPageKeepsExpressionMatchingOnReturn()
+		{
+			bool[] expression = null;
+			Server.WhenOpen<NewCorrelation.WizardForm>(wizard =>
+			{
+				ToCharacteristics(wizard);
+				Server.Find<RadioButton>(wizard, "rbExpressionBasedCorrelation").Checked = true;
+				wizard.PressNext();
+				wizard.PressBack();
+				expression = new[] { "rbExpressionBasedCorrelation", "rbTableBasedCorrelation" }.Select(name => Server.Find<RadioButton>(wizard, name).Checked).ToArray();
+				wizard.Close();
+			});
+			server.Command(server.Node<CorrelationsNode>("Rules", "Correlations"), "New Correlation...");
+			Assert.Equal(new[] { true, false }, expression);
 		}
 
 		[Fact]

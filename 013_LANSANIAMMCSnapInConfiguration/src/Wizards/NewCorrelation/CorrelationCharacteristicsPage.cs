@@ -98,18 +98,19 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation
                 return false;
             }
             // Restored values are removed so OnWizardNext can add them again. The direction is
-            // restored only when a type was stored.
+            // restored only when a type was stored, and before the type, because the direction
+            // handlers check table-based matching.
             if (base.Settings.ContainsKey("CorrelationType"))
             {
-                this.rbExpressionBasedCorrelation.Checked = ((CorrelationType) base.Settings["CorrelationType"]).Equals(CorrelationType.ExpressionDriven);
-                this.rbTableBasedCorrelation.Checked = ((CorrelationType) base.Settings["CorrelationType"]).Equals(CorrelationType.TableDriven);
-                base.Settings.Remove("CorrelationType");
                 if (base.Settings.ContainsKey("CorrelationDirection"))
                 {
                     this.rbBidirectional.Checked = ((CorrelationDirection) base.Settings["CorrelationDirection"]).Equals(CorrelationDirection.Bidrectional);
                     this.rbUnidirectional.Checked = ((CorrelationDirection) base.Settings["CorrelationDirection"]).Equals(CorrelationDirection.UniDirectional);
                     base.Settings.Remove("CorrelationDirection");
                 }
+                this.rbExpressionBasedCorrelation.Checked = ((CorrelationType) base.Settings["CorrelationType"]).Equals(CorrelationType.ExpressionDriven);
+                this.rbTableBasedCorrelation.Checked = ((CorrelationType) base.Settings["CorrelationType"]).Equals(CorrelationType.TableDriven);
+                base.Settings.Remove("CorrelationType");
             }
             else
             {
