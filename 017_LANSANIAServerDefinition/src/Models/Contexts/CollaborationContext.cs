@@ -394,8 +394,8 @@ namespace LANSANIA.Server.Definition.Models.Contexts
 
 			foreach (EntityInfo entityInfo in applicationInfo.EntityInfos)
 			{
-				// Entities without a provider name are skipped, together with all their
-				// associations.
+				// Entities without a provider name are skipped; their associations are still
+				// searched.
 				if (!string.IsNullOrEmpty(entityInfo.IdentityProviderName))
 				{
 					// An entity qualifies only if flagged as provider, its parsed name equals the
@@ -404,15 +404,15 @@ namespace LANSANIA.Server.Definition.Models.Contexts
 					{
 						return entityInfo.Reference as IIdentityProvider;
 					}
+				}
 
-					// Associations are searched only after their owning entity did not match, so
-					// an entity match wins.
-					foreach (AssociationInfo association in entityInfo.AssociationInfos)
-					{
-						if (!string.IsNullOrEmpty(association.IdentityProviderName) && association.IsIdentityProvider && identityProviderName.Equals(IdentityProviderName.Parse(association.IdentityProviderName)) && null != association.Reference)
-						{ 
-							return association.Reference as IIdentityProvider;
-						}
+				// Associations are searched only after their owning entity did not match, so
+				// an entity match wins.
+				foreach (AssociationInfo association in entityInfo.AssociationInfos)
+				{
+					if (!string.IsNullOrEmpty(association.IdentityProviderName) && association.IsIdentityProvider && identityProviderName.Equals(IdentityProviderName.Parse(association.IdentityProviderName)) && null != association.Reference)
+					{ 
+						return association.Reference as IIdentityProvider;
 					}
 				}
 
