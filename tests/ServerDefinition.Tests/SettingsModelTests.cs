@@ -81,6 +81,13 @@ namespace ServerDefinition.Tests
 		}
 
 		[Fact]
+		public void PathTakesTheTypeCaptionWhereAModelLacksTheProperty()
+		{
+			EntityInfo entity = Collaboration().ApplicationInfos["Shop"].EntityInfos[0];
+			Assert.Equal("/Collaboration/ApplicationInfos/Shop/EntityInfos/Entity", entity.GetPath("/", "AssemblyPath"));
+		}
+
+		[Fact]
 		public void ImportSkipsAnUnknownElementAndKeepsTheOneRightAfterIt()
 		{
 			ScheduleInfo schedule = new ScheduleInfo();

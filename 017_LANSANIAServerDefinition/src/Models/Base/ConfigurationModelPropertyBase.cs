@@ -224,10 +224,9 @@ namespace LANSANIA.Server.Definition.Models.Base
 				if (cfgModelObject is ConfigurationModelPropertyBase)
 				{
 					pmodel = cfgModelObject as ConfigurationModelPropertyBase;
-					// A property that exists but holds null falls back to the type caption. A name
-					// the model does not have throws ConfigurationModelException from the indexer,
-					// so the property must exist on every property-based model up the chain.
-					if (property != null && property.Length > 0 && pmodel[property] != null)
+					// A property that the model does not have, or that holds null, falls back to
+					// the type caption.
+					if (property != null && property.Length > 0 && pmodel.HasProperty(property) && pmodel[property] != null)
 					{
 						ret = Convert.ToString(pmodel[property]) + ret;
 					}
