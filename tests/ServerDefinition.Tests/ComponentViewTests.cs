@@ -1,6 +1,9 @@
 using System;
 using LANSANIA.Adapter.Integration;
+using LANSANIA.Adapter.Integration.Runtime;
+using LANSANIA.Adapter.Integration.Runtime.Collections;
 using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Definition.Models.Collections;
 using LANSANIA.Server.Definition.Models.Contexts;
 using Xunit;
 
@@ -8,6 +11,10 @@ namespace ServerDefinition.Tests
 {
 	public class ComponentViewTests
 	{
+		class Schedule : ScheduleBase
+		{
+		}
+
 		class Provider : IIdentityProvider
 		{
 			public IdentityProviderName IdentityProviderName { get { throw new NotImplementedException(); } }
@@ -17,6 +24,24 @@ namespace ServerDefinition.Tests
 			public IteratorBaseIdentity GetIdentityIterator() { throw new NotImplementedException(); }
 			public int NumberOfIdentities { get { throw new NotImplementedException(); } }
 			public IteratorBaseIdentity GetIdentityIterator(Identity startIdentity, int maxNumberOfIdentities) { throw new NotImplementedException(); }
+		}
+
+		[Fact]
+		public void IndexReachesEveryLoadedComponentWithinCount()
+		{
+			ScheduleInfos infos = new ScheduleInfos();
+			Schedule first = new Schedule(), last = new Schedule();
+			foreach (object reference in new object[] { first, null, last })
+			{
+				ScheduleInfo info = new ScheduleInfo();
+				info.Name = "Schedule" + infos.Count;
+				info.Reference = reference;
+				infos.Add(info);
+			}
+			ISchedules schedules = new Schedules(infos);
+			Assert.Equal(2, schedules.Count);
+			Assert.Same(first, schedules[0]);
+			Assert.Same(last, schedules[1]);
 		}
 
 		[Fact]

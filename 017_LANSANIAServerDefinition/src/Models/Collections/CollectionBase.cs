@@ -37,21 +37,19 @@ namespace LANSANIA.Server.Definition.Models.Collections
 		}
 
 		/// <summary>
-		/// The index runs over all documents, including those without a Reference, so it does not
-		/// match the filtered Count: with three documents where the middle one lacks a Reference,
-		/// Count is 2 and this[1] is null.
+		/// The index runs over the documents with a Reference only, so it matches the filtered
+		/// Count: with three documents where the middle one lacks a Reference, Count is 2 and
+		/// this[1] is the third one's Reference; past the end it is null.
 		/// </summary>
 		protected object this[int index]
 		{
 			get
 			{
-				DocumentBase documentBase = documentCollectionBase[index];
-				if (documentBase != null)
+				for (int i = 0; i < documentCollectionBase.Count; i ++)
 				{
-					if (documentBase.Reference != null)
+					DocumentBase documentBase = documentCollectionBase[i];
+					if (documentBase != null && documentBase.Reference != null && index-- == 0)
 						return documentBase.Reference;
-					else 
-						return null;
 				}
 				return null;
 			}

@@ -31,7 +31,7 @@ namespace LANSANIA.Server.Definition.Models.Collections
 		}
 
 		/// <summary>
-		/// Index over all entity documents, so it can return null inside the filtered Count range.
+		/// Index over the entity documents with a Reference, so it matches the filtered Count.
 		/// </summary>
 		EntityBase IEntities.this[int index]
 		{

@@ -30,8 +30,8 @@ namespace LANSANIA.Server.Definition.Models.Collections
 		}
 
 		/// <summary>
-		/// Index over all identity documents; a document without a Reference, or whose Reference is
-		/// not an IdentityBase, gives null.
+		/// Index over the identity documents with a Reference; a Reference that is not an
+		/// IdentityBase gives null.
 		/// </summary>
 		IdentityBase IIdentities.this[int index]
 		{
