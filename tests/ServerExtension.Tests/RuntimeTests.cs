@@ -68,6 +68,20 @@ namespace ServerExtension.Tests
 		}
 
 		[Fact]
+		public void CorrelationIteratorPagesFromAnIdentityStartValue()
+		{
+			IIdentityProvider provider = null;
+			provider = Stub.Of<IIdentityProvider>("get_IdentityProviderName", IdentityProviderName.Parse("Shop.Customer"), "get_IdentityValueType", typeof(int),
+				"Equals", (Func<object[], object>)(a => a[0] == provider));
+			Correlation correlation = Stub.Set(new Correlation(new Host().Collaboration), Stub.Of<ICorrelationContext>("get_Name", "Customers",
+				"get_CorrelationType", CorrelationType.TableBased, "get_SourceType", typeof(Identity), "get_SourceIdentityProvider", provider,
+				"get_TargetType", typeof(string), "get_Bidirectional", true));
+			correlation.OnCreateComponent();
+			foreach (int i in new[] { 1, 2, 3 }) correlation.Add(new Identity(provider, i), "T" + i);
+			Assert.Equal(new[] { "Shop.Customer:2=T2", "Shop.Customer:3=T3" }, Pairs(correlation.GetCorrelationIterator(new Identity(provider, 1), 5)));
+		}
+
+		[Fact]
 		public void ExpressionBasedCorrelationCompilesAndEvaluatesItsCode()
 		{
 			CorrelationConfig config = new CorrelationConfig { CorrelationStoreName = "Default", IsCustomizedCode = true };

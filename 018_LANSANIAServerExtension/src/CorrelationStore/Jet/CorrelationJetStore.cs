@@ -753,7 +753,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       {
         // Insert parameter
         oleDbCommand.Parameters.Add(new OdbcParameter("StartValue", OdbcType.VarChar, 255));
-        oleDbCommand.Parameters["StartValue"].Value = startValue;
+        oleDbCommand.Parameters["StartValue"].Value = ConvertToDatabaseValue(startValue);
       }
 
       CorrelationJetIterator correlationJetIterator = new CorrelationJetIterator(connectionString, correlationConnection, oleDbCommand, inverted);
@@ -1037,7 +1037,7 @@ namespace LANSANIA.Server.Extension.CorrelationStore.Jet
       if (startValue != null)
       {
         oleDbCommand.Parameters.Add(new OdbcParameter("StartValue", OdbcType.VarChar, 255));
-        oleDbCommand.Parameters["StartValue"].Value = startValue;
+        oleDbCommand.Parameters["StartValue"].Value = ConvertToDatabaseValue(startValue);
       }
 
       CorrelationJetIterator correlationJetIterator = new CorrelationJetIterator(connectionString, correlationConnection, oleDbCommand, inverted);
