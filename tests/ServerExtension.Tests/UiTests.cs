@@ -6,6 +6,8 @@ using LANSANIA.Adapter.Integration.UI;
 using LANSANIA.MMC.Library.Forms;
 using LANSANIA.MMC.Library.Forms.Wizard;
 using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Definition.Services;
+using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Extension.Report.UI.AddReportletWizard;
 using LANSANIA.Server.Extension.Correlation;
 using LANSANIA.Server.Extension.Correlation.UI.TableBased;
@@ -37,10 +39,11 @@ namespace ServerExtension.Tests
 		}
 
 		/// <summary>Shows the page for the component in a sheet, runs steps on it, then presses OK.</summary>
-		static void InSheet(PropertyPage page, Action<Control, Button> steps)
+		static void InSheet(PropertyPage page, Action<Control, Button> steps, object collaborationReference = null)
 		{
 			LANSANIA.MMC.Library.Resources.Res.LogManager = new LANSANIA.Diagnostics.Logging.LogManager();
 			PropertySheet sheet = new PropertySheet();
+			sheet.Settings["CollaborationReferenceInfo"] = collaborationReference;
 			sheet.Pages.Add(page);
 			Exception failure = null;
 			sheet.Shown += (s, e) =>
@@ -75,6 +78,22 @@ namespace ServerExtension.Tests
 			Assert.True(appliedEnabled);
 			report.ApplyConfiguration(config);
 			Assert.Equal("Int", ((ReportConfig)report.GetConfiguration()).GetParameter("Process").Type);
+		}
+
+		[Fact]
+		public void ApplyingTheLayoutKeepsTheLayoutOfAReportletTheServerCannotFind()
+		{
+			Report report = Stub.Set(new Report(new Host().Collaboration), Stub.Of<IReportContext>("get_Name", "Daily"));
+			ReportConfig config = new ReportConfig();
+			ReportConfig.ReportletItem item = new ReportConfig.ReportletItem("Orders", "Orders1", "", "Customer", "Shop", "", "GetOrders", "Orders");
+			item.AddLayout("/Orders1", "/OrderDocument", "/OrderDocument", "Orders", "Orders1", 0, true, "OrderDocument");
+			config.ReportLetList.Add(item);
+			CollaborationReferenceInfo server = new CollaborationReferenceInfo { Service = Stub.Of<ICollaborationService>("get_ReportletInfoServices",
+				Stub.Of<IReportletInfoServices>("GetReportletInfo", (Func<object[], object>)(a => throw new ArgumentException("Component could not be found")))) };
+			PropertyPage page = new PropertyPage("Layout", config) { ControlType = typeof(ReportLayoutPropertyPage), Component = report };
+			// A change in the tree activates Apply, as selecting a node does.
+			InSheet(page, (control, apply) => { page.ActivateApply(); apply.PerformClick(); }, server);
+			Assert.Equal(1, item.LayoutAL.Count);
 		}
 
 		[Fact]

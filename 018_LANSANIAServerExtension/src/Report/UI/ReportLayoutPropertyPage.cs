@@ -376,15 +376,15 @@ namespace LANSANIA.Server.Extension.Report.UI
 				// Layouts are rebuilt from the tree rather than merged, so removed or reordered
 				// nodes leave no stale entries.
 				reportletItem = config.GetReportLetItem(item.ReportletCaptionLayout);
-				// always change all layouts.
-				reportletItem.ClearLayout();
 				//acquire layout
 				foreach (TreeNode node in this.tvwProperties.Nodes)
 				{
 					if ((string)node.Tag == item.ReportletCaptionLayout)
 					{
+						// always change all layouts.
+						reportletItem.ClearLayout();
 						// These maps were filled by CreateTreeViewItem. A reportlet the tree could
-						// not load has no node here and ends up with an empty layout.
+						// not load has no node here and keeps its saved layout.
 						typeValue = documentNames[reportletItem.ReportletCaptionLayout] as string;
 						nameUnique = uniqueNames[reportletItem.ReportletCaptionLayout] as string;
 						nameExternal = createUniqueType(typeValue);
