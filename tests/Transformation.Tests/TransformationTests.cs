@@ -143,6 +143,16 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void DateToStringConversionGivesTheDatesText()
+		{
+			DateTime date = new DateTime(2024, 5, 17, 8, 30, 0);
+#pragma warning disable 618
+			object text = LANSANIA.Transformation.Functoids.AisConvert.AisDateTimeToAisString(new AisDateTime(date));
+#pragma warning restore 618
+			Assert.Equal(new AisString(date.ToString()), text);
+		}
+
+		[Fact]
 		public void FilterPicksTheSourceCollectionMember()
 		{
 			string filter = "<CodeBlocks><CodeBlock ref=\"c1\" property=\"/Person/Phones\" codeBlockType=\"FilterCriteria\"><![CDATA["
