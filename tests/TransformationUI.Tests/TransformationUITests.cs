@@ -232,6 +232,16 @@ namespace TransformationUI.Tests
 		}
 
 		[Fact]
+		public void InputBoxWithoutATypeNameTakesTheTypedText()
+		{
+			InputBox box = new InputBox("Enter the value:");
+			box.Value = "old";
+			Drive(delegate { box.ShowDialog(); }, delegate(Form form) { Find<TextBox>(form).Text = "new"; form.AcceptButton.PerformClick(); });
+			Assert.Equal(DialogResult.OK, box.DialogResult);
+			Assert.Equal("new", box.Value);
+		}
+
+		[Fact]
 		public void BuildErrorsAreListedInTheOutputAndTheMappingCanBeKept()
 		{
 			int errors = 0;

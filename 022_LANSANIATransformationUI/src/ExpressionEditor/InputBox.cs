@@ -176,9 +176,8 @@ namespace LANSANIA.Transformation.UI.ExpressionEditor
 		/// <returns>If true, value is successfully set, otherwise false.</returns>
 		private bool CheckValue(string value, string baseTypeFullName)
 		{
-			// Without a type name any text is accepted, and Value keeps what it held before rather
-			// than taking the text.
-			if (string.IsNullOrEmpty(baseTypeFullName)) return true;
+			// Without a type name any text is accepted and Value takes the text as it is.
+			if (string.IsNullOrEmpty(baseTypeFullName)) { val = value; return true; }
 
 			// Value is replaced only when a parse succeeds. Any type name not listed here is
 			// always rejected.
