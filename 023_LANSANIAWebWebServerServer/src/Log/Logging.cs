@@ -233,16 +233,16 @@ namespace LANSANIA.Web.WebServer.Server.Log
 		[Conditional("LOG_ALL")]
 		public void Enter(String method)
 		{
-			// Enter and Leave log at the Trace category, using localized format strings with the
-			// method name as {0}.
-			this.Log(LogCategory.Trace, String.Format(L10nKeyEnter.ToString(), method));
+			// Enter and Leave log at the Trace category, using localized format strings: Enter with
+			// the class name as {0} and the method name as {1}, Leave the other way round.
+			this.Log(LogCategory.Trace, Res.GetMessage(L10nKeyEnter, this.source, method));
 		}
 
 		[Conditional("LOG_TRACE")]
 		[Conditional("LOG_ALL")]
 		public void Leave(String method)
 		{
-			this.Log(LogCategory.Trace, String.Format(L10nKeyLeave.ToString(), method, this.source));
+			this.Log(LogCategory.Trace, Res.GetMessage(L10nKeyLeave, method, this.source));
 		}
 
 		//----------------------------------------------------------
