@@ -1,3 +1,4 @@
+using System;
 using FrontOffice.Processes;
 using FrontOffice.Processes.Configuration;
 using LANSANIA.Adapter.Integration;
@@ -31,6 +32,13 @@ namespace SampleAdapters.Tests
 			config.BackOfficeAdapterName = "ERP";
 			Assert.False(process.ValidateContextObjects(config, out message));
 			Assert.Equal("The back office adapter was not found.", message);
+		}
+
+		[Fact]
+		public void SyncSettingsReadBackTheirJournalToken()
+		{
+			Accounts2CustomersSyncConfig config = new Accounts2CustomersSyncConfig { LastInsertedAccountsToken = new FrontOffice.Adapter.Tools.JournalToken(new DateTime(2024, 6, 1, 14, 0, 0)) };
+			Assert.Equal(new DateTime(2024, 6, 1, 14, 0, 0), config.LastInsertedAccountsToken.Value);
 		}
 	}
 }

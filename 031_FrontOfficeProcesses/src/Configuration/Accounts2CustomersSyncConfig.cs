@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using LANSANIA.Adapter.Data.Types;
@@ -62,6 +63,7 @@ namespace FrontOffice.Processes.Configuration
 				{
 					//Create the buffer, deserialize the value							
 					BinaryFormatter bnfmt = new BinaryFormatter();
+					bnfmt.Binder = new JournalTokenBinder();
 					MemoryStream mStream = new MemoryStream(this.byteArrLastUpdatedAccountsToken);
 					object deSerValue;
 					try
@@ -133,6 +135,7 @@ namespace FrontOffice.Processes.Configuration
 				{
 					//Create the buffer, deserialize the value							
 					BinaryFormatter bnfmt = new BinaryFormatter();
+					bnfmt.Binder = new JournalTokenBinder();
 					MemoryStream mStream = new MemoryStream(this.byteArrLastInsertedAccountsToken);
 					object deSerValue;
 					try
@@ -208,6 +211,20 @@ namespace FrontOffice.Processes.Configuration
 		{
 			get { return this.transformation;}
 			set { this.transformation = value;}
+		}
+	}
+
+	/// <summary>
+	/// Reads the stored journal tokens back only as the front office's JournalToken, the type the
+	/// processes write there; bytes that name any other type are refused.
+	/// </summary>
+	internal sealed class JournalTokenBinder : SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			if (typeName == typeof(FrontOffice.Adapter.Tools.JournalToken).FullName)
+				return typeof(FrontOffice.Adapter.Tools.JournalToken);
+			throw new SerializationException("The stored journal token holds the type " + typeName + ".");
 		}
 	}
 }

@@ -53,8 +53,9 @@ namespace FrontOffice.Processes.Configuration
 				try
 				{	
 					deSer = new BinaryFormatter();
-					// The stored bytes must hold an object implementing IJournalToken, or the cast
-					// below throws InvalidCastException.
+					// The binder reads the stored bytes only as the front office's JournalToken;
+					// bytes naming any other type throw SerializationException.
+					deSer.Binder = new JournalTokenBinder();
 					object savedToken = deSer.Deserialize(serStr);
 					IJournalToken journalToken = (IJournalToken)savedToken;
 					return journalToken;
