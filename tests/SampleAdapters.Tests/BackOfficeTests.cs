@@ -93,6 +93,8 @@ namespace SampleAdapters.Tests
 			Assert.Equal(33m, order["Amount"].Value);
 			Assert.Equal(2, order["CustomerID"].Value);
 			Assert.Equal("Wien", order["S_City"].Value);
+			lines = (AisDocumentCollection)order["SalesOrderLineItems"].Value;
+			Assert.Equal(new object[] { 1, 2, 10.5m, 2, 3, 4m }, new[] { lines[0]["ProductID"].Value, lines[0]["NumberOfUnits"].Value, lines[0]["Price"].Value, lines[1]["ProductID"].Value, lines[1]["NumberOfUnits"].Value, lines[1]["Price"].Value });
 		}
 
 		[Fact]
@@ -100,7 +102,7 @@ namespace SampleAdapters.Tests
 		{
 			// Order 2 holds line 3 (2 x 80.00); the document names the line by its ID only.
 			Identity id = new Identity(salesOrders, 2);
-			AisDocument order = salesOrders.GetDocument(id);
+			AisDocument order = salesOrders.GetDocumentTemplate();
 			AisDocumentCollection lines = (AisDocumentCollection)order["SalesOrderLineItems"].Value;
 			Sample.Set(lines.AddNewDocument(), "SalesOrderLineItemID", 3, "ProductID", 2, "NumberOfUnits", 3, "Price", 80m);
 			salesOrders.Update(id, order);
