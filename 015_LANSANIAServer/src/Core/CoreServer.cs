@@ -836,7 +836,7 @@ namespace LANSANIA.Server.Core
                         new BinaryClientFormatterSinkProvider();
                     BinaryServerFormatterSinkProvider serverProvider =
                         new BinaryServerFormatterSinkProvider();
-                    serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                    serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
                     this.tcpChannel = new TcpChannel(
                         clientProperties, clientProvider, serverProvider);
                     ChannelServices.RegisterChannel(this.tcpChannel, false);
@@ -853,7 +853,7 @@ namespace LANSANIA.Server.Core
                         new BinaryClientFormatterSinkProvider();
                     BinaryServerFormatterSinkProvider serverProvider =
                         new BinaryServerFormatterSinkProvider();
-                    serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                    serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
                     this.pipeChannel =
                         new PipeChannel(clientProperties, clientProvider, serverProvider);
                     ChannelServices.RegisterChannel(this.pipeChannel, false);
