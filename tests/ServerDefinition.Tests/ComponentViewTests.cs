@@ -1,4 +1,4 @@
-using System;
+using AdapterIntegration.Tests;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
 using LANSANIA.Adapter.Integration.Runtime.Collections;
@@ -13,17 +13,6 @@ namespace ServerDefinition.Tests
 	{
 		class Schedule : ScheduleBase
 		{
-		}
-
-		class Provider : IIdentityProvider
-		{
-			public IdentityProviderName IdentityProviderName { get { throw new NotImplementedException(); } }
-			public Type IdentityValueType { get { throw new NotImplementedException(); } }
-			public bool Exists(Identity identity) { throw new NotImplementedException(); }
-			public string GetIdentityDescription(Identity identity) { throw new NotImplementedException(); }
-			public IteratorBaseIdentity GetIdentityIterator() { throw new NotImplementedException(); }
-			public int NumberOfIdentities { get { throw new NotImplementedException(); } }
-			public IteratorBaseIdentity GetIdentityIterator(Identity startIdentity, int maxNumberOfIdentities) { throw new NotImplementedException(); }
 		}
 
 		[Fact]
@@ -56,7 +45,7 @@ namespace ServerDefinition.Tests
 			association.Name = "Address";
 			association.IsIdentityProvider = true;
 			association.IdentityProviderName = "Shop.Address";
-			association.Reference = new Provider();
+			association.Reference = Stub.Of<IIdentityProvider>();
 			entity.AssociationInfos.Add(association);
 			application.EntityInfos.Add(entity);
 			collaboration.ApplicationInfos.Add(application);
