@@ -173,6 +173,7 @@ namespace BackOffice.Adapter.Entities.SalesOrder {
             this.Tables.Add(this.tableSalesOrder);
             this.tableSalesOrderLineItem = new SalesOrderLineItemDataTable();
             this.Tables.Add(this.tableSalesOrderLineItem);
+            this.Relations.Add(new System.Data.DataRelation("SalesOrderSalesOrderLineItem", this.tableSalesOrder.SalesOrderIDColumn, this.tableSalesOrderLineItem.SalesOrderIDColumn, false));
         }
         
         private bool ShouldSerializeSalesOrder() {

@@ -272,13 +272,10 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 			if (salesOrderDataset.SalesOrder.Rows.Count == 0)
 				throw new ApplicationException("Identity does not exist. Identity Value: " + Convert.ToString(identity.Value) );
 
-			// The order row is copied into the result, then each of its line items into the line
-			// collection.
+			// The order row is copied into the result, and with it, through the data set's
+			// relation, its line items into the line collection.
 			DataRow dataRow = salesOrderDataset.SalesOrder[0];
 			Helper.CopyValuesFromDataRow2AisDocument(aisDocument, dataRow);
-			AisDocumentCollection salesOrderLineItems = (AisDocumentCollection) aisDocument.Properties["SalesOrderLineItems"].Value;
-			foreach (DataRow salesOrderLineItemRow in salesOrderDataset.SalesOrderLineItem.Rows)
-				Helper.CopyValuesFromDataRow2AisDocument(salesOrderLineItems.AddNewDocument(), salesOrderLineItemRow);
 			return aisDocument;
 		}
 
