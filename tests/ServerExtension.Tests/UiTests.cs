@@ -1,5 +1,8 @@
 using System;
 using System.Windows.Forms;
+using LANSANIA.Adapter.Data;
+using LANSANIA.Adapter.Data.Definition;
+using LANSANIA.Adapter.Data.Types;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime.Context;
 using LANSANIA.Adapter.Integration.UI;
@@ -94,6 +97,63 @@ namespace ServerExtension.Tests
 			// A change in the tree activates Apply, as selecting a node does.
 			InSheet(page, (control, apply) => { page.ActivateApply(); apply.PerformClick(); }, server);
 			Assert.Equal(1, item.LayoutAL.Count);
+		}
+
+		/// <summary>A composite reportlet whose template is a document of the given type.</summary>
+		class TemplateReportlet : CompositeReportletBase
+		{
+			readonly AisDocumentType type;
+			public TemplateReportlet(CollaborationBase collaboration, AisDocumentType type) : base(collaboration) { this.type = type; }
+			public override AisDocument GetCompositeReportletTemplate(string name) { return new AisDocument(type); }
+			public override void Dispose() { }
+		}
+
+		/// <summary>Order { Lines (caption "Order lines"): Line { Product, Quantity } }.</summary>
+		static AisDocumentType OrderType()
+		{
+			AisDocumentType line = new AisDocumentType("Line");
+			line.PropertyTypes.Add("Product", AisValueType.AisString);
+			line.PropertyTypes.Add("Quantity", AisValueType.AisInt);
+			AisDocumentType order = new AisDocumentType("Order");
+			order.PropertyTypes.Add("Lines", new AisDocumentCollectionType("Lines", line)).Caption = "Order lines";
+			return order;
+		}
+
+		/// <summary>Shows the layout page of a report with the composite reportlet item, whose template has the given
+		/// type, runs steps on the tree, then applies.</summary>
+		static void InLayoutPage(AisDocumentType type, ReportConfig.ReportletItem item, Action<TreeView> steps)
+		{
+			Host host = new Host();
+			Report report = Stub.Set(new Report(host.Collaboration), Stub.Of<IReportContext>("get_Name", "Daily"));
+			ReportConfig config = new ReportConfig();
+			config.ReportLetList.Add(item);
+			CompositeReportletInfo info = new CompositeReportletInfo { IsConfigured = true, Reference = new TemplateReportlet(host.Collaboration, type) };
+			CollaborationReferenceInfo server = new CollaborationReferenceInfo { Service = Stub.Of<ICollaborationService>("get_CompositeReportletInfoServices",
+				Stub.Of<ICompositeReportletInfoServices>("GetCompositeReportletInfo", info)) };
+			PropertyPage page = new PropertyPage("Layout", config) { ControlType = typeof(ReportLayoutPropertyPage), Component = report };
+			InSheet(page, (control, apply) => { steps(Find<TreeView>(control, "tvwProperties")); page.ActivateApply(); apply.PerformClick(); }, server);
+		}
+
+		static string Texts(TreeNode node)
+		{
+			string texts = "";
+			foreach (TreeNode child in node.Nodes) texts += child.Text + (child.Checked ? "" : " (off)") + ";";
+			return texts;
+		}
+
+		[Fact]
+		public void LayoutPageShowsTheSavedLayoutOfACollectionsChildren()
+		{
+			ReportConfig.ReportletItem item = new ReportConfig.ReportletItem("Orders", "", "", "", "", "GetOrders", "Orders");
+			item.AddLayout("/Order", "/Order", "/Order", "Orders", "Order", 0, true, "Order");
+			item.AddLayout("/Order/Lines", "/Order/Lines", "/Order/Lines", "Order lines", "Lines", 0, true, "Lines");
+			item.AddLayout("/Order/Lines/Line", "/Order/Lines/Line", "/Order/Lines/Line", "Line", "Line", 0, true, "Line");
+			item.AddLayout("/Order/Lines/Line/Product", "/Order/Lines/Line/Product", "/Order/Lines/Line/Product", "Product", "Product", 1, false, "Product");
+			item.AddLayout("/Order/Lines/Line/Quantity", "/Order/Lines/Line/Quantity", "/Order/Lines/Line/Quantity", "Qty", "Quantity", 0, true, "Quantity");
+			string shown = null;
+			InLayoutPage(OrderType(), item, tree => shown = Texts(tree.Nodes[0].Nodes[0].Nodes[0]));
+			Assert.Equal("Qty;Product (off);", shown);
+			Assert.Equal("Qty", item.GetLayout("/Order/Lines/Line/Quantity").Caption);
 		}
 
 		[Fact]

@@ -482,7 +482,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 					nodeCollection = valueNode.Nodes.Add(aisProperty.GetDocumentCollectionType().GetDocumentType().Caption);
 					nodeCollection.Tag = aisProperty.GetDocumentCollectionType().GetDocumentType().Name;
 					nodeCollection.Checked = isChecked;
-					ShowDocument(aisProperty.GetDocumentCollectionType().GetDocumentType(), pathName +"/" + aisPropertyCaption + "/" + aisProperty.GetDocumentCollectionType().GetDocumentType().Name, reportletItem, ref nodeCollection);
+					ShowDocument(aisProperty.GetDocumentCollectionType().GetDocumentType(), pathName +"/" + aisPropertyName + "/" + aisProperty.GetDocumentCollectionType().GetDocumentType().Name, reportletItem, ref nodeCollection);
 					break;
 				default:
 					valueNode = treeNode.Nodes.Add(aisPropertyCaption);
