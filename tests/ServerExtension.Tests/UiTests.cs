@@ -157,6 +157,22 @@ namespace ServerExtension.Tests
 		}
 
 		[Fact]
+		public void LayoutPageKeepsASavedPropertyPlacedAfterOneTheSchemaLost()
+		{
+			ReportConfig.ReportletItem item = new ReportConfig.ReportletItem("Orders", "", "", "", "", "GetOrders", "Orders");
+			item.AddLayout("/Order", "/Order", "/Order", "Orders", "Order", 0, true, "Order");
+			item.AddLayout("/Order/Lines", "/Order/Lines", "/Order/Lines", "Order lines", "Lines", 0, true, "Lines");
+			item.AddLayout("/Order/Lines/Line", "/Order/Lines/Line", "/Order/Lines/Line", "Line", "Line", 0, true, "Line");
+			item.AddLayout("/Order/Lines/Line/Product", "/Order/Lines/Line/Product", "/Order/Lines/Line/Product", "Product", "Product", 0, true, "Product");
+			item.AddLayout("/Order/Lines/Line/Price", "/Order/Lines/Line/Price", "/Order/Lines/Line/Price", "Price", "Price", 1, true, "Price");
+			item.AddLayout("/Order/Lines/Line/Quantity", "/Order/Lines/Line/Quantity", "/Order/Lines/Line/Quantity", "Qty", "Quantity", 2, false, "Quantity");
+			string shown = null;
+			InLayoutPage(OrderType(), item, tree => shown = Texts(tree.Nodes[0].Nodes[0].Nodes[0]));
+			Assert.Equal("Product;Qty (off);", shown);
+			Assert.Equal("Qty", item.GetLayout("/Order/Lines/Line/Quantity").Caption);
+		}
+
+		[Fact]
 		public void CorrelationPageListsPairsThroughAFilter()
 		{
 			Correlation correlation = Stub.Set(new Correlation(new Host().Collaboration), Stub.Of<ICorrelationContext>("get_Name", "Customers",

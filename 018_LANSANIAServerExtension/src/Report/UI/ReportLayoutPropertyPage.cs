@@ -411,7 +411,9 @@ namespace LANSANIA.Server.Extension.Report.UI
 			string propertyAlias, propertyName;
 			bool isChecked;
 			// First pass: for each position i, show the properties whose saved OrderID is i, so
-			// the saved order is restored. The pass is quadratic in the number of properties.
+			// the saved order is restored. A saved OrderID beyond the last position, left when the
+			// schema lost a property, is shown at the last position. The pass is quadratic in the
+			// number of properties.
 			for (int i = 0; i < document.PropertyTypes.Count; i++)
 			{
 				foreach (LANSANIA.Adapter.Data.Definition.AisPropertyType aisProperty in document.PropertyTypes)
@@ -423,7 +425,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 					isChecked = true;
 					if (layout != null)
 					{
-						if (layout.OrderID == i)
+						if (layout.OrderID == i || (i == document.PropertyTypes.Count - 1 && layout.OrderID > i))
 						{
 							propertyAlias = layout.Caption;
 							isChecked = layout.IsChecked;
@@ -440,8 +442,7 @@ namespace LANSANIA.Server.Extension.Report.UI
 				propertyName = aisProperty.Name;
 				layout = reportletItem.GetLayout(pathName + "/" + propertyName);
 
-				// A property with a saved layout whose OrderID never matched a position appears in
-				// neither pass.
+				// A property with a saved layout was shown in the first pass.
 				if (layout == null)
 				{
 					this.ShowDocumentAisProperty(reportletItem, aisProperty, ref treeNode, propertyName, propertyAlias, isChecked, pathName);
