@@ -173,6 +173,21 @@ namespace ServerExtension.Tests
 		}
 
 		[Fact]
+		public void TickingANodeOtherThanTheSelectedOneChangesItsOwnChildren()
+		{
+			ReportConfig.ReportletItem item = new ReportConfig.ReportletItem("Orders", "", "", "", "", "GetOrders", "Orders");
+			string shown = null;
+			InLayoutPage(OrderType(), item, tree =>
+			{
+				tree.SelectedNode = tree.Nodes[0];
+				tree.Nodes[0].Nodes[0].Checked = false;
+				shown = Texts(tree.Nodes[0]) + Texts(tree.Nodes[0].Nodes[0]) + Texts(tree.Nodes[0].Nodes[0].Nodes[0]);
+			});
+			Assert.Equal("Order lines (off);Line (off);Product (off);Quantity (off);", shown);
+			Assert.False(item.GetLayout("/Order/Lines/Line/Quantity").IsChecked);
+		}
+
+		[Fact]
 		public void CorrelationPageListsPairsThroughAFilter()
 		{
 			Correlation correlation = Stub.Set(new Correlation(new Host().Collaboration), Stub.Of<ICorrelationContext>("get_Name", "Customers",

@@ -814,9 +814,9 @@ namespace LANSANIA.Server.Extension.Report.UI
 				{
 					this.checkIsWorking = true;
 					tvwProperties.BeginUpdate();
-					// The cascade starts from the selected node, not from the node in the event
-					// arguments.
-					myNode = this.tvwProperties.SelectedNode;
+					// The cascade starts from the node in the event arguments, which need not be
+					// the selected node.
+					myNode = e.Node;
 					if (myNode != null)
 					{
 						this.ChangeSelection(myNode, myNode.Checked);
