@@ -159,6 +159,26 @@ public class WebServerTests
 		}
 	}
 
+	// A stopped and started web server forgets its collaborations and serves one added again.
+	[Fact]
+	public void StopThenStartServesCollaborationAddedAgain()
+	{
+		int port = FreePort();
+		AisWebServerConfigurator configurator = new AisWebServerConfigurator();
+		configurator.Start();
+		try {
+			configurator.AddCollaboration("A", new Uri("http://127.0.0.1:" + port + "/a/svc"), MakeApp());
+			configurator.Stop();
+			configurator.Start();
+			Assert.Empty(configurator.GetAllCollaborations());
+			configurator.AddCollaboration("A", new Uri("http://127.0.0.1:" + port + "/a/svc"), MakeApp());
+			Assert.StartsWith("GET 1 A", new WebClient().DownloadString("http://127.0.0.1:" + port + "/a/Echo.ashx?x=1"));
+		}
+		finally {
+			configurator.Stop();
+		}
+	}
+
 	// An integration server that isn't there (Mono reports it as a RemotingException) ends in the
 	// proxy's own error after its retry, which the poll thread catches.
 	[Fact]

@@ -69,8 +69,8 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 		/// </exception>
 		public void Start() 
 		{			
-			// Initialize creates the server and thread pool, so every other lifecycle and
-			// collaboration call must come after Start.
+			// Initialize creates the server, thread pool and empty collaboration tables, so every
+			// other lifecycle and collaboration call must come after Start.
 			Initialize();
 			// The pool starts before the server so that connectors already have running threads
 			// when they begin accepting.
@@ -535,6 +535,9 @@ namespace LANSANIA.Web.WebServer.Server.AisServer
 
 			server = new StandardServer("Server");
 			threadPool = new AisThreadPool("ThreadPool");
+			applications = new Hashtable();
+			collaborations = new Hashtable();
+			services = new HybridDictionary();
 		}
 		
 		/// <summary>
