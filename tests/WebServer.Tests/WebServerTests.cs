@@ -95,7 +95,8 @@ public class WebServerTests
 		ServeApp(port => Assert.Equal("<a>1</a>", new WebClient().DownloadString("http://127.0.0.1:" + port + "/c/End.ashx")));
 	}
 
-	// A chunked request body reaches the page.
+	// A chunked request body reaches the page, also one of many small chunks that together are
+	// longer than the header buffer.
 	[Fact]
 	public void ChunkedPostReachesThePage()
 	{
@@ -108,6 +109,14 @@ public class WebServerTests
 				writer.Write("x=b");
 			using (StreamReader reader = new StreamReader(request.GetResponse().GetResponseStream()))
 				Assert.StartsWith("POST b C", reader.ReadToEnd());
+
+			string chunks = "2\r\nx=\r\n";
+			for (int i = 0; i < 200; i++)
+				chunks += "40\r\n" + new string('a', 64) + "\r\n";
+			string answer = Exchange(port, "POST /c/Echo.ashx HTTP/1.1\r\nHost: 127.0.0.1:" + port + "\r\n"
+				+ "Content-Type: application/x-www-form-urlencoded\r\nTransfer-Encoding: chunked\r\nConnection: close\r\n\r\n"
+				+ chunks + "0\r\n\r\n");
+			Assert.Contains("POST " + new string('a', 200 * 64) + " C", answer);
 		});
 	}
 

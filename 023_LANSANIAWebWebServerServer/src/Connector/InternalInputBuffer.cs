@@ -28,6 +28,11 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 		int pos; 
 		int bytesInBuffer; 
 		int maxEntitySize;
+		/// <summary>
+		/// Start of the chunked body being read, else -1. Fill reuses the space from here once the
+		/// body bytes in it are used up; the request line and headers before it stay.
+		/// </summary>
+		int bodyStart;
 
 		//----------------------------------------------------------
 		// Construction
@@ -51,6 +56,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 			this.bytesInBuffer  = 0;
 
 			this.maxEntitySize = maxEntitySize;
+			this.bodyStart = -1;
 
 		}
 
@@ -527,6 +533,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
+				this.bodyStart = this.pos;
 
 				chunkLength = ReadChunkLength();
 				while (chunkLength > 0)
@@ -568,6 +575,7 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 				}
 
 				bytes = memoryStream.ToArray();
+				this.bodyStart = -1;
 			}
 
 			request.SetMessageBody(bytes, 0, length);
@@ -730,8 +738,13 @@ namespace LANSANIA.Web.WebServer.Server.Connector
 		/// <summary>ソケットから読み込む</summary>
 		private bool Fill()
 		{
-			// The buffer is never compacted here. Once a request's headers fill all
-			// maxHttpHeaderSize bytes, further reads throw instead of growing the buffer.
+			// While a chunked body is read, its used-up bytes are dropped. Otherwise the buffer is
+			// never compacted here: once a request's headers fill all maxHttpHeaderSize bytes,
+			// further reads throw instead of growing the buffer.
+			if (this.bodyStart != -1 && this.pos >= this.bytesInBuffer)
+			{
+				this.pos = this.bytesInBuffer = this.bodyStart;
+			}
 			int available = this.headerBuffer.Length - this.bytesInBuffer;
 
 			if (available == 0)
