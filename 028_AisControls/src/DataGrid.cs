@@ -347,7 +347,7 @@ namespace AisControls
                 HtmlInputHidden hiddenField2 = null;
 
                 // create different view if their are no items
-                if (_columns.Count == 0 && dataView == null)
+                if ((_columns == null || _columns.Count == 0) && dataView.Table == null)
                 {
                     this.renderNoItemAvailable();
                     return;

@@ -125,5 +125,54 @@ namespace SnapInRules.Tests
 				site.Stop();
 			}
 		}
+
+		// A DataGrid (028) on a page of the project's web server, over report rows Orders/Order with an Id and a Name,
+		// given as ReportControl gives its data; returns the page for the query.
+		static string GridPage(string grid, string query)
+		{
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "grid-" + Guid.NewGuid().ToString("N"), "bin")).Parent.FullName;
+			foreach (string file in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "../../../../028_AisControls/example/bin")))
+				File.Copy(file, Path.Combine(dir, "bin", Path.GetFileName(file)));
+			File.WriteAllText(Path.Combine(dir, "Grid.aspx"), @"<%@ Page Language=""C#"" %>
+<%@ Register TagPrefix=""ais"" Namespace=""AisControls"" Assembly=""AisControls"" %>
+<script runat=""server"">
+class Rows : Control, AisControls.Base.IReportControl
+{
+	public bool HasData { get { return true; } }
+	public event EventHandler DataChanged;
+	public System.Xml.XmlDocument XmlAisDocument { get {
+		System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+		xml.LoadXml(""<r xmlns:xs='http://www.w3.org/2001/XMLSchema'><Orders>""
+			+ ""<Order><Id xs:type='int'>1</Id><Name xs:type='string'>b&amp;c d</Name></Order>""
+			+ ""<Order><Id xs:type='int'>2</Id><Name xs:type='string'>a</Name></Order></Orders></r>"");
+		return xml;
+	} }
+	protected override void OnPreRender(EventArgs e) { DataChanged(this, e); }
+}
+protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = ""Data"" }); base.OnInit(e); }
+</script>
+<html><body><form runat=""server"">" + grid + @"</form></body></html>");
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			Uri page = new Uri("http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/grid/Grid.aspx");
+			free.Stop();
+			AisWebServerConfigurator site = new AisWebServerConfigurator();
+			site.Start();
+			site.AddCollaboration("grid", page, dir);
+			try {
+				return new WebClient().DownloadString(page + query);
+			}
+			finally {
+				site.Stop();
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void DataGridWithoutReportTableShowsNoItemMessage()
+		{
+			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Missing"" />", "");
+			Assert.Contains("There is no data available", html);
+		}
 	}
 }
