@@ -510,10 +510,9 @@ namespace AisControls
                                 strOnClick += "?";
                             for (int j=0; j<this.QueryParameters.Count; j++)
                             {
-                                // Parameter values come from Table.Rows[i], the unsorted row
-                                // order, while cells use the sorted view, so links can point at a
-                                // different record once sorted.
-                                strOnClick += this.evaluateUrlParameter(this.QueryParameters[j], this.dataView.Table.Rows[i]);
+                                // Parameter values come from the sorted view's row, the row the
+                                // cells show.
+                                strOnClick += this.evaluateUrlParameter(this.QueryParameters[j], this.dataView[i].Row);
                                 // Parameters are joined with "&", e.g. "page.aspx?id=5&mode=x".
                                 if (j != this.QueryParameters.Count-1)
                                     strOnClick += "&";

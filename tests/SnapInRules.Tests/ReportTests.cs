@@ -174,5 +174,16 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Missing"" />", "");
 			Assert.Contains("There is no data available", html);
 		}
+
+		// Rows linked to Order.aspx with the row's values of the named properties as query parameters.
+		[Theory]
+		// Sorted by Name: the row of Name a links to its own Id.
+		[InlineData("", "?SortColumnGrid=Name&SortDirectionGrid=asc", "Id", "href=\"Order.aspx?Id=2\">a</a>")]
+		public void DataGridRowLinksOpenTheRowsRecord(string attributes, string query, string properties, string link)
+		{
+			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Orders"" Href=""Order.aspx"" " + attributes + "><QueryParameters>"
+				+ string.Concat(properties.Split(',').Select(p => "<ais:UrlParameter ParameterName=\"" + p + "\" ParameterProperty=\"" + p + "\" />")) + "</QueryParameters></ais:DataGrid>", query);
+			Assert.Contains(link, html);
+		}
 	}
 }
