@@ -586,8 +586,8 @@ namespace AisControls
                 else
                     throw new Exception("An Exception occured while trying to evaluate one of the UrlParameters");
 
-                // The value is HTML-encoded, not URL-encoded.
-                strResult += Context.Server.HtmlEncode(strValue);
+                // The value is URL-encoded.
+                strResult += Context.Server.UrlEncode(strValue);
                 return strResult;
             }
 

@@ -179,6 +179,8 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 		[Theory]
 		// Sorted by Name: the row of Name a links to its own Id.
 		[InlineData("", "?SortColumnGrid=Name&SortDirectionGrid=asc", "Id", "href=\"Order.aspx?Id=2\">a</a>")]
+		// A value with an ampersand and a space, URL-encoded.
+		[InlineData("", "", "Name", "href=\"Order.aspx?Name=b%26c+d\">1</a>")]
 		public void DataGridRowLinksOpenTheRowsRecord(string attributes, string query, string properties, string link)
 		{
 			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Orders"" Href=""Order.aspx"" " + attributes + "><QueryParameters>"
