@@ -519,9 +519,8 @@ namespace AisControls
                             }
                             if (this._javaScriptEnabled == true)
                             {
-                                // The script target is HTML-encoded as a whole, after the URL was
-                                // built.
-                                SortedTableRow.Attributes.Add("onclick", Context.Server.HtmlEncode("window.location.href='" + strOnClick + "';"));
+                                // The script is HTML-encoded once, when the attribute renders.
+                                SortedTableRow.Attributes.Add("onclick", "window.location.href='" + strOnClick + "';");
                                 SortedTableRow.Attributes.Add("Style", "cursor : hand;");
                             }
                         }						

@@ -181,6 +181,8 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 		[InlineData("", "?SortColumnGrid=Name&SortDirectionGrid=asc", "Id", "href=\"Order.aspx?Id=2\">a</a>")]
 		// A value with an ampersand and a space, URL-encoded.
 		[InlineData("", "", "Name", "href=\"Order.aspx?Name=b%26c+d\">1</a>")]
+		// In JavaScript mode the row's script opens the URL of two parameters.
+		[InlineData("JavaScriptEnabled=\"true\"", "", "Id,Name", "onclick=\"window.location.href=&#39;Order.aspx?Id=2&amp;Name=a&#39;;\"")]
 		public void DataGridRowLinksOpenTheRowsRecord(string attributes, string query, string properties, string link)
 		{
 			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Orders"" Href=""Order.aspx"" " + attributes + "><QueryParameters>"
