@@ -20,8 +20,7 @@ namespace AisControls
 		}
 
 		/// <summary>
-		/// Five parameters, but only four are strings; the converter searches for five strings, so
-		/// this constructor does not match it.
+		/// Four strings and a bool, the constructor the converter searches for.
 		/// </summary>
 		public DataGridColumn(string HeaderText, string HeaderStyle, string Key, string ItemStyle, bool EnableSorting)
 		{ 

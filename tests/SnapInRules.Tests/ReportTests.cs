@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -188,6 +190,16 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 			string html = GridPage(@"<ais:DataGrid id=""Grid"" runat=""server"" ReportControl=""Data"" Property=""Orders"" Href=""Order.aspx"" " + attributes + "><QueryParameters>"
 				+ string.Concat(properties.Split(',').Select(p => "<ais:UrlParameter ParameterName=\"" + p + "\" ParameterProperty=\"" + p + "\" />")) + "</QueryParameters></ais:DataGrid>", query);
 			Assert.Contains(link, html);
+		}
+
+		// The designer writes a grid column as a call of its constructor.
+		[Fact]
+		public void DataGridColumnConvertsToItsConstructor()
+		{
+			AisControls.DataGridColumn column = new AisControls.DataGridColumn("Order", "h", "Id", "i", true);
+			InstanceDescriptor call = (InstanceDescriptor)TypeDescriptor.GetConverter(column).ConvertTo(column, typeof(InstanceDescriptor));
+			AisControls.DataGridColumn copy = (AisControls.DataGridColumn)call.Invoke();
+			Assert.Equal(new object[] { "Order", "h", "Id", "i", true }, new object[] { copy.HeaderText, copy.HeaderStyle, copy.Key, copy.ItemStyle, copy.EnableSorting });
 		}
 	}
 }

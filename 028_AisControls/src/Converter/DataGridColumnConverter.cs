@@ -44,13 +44,13 @@ namespace AisControls.Converter
 		/// <returns>converted object</returns>
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			if (destinationType == typeof(DataGridColumn))
+			if (destinationType == typeof(InstanceDescriptor))
 			{
 				Type t = typeof(DataGridColumn);
 
-				// The lookup asks for five string parameters; when no constructor has that
+				// The lookup asks for four strings and a bool; when no constructor has that
 				// signature, ci is null and the base converter is used.
-				ConstructorInfo ci = t.GetConstructor(new Type[] { typeof(string), typeof(string), typeof(string), typeof(string), typeof(string) });
+				ConstructorInfo ci = t.GetConstructor(new Type[] { typeof(string), typeof(string), typeof(string), typeof(string), typeof(bool) });
 
 				DataGridColumn c = (DataGridColumn)value;
 
@@ -58,12 +58,13 @@ namespace AisControls.Converter
 				{
 					ArrayList Args = new ArrayList();
 
-					// Four values are added here, in the order HeaderText, HeaderStyle, Key,
-					// ItemStyle.
+					// Five values are added here, in the order HeaderText, HeaderStyle, Key,
+					// ItemStyle, EnableSorting.
 					Args.Add(c.HeaderText);
 					Args.Add(c.HeaderStyle);
 					Args.Add(c.Key);
 					Args.Add(c.ItemStyle);
+					Args.Add(c.EnableSorting);
 
 					return new InstanceDescriptor(ci, Args, true);
 				}
