@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Xml;
 using LANSANIA.MMC.Library.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Nodes;
 using LANSANIA.Server.Extension.Report.UI;
@@ -200,6 +201,15 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 			InstanceDescriptor call = (InstanceDescriptor)TypeDescriptor.GetConverter(column).ConvertTo(column, typeof(InstanceDescriptor));
 			AisControls.DataGridColumn copy = (AisControls.DataGridColumn)call.Invoke();
 			Assert.Equal(new object[] { "Order", "h", "Id", "i", true }, new object[] { copy.HeaderText, copy.HeaderStyle, copy.Key, copy.ItemStyle, copy.EnableSorting });
+		}
+
+		// A report value of the schema type date reaches the controls' tables as that date.
+		[Fact]
+		public void ReportDateValueIsReadAsDate()
+		{
+			XmlDocument xml = new XmlDocument();
+			xml.LoadXml("<r xmlns:xs='http://www.w3.org/2001/XMLSchema'><Orders><Order><Since xs:type='date'>2024-01-31</Since></Order></Orders></r>");
+			Assert.Equal(new DateTime(2024, 1, 31), AisControls.Helpers.XmlHelper.ConvertXmlDocumentToDataTable(xml.DocumentElement, "Orders").Rows[0]["Since"]);
 		}
 	}
 }

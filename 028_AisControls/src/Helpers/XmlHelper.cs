@@ -229,6 +229,11 @@ namespace AisControls.Helpers {
                         byte byteVal = System.Xml.XmlConvert.ToByte(toFormat);
                         ret = byteVal;
                         break;
+                    case XmlElementTypes.Date:
+                        if (toFormat.Length == 0) { ret = null; break; }
+                        DateTime dVal = System.Xml.XmlConvert.ToDateTime(toFormat, System.Xml.XmlDateTimeSerializationMode.Unspecified);
+                        ret = dVal;
+                        break;
                     case XmlElementTypes.DateTime:
                         if (toFormat.Length == 0) { ret = null; break; }
                         // DateTime values must be in RFC1123 ("R") form, parsed with the invariant
