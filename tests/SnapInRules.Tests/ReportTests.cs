@@ -211,5 +211,13 @@ protected override void OnInit(EventArgs e) { Controls.AddAt(0, new Rows { ID = 
 			xml.LoadXml("<r xmlns:xs='http://www.w3.org/2001/XMLSchema'><Orders><Order><Since xs:type='date'>2024-01-31</Since></Order></Orders></r>");
 			Assert.Equal(new DateTime(2024, 1, 31), AisControls.Helpers.XmlHelper.ConvertXmlDocumentToDataTable(xml.DocumentElement, "Orders").Rows[0]["Since"]);
 		}
+
+		// The charts' colours as hex, also those without red.
+		[Fact]
+		public void ColorWithoutRedGivesItsHex()
+		{
+			System.Reflection.MethodInfo hex = typeof(AisControls.Helpers.GraphicHelper).GetMethod("ColorToHex", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+			Assert.Equal(new[] { "#0000FF", "#000000" }, new[] { System.Drawing.Color.Blue, System.Drawing.Color.Black }.Select(c => (string)hex.Invoke(null, new object[] { c })));
+		}
 	}
 }

@@ -115,8 +115,8 @@ namespace AisControls.Helpers
             string HexValue;
 
             HexValue = "#"; //Initialize the String
-            // A colour with red 0 returns an empty string, whatever its green and blue.
-            if (System.Convert.ToString(color.R) != "0")
+            // An empty colour returns an empty string.
+            if (!color.IsEmpty)
             {
                 Hex_Red = Microsoft.VisualBasic.Conversion.Hex(System.Convert.ToString(color.R));
                 Hex_Green = Microsoft.VisualBasic.Conversion.Hex(System.Convert.ToString(color.G));
