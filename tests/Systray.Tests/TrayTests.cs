@@ -128,6 +128,26 @@ public class TrayTests : IDisposable
 	}
 
 	[Fact]
+	public void CreditsFadeInAndOutOnTheWindowThread()
+	{
+		// WinForms' own check: a window touched from another thread throws there.
+		Control.CheckForIllegalCrossThreadCalls = true;
+		try
+		{
+			Item(Tray, "About").PerformClick();
+			Form about = Application.OpenForms.OfType<AboutForm>().Single();
+			((Button)Field(about, "btnCredits")).PerformClick();
+			Form team = Application.OpenForms.OfType<LANSANIA.Systray.Misc.Team>().Single();
+			for (int i = 0; i < 300 && team.Opacity < 1; i++) { Application.DoEvents(); Thread.Sleep(10); }
+			Assert.Equal(1, team.Opacity);
+			team.Close();
+			Assert.Equal(0, team.Opacity);
+			about.Close();
+		}
+		finally { Control.CheckForIllegalCrossThreadCalls = false; }
+	}
+
+	[Fact]
 	public void PathArgumentSavesTheConsoleThatTheAdministratorItemStarts()
 	{
 		string console = Path.Combine(server.Dir, "console.sh");

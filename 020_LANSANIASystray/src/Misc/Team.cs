@@ -43,7 +43,8 @@ namespace LANSANIA.Systray.Misc
 			InitializeComponent();
 
 			// Fading in adds 0.05 every 15 ms, which is about 20 steps, or 0.3 s, to full opacity.
-			fader = new Thread(new ThreadStart(Fade));
+			// Invoke throws once the window is closed during a fade; the fade then just ends.
+			fader = new Thread(delegate() { try { Fade(); } catch (InvalidOperationException) { } });
             SuspendLayout();
 			TeamBox.ReadOnly = false;
 			TeamBox.Rtf = resources.GetString("TeamBox.rtf");
@@ -54,6 +55,8 @@ namespace LANSANIA.Systray.Misc
 			// Scrolling starts 4 s after construction. The tick stops the timer, so it runs only
 			// once.
 			timer1.Interval = 4000;
+			// The fader sets the opacity through Invoke, which needs the window handle.
+			CreateHandle();
 			fader.Start();
 			timer1.Start();
 		}
@@ -237,14 +240,14 @@ namespace LANSANIA.Systray.Misc
 					if(m_dblOpacityIncrement > 0)
 					{
 						if(this.Opacity < 1)
-							this.Opacity += m_dblOpacityIncrement;
+							this.Invoke((MethodInvoker)delegate { this.Opacity += m_dblOpacityIncrement; });
 						else
 							fading = false;
 					}
 					else
 					{
 						if(this.Opacity > 0)
-							this.Opacity += m_dblOpacityIncrement;
+							this.Invoke((MethodInvoker)delegate { this.Opacity += m_dblOpacityIncrement; });
 						else
 							fading = false;
 					}
@@ -260,13 +263,13 @@ namespace LANSANIA.Systray.Misc
 				Thread.Sleep(500);
 			}
 			// The closing handler waits until the fade-out thread ends, so the form only closes
-			// once it is invisible.
+			// once it is invisible. Meanwhile it handles the messages that carry the fader's opacity steps.
 			m_dblOpacityIncrement = -m_dblOpacityDecrement;
-			fader = new Thread(new ThreadStart(Fade));
+			fader = new Thread(delegate() { try { Fade(); } catch (InvalidOperationException) { } });
 			fader.Start();
 
 			do
-			{}
+			{	Application.DoEvents();	}
 			while (fader.IsAlive);
 			this.fader = null;
 			this.scroller = null;
