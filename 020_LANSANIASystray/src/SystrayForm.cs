@@ -124,7 +124,7 @@ namespace LANSANIA.Systray
 			if (this.systrayStarter.ServerHandler.CheckServer(false, errorMessage) && (this.systrayStarter.ServerHandler.ServerInfo.CollaborationReferenceInfos[0].CollaborationInfo != null))
 			{
 				// A failing collaboration is logged and skipped so the others still get tabs. The
-				// refresh thread starts after the loop even if no tab was added.
+				// refresh thread starts after the loop even if no tab was added, unless one already runs.
 				foreach (CollaborationReferenceInfo info in this.systrayStarter.ServerHandler.ServerInfo.CollaborationReferenceInfos)
 				{	try
 					{
@@ -133,13 +133,14 @@ namespace LANSANIA.Systray
 						control.Initialize(this.systrayStarter, info.CollaborationInfo.Name);
 						page.Controls.Add(control);
 						control.Dock = DockStyle.Fill;
-						this.tabControl.TabPages.Add(page);					}					catch (Exception exception)					{						systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					}				}				this.backgroundProcessEnabled = true;				this.StartBackgroundProcess();			}			else			{				TabPage page2 = new TabPage(BrandingResource_Systray_SystrayForm_AISServerError.GetString());				page2.Text = BrandingResource_Systray_SystrayForm_AISServerError.GetString();				this.labelNoAISServer.Text = this.labelNoAISServer.Text + Environment.NewLine + errorMessage;				this.labelNoAISServer.Dock = DockStyle.Fill;				page2.Controls.Add(this.labelNoAISServer);				this.tabControl.TabPages.Add(page2);				this.tabControl.BringToFront();         }         }		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)		{			if (keyData == Keys.F5)			{				try				{					this.Cursor = Cursors.WaitCursor;					foreach (TabPage tabPage in this.tabControl.TabPages)					{						if (tabPage.Visible)						{							foreach (Control control in tabPage.Controls)							{								if (control.GetType().FullName == typeof(CollaborationControl).FullName)								{	control.Refresh();	}							}						}					}					this.Cursor = Cursors.Default;				}				catch (Exception exception)				{					this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					this.systrayStarter.Refresh();				}				return true;			}			return base.ProcessCmdKey(ref msg, keyData);		}
+						this.tabControl.TabPages.Add(page);					}					catch (Exception exception)					{						systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					}				}				this.backgroundProcessEnabled = true;				if ((this.backgroundProcess == null) || !this.backgroundProcess.IsAlive)				{	this.StartBackgroundProcess();	}			}			else			{				TabPage page2 = new TabPage(BrandingResource_Systray_SystrayForm_AISServerError.GetString());				page2.Text = BrandingResource_Systray_SystrayForm_AISServerError.GetString();				this.labelNoAISServer.Text = this.labelNoAISServer.Text + Environment.NewLine + errorMessage;				this.labelNoAISServer.Dock = DockStyle.Fill;				page2.Controls.Add(this.labelNoAISServer);				this.tabControl.TabPages.Add(page2);				this.tabControl.BringToFront();         }         }		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)		{			if (keyData == Keys.F5)			{				try				{					this.Cursor = Cursors.WaitCursor;					foreach (TabPage tabPage in this.tabControl.TabPages)					{						if (tabPage.Visible)						{							foreach (Control control in tabPage.Controls)							{								if (control.GetType().FullName == typeof(CollaborationControl).FullName)								{	control.Refresh();	}							}						}					}					this.Cursor = Cursors.Default;				}				catch (Exception exception)				{					this.systrayStarter.ServerHandler.LogError(exception, EventLogEntryType.Error);					this.systrayStarter.Refresh();				}				return true;			}			return base.ProcessCmdKey(ref msg, keyData);		}
 
 		// Event handlers
 		private void SystrayForm_Closed(object sender, EventArgs e)
 		{
-			// Drops the starter's reference to this form once it has closed.
+			// Drops the starter's reference to this form once it has closed, and ends its refresh thread.
 			this.systrayStarter.form = null;
+			this.backgroundProcessEnabled = false;
 		}
 
 		private void SystrayForm_HelpRequested(object sender, HelpEventArgs hlpevent)

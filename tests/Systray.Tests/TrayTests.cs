@@ -107,6 +107,19 @@ public class TrayTests : IDisposable
 	}
 
 	[Fact]
+	public void ManagerWindowKeepsOneRefreshThreadThatEndsWhenItCloses()
+	{
+		Form form = (Form)Field(starter, "form");
+		typeof(SystrayForm).GetField("backgroundThreadSleep", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1000);
+		Item(Tray, "Integration Service Manager").PerformClick();
+		Thread refresh = (Thread)Field(form, "backgroundProcess");
+		Item(Tray, "Integration Service Manager").PerformClick();
+		Assert.Same(refresh, Field(form, "backgroundProcess"));
+		form.Close();
+		WaitFor(() => { Application.DoEvents(); return !refresh.IsAlive; });
+	}
+
+	[Fact]
 	public void RefreshFollowsTheServerStoppingAndStarting()
 	{
 		server.Stop();
