@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Odbc;
+using System.IO;
 using BackOffice.Adapter.Entities.Customer;
 using BackOffice.Adapter.Entities.Product;
 using BackOffice.Adapter.Entities.SalesOrder;
@@ -13,6 +15,7 @@ namespace SampleAdapters.Tests
 {
 	public class BackOfficeTests
 	{
+		readonly string db;
 		readonly Customers customers;
 		readonly Products products;
 		readonly SalesOrders salesOrders;
@@ -21,10 +24,21 @@ namespace SampleAdapters.Tests
 		public BackOfficeTests()
 		{
 			ApplicationInfo app;
-			AdapterBase adapter = Sample.BackOffice(Sample.Databases(), out app);
+			string dir = Sample.Databases();
+			db = Path.Combine(dir, "BackOffice.db");
+			AdapterBase adapter = Sample.BackOffice(dir, out app);
 			customers = Sample.Add(app.EntityInfos, customerInfo, "Customers", () => new Customers(adapter));
 			products = Sample.Add(app.EntityInfos, productInfo, "Products", () => new Products(adapter));
 			salesOrders = Sample.Add(app.EntityInfos, new EntityInfo(), "SalesOrders", () => new SalesOrders(adapter));
+		}
+
+		object Scalar(string sql)
+		{
+			using (OdbcConnection c = new OdbcConnection("Driver=SQLite3;Database=" + db + ";"))
+			{
+				c.Open();
+				return new OdbcCommand(sql, c).ExecuteScalar();
+			}
 		}
 
 		static List<string> Names(IteratorBase iterator)
@@ -108,6 +122,24 @@ namespace SampleAdapters.Tests
 			salesOrders.Update(id, order);
 
 			Assert.Equal(240m, salesOrders.GetDocument(id)["Amount"].Value);
+		}
+
+		[Fact]
+		public void SalesOrderIsKeptWholeWhenALineCannotBeWritten()
+		{
+			// The database refuses new line items: the new order, and order 2's changed line 3 (2 x 80.00), are taken back.
+			Scalar("CREATE TRIGGER NoLines BEFORE INSERT ON SalesOrderLineItem BEGIN SELECT RAISE(ABORT, 'no lines'); END");
+			AisDocument order = Sample.Set(salesOrders.GetDocumentTemplate(), "CustomerID", 2);
+			Sample.Set(((AisDocumentCollection)order["SalesOrderLineItems"].Value).AddNewDocument(), "ProductID", 1, "NumberOfUnits", 2, "Price", 10.5m);
+			Assert.Throws<OdbcException>(() => salesOrders.Add(order));
+			Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM SalesOrder")));
+
+			order = salesOrders.GetDocumentTemplate();
+			AisDocumentCollection lines = (AisDocumentCollection)order["SalesOrderLineItems"].Value;
+			Sample.Set(lines.AddNewDocument(), "SalesOrderLineItemID", 3, "ProductID", 2, "NumberOfUnits", 3, "Price", 80m);
+			Sample.Set(lines.AddNewDocument(), "ProductID", 1, "NumberOfUnits", 1, "Price", 250m);
+			Assert.Throws<OdbcException>(() => salesOrders.Update(new Identity(salesOrders, 2), order));
+			Assert.Equal(2L, Convert.ToInt64(Scalar("SELECT NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderLineItemID = 3")));
 		}
 
 		[Fact]

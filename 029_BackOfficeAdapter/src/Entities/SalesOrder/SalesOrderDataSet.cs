@@ -101,7 +101,7 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 			{
 				// last_insert_rowid() is scoped to the connection. It must run on the connection that
 				// executed the INSERT, before any other insert on it.
-				OdbcCommand comm = new OdbcCommand( "SELECT last_insert_rowid()", args.Command.Connection );
+				OdbcCommand comm = new OdbcCommand( "SELECT last_insert_rowid()", args.Command.Connection, args.Command.Transaction );
 				if ( args.StatementType == StatementType.Insert )
 				{
 					int ID = System.Convert.ToInt32(comm.ExecuteScalar());

@@ -99,6 +99,11 @@ namespace BackOffice.Adapter.Entities.SalesOrder
                 OdbcDataAdapter oleDbDataAdapter = new OdbcDataAdapter();
                 oleDbConnection.Open();
                 salesOrderDataset.OdbcConnection = oleDbConnection;
+                // Order and lines are written in one transaction: it is committed after the lines,
+                // and closing the connection on a failure rolls the order row back as well.
+                OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
+                salesOrderDataset.oleDbInsertSalesOrder.Transaction = oleDbTransaction;
+                salesOrderDataset.oleDbInsertSalesOrderLineItem.Transaction = oleDbTransaction;
 
                 oleDbDataAdapter.InsertCommand = salesOrderDataset.oleDbInsertSalesOrder;
                 salesOrderDataset.DataAdapterUpdate( oleDbDataAdapter, salesOrderTable.TableName );
@@ -116,9 +121,10 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 
                 // insert sales order line item
                 oleDbDataAdapter.InsertCommand = salesOrderDataset.oleDbInsertSalesOrderLineItem;
-                // Order and lines are written in two separate updates with no transaction, so a
-                // failure here can leave an order saved without its lines.
+                // Order and lines are written in two separate updates of the one transaction, so a
+                // failure here leaves no order saved without its lines.
                 oleDbDataAdapter.Update( salesOrderDataset, salesOrderLineItemTable.TableName );
+                oleDbTransaction.Commit();
                 return new Identity(IdentityProvider, int.Parse(id));
             }
         }
@@ -216,12 +222,19 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 					}
 				}
 
+				// Lines and order are written in one transaction, so a failed line write takes back
+				// the lines already written and no order keeps an Amount its lines do not show.
+				oleDbConnection.Open();
+				OdbcTransaction oleDbTransaction = oleDbConnection.BeginTransaction();
 				oleDbDataAdapter.UpdateCommand = salesOrderDataset.oleDbUpdateSalesOrderLineItem;
 				oleDbDataAdapter.UpdateCommand.Connection = oleDbConnection;
+				oleDbDataAdapter.UpdateCommand.Transaction = oleDbTransaction;
 				oleDbDataAdapter.DeleteCommand = salesOrderDataset.oleDbDeleteSalesOrderLineItem;
 				oleDbDataAdapter.DeleteCommand.Connection = oleDbConnection;
+				oleDbDataAdapter.DeleteCommand.Transaction = oleDbTransaction;
 				oleDbDataAdapter.InsertCommand = salesOrderDataset.oleDbInsertSalesOrderLineItem;
 				oleDbDataAdapter.InsertCommand.Connection = oleDbConnection;
+				oleDbDataAdapter.InsertCommand.Transaction = oleDbTransaction;
 				// Line changes are saved before the order so the order's Amount is written only
 				// after its lines have been stored.
 				oleDbDataAdapter.Update(salesOrderDataset, salesOrderLineItemTable.TableName);
@@ -232,7 +245,9 @@ namespace BackOffice.Adapter.Entities.SalesOrder
 
 				oleDbDataAdapter.UpdateCommand = salesOrderDataset.oleDbUpdateSalesOrder;
 				oleDbDataAdapter.UpdateCommand.Connection = oleDbConnection;
+				oleDbDataAdapter.UpdateCommand.Transaction = oleDbTransaction;
 				salesOrderDataset.DataAdapterUpdate(oleDbDataAdapter, salesOrderTable.TableName);
+				oleDbTransaction.Commit();
 			}
 		}
 		
