@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LANSANIA.MMC.SnapIn.Configuration.Nodes;
+using LANSANIA.MMC.SnapIn.Configuration.Wizards.NewCorrelation;
+using LANSANIA.Server.Definition.Models;
 using Xunit;
 using NewTransformation = LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation;
 
@@ -48,6 +51,31 @@ namespace SnapInRules.Tests
 			Server.WhenOpen<Form>(designer => { opened = designer.Text.Contains("ProductMap"); Server.Shot("designer-again"); designer.Close(); }, server.Form);
 			server.Command(map, "Edit Transformation Map...");
 			Assert.True(opened);
+		}
+
+		/// <summary>On the source and the target page, an application without entities leaves Next disabled; one with entities
+		/// enables it again.</summary>
+		[Fact]
+		public void NextIsDisabledForAnApplicationWithoutEntities()
+		{
+			List<bool> enabled = new List<bool>();
+			Server.WhenOpen<NewTransformation.WizardForm>(wizard =>
+			{
+				wizard.PressNext();
+				Button next = Server.All(wizard).OfType<Button>().First(button => button.Text == "&Next >");
+				for (int page = 0; page < 2; page++)
+				{
+					ComboBox applications = Server.On<ComboBox>(wizard);
+					applications.SelectedIndex = applications.Items.Add(new ApplicationItem(new ApplicationInfo { Name = "Empty", DisplayName = "Empty" }));
+					enabled.Add(next.Enabled);
+					applications.SelectedIndex = 0;
+					enabled.Add(next.Enabled);
+					wizard.PressNext();
+				}
+				wizard.Close();
+			});
+			server.Command(server.Node<TransformationsNode>("Rules", "Transformation maps"), "New Transformation Map...");
+			Assert.Equal(new[] { false, true, false, true }, enabled);
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
 
         protected override bool CheckEnabled()
         {
-            // True only when exactly one entity is selected. OnSetActive and the entity handler
+            // True only when exactly one entity is selected. OnSetActive and the list handlers
             // use this to decide whether Next is offered, and Back is always offered.
             return lbEntities.SelectedItems.Count.Equals(1);
         }
@@ -203,12 +203,14 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
         #region lbDocuments_SelectedIndexChanged
 
         /// <summary>
-        /// Each change of application rebuilds the entity list and selects its first entity. That
-        /// selection then updates the wizard buttons.
+        /// Each change of application rebuilds the entity list and selects its first entity. The
+        /// buttons are updated after the rebuild, because an application without entities leaves
+        /// nothing selected and raises no selection change.
         /// </summary>
         private void cmbApplications_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListEntities();
+            SetWizardButtons(CheckEnabled() ? WizardButton.Back | WizardButton.Next : WizardButton.Back);
         }
 
         /// <summary>

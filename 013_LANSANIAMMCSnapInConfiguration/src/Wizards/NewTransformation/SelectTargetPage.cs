@@ -151,6 +151,9 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
 		private void cmbApplications_SelectedIndexChanged(object sender, EventArgs e)
 		{
             this.ListEntities();
+            // An application without entities leaves nothing selected and raises no selection
+            // change, so the buttons are updated here too.
+            base.SetWizardButtons(LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Back | (this.CheckEnabled() ? LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Next : LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Next_Disabled));
 		}
 
 		private void lbDocuments_SelectedIndexChanged(object sender, EventArgs e)
