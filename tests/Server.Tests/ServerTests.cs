@@ -7,6 +7,7 @@ using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using LANSANIA.Reporting;
 using LANSANIA.Server.Definition.Models;
+using LANSANIA.Server.Definition.Services;
 using LANSANIA.Server.Definition.Services.Common;
 using LANSANIA.Server.Definition.Services.Exceptions;
 using Xunit;
@@ -169,6 +170,21 @@ public class ServerTests : ConsoleServer
 		collaboration.ApplicationInfoServices.DeleteApplicationInfo("Sales");
 		Assert.Equal(0, collaboration.TransformationInfoServices.GetTransformationInfos().Count);
 		Assert.Equal("Stock", collaboration.ApplicationInfoServices.GetApplicationInfos()[0].Name);
+		Assert.Equal(0, Stop());
+	}
+
+	[Fact]
+	public void ProcessMethodsAreFoundThroughTheIntegrationMethodServices()
+	{
+		Start("AIS /M /ES");
+		CollaborationInfo flow = new CollaborationInfo { Name = "Flow", DisplayName = "Flow" };
+		ProcessInfo import = new ProcessInfo { Name = "Import", DisplayName = "Import" };
+		import.IntegrationMethodInfos.Add(new ProcessIntegrationMethodInfo { Name = "Start", DisplayName = "Start" });
+		flow.ProcessInfos.Add(import);
+		ConfigServices().ImportCollaboration(Package("Flow", flow), "Flow", "Flow");
+		IIntegrationMethodInfoServices methods = Service.GetCollaboration("Flow").IntegrationMethodInfoServices;
+		Assert.Equal("Start", methods.GetIntegrationMethod("", "", "Import", ComponentType.Process, "Start").Name);
+		Assert.Equal("Start", methods.GetIntegrationMethod("", "", "", "Import", ComponentType.Process, "Start").Name);
 		Assert.Equal(0, Stop());
 	}
 

@@ -1746,7 +1746,8 @@ namespace LANSANIA.Server.Services
 				case ComponentType.Query:
 					return GetQueryInfo(parameters);
 				case ComponentType.Process:
-					return GetProcessInfo(parameters);
+					// A process is named by the parent name alone, the last of the names given.
+					return GetProcessInfo(parameters[parameters.Length - 1]);
 				default:
 					// Any other component type yields null.
 					return null;
