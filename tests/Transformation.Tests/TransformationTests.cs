@@ -132,6 +132,24 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void ExpressionReadsTheSourceItNamesAmongSourcesOfTheSameType()
+		{
+			AisDocumentType address = new AisDocumentType("Address");
+			address.PropertyTypes.Add("Street", AisValueType.String);
+			AisDocumentType type = new AisDocumentType("Person");
+			type.PropertyTypes.Add("Home", address);
+			type.PropertyTypes.Add("Work", address);
+			AisDocument person = new AisDocument(type);
+			person["Home"].AddNewDocument()["Street"].Value = "Home Lane";
+			person["Work"].AddNewDocument()["Street"].Value = "Work Road";
+			string expression = "<Expressions><Expression ref=\"c1\" ExpressionType=\"Transformation\"><ExpressionParameter Name=\"Start here\" DisplayName=\"\" Description=\"\" TypeAssemblyQualifiedName=\""
+				+ typeof(AisString).AssemblyQualifiedName + "\"><TransformationProperty>/Person/Work/Street</TransformationProperty></ExpressionParameter></Expression></Expressions>";
+			AisDocument target = Merge(Build(Mapping(Component("c1", "/Contact/Name", "Expression", "/Person/Home/Street", "/Person/Work/Street") + "</Components>" + expression),
+				person, new CollaborationBase()), person);
+			Assert.Equal("Work Road", (string)(AisString)target["Name"]);
+		}
+
+		[Fact]
 		public void IntConstantPassedToAFunctoidKeepsItsValue()
 		{
 			string expression = "<Expressions><Expression ref=\"c1\" ExpressionType=\"Transformation\"><ExpressionParameter Name=\"Start here\" DisplayName=\"\" Description=\"\" TypeAssemblyQualifiedName=\""

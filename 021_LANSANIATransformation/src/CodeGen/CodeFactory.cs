@@ -241,14 +241,14 @@ namespace LANSANIA.Transformation.CodeGen
             int count = 0;
             CodeFieldReferenceExpression codeFieldExpr;
 
-            // Uses the first source whose type equals the property's type. Its index becomes a
+            // Uses the source that is this property (same path and type). Its index becomes a
             // literal indexer into the runtime sources array, so the order of sources must match
             // at build time and at run time.
             if (isSourceParameter)
             {
                 for (count = 0; count < sources.Length; count++)
                 {
-                    if (transformationProperty.Type.Equals(sources[count].Type))
+                    if (transformationProperty.Equals(sources[count]))
                     {
                         if (parameterType.Equals(transformationProperty.Type.GetType()))
                         {
@@ -263,7 +263,7 @@ namespace LANSANIA.Transformation.CodeGen
                             cast = GetConvertExpression(parameterType, codeMethodExpr);
                         }
 
-                        // The flag stays true whether or not a source matched. When no source type
+                        // The flag stays true whether or not a source matched. When no source
                         // matches, the target branch below is skipped and the result is a null
                         // cast to string.
                         isSourceParameter = true;
