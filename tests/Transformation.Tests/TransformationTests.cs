@@ -171,6 +171,26 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void CorrelationWithoutOptionalAttributesTakesTheDefaults()
+		{
+			XmlDocument xml = new XmlDocument();
+			xml.LoadXml(Mapping("</Components><Correlations>"
+				+ "<Correlation ref=\"c1\" source=\"/Person/First\" target=\"/Contact/Name\" name=\"Names\" inverted=\"True\" relationType=\"Association\" application=\"Shop\" entity=\"People\"/>"
+				+ "<Correlation ref=\"c2\" source=\"/Person/Last\" target=\"/Contact/Mobile\" name=\"Mobiles\"/></Correlations>"));
+			AisDocument source = Person("Ada", "Lovelace");
+			TransformationModel model = new TransformationReader(new TransformationPropertyModel(source.GetDocumentType()),
+				new TransformationPropertyModel(Contact().GetDocumentType()), new CollaborationBase()).ReadTransformation(xml);
+			TransformationCorrelationInfo first = (TransformationCorrelationInfo)model.TransformationCorrelations["c1"];
+			TransformationCorrelationInfo second = (TransformationCorrelationInfo)model.TransformationCorrelations["c2"];
+			Assert.True(first.Inverted);
+			Assert.Equal("Shop", first.Application);
+			Assert.False(second.Inverted);
+			Assert.Equal(RelationType.Correlation, second.Type);
+			Assert.Equal("", second.Application);
+			Assert.Equal("", second.Entity);
+		}
+
+		[Fact]
 		public void FilterPicksTheSourceCollectionMember()
 		{
 			string filter = "<CodeBlocks><CodeBlock ref=\"c1\" property=\"/Person/Phones\" codeBlockType=\"FilterCriteria\"><![CDATA["

@@ -256,17 +256,17 @@ namespace LANSANIA.Transformation.Data
 			if (count == 0)
 				return;
 
-            string app		= "";
-            string ent = "";
-            RelationType relType = RelationType.Correlation;
-            bool inverted = false;
-
 			foreach (XmlNode corrNode in node.ChildNodes)
 			{
 				string corrId		= corrNode.Attributes["ref"].Value;
 				string source	= corrNode.Attributes["source"].Value;
 				string target	= corrNode.Attributes["target"].Value;
 				string corrName	= corrNode.Attributes["name"].Value;
+
+                string app		= "";
+                string ent = "";
+                RelationType relType = RelationType.Correlation;
+                bool inverted = false;
 
                 if (corrNode.Attributes["inverted"] != null)
                     inverted = Boolean.Parse(corrNode.Attributes["inverted"].Value);
