@@ -171,6 +171,17 @@ namespace Transformation.Tests
 		}
 
 		[Fact]
+		public void BinaryToStringConversionKeepsEachBytesDigitsApart()
+		{
+#pragma warning disable 618
+			object text = LANSANIA.Transformation.Functoids.AisConvert.AisBinaryToAisString(new AisBinary(new byte[] { 1, 23 }));
+			object other = LANSANIA.Transformation.Functoids.AisConvert.AisBinaryToAisString(new AisBinary(new byte[] { 12, 3 }));
+#pragma warning restore 618
+			Assert.Equal(new AisString("001023"), text);
+			Assert.Equal(new AisString("012003"), other);
+		}
+
+		[Fact]
 		public void CorrelationWithoutOptionalAttributesTakesTheDefaults()
 		{
 			XmlDocument xml = new XmlDocument();

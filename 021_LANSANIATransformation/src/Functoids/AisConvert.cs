@@ -505,11 +505,11 @@ namespace LANSANIA.Transformation.Functoids {
 			byte[] param = obj;
 			for (int i = 0; i <param.Length; i++)
 			{
-				// Each byte is written in decimal with no separator or padding. For example {1,
-				// 23} and {12, 3} both give "123", and {0, 255} gives "0255", so the result cannot
-				// be read back into bytes. Building by += copies the string on each pass, so the
-				// cost grows with the square of the length.
-				ret += param[i].ToString();
+				// Each byte is written in decimal, padded to three digits. For example {1, 23}
+				// gives "001023" and {12, 3} gives "012003", so every three digits read back as
+				// one byte. Building by += copies the string on each pass, so the cost grows with
+				// the square of the length.
+				ret += param[i].ToString("000");
 			}
         	return new LANSANIA.Adapter.Data.Types.AisString(ret);
         }
