@@ -305,6 +305,37 @@ namespace TransformationUI.Tests
 		}
 
 		[Fact]
+		public void OpenedCorrelationWithoutOptionalAttributesTakesTheDefaults()
+		{
+			string xml = "<Transformation transformationLanguage=\"CSharp\" pruneCollection=\"true\" customReferences=\"\"><Components>"
+				+ "<Component id=\"c1\" ref=\"0\" target=\"/Contact/Name\" transformationType=\"Default\"><Sources><Source type=\"Property\" functoid=\"\">/Person/Last</Source></Sources></Component>"
+				+ "<Component id=\"c2\" ref=\"0\" target=\"/Contact/Mobile\" transformationType=\"Default\"><Sources><Source type=\"Property\" functoid=\"\">/Person/First</Source></Sources></Component>"
+				+ "</Components><CodeBlocks/><FieldMaps/><FieldMasks/><Correlations>"
+				+ "<Correlation ref=\"c1\" source=\"/Person/Last\" target=\"/Contact/Name\" name=\"Names\" inverted=\"True\" relationType=\"Association\" application=\"Shop\" entity=\"People\"/>"
+				+ "<Correlation ref=\"c2\" source=\"/Person/First\" target=\"/Contact/Mobile\" name=\"Mobiles\"/>"
+				+ "</Correlations><Expressions/><FilterExpressions/></Transformation>";
+			LANSANIA.Transformation.UI.Data.CorrelationInfo first = null, second = null;
+			Drive(delegate
+			{
+				new Designer().OpenTransformation(Person(), Contact(), xml, new Assembly[0], Stub.Collaboration(),
+					"Person to Contact", "Crm", "Erp", "Person", "Contact");
+			}, delegate(Form form)
+			{
+				DesignerForm designer = form as DesignerForm;
+				if (designer == null) return;
+				first = designer.Context.CorrelationState["c1"];
+				second = designer.Context.CorrelationState["c2"];
+				designer.Close();
+			});
+			Assert.True(first.Inverted);
+			Assert.Equal("Shop", first.Application);
+			Assert.False(second.Inverted);
+			Assert.Equal(LANSANIA.Transformation.Data.RelationType.Correlation, second.Type);
+			Assert.Equal("", second.Application);
+			Assert.Equal("", second.Entity);
+		}
+
+		[Fact]
 		public void LinksAreSortedByTargetNameInEitherDirection()
 		{
 			int[] order = new int[2];

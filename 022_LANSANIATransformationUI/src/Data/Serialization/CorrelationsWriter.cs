@@ -64,12 +64,6 @@ namespace LANSANIA.Transformation.UI.Data.Serialization
 			// present, and each is read as a correlation.
 			int max=node.ChildNodes.Count;
 			string reference, sourceProperty, targetProperty, name;
-			string application ="";
-			// These defaults live outside the loop, so a child missing an optional attribute
-			// inherits the value from the previous child rather than resetting to the default.
-			string entity ="";
-			LANSANIA.Transformation.Data.RelationType type = LANSANIA.Transformation.Data.RelationType.Correlation;
-			bool inverted = false;
 			PerformStatusUpdated(new LANSANIA.Transformation.UI.Data.Serialization.StatusEventArgs("Reading Correlation ...", max, 0));
 			int count = 1;
 			foreach (XmlNode child in node.ChildNodes)
@@ -80,6 +74,12 @@ namespace LANSANIA.Transformation.UI.Data.Serialization
 				sourceProperty = child.Attributes["source"].Value;
 				targetProperty = child.Attributes["target"].Value;
 				name = child.Attributes["name"].Value;
+				string application ="";
+				// These defaults are set for each child, so a child missing an optional attribute
+				// takes the default rather than the value of the previous child.
+				string entity ="";
+				LANSANIA.Transformation.Data.RelationType type = LANSANIA.Transformation.Data.RelationType.Correlation;
+				bool inverted = false;
 				if (child.Attributes["inverted"] != null)
 				{
 					// bool.Parse accepts only "True" or "False" in any case, matching what
