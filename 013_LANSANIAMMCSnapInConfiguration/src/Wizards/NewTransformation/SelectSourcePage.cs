@@ -210,7 +210,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
         private void cmbApplications_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListEntities();
-            SetWizardButtons(CheckEnabled() ? WizardButton.Back | WizardButton.Next : WizardButton.Back);
+            lbDocuments_SelectedIndexChanged(sender, e);
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace LANSANIA.MMC.SnapIn.Configuration.Wizards.NewTransformation
             this.ListEntities();
             // An application without entities leaves nothing selected and raises no selection
             // change, so the buttons are updated here too.
-            base.SetWizardButtons(LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Back | (this.CheckEnabled() ? LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Next : LANSANIA.MMC.Library.Forms.Wizard.WizardButton.Next_Disabled));
+            this.lbDocuments_SelectedIndexChanged(sender, e);
 		}
 
 		private void lbDocuments_SelectedIndexChanged(object sender, EventArgs e)
