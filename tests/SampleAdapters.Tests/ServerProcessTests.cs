@@ -8,6 +8,7 @@ using LANSANIA.Adapter.Data;
 using LANSANIA.Adapter.Data.Helpers;
 using LANSANIA.Adapter.Integration;
 using LANSANIA.Adapter.Integration.Runtime;
+using LANSANIA.Server.Definition;
 using LANSANIA.Server.Definition.Models;
 using LANSANIA.Server.Definition.Models.SpoolerSource;
 using Xunit;
@@ -169,6 +170,10 @@ namespace SampleAdapters.Tests
 			Assert.Equal("3 ", Run("ProductImport"));
 			Assert.Equal(Query(boDb, "SELECT Name FROM Product ORDER BY Name"), Query(foDb, "SELECT Name FROM Product WHERE ProductID > " + products + " ORDER BY Name"));
 			Assert.Equal("3 ", Run("QuotationSubmit"));
+			// The interface gives the finished run's state and the progress its process reported.
+			ProcessExecutionProgress progress;
+			Assert.Equal(ProcessState.FinishedSuccessfully, Service.GetCollaboration("Sample").SpoolerServices.GetProcessState(lastRun.ProcessId, out progress));
+			Assert.Equal(1, progress.CurrentItem);
 			Assert.Equal("3|1|1230.0", Query(boDb, "SELECT SalesOrderID, CustomerID, Amount FROM SalesOrder WHERE SalesOrderID > 2"));
 			Assert.Equal(Query(foDb, "SELECT ProductID, NumberOfUnits FROM QuotationLineItem"), Query(boDb, "SELECT ProductID, NumberOfUnits FROM SalesOrderLineItem WHERE SalesOrderID = 3"));
 		}
@@ -223,9 +228,11 @@ namespace SampleAdapters.Tests
 		}
 
 		// Runs the process in the spooler; gives its result and error.
+		SpoolerProcessInfo lastRun;
+
 		string Run(string process)
 		{
-			SpoolerProcessInfo info = Service.GetCollaboration("Sample").SpoolerServices.ExecuteProcessSynch(process, "Start");
+			SpoolerProcessInfo info = lastRun = Service.GetCollaboration("Sample").SpoolerServices.ExecuteProcessSynch(process, "Start");
 			return info.ExecutionResult + " " + info.ExecutionDescription;
 		}
 

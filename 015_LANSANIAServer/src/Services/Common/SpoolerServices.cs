@@ -414,7 +414,7 @@ namespace LANSANIA.Server.Services.Common
 			return ExecuteProcessSynch(processName, methodName, parameters);
 		}
 
-		ProcessState ISpoolerServices.GetProcessState(SpoolerProcessIdInfo processId, ProcessExecutionProgress executionProgress)
+		ProcessState ISpoolerServices.GetProcessState(SpoolerProcessIdInfo processId, out ProcessExecutionProgress executionProgress)
 		{
 			return GetProcessState(processId, out executionProgress);
 		}

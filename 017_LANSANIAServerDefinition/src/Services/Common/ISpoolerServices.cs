@@ -20,9 +20,9 @@ namespace LANSANIA.Server.Definition.Services.Common
     SpoolerProcessInfo ExecuteProcessSynch(string processName, string methodName, params string[] parameters);
 
     /// <summary>
-    /// Takes the process id and an execution progress value and returns the process state.
+    /// Takes the process id, returns the process state and gives the execution progress.
     /// </summary>
-    ProcessState GetProcessState(SpoolerProcessIdInfo processId, LANSANIA.Adapter.Integration.ProcessExecutionProgress executionProgress);
+    ProcessState GetProcessState(SpoolerProcessIdInfo processId, out LANSANIA.Adapter.Integration.ProcessExecutionProgress executionProgress);
 
     void AbortSpoolerUnit(string name);
 
